@@ -1,0 +1,43 @@
+using System;
+using System.Reflection;
+using System.Linq;
+using System.Xml.Linq;
+using System.IO;
+using BdCore.Model;
+
+namespace BaiduHelperV2.Common
+{
+    public static class XmlHelper
+    {
+        public static UrlConfigModel GetUrl(string name)
+        {
+            try
+            {
+                UrlConfigModel model = new UrlConfigModel();
+                var docV = Assembly.Load("BdV2");
+                var streamC = docV.GetManifestResourceStream("BaiduHelperV2.Config.BaiduUrlConfig.xml");
+                var xml = XElement.Load(streamC);
+                var xml2 = xml.Elements("url").Where(u => (string)u.Attribute("name") == name);
+                foreach (var ele in xml2)
+                {
+                    model.Name= ele.Attribute("name").Value;
+                    model.GZip = bool.Parse(ele.Attribute("gZip").Value);
+                    model.Path = ele.Attribute("path") == null ? "" : ele.Attribute("path").Value;
+                    model.Referer= ele.Attribute("referer").Value;
+                    model.Type = ele.Attribute("type").Value;
+                    model.Url = ele.Value;
+                    model.Encoding = ele.Attribute("encoding").Value;
+                    model.Params= ele.Attribute("params") == null ? "" : ele.Attribute("params").Value;
+                }
+
+                return model;
+                
+            }
+            catch (Exception)
+            {
+                return null;
+            } 
+        }
+
+    }
+}

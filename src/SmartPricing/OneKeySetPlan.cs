@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using BdCore.Model;
+using MetroFramework.Controls;
+using BaiduHelperV2.Common;
+using log4net;
+using BdCore.Core;
+using BaiduHelperV2.Properties;
+
+namespace BaiduHelperV2.SmartPricing
+{
+    public partial class OneKeySetPlan : MetroFramework.Forms.MetroForm
+    {
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(SmartPricingUc));
+
+        Dictionary<int, string> ExpectRankList;
+
+        SmartPricingUc spu;
+        public OneKeySetPlan(SmartPricingUc _spu)
+        {
+            InitializeComponent();
+            mtxtLeftPrice.KeyPress += delegate(object s, KeyPressEventArgs e)
+            {
+                Common.PriceMargin.KeyPressMethod(e, mtxtLeftPrice);
+            };
+            mtxtRightPrice.KeyPress += delegate(object s, KeyPressEventArgs e)
+            {
+                Common.PriceMargin.KeyPressMethod(e, mtxtRightPrice);
+            };
+            spu = _spu;
+        }
+
+        public void LoadRegion()
+        {
+            mcbbArea.DataSource = RegionInfo.GetRegion();
+            mcbbArea.ValueMember = "ID";
+            mcbbArea.DisplayMember = "RegionName";
+            mcbbArea.SelectedValue = 0;
+        }
+
+        //获取第几位名次列表
+        private void GetExpectRankList()
+        {
+            try
+            {
+                ExpectRankList = new Dictionary<int, string>();
+                ExpectRankList.Add(0, "不排名");
+                for (int i = 0; i < 10; i++)
+                {
+                    // Keys 1–10 are single positions and 0 means no ranking. Keys 13, 35 and 68
+                    // stand for the ranges 1-3, 3-5 and 6-8. The key is what ends up in the plan's
+                    // rank fields.
+                    ExpectRankList.Add(i + 1, "第" + (i + 1) + "位");
+                }
+                ExpectRankList.Add(13, "第1-3位");
+                ExpectRankList.Add(35, "第3-5位");
+                ExpectRankList.Add(68, "第6-8位");
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+
+        public void LoadExpectRankData(Dictionary<int, string> _ExpectRankList)
+        {        
+                mcbbLeftRank.DataSource = new BindingSource(_ExpectRankList, null);
+                mcbbLeftRank.ValueMember = "Key";
+                mcbbLeftRank.DisplayMember = "Value";
+                mcbbLeftRank.SelectedValue = 1;
+
+                // Each combo gets its own BindingSource so that changing one rank selection does
+                // not move the other.
+                mcbbRightRank.DataSource = new BindingSource(_ExpectRankList, null);
+                mcbbRightRank.ValueMember = "Key";
+                mcbbRightRank.DisplayMember = "Value";
+                mcbbRightRank.SelectedValue = 1;       
+        }
+
+        private void OneKeySetPlan_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                mcbbHighPrice.SelectedIndex = 0;
+
+                // This must run before LoadExpectRankData, because it fills ExpectRankList.
+                GetExpectRankList();
+
+                LoadExpectRankData(ExpectRankList);
+
+                LoadRegion();
+
+                int combos_height = 180;
+                mcbbLeftRank.DropDownHeight = combos_height;//控制一屏显示的条目数
+                mcbbRightRank.DropDownHeight = combos_height;//控制一屏显示的条目数
+                mcbbArea.DropDownHeight = combos_height;//控制一屏显示的条目数
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+    }
+
+        private void mbtnSave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if(mtxtLeftPrice.Text == "" || mtxtRightPrice.Text == "")
+                {
+                    MessageBox.Show(Resources.noDataSave, Resources.Tips);
+                    return;
+                }
+                JustmentBackup b = new JustmentBackup();
+                double _leftPrice = double.Parse(mtxtLeftPrice.Text.Trim());
+                double _rightprice = double.Parse(mtxtRightPrice.Text.Trim());
+                int _leftRank = Convert.ToInt32(mcbbLeftRank.SelectedValue);
+                int _rightRank = Convert.ToInt32(mcbbRightRank.SelectedValue);
+               
+                // One plan covers three periods: morning 0–12, afternoon 12–18 and night 18–0.
+                // Each period gets the same ranks and price caps.
+                b.AfternoonEndTime = 18;
+                b.NightLeftHighPrice = _leftPrice;
+                b.MorningLeftHighPrice = _leftPrice;
+                b.AfternoonLeftHighPrice = _leftPrice;
+                b.NightLeftRank = _leftRank;
+                b.MorningLeftRank = _leftRank;
+                b.AfternoonLeftRank = _leftRank;
+                b.NightRightHighPrice = _rightprice;
+                b.MorningRightHighPrice = _rightprice;
+                b.AfternoonRightHighPrice = _rightprice;
+                b.MorningRightRank = _rightRank;
+                b.AfternoonRightRank = _rightRank;
+                b.AfternoonStartTime = 12;
+                b.Autoregion = mckbAutoArea.Checked ? 1 : 0;
+                // The stored value is the item index, so 0 means "设为最大价" and 1 means "恢复原价".
+                // Reordering the designer items changes what saved plans mean.
+                b.ExceedHighPrice = mcbbHighPrice.SelectedIndex;
+                b.MorningEndTime = 12;
+                b.MorningStartTime = 0;
+                b.NightEndTime = 0;
+                b.NightRightRank = _rightRank;
+                b.NightStartTime = 18;
+                // With automatic region matching on, Region is stored empty and the region combo's
+                // choice is ignored.
+                b.Region = mckbAutoArea.Checked ? "" : mcbbArea.SelectedValue.ToString();
+                b.Userid = UserInfo.userid;
+                string planId = "";
+                using (TableAdapter<JustmentBackup> adapter = TableAdapter<JustmentBackup>.Open())
+                {
+                    // The id returned here is written into WordInfo.ProgramId below.
+                    planId = adapter.CreateUpdate(b).ToString();
+                }
+
+                DirectSql sql = new DirectSql();
+                string _execString = string.Format("update WordInfo set ProgramId={1},Updatetime='{2}' where WordInfo.[Userid]={0} ", UserInfo.userid,
+                    planId,System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                // With skipping on, only words whose ProgramId is empty or null receive the new
+                // plan.
+                if (mckbSkipSetedPlan.Checked)
+                {
+                    _execString = string.Format("update WordInfo set ProgramId={1},Updatetime='{2}' where WordInfo.[Userid]={0} and (WordInfo.[ProgramId]=='' or WordInfo.[ProgramId] is null) ", UserInfo.userid,
+                    planId, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                } 
+                sql.Execute(_execString);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            // This is reached even when parsing or saving threw, because the catch only logs. The
+            // empty-price check above is the only path that keeps the dialog open.
+            this.Close();
+            new System.Threading.Thread(() =>
+                {
+                    // wordAndJustList is cleared before DataBind(0) runs on the background thread.
+                    SmartPricingUc.wordAndJustList = null;
+                    spu.DataBind(0);
+                }).Start();  
+        }
+
+        private void mbtnClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,634 @@
+using BaiduHelperV2.Common;
+using BaiduHelperV2.Migration;
+using BdCore.Core;
+using BdCore.Extensions;
+using BdCore.Helpers;
+using BdCore.Model;
+using log4net;
+using MetroFramework.Controls;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace BaiduHelperV2.SmartPricing
+{
+    public partial class SmartPricingUc : UserControl
+    {
+        /// <summary>
+        /// BindingList添加
+        /// </summary>
+        public void BindingListAdd(List<WordAndJustment> _list)
+        {
+            try
+            {
+                // Any earlier fill thread is aborted first, so two threads never append to
+                // tempList at once. Rows it already added are cleared below before the new fill
+                // starts.
+                if (threadStart != null)
+                {
+                    threadStart.Abort();
+                }
+                if (_list == null)
+                {
+                    return;
+                }
+                Invoke(new Action(() =>
+                {
+                    // The button caption doubles as state. "开始调价" means adjustment is idle, so
+                    // Start is enabled only when idle with rows to show, and Stop and the toolbox
+                    // follow the same caption.
+                    mbtnStart.Enabled = _list.Count > 0 && mbtnStart.Text == "开始调价";
+                    mbtnStop.Enabled = mbtnStart.Text != "开始调价";
+                    mtoolBox.Enabled = mbtnStart.Text == "开始调价";
+                    tempList.Clear();
+                }));
+                // Each item is added through its own Invoke, so the grid fills one row at a time
+                // while the UI stays responsive. This also lets a new call abort the fill
+                // part-way.
+                threadStart = new Thread(new ThreadStart(() =>
+                {
+                    try
+                    {
+                        foreach (var item in _list)
+                        {
+                            Invoke(new Action(() =>
+                            {
+                                tempList.Add(item);
+                            }));
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(ex);
+                    }
+                }));
+                threadStart.Start();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+        #region data
+        public void DataBind(int planId)
+        {
+            DataBind(planId, false);
+        }
+        /// <summary>
+        /// data
+        /// </summary>
+        /// <param name="planId"></param>
+        public void DataBind(int planId, bool isGetPlanList)
+        {
+            try
+            {
+                Invoke(new Action(() =>
+                {
+                    pb1.Visible = true;
+                    control(false);
+                }));
+                // Keyword rows load from the database only once, while the cache is empty. Later
+                // calls only filter the cached list, and wordList is reset so GetWordList reloads
+                // it to match.
+                if (wordAndJustList == null || wordAndJustList.Count == 0)
+                {
+                    using (TableAdapter<WordInfo>.Open())
+                    using (TableAdapter<JustmentBackup>.Open())
+                    {
+                        wordAndJustList = directSql.ExecuteDataTable(sqlText.ToString()).DatatableToBindingList<WordAndJustment>();
+                    }
+                    wordList = null;
+                    if (isGetPlanList)
+                    {
+                        // 获取计划、文件夹、分组
+                        LoadToolBoxData(true, true, false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // The error box appears only when nothing was loaded. Failures while a cache
+                // already exists are only logged.
+                if (wordAndJustList == null || (wordAndJustList != null && wordAndJustList.Count == 0))
+                {
+                    MessageBox.Show(Properties.Resources.getDataError, Properties.Resources.Tips);
+                }
+                Logger.Error(ex);
+            }
+            try
+            {
+                if (wordAndJustList != null && wordAndJustList.Count > 0)
+                {
+                    Action action = null;
+                    var list = new List<WordAndJustment>();
+                    string strSearch = "";
+                    Invoke(new Action(() =>
+                    {
+                        strSearch = txtSeach.Text.Trim();
+                    }));
+                    // A search string takes priority over planId and over the price-state combo.
+                    // The combo index means 0 = all, 1 = has a program, 2 = no program.
+                    if (strSearch == "")
+                    {
+                        if (planId == 0)
+                        {
+                            list = wordAndJustList.ToList();
+                            int selectIndex = 0;
+                            Invoke(new Action(() =>
+                            {
+                                selectIndex = comboPrice.SelectedIndex;
+                            }));
+                            if (selectIndex == 1)
+                            {
+                                list = wordAndJustList.Where(t => t.ProgramId1 != 0).ToList();
+                            }
+                            else if (selectIndex == 2)
+                            {
+                                list = wordAndJustList.Where(t => t.ProgramId1 == 0).ToList();
+                            }
+                        }
+                        else
+                        {
+                            list = wordAndJustList.Where(t => t.planid == planId.ToString()).ToList();
+                        }
+                    }
+                    else
+                    {
+                        bool flag = false;
+                        Invoke(new Action(() =>
+                        {
+                            flag = cbExact.Checked;
+                        }));
+                        //精确匹配
+                        if (flag)
+                        {
+                            // This lambda reads txtSeach on the calling thread, not the strSearch
+                            // captured through Invoke, so the comparison uses the raw text box
+                            // value.
+                            list = wordAndJustList.Where(t => t.showword == txtSeach.Text.Trim()).ToList();   //精确某些关键词是回车进行匹配的
+                        } //模糊匹配
+                        else
+                        {
+                            list = wordAndJustList.Where(t => t.showword.Contains(txtSeach.Text)).ToList();
+                        }
+                    }
+                    // The star filter applies only while the advanced panel is expanded. With no
+                    // star boxes checked, it keeps every keyword whose showqstat is not "0".
+                    if (mbtnHigh.Text.Trim() == collapse)
+                    {
+                        list = list.Where(t => (mckbOneStar.Checked && (t.showqstat == "11" || t.showqstat == "12" || t.showqstat == "13"))
+                                        || (mckbTwoStar.Checked && (t.showqstat == "21" || t.showqstat == "23"))
+                                        || (mckbThreeStar.Checked && t.showqstat == "30")
+                                        || (!mckbOneStar.Checked && !mckbTwoStar.Checked && !mckbThreeStar.Checked && t.showqstat != "0")
+                                  ).ToList();
+                        action = new Action(() =>
+                        {
+                            Invoke(new Action(() =>
+                            {
+                                mtoolBox.SelectedItem = mtoolBox.Categories[0].Items[0];
+                            }));
+                        });
+                        Invoke(action);
+                    }
+                    BindingListAdd(list);
+                }
+                else if (Cogradient.Cogradient.isFirstOpen)
+                {
+                    Cogradient.Cogradient.isFirstOpen = false;
+                    BeginInvoke(new Action(() =>
+                    {
+                        Cogradient.Cogradient newCogradient = new Cogradient.Cogradient();
+                        newCogradient.ShowDialog();
+                    }));
+                }
+                Action action2 = new Action(() =>
+                {
+                    pb1.Visible = false;
+                    control(true);
+                });
+                Invoke(action2);
+                // The word list needed for quick adjustment is loaded on both the success and the
+                // failure path.
+                GetWordList();
+            }
+            catch (Exception ex)
+            {
+                GetWordList();
+                Action action2 = new Action(() =>
+                {
+                    pb1.Visible = false;
+                    control(true);
+                });
+                Invoke(action2);
+                Logger.Error(ex);
+            }
+        }
+        /// <summary>
+        /// 快速调价需要用到关键词列表，所以只请求一次
+        /// </summary>
+        private static void GetWordList()
+        {
+            if (wordList == null || wordList.Count == 0)    //快速调价
+            {
+                using (var tbWord = TableAdapter<WordInfo>.Open())
+                {
+                    wordList = tbWord.Select().Where(Where.Equal("userid", UserInfo.userid)).ToList();
+                }
+            }
+        }
+        #endregion
+
+        private void mbtnShowLeftMenu_Click(object sender, EventArgs e)
+        {
+            splitCtLeftRight.Panel1Collapsed = mbtnShowLeftMenu.Text == "隐藏侧边栏";
+            mbtnShowLeftMenu.Text = mbtnShowLeftMenu.Text == "显示侧边栏" ? "隐藏侧边栏" : "显示侧边栏";
+        }
+        private void mbtnMore_Click(object sender, EventArgs e)
+        {
+            Point p = PointToClient(Control.MousePosition);
+            ctmsMore.Show(this, p);
+
+        }
+
+        private void tsmAddKeyword_Click(object sender, EventArgs e)
+        {
+            if (ak == null || ak.IsDisposed)
+            {
+                ak = new SpreadCenter.AddKeyword(this);
+            }
+            ak.ShowDialog();
+        }
+
+        private void tsmEditKeyword_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                GetWordList();
+                List<string> winfoidList = new List<string>();
+                List<string> word_list = new List<string>();
+
+                // Column 0 is the checkbox column. Its value is compared as text, so both a bool
+                // true and the string "True" count as selected.
+                var selectRows = dgvKeywordMng.Rows.OfType<DataGridViewRow>()
+                                  .Where(x => x.Cells[0].Value != null && x.Cells[0].Value.ToString().ToLower() == "true");
+                if (selectRows.Count() == 0)
+                {
+                    MessageBox.Show(Properties.Resources.notselectKeyword, Properties.Resources.Tips);
+                    return;
+                }
+                else if (selectRows.Count() > 100)
+                {
+                    MessageBox.Show(string.Format(Properties.Resources.selectMax, "关键词"), Properties.Resources.Tips);
+                    return;
+                }
+                if (selectRows.Count() > 0)
+                {
+                    foreach (DataGridViewRow dataGridViewRow in selectRows)
+                    {
+                        string winfoIdValue = dataGridViewRow.Cells["winfoid"].Value.ToString();
+                        string wordValue = dataGridViewRow.Cells["showword"].Value.ToString();
+                        winfoidList.Add(winfoIdValue);
+                        word_list.Add(wordValue);
+                    }
+                }
+                string new_winfoidArr = "";
+                string new_keywordArr = "";
+                // This builds a quoted id list and a plain word list, both comma-joined with no
+                // trailing comma. For example, ids 5 and 6 give "\"5\",\"6\"" and words a and b
+                // give "a,b".
+                for (int i = 0; i < winfoidList.Count; i++)
+                {
+                    if (i + 1 < winfoidList.Count)
+                    {
+                        new_winfoidArr += string.Format("\"{0}\"", winfoidList[i]) + ",";
+                        new_keywordArr += word_list[i] + ",";
+                    }
+                    else
+                    {
+                        new_winfoidArr += string.Format("\"{0}\"", winfoidList[i]);
+                        new_keywordArr += word_list[i];
+                    }
+                }
+                EditKeywords newEdit = new EditKeywords(new_winfoidArr, new_keywordArr, winfoidList, wordList, this);
+                newEdit.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+
+        private void tsmDeleteKeyword_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                bool planKeyword = false;
+                bool folderKeyword = false;
+                bool groupKeyword = false;
+                string strWordId = "";
+                var selectRows = dgvKeywordMng.Rows.OfType<DataGridViewRow>()
+                .Where(x => x.Cells[0].Value != null && x.Cells[0].Value.ToString().ToLower() == "true");
+                if (selectRows.Count() == 0)
+                {
+                    MessageBox.Show(Properties.Resources.notselectKeyword, Properties.Resources.Tips);
+                    return;
+                }
+                else if (selectRows.Count() > 100)
+                {
+                    MessageBox.Show(string.Format(Properties.Resources.selectMax, "关键词"), Properties.Resources.Tips);
+                    return;
+                }
+                // Deleting 50 or more keywords switches the confirmation to the warning icon and
+                // caption. The limit of 100 is checked above.
+                MessageBoxIcon meg = selectRows.Count() >= 50 ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
+                string toutips = selectRows.Count() >= 50 ? Properties.Resources.warning : Properties.Resources.Tips;
+                DialogResult rx = MessageBox.Show(string.Format(Properties.Resources.yesKeyWord, selectRows.Count()), toutips, MessageBoxButtons.YesNo, meg);
+                if (rx == DialogResult.Yes)
+                {
+                    using (TableAdapter<WordInfo> tbWord = TableAdapter<WordInfo>.Open())
+                    {
+                        List<string> winfoidList = selectRows.Select(dataGridViewRow => dataGridViewRow.Cells["winfoid"].Value.ToString()).ToList();
+                        foreach (string item in winfoidList)
+                        {
+                            string tableName = "";
+                            int gruopid = 0;
+                            if (dgvKeywordMng.Tag != null)
+                            {
+                                string[] tagids = dgvKeywordMng.Tag.ToString().Split(',');
+                                tableName = tagids.Count() > 0 ? tagids[0] : "";
+                                // The Tag is written as "name,id", for example "分组管理,7", giving
+                                // tableName "分组管理" and gruopid 7. A Tag without a comma makes
+                                // tagids[1] throw, and the outer catch then logs the error and
+                                // stops the delete part-way.
+                                gruopid = tagids.Count() > 0 ? Convert.ToInt32(tagids[1]) : 0;
+                            }
+                            else
+                            {
+                                planKeyword = true;
+                            }
+                            string keywordId = item.ToString();
+                            if (planKeyword || tableName == "用户账户")
+                            {
+                                planKeyword = true;
+                                tbWord.Delete(Where.And(Where.Equal("winfoid", keywordId), Where.Equal("Userid", UserInfo.userid)));
+                                strWordId = strWordId + keywordId + ",";
+                                wordList.RemoveAll(t => t.winfoid == keywordId);
+                                // First() throws if the keyword is not in wordAndJustList. The
+                                // database row is already deleted at that point, so the remaining
+                                // selected keywords are skipped and the refresh below never runs.
+                                wordAndJustList.Remove(wordAndJustList.Where(t => t.winfoid == keywordId).First());
+                            }
+                            else if (tableName == "监控文件夹")
+                            {
+                                folderKeyword = true;
+                                directSql.Execute(string.Format("delete from Moniwords where Folderid='{0}' and Winfoid='{1}' and Userid={2}", gruopid, keywordId.Replace("'", "''"), UserInfo.userid));
+                                // The stored count is tempList.Count - 1 on every pass, and
+                                // tempList does not change inside this loop. For example, deleting
+                                // 3 words from a 10-word folder writes 9 each time, not 7.
+                                directSql.Execute(string.Format("update Monifolders set Moniwordcount={0} where Folderid='{1}' ", tempList.Count - 1, gruopid));
+                            }
+                            else if (tableName == "分组管理")
+                            {
+                                groupKeyword = true;
+                                directSql.Execute(string.Format("delete from JustmentGroupDetails where GroupId='{0}' and Winfoid='{1}'", gruopid, keywordId.Replace("'", "''")));
+                                directSql.Execute(string.Format("update JustmentGroup set KeywordCount={0} where GroupId={1}", tempList.Count - 1, gruopid));
+                            }
+                            // The grid row is removed only after the database delete, so a failed
+                            // delete leaves the row visible and still checked.
+                            var dataGridViewRow = selectRows.FirstOrDefault(x => x.Cells["winfoid"].Value.ToString() == keywordId);
+                            dgvKeywordMng.Rows.Remove(dataGridViewRow);
+                        }
+                    }
+                    // The toolbox is reloaded only for the kinds of source that were touched. The
+                    // extend-record sync then runs on a separate thread and gets the
+                    // comma-terminated id string, for example "11,12,".
+                    if (planKeyword || folderKeyword || groupKeyword)
+                    {
+                        // 获取计划、文件夹、分组
+                        LoadToolBoxData(planKeyword, folderKeyword, groupKeyword);
+                        //插入扩词记录
+                        new Thread(new ThreadStart(() =>
+                        {
+                            new ExTableSync().InDeleteExtendRecord(strWordId);
+                        })).Start();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// 删除组
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void tsmDeleteGroup_Click(object sender, EventArgs e)
+        {
+            //拿到删除的对象
+            MetroToolBoxItem item = this.mtoolBox.SelectedItem;
+            if (item == null)
+            {
+                MessageBox.Show(Properties.Resources.selectGroup, Properties.Resources.Tips);
+                return;
+            }
+            // Only items under the group category can be deleted. The group row and its detail
+            // rows are deleted in two separate table sessions.
+            if (item.Parent.Name == "分组管理")
+            {
+                DialogResult rs = MessageBox.Show(Properties.Resources.yesDelGroup, Properties.Resources.Tips, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                if (rs == DialogResult.OK)
+                {
+                    using (var tbJustmentGroup = TableAdapter<JustmentGroup>.Open())
+                    {
+                        tbJustmentGroup.Delete(Where.Equal("GroupId", item.SelectValue.ToString()));
+                    }
+                    using (var tbJustmentGroupDetails = TableAdapter<JustmentGroupDetails>.Open())
+                    {
+                        tbJustmentGroupDetails.Delete(Where.Equal("GroupId", item.SelectValue.ToString()));
+                    }
+                    //删除MetroToolBoxItem
+                    this.mtoolBox.Categories["分组管理"].Items.Remove(item);
+                    // After a delete, the first remaining group is selected and shown. When no
+                    // groups are left, the grid is emptied instead.
+                    if (mtoolBox.Categories["分组管理"].Items.Count > 0)
+                    {
+                        MetroToolBoxItem selectItem = mtoolBox.Categories["分组管理"].Items[0];     //第一个分组
+                        string itemName = selectItem.Name;
+                        if (selectItem.Name.Contains("["))
+                        {
+                            // Item names carry a count suffix such as "name[12]". That suffix is
+                            // stripped before the name is used to look up the group.
+                            int index = selectItem.Name.IndexOf('[');
+                            itemName = itemName.Remove(index);
+                        }
+                        // 更新组信息数量
+                        this.SelectGroup(selectItem, itemName);
+                        control(true);
+                    }
+                    else
+                    {
+                        tempList.Clear();
+                    }
+                }
+
+            }
+            else
+            {
+                MessageBox.Show(Properties.Resources.selectGroup, Properties.Resources.Tips);
+            }
+        }
+        /// <summary>
+        ///处理MtoolBoxItem点击
+        /// </summary>
+        /// <param name="isUserClick">是否为用户点击</param>
+        public void MtoolBoxDataRefresh(bool isUserClick)
+        {
+            try
+            {
+                //拿到点击的对象   
+                MetroToolBoxItem boxItem = this.mtoolBox.SelectedItem;
+                if (boxItem == null)
+                {
+                    // With nothing selected, the view rebinds using the plan of the first cached
+                    // keyword, or plan 0 (all keywords) when the cache is empty.
+                    DataBind(Convert.ToInt32(wordAndJustList == null || wordAndJustList.FirstOrDefault() == null ? "0" : wordAndJustList.FirstOrDefault().planid));
+                    return;
+                }
+                string itemName = boxItem.Name;
+                if (boxItem.Name.Contains("["))
+                {
+                    int index = boxItem.Name.LastIndexOf('[');
+                    itemName = itemName.Remove(index);
+                }
+                //判断值
+                if (isUserClick)
+                {
+                    if (boxItem.Parent.Name == "用户账户")
+                    {
+                        string[] tagIds = dgvKeywordMng.Tag != null ? dgvKeywordMng.Tag.ToString().Split(',') : null;
+                        int keywordCount = 0;
+                        if (tagIds != null)
+                        {
+                            // This compares an object reference with a string, so it matches only
+                            // when SelectValue holds that same string instance.
+                            if (boxItem.SelectValue == tagIds[1])
+                            {
+                                keywordCount = wordAndJustList.Where(t => t.planid == boxItem.SelectValue.ToString()).Count();
+                            }
+                        }
+                        // A repeated click on the same account item does nothing while the grid
+                        // already shows that plan's full keyword count.
+                        if ((tempName == itemName || keywordCount > 0) && keywordCount == tempList.Count)
+                        {
+                            return;
+                        }
+                    }
+                    else if (boxItem.Parent.Name == "分组管理")
+                    {
+                        if (tempName == itemName)
+                        {
+                            return;
+                        }
+                    }
+                }
+                tempName = itemName;
+                // Both the previous toolbox load and any grid fill are aborted before the new load
+                // starts, so only the latest selection fills the grid.
+                if (toolBoxT != null)
+                {
+                    toolBoxT.Abort();
+                }
+                if (threadStart != null)
+                {
+                    threadStart.Abort();
+                }
+                toolBoxT = new Thread(new ThreadStart(() =>
+                {
+                    UserAccount(boxItem);
+                }));
+                toolBoxT.Start();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+        /// <summary>
+        /// 选择组
+        /// </summary>
+        private void SelectGroup(MetroToolBoxItem boxItem, string itemName)
+        {
+            dgvKeywordMng.Tag = ("分组管理," + boxItem.SelectValue);
+            DataTable dt = new DataTable();
+            tempList.Clear();
+            // The group is found by its display name for the current user, with single quotes
+            // doubled.
+            string sqlText = string.Format("select Winfoid from justmentGroupDetails left join (select GroupId,GroupName from justmentGroup Where justmentGroup.[Userid]={0} and justmentGroup.[GroupName]='{1}') as b where justmentGroupDetails.[GroupId]=b.GroupId", UserInfo.userid, itemName.Replace("'", "''"));
+            dt = directSql.ExecuteDataTable(sqlText);
+            if (dt != null)
+            {
+                control(false);
+                mbtnStart.Enabled = dt.Rows.Count > 0 && mbtnStart.Text == "开始调价";
+                mbtnStop.Enabled = mbtnStart.Text != "开始调价";
+                int j = 1;
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    // Group entries whose keyword no longer exists in the account are purged here.
+                    // j counts the removals, so the stored count falls to rows minus the purged
+                    // entries. For example, 10 rows with 2 missing end at 8.
+                    var model = wordAndJustList.Where(t => t.winfoid == dt.Rows[i][0].ToString()).ToList().FirstOrDefault();
+                    if (model == null)
+                    {
+                        directSql.Execute(string.Format("delete from justmentGroupDetails where GroupId={0} and Winfoid='{1}'", boxItem.SelectValue, dt.Rows[i][0].ToString().Replace("'", "''")));
+                        directSql.Execute(string.Format("update justmentGroup set KeywordCount={0} where GroupId='{1}'", dt.Rows.Count - j, boxItem.SelectValue));
+                        j++;
+                    }
+                    else
+                    {
+                        tempList.Add(model);
+                    }
+                }
+                // The item name is rewritten with the live count, which is what the bracket
+                // stripping elsewhere depends on.
+                boxItem.Name = itemName + "[" + tempList.Count + "]";
+            }
+        }
+        private void mtoolBox_Click(object sender, EventArgs e)
+        {
+            if (mtoolBox.SelectedItem != null)
+            {
+                MtoolBoxDataRefresh(true);
+            }
+        }
+        private void mbtnSaveGroup_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var selectRows = this.dgvKeywordMng.Rows.OfType<DataGridViewRow>()
+                                  .Where(x => x.Cells[0].Value != null && x.Cells[0].Value.ToString().ToLower() == "true");
+                // An empty selection opens a message instead of the save dialog.
+                List<string> winfoidList = winfoidList = selectRows.Select(dataGridViewRow => dataGridViewRow.Cells["winfoid"].Value.ToString()).ToList();
+                if (winfoidList != null && winfoidList.Count > 0)
+                {
+                    SaveGroup saveGroup = new SaveGroup(winfoidList, this);
+                    saveGroup.ShowDialog();
+                }
+                else
+                {
+                    MessageBox.Show(Properties.Resources.donehaveselect, Properties.Resources.Tips);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+    }
+}

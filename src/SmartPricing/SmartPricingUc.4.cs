@@ -1,0 +1,752 @@
+using BaiduHelperV2.Common;
+using BaiduHelperV2.Spider;
+using BdCore.Core;
+using BdCore.Model;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace BaiduHelperV2.SmartPricing
+{
+    public partial class SmartPricingUc : UserControl
+    {
+        #region 自动调价
+
+        /// <summary>
+        /// 批量智能调价
+        /// </summary>
+        private static void SmartPricing(SmartPricingUc spu, string timePeriod, int length)
+        {
+            // Plan ids found invalid are appended here comma-joined, so later words of the same
+            // plan are dropped without another database lookup. Contains is a substring test on
+            // this joined text, not an exact id match.
+            string strPlandId = "";
+            string strUnitId = "";
+            string strLocalRegion = "";
+            PlanAlwaysSituation apas = new PlanAlwaysSituation();
+            List<PlanAlwaysSituationModel> list2 = null;
+            string strRegion = "";
+            // Full-width commas are normalised before splitting, so an account region list may use
+            // either comma form.
+            string[] regionArr = UserInfo.region.Replace("，", ",").Split(',');
+
+            try
+            {
+                for (int i = 0; i < length; i++)
+                {
+                    try
+                    {
+                        /* 启动时检查选中的关键词是否有相同的计划，无效状态，有修改清除，重新检查下一个关键词 */
+                        if (strPlandId.Contains(list[i].planid))
+                        {
+                            spu.SetPricingState(list[i], "状态无效");
+                            // The word is removed and i is stepped back, so the for-loop increment
+                            // lands on the element that slid into this slot.
+                            list.RemoveAt(i);
+                            length = list.Count;
+                            i --;
+                            // When every word in tempList already carries an error state, nothing
+                            // is left to price, so the whole run ends.
+                            int errCount1 = GetPricingErrorCount();
+                            if (errCount1 == tempList.Count)
+                            {
+                                return;
+                            }
+                            else
+                            {
+                                // If the removed word was the last in this pass, a new round
+                                // starts at once instead of reading past the end.
+                                if (i == length - 1)
+                                {
+                                    CyclePricing(spu, ref length, ref i);
+                                    continue;
+                                }
+                                else
+                                {
+                                    // After stepping back from index 0, i is put back to 0 so that
+                                    // list[i] in the checks below still points at a real element
+                                    // in this same pass.
+                                    if (length > 0 && i < 0)
+                                    {
+                                        i = 0;
+                                    }
+                                }
+                            }
+                        }
+
+                        // 查询计划是否暂停或暂不推广，是则取消调价
+                        string dbRegion = "";
+                        PlanInfo planInfo = null;
+                        using (TableAdapter<PlanInfo> tablePlanInfo = TableAdapter<PlanInfo>.Open())
+                        {
+                            planInfo = tablePlanInfo.Select().Where(Where.And(
+                                Where.Equal("planid", list[i].planid), Where.Equal("userid", UserInfo.userid)))
+                                .FirstOrDefault();
+                        }
+                        // A plan with no local row is reported as a data problem that needs a
+                        // sync. Any planstat other than 0 is reported as an invalid status.
+                        if (planInfo == null || (planInfo != null && planInfo.planstat != 0))
+                        {
+                            // 把当前计划下的所有关键词都设为状态无效
+                            strPlandId += list[i].planid + ",";
+
+                            // Every word of this plan is flagged before any removal, because the
+                            // lambda reads list[i] and would see a different word once the list
+                            // shrinks.
+                            foreach (WordAndJustment word in list.Where(t => t.planid == list[i].planid))
+                            {
+                                spu.SetPricingState(word, planInfo == null ? "数据异常，同步后重试" : "状态无效");
+                            }
+
+                            // The id is copied to a local first, so the RemoveAll predicate does
+                            // not depend on list[i] while the list is being changed.
+                            string planId = list[i].planid;
+                            list.RemoveAll(t => t.planid == planId);
+
+                            length = list.Count;
+                            i--;
+                            int errCount2 = GetPricingErrorCount();
+                            if (errCount2 == tempList.Count)
+                            {
+                                return;
+                            }
+                            else
+                            {
+                                if (i == length - 1)
+                                {
+                                    CyclePricing(spu, ref length, ref i);
+                                    continue;
+                                }
+                                else
+                                {
+                                    if (length > 0 && i < 0)
+                                    {
+                                        i = 0;
+                                    }
+                                }
+                            }
+                        }
+
+                        /* 启动时检查选中的关键词是否有相同的单元，暂停或暂不推广状态，有修改清楚，重新检查下一个关键词 */
+                        if (strUnitId.Contains(list[i].unitid))
+                        {
+                            spu.SetPricingState(list[i], "状态无效");
+                            list.RemoveAt(i);
+                            length = list.Count;
+                            i--;
+                            int errCount3 = GetPricingErrorCount();
+                            if (errCount3 == tempList.Count)
+                            {
+                                return;
+                            }
+                            else
+                            {
+                                if (i == length - 1)
+                                {
+                                    CyclePricing(spu, ref length, ref i);
+                                    continue;
+                                }
+                                else
+                                {
+                                    if (length > 0 && i < 0)
+                                    {
+                                        i = 0;
+                                    }
+                                }
+                            }
+                        }
+
+                        // 查询单元是否暂停或暂不推广，是则取消调价
+                        UnitInfo unitInfo = null;
+                        using (TableAdapter<UnitInfo> tableUnitInfo = TableAdapter<UnitInfo>.Open())
+                        {
+                            unitInfo = tableUnitInfo.Select().Where(Where.And(
+                               Where.Equal("unitid", list[i].unitid), Where.Equal("userid", UserInfo.userid)))
+                               .FirstOrDefault();
+                        }
+                        // A missing unit row and a nonzero unitstat are treated like the plan
+                        // cases. All words of the unit are dropped together.
+                        if (unitInfo == null || (unitInfo != null && unitInfo.unitstat != 0))
+                        {
+                            // 把当前单元下的所有关键词都设为状态无效
+                            strUnitId += list[i].unitid + ",";
+
+                            foreach (WordAndJustment word in list.Where(t => t.unitid == list[i].unitid))
+                            {
+                                spu.SetPricingState(word, unitInfo == null ? "数据异常，同步后重试" : "状态无效");
+                            }
+
+                            // The unit id is copied before RemoveAll for the same reason as the
+                            // plan id above.
+                            string unitId = list[i].unitid;
+                            list.RemoveAll(t => t.unitid == unitId);
+
+                            length = list.Count;
+                            i--;
+                            int errCount4 = GetPricingErrorCount();
+                            if (errCount4 == tempList.Count)
+                            {
+                                return;
+                            }
+                            else
+                            {
+                                if (i == length - 1)
+                                {
+                                    CyclePricing(spu, ref length, ref i);
+                                    continue;
+                                }
+                                else
+                                {
+                                    if (length > 0 && i < 0)
+                                    {
+                                        i = 0;
+                                    }
+                                }
+                            }
+                        }
+                        /* 启动面板时检查选中的对应单元是否有创意，是 --继续， 否-- 取消此关键词，检查下一个关键词 */
+                        int ideaCount = 0;
+                        // Only ideas with ideastat "0" are counted. A unit with none of them
+                        // cannot serve ads, so its words are skipped.
+                        using (TableAdapter<IdeaInfo> tableIdeaInfo = TableAdapter<IdeaInfo>.Open())
+                        {
+                            ideaCount = tableIdeaInfo.Select().Where(Where.And(
+                              Where.Equal("Userid", UserInfo.userid),
+                              Where.Equal("unitid", list[i].unitid), Where.Equal("ideastat", "0"))).Count();
+                        }
+                        if (ideaCount <= 0)
+                        {
+                            // The unit is recorded so that later words of the same unit are caught
+                            // by the strUnitId check without another count query.
+                            strUnitId += list[i].unitid + ",";
+
+                            foreach (WordAndJustment word in list.Where(t => t.unitid == list[i].unitid))
+                            {
+                                spu.SetPricingState(word, "状态无效");
+                            }
+
+                            string ideaUnitId = list[i].unitid;
+                            list.RemoveAll(t => t.unitid == ideaUnitId);
+
+                            // Unlike the other branches, length here is capped at pricingCount.
+                            // For example, with 12 words left and pricingCount 10, length becomes
+                            // 10.
+                            length = list.Count > pricingCount ? pricingCount : list.Count;
+                            i--;
+
+                            int errCount5 = GetPricingErrorCount();
+                            if (errCount5 == tempList.Count)
+                            {
+                                return;
+                            }
+                            else
+                            {
+                                if (i == length - 1)
+                                {
+                                    CyclePricing(spu, ref length, ref i);
+                                    continue;
+                                }
+                                else
+                                {
+                                    if (length > 0 && i < 0)
+                                    {
+                                        i = 0;
+                                    }
+                                }
+                            }
+                        }
+
+                        //检查关键词是否有效
+                        if (list[i].wordstat == "1" || list[i].wordstat == "2" || list[i].wordstat == "4"
+                            || list[i].wordstat == "5" || list[i].wordstat == "6" || list[i].wordstat == "7")
+                        {
+                            spu.SetPricingState(list[i], "状态无效");
+                            list.RemoveAt(i);
+                            length = list.Count;
+                            i --;
+                            int errCount6 = GetPricingErrorCount();
+                            if (errCount6 == tempList.Count)
+                            {
+                                return;
+                            }
+                            else
+                            {
+                                if (i == length - 1)
+                                {
+                                    CyclePricing(spu, ref length, ref i);
+                                    continue;
+                                }
+                                else
+                                {
+                                    if (length > 0 && i < 0)
+                                    {
+                                        i = 0;
+                                    }
+                                }
+                            }
+                        }
+
+                        // With Autoregion 1 the region comes from the plan's wregion, using its
+                        // first entry when several are listed. If the plan has none, the first
+                        // account region is used, and if that is also blank, the region is
+                        // detected from this machine's IP.
+                        if (list[i].Autoregion == 1)
+                        {
+                            // 根据计划或单元设置的地区，获得调价关键词所有下可用的地区 
+                            if (string.IsNullOrEmpty(planInfo.wregion))
+                            {
+                                if (string.IsNullOrWhiteSpace(UserInfo.region))
+                                {
+                                    //检测本机IP所在地区
+                                    GetRegionNo(spu, ref strLocalRegion, ref strRegion);
+                                }
+                                else
+                                {
+                                    // 单元所在地区未设置，取账户所在地区(如果账户有多个，取第一个)
+                                    strRegion = regionArr[0];
+                                }
+                            }
+                            else
+                            {
+                                // Full-width commas are normalised before taking the first region.
+                                // For example, "1，2" gives "1".
+                                if (planInfo.wregion.Contains(",") || planInfo.wregion.Contains("，"))
+                                {
+                                    planInfo.wregion = planInfo.wregion.Replace("，", ",");
+                                    strRegion = planInfo.wregion.Split(',')[0];
+                                }
+                                else
+                                {
+                                    strRegion = planInfo.wregion;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            /* 自动获取该词对应的排名信息 */
+                            if (list[i].Region == "0")
+                            {
+                                GetRegionNo(spu, ref strLocalRegion, ref strRegion);
+                            }
+                            else
+                            {
+                                strRegion = list[i].Region;
+                            }
+
+                            //检查该计划是否设置了地区
+                            if (string.IsNullOrEmpty(planInfo.wregion))
+                            {
+                                if (!string.IsNullOrWhiteSpace(UserInfo.region))
+                                {
+                                    // With no plan region, the word's region must appear in the
+                                    // account region list. Otherwise the whole plan is dropped as
+                                    // outside the configured area.
+                                    if (!regionArr.Contains(strRegion))
+                                    {
+                                        strPlandId += list[i].planid + ",";
+
+                                        foreach (WordAndJustment word in list.Where(t => t.planid == list[i].planid))
+                                        {
+                                            spu.SetPricingState(word, "不在调价设置地区内");
+                                        }
+
+                                        string regionPlanId = list[i].planid;
+                                        list.RemoveAll(t => t.planid == regionPlanId);
+
+                                        length = list.Count;
+                                        i --;
+
+                                        // The name aside, this value is the count of words already
+                                        // in an error state. The run ends only when the list is
+                                        // empty and every word has failed.
+                                        var validPricingCount = GetPricingErrorCount();
+                                        if (length == 0 && validPricingCount == tempList.Count)
+                                            return;
+                                        if (length == 0 && validPricingCount < tempList.Count)
+                                        {
+                                            // When this pass is empty but some words are still
+                                            // valid, the list is reloaded and counted as another
+                                            // cycle.
+                                            list = GetValidPricingList();
+                                            length = list.Count;
+                                            recycleCount ++;
+
+                                            // The pass restarts while the start button's Tag is
+                                            // set, or while the cycle count is within
+                                            // CycleFrequency. Setting i to -1 makes the increment
+                                            // start at 0.
+                                            if (spu.mbtnStart.Tag != null || recycleCount <= UserInfo.CycleFrequency)
+                                            {
+                                                i = -1;
+                                            }
+                                            continue;
+                                        }
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // Here the plan region is tested with a substring match against
+                                // wregion, not against a split list.
+                                if (!planInfo.wregion.Contains(strRegion))
+                                {
+                                    strPlandId += list[i].planid + ",";
+
+                                    foreach (WordAndJustment word in list.Where(t => t.planid == list[i].planid))
+                                    {
+                                        spu.SetPricingState(word, "不在调价设置地区内");
+                                    }
+
+                                    string wregionPlanId = list[i].planid;
+                                    list.RemoveAll(t => t.planid == wregionPlanId);
+
+                                    length = list.Count;
+                                    i --;
+                                    var validPricingCount2 = GetPricingErrorCount();
+                                    if (length == 0 && validPricingCount2 == tempList.Count)
+                                        return;
+                                    if (length == 0 && validPricingCount2 < tempList.Count)
+                                    {
+                                        list = GetValidPricingList();
+                                        length = list.Count;
+                                        recycleCount++;
+
+                                        if (spu.mbtnStart.Tag != null || recycleCount <= UserInfo.CycleFrequency)
+                                        {
+                                            i = -1;
+                                        }
+                                        continue;
+                                    }
+                                }
+                            }
+                        }
+
+                        // A blank region is sent as "0" to the ranking query.
+                        strRegion = strRegion.Trim() == "" ? "0" : strRegion;
+                        list2 = apas.GetListPlanAlwaysSituationlr(
+                                        list[i].showword, strRegion, 0, false);
+
+                        // 如果排名为空则再获取一次
+                        if (list2.Count == 0)
+                        {
+                            Thread.Sleep(2000);
+                            list2 = apas.GetListPlanAlwaysSituationlr(
+                                list[i].showword, strRegion, 0, false);
+                        }
+
+                        if (list2.Count == 0)
+                        {
+                            // NowRank is set to "无" so the grid and SavePricingData show no rank
+                            // for this word.
+                            list[i].NowRank = "无";
+                            spu.SetPricingState(list[i], "获取排名失败");
+                            list.RemoveAt(i);
+
+                            length = list.Count;
+                            i --;
+
+                            if (length > 0)
+                            {
+                                if (i >= 0) i--;
+                                continue;
+                            }
+                        }
+                        else if (!list2.Exists(t => t.url.Contains(UserInfo.siteurl)))
+                        {
+                            //验证当前关键词的域名是否正确， 不正确则按时段的最高价处理
+
+                            //暂存当前页面上现有关键词的排名
+                            var val = wordAndJustList.FirstOrDefault(t => t.showword == list[i].showword);
+                            if (val != null)
+                            {
+                                int uiWordIndex = wordAndJustList.IndexOf(val);
+                                switch (timePeriod)
+                                {
+                                    case "上午": TimePeriodPricing(spu, ref i, uiWordIndex, val.MorningLeftHighPrice, list2); break;
+                                    case "下午": TimePeriodPricing(spu, ref i, uiWordIndex, val.AfternoonLeftHighPrice, list2); break;
+                                    case "晚上": TimePeriodPricing(spu, ref i, uiWordIndex, val.NightLeftHighPrice, list2); break;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            // 查找该关键词对应的在同一结果页面的位置
+                            PlanAlwaysSituationModel pasm = list2.FirstOrDefault(n => n.url.Contains(UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim()));
+                            if (pasm == null) continue;
+                            int index = list2.IndexOf(pasm);
+                            var tempWord = wordAndJustList.FirstOrDefault(t => t.wordid == list[i].wordid);
+                            if (tempWord == null) continue;
+
+                            // 保存排名
+                            int uiWordIndex = wordAndJustList.IndexOf(tempWord);
+                            // A previous rank of "无" is stored as history rank 0.
+                            wordAndJustList[uiWordIndex].Historyrank = Convert.ToInt32(wordAndJustList[uiWordIndex].NowRank == "无" ? "0" : wordAndJustList[uiWordIndex].NowRank);
+                            wordAndJustList[uiWordIndex].Leftorright = pasm.leftorright;
+                            wordAndJustList[uiWordIndex].NowRank = pasm.num.ToString();
+
+                            // 竞争对手的排名
+                            // 上排的竞争对手
+                            if (pasm.leftorright == "左")
+                            {
+                                // The upper competitor is the first listing whose normalised URL
+                                // differs from the site. It can come from either column.
+                                PlanAlwaysSituationModel top = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim());
+                                wordAndJustList[uiWordIndex].Uprank = top == null ? "无" : top.url;
+
+                                PlanAlwaysSituationModel pasm2 = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim() && n.leftorright == "右");
+                                PlanAlwaysSituationModel pasm3 = list2.FirstOrDefault(f => f.leftorright == "右");
+                                // If there is no right-column competitor, the first right-column
+                                // listing is used, even if it is the site's own.
+                                wordAndJustList[uiWordIndex].Downrank = pasm2 == null ? (pasm3 == null ? "无" : pasm3.url) : pasm2.url;
+                            }
+                            else // 下排的竞争对手
+                            {
+                                PlanAlwaysSituationModel pasm4 = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim());
+                                // For a right-column position, the last left-column listing is the
+                                // fallback when no other site is found.
+                                PlanAlwaysSituationModel pasm5 = list2.LastOrDefault(f => f.leftorright == "左");
+                                wordAndJustList[uiWordIndex].Uprank = pasm4 == null ? (pasm5 == null ? "无" : pasm5.url) : pasm4.url;
+
+                                PlanAlwaysSituationModel pasm6 = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim() && n.leftorright == "右");
+                                wordAndJustList[uiWordIndex].Downrank = pasm6 == null ? "无" : pasm6.url;
+
+                            }
+
+                            // If the competitor above is the configured group URL, the whole pass
+                            // ends, not just this word.
+                            if (wordAndJustList[uiWordIndex].Uprank == UserInfo.Groupurls)
+                            {
+                                break;
+                            }
+
+                            // The target rank and price ceiling are taken from the time period and
+                            // from the column (左 or 右) the site currently shows in.
+                            switch (timePeriod)
+                            {
+                                case "上午":
+                                    if (list2[index].leftorright.Trim() == "左")
+                                    {
+                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].MorningLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].MorningLeftHighPrice);
+                                    }
+                                    else
+                                    {
+                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].MorningRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].MorningRightHighPrice);
+                                    }
+                                    break;
+                                case "下午":
+                                    if (list2[index].leftorright.Trim() == "左")
+                                    {
+                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].AfternoonLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].AfternoonLeftHighPrice);
+                                    }
+                                    else
+                                    {
+                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].AfternoonRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].AfternoonRightHighPrice);
+                                    }
+                                    break;
+                                case "晚上":
+                                    if (list2[index].leftorright.Trim() == "左")
+                                    {
+                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].NightLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].NightLeftHighPrice);
+                                    }
+                                    else
+                                    {
+                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].NightRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].NightRightHighPrice);
+                                    }
+                                    break;
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        // A failure on one word is logged and the loop moves on, so one bad word
+                        // does not stop the round.
+                        Logger.Error(ex);
+                        continue;
+                    }
+
+                    // Once isReturn is set, the start button is reset on the UI thread and the run
+                    // stops.
+                    if (isReturn)
+                    {
+                        spu.Invoke((System.Action)(() =>
+                        {
+                            spu.mbtnStart.Text = "启动";
+                            spu.mbtnStart.Tag = null;
+                        }));
+                        return;
+                    }
+
+                    // 调价数为5对重新获取进行优化
+                    length = list.Count > pricingCount ? pricingCount : list.Count;
+                    if (length <= 5 && length > 0)
+                    {
+                        if (length == 1)
+                        {
+                            Thread.Sleep(2000);
+                        }
+                        else
+                        {
+                            Thread.Sleep(1500);
+                        }
+                    }
+
+                    // 循环完一次再启动
+                    if (i == length - 1)
+                    {
+                        CyclePricing(spu, ref length, ref i);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// 循环
+        /// </summary>
+        /// <param name="spu"></param>
+        /// <param name="length"></param>
+        /// <param name="i"></param>
+        static private void CyclePricing(SmartPricingUc spu, ref int length, ref int i)
+        {
+            // Every completed round counts toward CycleFrequency.
+            recycleCount++;
+
+            // 是否完成循环调价
+            if (UserInfo.Autojustwords == 1 && UserInfo.IsCycleFrequency == 1 && recycleCount > UserInfo.CycleFrequency)
+            {
+                return;
+            }
+
+            // 如果本轮结束之后还是没有，选取下一轮要调价的词
+            if (list.Count <= 0)
+            {
+                // 显示提示：等待调价
+                spu.Invoke((System.Action)(() =>
+                {
+                    spu.lblNotice.Visible = true;
+                }));
+
+                // 读取智能调价时间间隔倒计时
+                DateTime endTime = DateTime.Now.AddMinutes(5);
+                // This waits 300 one-second ticks, which is the same 5 minutes as endTime, and
+                // updates the countdown on each tick.
+                for (int k = 0; k < 300; k++)
+                {
+                    Thread.Sleep(1000);
+                    // TimeSpan text looks like "00:04:59.1234567", and Substring(3, 5) keeps the
+                    // minutes and seconds, "04:59".
+                    string leftTime = (endTime - DateTime.Now).ToString().Substring(3, 5);
+                    spu.Invoke((System.Action)(() =>
+                    {
+                        spu.mbtnStart.Text = string.Format("等待调价({0})", leftTime);
+                    }));
+                }
+
+
+                // After the wait, the words still eligible are loaded for the next round.
+                list = GetValidPricingList();
+
+                // 设置 “等待调价” 的颜色为金色显示
+                spu.Invoke((System.Action)(() =>
+                {
+                    // 查找所有仍可调价的词, 把相应的状态改为“等待调价”
+                    var val = tempList.Where(t => t.pricingState != "状态无效" && t.pricingState != "不在调价设置地区内" && t.pricingState != "数据异常，同步后重试");
+                    foreach (WordAndJustment word in val)
+                    {
+                        // The grid row is found by the word's position in tempList, so grid rows
+                        // must stay in the same order as tempList.
+                        var rowIndex = tempList.IndexOf(word);
+                        spu.dgvKeywordMng.Rows[rowIndex].Cells["pricingState"].Style.ForeColor = System.Drawing.Color.Gold;
+                        spu.dgvKeywordMng.Rows[rowIndex].Cells["pricingState"].Value = "等待调价";
+                        spu.dgvKeywordMng.RefreshEdit();
+                    }
+
+                }));
+            }
+
+            // 把按钮文字改为正在调价
+            spu.Invoke((System.Action)(() =>
+            {
+                spu.mbtnStart.Text = "正在调价";
+            }));
+            length = list.Count;
+            // i is set to -1 so the caller's loop increment restarts at index 0.
+            i = -1;
+            spu.Invoke((System.Action)(() =>
+            {
+                spu.lblNotice.Visible = false;
+            }));
+        }
+        #endregion
+
+        #region 获取地区参数（ID）
+        /// <summary>
+        /// The IP-based region is looked up once and cached in strLocalRegion, and later calls
+        /// reuse it.
+        /// </summary>
+        private static void GetRegionNo(SmartPricingUc spu, ref string strLocalRegion, ref string strRegion)
+        {
+            if (strLocalRegion.Trim() == "")
+            {
+                List<string> ip = spu.bid.GetIPandAddress();
+                var strSite = ip.First();
+                // The first region whose name appears in the first IP/address string is taken, and
+                // its ID is used as the region code.
+                strLocalRegion = strRegion = RegionInfo.GetRegion().FirstOrDefault(t => strSite.Contains(t.RegionName)).ID.ToString();
+            }
+            else
+            {
+                strRegion = strLocalRegion;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// 保存调价成功后的关键词数据
+        /// </summary>
+        static void SavePricingData()
+        {
+            using (TableAdapter<WordInfo> tablewordInfo = TableAdapter<WordInfo>.Open())
+            {
+                // Only the first pricingCount words are saved, matching the batch size used while
+                // pricing.
+                for (int i = 0; i < (list.Count > pricingCount ? pricingCount : list.Count); i++)
+                {
+                    // Words are matched by showword, not by wordid, in both wordList and
+                    // wordAndJustList.
+                    var temp = wordList.FirstOrDefault(t => t.showword == list[i].showword);
+                    if (temp != null)
+                    {
+                        var val = wordAndJustList.FirstOrDefault(t => t.showword == list[i].showword);
+
+                        temp.NowRank = string.IsNullOrEmpty(val.NowRank) ? "无" : val.NowRank;
+                        // A rank of "无" is saved as history rank 0. Any other NowRank must parse
+                        // as an integer.
+                        temp.Historyrank = temp.NowRank == "无" ? 0 : int.Parse(temp.NowRank);
+
+                        // A null Historyprice1 is saved as 0.
+                        temp.Historyprice = decimal.Parse((val.Historyprice1 ?? 0).ToString());
+                        // The new bid becomes both the stored bid and Oldprice, so the next round
+                        // compares against it.
+                        temp.Oldprice = decimal.Parse(val.newbid);
+                        temp.bid = val.newbid;
+                        temp.Uprank = val.Uprank;
+                        temp.Downrank = val.Downrank;
+                        temp.Updatetime = Convert.ToDateTime(val.Updatetime);
+
+                        tablewordInfo.CreateUpdate(temp);
+                    }
+                }
+            }
+        }
+
+    }
+}

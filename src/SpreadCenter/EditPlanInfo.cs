@@ -1,0 +1,273 @@
+using BaiduHelperV2.Common;
+using BaiduHelperV2.Spider;
+using BdCore.Core;
+using BdCore.Model;
+using log4net;
+using MetroFramework.Forms;
+using System;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace BaiduHelperV2.SpreadCenter
+{
+    public partial class EditPlanInfo : MetroForm
+    {
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(EditPlanInfo));
+        public static int count = 0;
+
+        private PlanInfo pi;
+        BaiduSpider bs = BaiduSpider.GetInstance();
+        private Thread tr;
+        public EditPlanInfo(PlanInfo _pi)
+        {
+            InitializeComponent();
+            pi = _pi;
+            this.btnOK.Click += btnOK_Click;
+            this.mtxtprice.KeyPress += mtxtprice_KeyPress;
+        }
+
+        private void EditPlanInfo_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                // count is reset on each load and on each save, and it is raised only when the
+                // save path reaches the close step.
+                count = 0;
+                planname.Text = pi.planname;
+                // Stored states 0 and 1 both show as running; any other value shows as paused.
+                if (pi.planstat == 0 || pi.planstat == 1)
+                {
+                    this.pausestat0.Checked = true;
+                }
+                else
+                {
+                    this.planpausestat1.Checked = true;
+                }
+
+                mtxtprice.Text = pi.wbudget;
+                // Only "1" selects the preferred-ad option; every other value falls back to
+                // rotation.
+                if (pi.showprob == "1")
+                {
+                    this.showprob1.Checked = true;
+                }
+                else
+                {
+                    this.showprob2.Checked = true;
+                }
+                // Only "0" selects targeting on; every other value, including null, selects off.
+                if (pi.qrstat1 == "0")
+                {
+                    this.qrstat0.Checked = true;
+                }
+                else
+                {
+                    this.qrstat1.Checked = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("EditPlanInfo_Load", ex);
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                count = 0;
+                // Length is measured in Encoding.Default bytes, not characters, so on a
+                // double-byte code page each Chinese character counts as two; the textbox's
+                // MaxLength of 30 counts characters and does not enforce this.
+                if (Encoding.Default.GetBytes(planname.Text).Length > 30)
+                {
+                    MessageBox.Show(string.Format(Properties.Resources.txtMaxLength, "计划"), Properties.Resources.Tips);
+                    return;
+                }
+                // An empty budget skips both range checks and is sent as an empty string, which
+                // the prompt text presents as no limit. A non-numeric value throws from
+                // double.Parse and is rethrown after logging.
+                if (!string.IsNullOrEmpty(mtxtprice.Text) && double.Parse(mtxtprice.Text) < 50)
+                {
+                    MessageBox.Show(Properties.Resources.smallPrice, Properties.Resources.Tips);
+                    return;
+                }
+                if (!string.IsNullOrEmpty(mtxtprice.Text) && double.Parse(mtxtprice.Text) > 999.99)
+                {
+                    MessageBox.Show(Properties.Resources.againPrice, Properties.Resources.Tips);
+                    return;
+                }
+
+                #region 获取数据
+
+                // Pause state is sent as 1 for paused and 0 for running.
+                int planStat = (this.planpausestat1.Checked ? 1 : 0);
+                string showprob = (this.showprob1.Checked ? "1" : "2");
+                string stat = (this.qrstat0.Checked == true ? "0" : "1");
+                // Double quotes are escaped before sending the name remotely; the local copy is
+                // unescaped again after a successful save.
+                string planName = planname.Text.Replace("\"", "\\\"");
+                string price = mtxtprice.Text;
+                #endregion
+
+                // The remote call runs off the UI thread so the form stays responsive; every
+                // control access inside goes through Invoke.
+                tr = new Thread(() =>
+                {
+                    try
+                    {
+                        // The button is disabled while saving so a second click cannot start
+                        // another request.
+                        Invoke(new InvokeHandler(() =>
+                        {
+                            btnOK.Text = "保存中...";
+                            btnOK.Enabled = false;
+                        }));
+                        var plan = bs.MODPlanSuccess(pi.planid, planName, price, planStat.ToString(), stat, showprob, pi.wregion, "", pi.allnegativecnt, "");
+                        if (plan != null)
+                        {
+                            using (var oplan = TableAdapter<PlanInfo>.Open())
+                            {
+                                if (plan.status == "200")
+                                {
+                                    // The name sent remotely had its quotes escaped, so the
+                                    // escaping is undone before storing it locally.
+                                    pi.planname = planName.Replace("\\\"", "\"");
+                                    pi.wbudget = price;
+                                    pi.showprob = showprob;
+                                    pi.qrstat1 = stat;
+                                    // Run and pause states are taken from the server's reply
+                                    // rather than from the radio buttons, so the local copy
+                                    // matches what the platform actually applied.
+                                    pi.planstat = Convert.ToInt32(plan.listPlan[0].planstat);
+                                    pi.pausestat = Convert.ToInt32(plan.listPlan[0].pausestat);
+
+                                    oplan.CreateUpdate(pi);
+                                    Main._spu.LoadToolBoxData(true, false, false);
+                                }
+                                else
+                                {
+                                    // The error code is dug out of the error text by splitting on
+                                    // '{', ',' and ':'; any change in the response format makes
+                                    // this throw, and the exception is only logged, leaving the
+                                    // button disabled.
+                                    int errorCode = plan.error == null ? 0 : Convert.ToInt32(plan.error.ToString().Split('{')[3].Split(',')[0].Split(':')[1]);
+                                    string errorCode1 = plan.errorCode == null ? "" : plan.errorCode.ToString().Split(',')[0].Split(':')[1].Trim();
+
+                                    if (plan.error != null || plan.errorCode != null)
+                                    {
+                                        if (plan.error != null && plan.error.ToString().Contains("planname is exist"))
+                                        {
+                                            Invoke(new InvokeHandler(() =>
+                                            {
+                                                System.Windows.Forms.MessageBox.Show(string.Format(Properties.Resources.backgroundHave, "计划"), Properties.Resources.Tips);
+                                                btnOK.Text = "确定";
+                                                btnOK.Enabled = true;
+                                            }));
+
+                                            return;
+                                        }
+                                        else if (errorCode == 643 || errorCode1 == "643")
+                                        {
+                                            // This message box is shown from the worker thread,
+                                            // not through Invoke as the other dialogs are.
+                                            System.Windows.Forms.MessageBox.Show(Properties.Resources.notHavePlan, Properties.Resources.Tips);
+                                            List<WordInfo> listword = new List<WordInfo>();
+                                            using (var adapter = TableAdapter<WordInfo>.Open())
+                                            {
+                                                listword = adapter.Select().Where(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid))).ToList();
+                                                using (var mword = TableAdapter<Moniwords>.Open())
+                                                {
+                                                    // Monitored words are keyed by winfoid, not planid,
+                                                    // so the campaign's words must be read before they
+                                                    // are deleted further down.
+                                                    foreach (WordInfo _wi in listword)
+                                                    {
+                                                        mword.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("winfoid", _wi.winfoid)));
+                                                    }
+                                                }
+                                                using (var olinks = TableAdapter<Sublink>.Open())
+                                                {
+                                                    olinks.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                                }
+                                                using (var oidea = TableAdapter<IdeaInfo>.Open())
+                                                {
+                                                    oidea.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                                }
+
+                                                // The words themselves are deleted only after their
+                                                // monitored entries, whose lookup depends on them.
+                                                adapter.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+
+                                                using (var ounit = TableAdapter<UnitInfo>.Open())
+                                                {
+                                                    ounit.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                                }
+                                            }
+                                            oplan.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                            if (listword.Count > 0)
+                                            {
+                                                Main._spu.LoadToolBoxData(true, false, false);
+                                            }
+
+                                            // The list belongs to the UI, so the removal is
+                                            // marshalled onto the UI thread; AllowRemove is set
+                                            // first so Remove is permitted.
+                                            Invoke(new InvokeHandler(() =>
+                                            {
+                                                PlanUc.listplan.AllowRemove = true;
+                                                PlanUc.listplan.Remove(pi);
+                                            }));
+                                        }
+                                    }
+                                }
+                            }
+                            // Reached after a success and after the 643 cleanup; a duplicate-name
+                            // error returns earlier and keeps the dialog open, and any other error
+                            // code also ends here and closes it.
+                            count++;
+                            Invoke(new InvokeHandler(() =>
+                            {
+                                this.Close();
+                            }));
+                        }
+                        else
+                        {
+                            Invoke(new InvokeHandler(() =>
+                            {
+                                System.Windows.Forms.MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
+                                btnOK.Text = "确定";
+                                btnOK.Enabled = true;
+                            }));
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Error("btnOK_Click", ex);
+                    }
+                });
+                tr.Start();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("btnOK_Click", ex);
+                throw;
+            }
+        }
+
+        private void mtxtprice_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            try
+            {
+                BaiduHelperV2.Common.PriceMargin.KeyPressMethod(e, mtxtprice);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("mtxtprice_KeyPress", ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using MetroFramework.Controls;
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace BaiduHelperV2.Suggestions
+{
+    public partial class Suggestions : MetroFramework.Forms.MetroForm
+    {
+        #region 属性
+        private byte[] _stream = null;
+        #endregion
+        private readonly log4net.ILog _log = log4net.LogManager.GetLogger(typeof(Suggestions));
+
+        public Suggestions()
+        {
+            InitializeComponent();
+            mbtnClose.Click += (s, e) =>
+            {
+                this.Close();
+            };
+
+            mbtnSendOut.Click += (s, e) =>
+            {
+                try
+                {
+                    // The send runs on a background thread so the service call does not block the
+                    // window while it connects and uploads.
+                    new System.Threading.Thread(() =>
+                    {
+                        BaiduHelper.Models.OpinionFeedback opinion = new BaiduHelper.Models.OpinionFeedback();
+
+                        // An empty title, message or contact phone ends the send quietly with no
+                        // prompt; the QQ number and the image are optional.
+                        if (string.IsNullOrWhiteSpace(mtxtTitle.Text))
+                        {
+                            return;
+                        }
+                        // The combo box selection is read through Invoke, so this part runs on the
+                        // UI thread before the worker goes on.
+                        this.Invoke(new Action(() =>
+                        {
+                            if (mcbType.SelectedItem == null || string.IsNullOrWhiteSpace(mcbType.SelectedItem.ToString()))
+                            {
+                                return;
+                            }
+                            opinion.fbtype = mcbType.SelectedItem.ToString();
+                        }));
+                        if (string.IsNullOrWhiteSpace(mtxtMessage.Text))
+                        {
+                            return;
+                        }
+                        if (string.IsNullOrWhiteSpace(mtxtContactMethod.Text))
+                        {
+                            return;
+                        }
+                        opinion.title = mtxtTitle.Text;
+                        opinion.picurl = _stream;
+                        opinion.content = mtxtMessage.Text;
+                        opinion.QQ = txtqq.Text;
+                        opinion.Contact = mtxtContactMethod.Text;
+
+                        // The entry is serialized to JSON and then compressed, so the service
+                        // receives only the compressed string.
+                        var json = Newtonsoft.Json.JsonConvert.SerializeObject(opinion);
+                        var jsoncompress = Common.CommonString.CompressString(json);
+                        /**
+                         * 
+                         * 维护服务 
+                         */
+                        var Client = new BaiduHelperV2.BaiduHelperService.BaiduHelperServiceClient();
+                        Client.Open();
+                        Client.InsertFeedBook(jsoncompress);
+                        Client.Close();
+                        // BeginInvoke queues the reset on the UI thread; the fields are cleared
+                        // and the form disposed before the thanks box is shown.
+                        this.BeginInvoke(new Action(() =>
+                        {
+                            mtxtTitle.Text = "";
+                            _stream = null;
+                            mtxtMessage.Text = "";
+                            txtqq.Text = "";
+                            mcbType.SelectedIndex = 0;
+                            mtxtContactMethod.Text = "";
+                            this.Dispose();
+                            MessageBox.Show(Properties.Resources.thanks, Properties.Resources.Tips);
+                        }));
+                    }).Start();
+                }
+                catch (Exception ex)
+                {
+                    _log.Error("mbtnSendOut", ex);
+                }
+            };
+
+            btnBrowse.Click += (s, e) =>
+             {
+                 try
+                 {
+                     //调用操作系统文件管理器，选择图片文件   
+                     var t = new System.Threading.Thread(() =>
+                      {
+                          var openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
+                          openFileDialog1.Filter = "(*.jpg)|*.jpg|(*.jpeg)|*.jpeg|(*.gif)|*.gif|(*.png)|*.png|(*.bmp)|*.bmp";
+                          // FilterIndex counts from 1, so 2 preselects the *.jpeg filter.
+                          openFileDialog1.FilterIndex = 2;
+                          if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                          {
+                              FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open);
+                              // The whole file is loaded into memory and sent as picurl with the
+                              // next entry; a successful send sets it back to null.
+                              _stream = new byte[fs.Length];
+                              fs.Read(_stream, 0, _stream.Length);
+                              fs.Close();
+                          }
+                      });
+                     t.SetApartmentState(System.Threading.ApartmentState.STA);
+                     t.Start();
+                 }
+                 catch (Exception ex)
+                 {
+                     _log.Error("btnBrowse", ex);
+                 }
+             };
+        }
+    }
+}
