@@ -7,7 +7,6 @@ using MetroFramework.Controls;
 using BaiduHelperV2.Common;
 using BaiduHelperV2.Properties;
 using BdCore.Core;
-using BdCore.Common;
 using BdCore.Model;
 
 namespace BaiduHelperV2.EstimationTool

@@ -1,9 +1,7 @@
 using BaiduHelperV2.Common;
 using BaiduHelperV2.Properties;
 using BaiduHelperV2.Spider;
-using BaiduHelperV2.SqliteDal;
 using BdCore.Core;
-using BdCore.Factory;
 using BdCore.Model;
 using log4net;
 using MetroFramework.Forms;

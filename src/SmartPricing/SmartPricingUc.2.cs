@@ -2,7 +2,6 @@ using BaiduHelperV2.Common;
 using BaiduHelperV2.Migration;
 using BdCore.Core;
 using BdCore.Extensions;
-using BdCore.Helpers;
 using BdCore.Model;
 using log4net;
 using MetroFramework.Controls;

@@ -2,18 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BaiduHelperV2.Common.Core;
-using BaiduHelperV2.Common.Table;
-using BaiduHelperV2.MyMetroStyle;
 using log4net;
 using MetroFramework;
-using MetroFramework.Properties;
-using SingleWordPrice.Common.Forms;
-using BaiduHelperV2.Common.Cache;
-using BaiduHelperV2.Common.Http;
-using BaiduHelperV2.SmartPricing.Models;
-using BaiduHelperV2.Common.ureport;
-using BaiduHelperV2.Common.Excel;
 namespace BaiduHelperV2.SmartPricing
 {
     public partial class SmartPricingUc : UserControl

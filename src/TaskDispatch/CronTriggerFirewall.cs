@@ -1,4 +1,3 @@
-using BdCore.Util;
 using System.ServiceModel;
 
 using Quartz;

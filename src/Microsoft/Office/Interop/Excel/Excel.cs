@@ -127,6 +127,55 @@ namespace Microsoft.Office.Interop.Excel
         Microsoft.Office.Interop.Excel.Workbook Add([In][Optional][MarshalAs(UnmanagedType.Struct)] object Template);
     }
 
+    /// <summary>
+    /// new Application() starts Excel through ApplicationClass, the coclass with Excel's CLSID.
+    /// </summary>
+    [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [Guid("000208D5-0000-0000-C000-000000000046")]
+    [CoClass(typeof(ApplicationClass))]
+    [TypeIdentifier]
+    public interface Application
+    {
+        Microsoft.Office.Interop.Excel.Application Application
+        {
+            [DispId(148)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        Microsoft.Office.Interop.Excel.Workbooks Workbooks
+        {
+            [DispId(572)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        /// <summary>
+        /// Cells[row, column] goes through the Range indexer, so the indexes start at 1.
+        /// </summary>
+        Microsoft.Office.Interop.Excel.Range Cells
+        {
+            [DispId(238)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        bool Visible
+        {
+            [DispId(558)]
+            [LCIDConversion(0)]
+            get;
+            [DispId(558)]
+            [LCIDConversion(0)]
+            [param: In]
+            set;
+        }
+    }
+
+    [ComImport]
+    [Guid("00024500-0000-0000-C000-000000000046")]
+    public class ApplicationClass
+    {
+    }
+
     [ComImport]
     [Guid("000208DA-0000-0000-C000-000000000046")]
     [TypeIdentifier]
@@ -145,6 +194,16 @@ namespace Microsoft.Office.Interop.Excel
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }
+    }
+
+    /// <summary>
+    /// The workbook that Workbooks.Add returns; its members are those of _Workbook.
+    /// </summary>
+    [ComImport]
+    [Guid("000208DA-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Workbook : _Workbook
+    {
     }
 
     [ComImport]
