@@ -21,7 +21,7 @@ namespace BaiduHelperV2.TaskDispatch
         {
             ISchedulerFactory schedFact = new StdSchedulerFactory();
 
-            sched = schedFact.GetScheduler();
+            sched = schedFact.GetScheduler().Result;
 
             // Quartz cron strings start with a seconds field; "0/20" fires at seconds 0, 20 and 40
             // of every minute.
@@ -31,7 +31,7 @@ namespace BaiduHelperV2.TaskDispatch
             ICronTrigger trigger = (ICronTrigger)TriggerBuilder.Create()
              .WithIdentity("trigger1", "group1")
                .WithCronSchedule("0/20 * * * * ?").Build();
-            sched.ScheduleJob(job, trigger);
+            sched.ScheduleJob(job, trigger).Wait();
 
             // Each job and trigger has its own name and group; adding a key the scheduler already
             // holds makes ScheduleJob throw.
@@ -42,16 +42,16 @@ namespace BaiduHelperV2.TaskDispatch
             trigger = (ICronTrigger)TriggerBuilder.Create()
              .WithIdentity("trigger2", "group2")
             .WithCronSchedule("0 0/1 * * * ?").Build();
-            sched.ScheduleJob(job, trigger);
+            sched.ScheduleJob(job, trigger).Wait();
             job = JobBuilder.Create<IpFilterImpl>()
     .WithIdentity("job3", "group3")
   .Build();
             trigger = (ICronTrigger)TriggerBuilder.Create()
              .WithIdentity("trigger3", "group3")
                .WithCronSchedule("0 0/1 * * * ?").Build();
-            sched.ScheduleJob(job, trigger);
+            sched.ScheduleJob(job, trigger).Wait();
             // No job fires until Start is called, even though all three are already scheduled.
-            sched.Start();
+            sched.Start().Wait();
 
 
 

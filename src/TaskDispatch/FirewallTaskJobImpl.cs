@@ -7,6 +7,7 @@ using log4net;
 using Newtonsoft.Json;
 using Quartz;
 using System;
+using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -22,7 +23,7 @@ namespace BaiduHelperV2.TaskDispatch
         private readonly BaiduSpider _bs = BaiduSpider.GetInstance();
         List<StatisticalCollectDecimalsModel> lst;
 
-        public void Execute(IJobExecutionContext context)
+        public async Task Execute(IJobExecutionContext context)
         {
             try
             {     
@@ -60,7 +61,7 @@ namespace BaiduHelperV2.TaskDispatch
                 sbstr.Append(",");
             }
             sbstr.Append("cast(A.SD" + sd + " as float)/case when B.SD" + sd + " IS NULL then cast(1 as float) when B.SD" + sd + "=0 then cast(1 as float) else B.SD" + sd + " end  SD" + sd + "");
-            sbstr.Append("  from(select * from StatisticalCollect_" + UserInfo.userid + " where Dates=SUBSTRING(CONVERT(varchar,GETDATE(),120),0,11))A left join (select * from StatisticalCollect_1 where Dates=SUBSTRING(CONVERT(varchar,DATEADD(DAY,-1,GETDATE()),120),0,11))B on A.KeyName=B.KeyName");
+            sbstr.Append("  from(select * from StatisticalCollect_" + UserInfo.userid + " where Dates=SUBSTRING(CONVERT(varchar,GETDATE(),120),0,11))A left join (select * from StatisticalCollect_" + UserInfo.userid + " where Dates=SUBSTRING(CONVERT(varchar,DATEADD(DAY,-1,GETDATE()),120),0,11))B on A.KeyName=B.KeyName");
             byte[] zipresult = CommonString.CompressString(BdHelperEncrypt.EncryptDES(sbstr.ToString()));
             var client = new ZGFirewallServiceClient();
             byte[] result = client.SelStatisticalCollectDecimals(zipresult);

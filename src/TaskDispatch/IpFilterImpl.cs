@@ -7,6 +7,7 @@ using log4net;
 using Newtonsoft.Json;
 using Quartz;
 using System;
+using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -22,7 +23,7 @@ namespace BaiduHelperV2.TaskDispatch
         private static readonly ILog Logs = LogManager.GetLogger(typeof(IpFilterImpl));
         private readonly BaiduSpider _bs = BaiduSpider.GetInstance();
 
-        public void Execute(IJobExecutionContext context)
+        public async Task Execute(IJobExecutionContext context)
         {
             try
             {

@@ -5,6 +5,7 @@ using BdCore.Model;
 using log4net;
 using Quartz;
 using System;
+using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -20,7 +21,7 @@ namespace BaiduHelperV2.TaskDispatch
 
         public static List<AddedKeyword> Listsk = null;
 
-        public void Execute(IJobExecutionContext context)
+        public async Task Execute(IJobExecutionContext context)
         {
             try
             {

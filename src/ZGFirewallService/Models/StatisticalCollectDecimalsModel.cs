@@ -1,0 +1,107 @@
+namespace ZGFirewallService.Models
+{
+    /// <summary>
+    /// A keyword's clicks today in each 15-minute slot of the day (SD1 is 00:00-00:15), divided by
+    /// yesterday's clicks in the same slot.
+    /// </summary>
+    public class StatisticalCollectDecimalsModel
+    {
+        public string KeyName { get; set; }
+        public float SD1 { get; set; }
+        public float SD2 { get; set; }
+        public float SD3 { get; set; }
+        public float SD4 { get; set; }
+        public float SD5 { get; set; }
+        public float SD6 { get; set; }
+        public float SD7 { get; set; }
+        public float SD8 { get; set; }
+        public float SD9 { get; set; }
+        public float SD10 { get; set; }
+        public float SD11 { get; set; }
+        public float SD12 { get; set; }
+        public float SD13 { get; set; }
+        public float SD14 { get; set; }
+        public float SD15 { get; set; }
+        public float SD16 { get; set; }
+        public float SD17 { get; set; }
+        public float SD18 { get; set; }
+        public float SD19 { get; set; }
+        public float SD20 { get; set; }
+        public float SD21 { get; set; }
+        public float SD22 { get; set; }
+        public float SD23 { get; set; }
+        public float SD24 { get; set; }
+        public float SD25 { get; set; }
+        public float SD26 { get; set; }
+        public float SD27 { get; set; }
+        public float SD28 { get; set; }
+        public float SD29 { get; set; }
+        public float SD30 { get; set; }
+        public float SD31 { get; set; }
+        public float SD32 { get; set; }
+        public float SD33 { get; set; }
+        public float SD34 { get; set; }
+        public float SD35 { get; set; }
+        public float SD36 { get; set; }
+        public float SD37 { get; set; }
+        public float SD38 { get; set; }
+        public float SD39 { get; set; }
+        public float SD40 { get; set; }
+        public float SD41 { get; set; }
+        public float SD42 { get; set; }
+        public float SD43 { get; set; }
+        public float SD44 { get; set; }
+        public float SD45 { get; set; }
+        public float SD46 { get; set; }
+        public float SD47 { get; set; }
+        public float SD48 { get; set; }
+        public float SD49 { get; set; }
+        public float SD50 { get; set; }
+        public float SD51 { get; set; }
+        public float SD52 { get; set; }
+        public float SD53 { get; set; }
+        public float SD54 { get; set; }
+        public float SD55 { get; set; }
+        public float SD56 { get; set; }
+        public float SD57 { get; set; }
+        public float SD58 { get; set; }
+        public float SD59 { get; set; }
+        public float SD60 { get; set; }
+        public float SD61 { get; set; }
+        public float SD62 { get; set; }
+        public float SD63 { get; set; }
+        public float SD64 { get; set; }
+        public float SD65 { get; set; }
+        public float SD66 { get; set; }
+        public float SD67 { get; set; }
+        public float SD68 { get; set; }
+        public float SD69 { get; set; }
+        public float SD70 { get; set; }
+        public float SD71 { get; set; }
+        public float SD72 { get; set; }
+        public float SD73 { get; set; }
+        public float SD74 { get; set; }
+        public float SD75 { get; set; }
+        public float SD76 { get; set; }
+        public float SD77 { get; set; }
+        public float SD78 { get; set; }
+        public float SD79 { get; set; }
+        public float SD80 { get; set; }
+        public float SD81 { get; set; }
+        public float SD82 { get; set; }
+        public float SD83 { get; set; }
+        public float SD84 { get; set; }
+        public float SD85 { get; set; }
+        public float SD86 { get; set; }
+        public float SD87 { get; set; }
+        public float SD88 { get; set; }
+        public float SD89 { get; set; }
+        public float SD90 { get; set; }
+        public float SD91 { get; set; }
+        public float SD92 { get; set; }
+        public float SD93 { get; set; }
+        public float SD94 { get; set; }
+        public float SD95 { get; set; }
+        public float SD96 { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+extern alias helper;
+using System;
+using System.Linq;
+using BaiduHelperV2.BaiduHelperService;
+using BaiduHelperV2.Common;
+using MetroFramework.Controls;
+using Newtonsoft.Json;
+using Xunit;
+using HelperServiceImpl = helper::HelperService.HelperServiceImpl;
+
+namespace BaiduHelperV2.Tests
+{
+    /// <summary>
+    /// The maker's services, reached through the program's App.config endpoints.
+    /// </summary>
+    [Collection("stand-ins")]
+    public class ServicesTests
+    {
+        [Fact]
+        public void LicenceCheckFindsTheAccountExpired()
+        {
+            var service = new BaiduHelperServiceClient();
+            byte[] results = service.SelUserModel(BdHelperEncrypt.EncryptDES("demo_account"));
+            service.Close();
+            var user = JsonConvert.DeserializeObject<BaiduHelper.Models.UserManager>(CommonString.ExtractString(results));
+            Assert.True(user.endtime < DateTime.Now);
+        }
+
+        [Fact]
+        public void FeedbackIsSentToTheMaker()
+        {
+            var form = UiThread.Show(() => new Suggestions.Suggestions());
+            form.Do(() =>
+            {
+                form.Field<MetroTextBox>("mtxtTitle").Text = "调价太慢";
+                form.Field<MetroComboBox>("mcbType").SelectedIndex = 1;
+                form.Field<MetroTextBox>("mtxtMessage").Text = "希望调价间隔可以更短";
+                form.Field<MetroTextBox>("mtxtContactMethod").Text = "13800000000";
+                form.Field<MetroButton>("mbtnSendOut").PerformClick();
+            });
+            UiThread.WaitFor(() => HelperServiceImpl.Feedback.Any(f => f.title == "调价太慢"), "the feedback");
+            var sent = HelperServiceImpl.Feedback.Single(f => f.title == "调价太慢");
+            Assert.Equal("希望调价间隔可以更短", sent.content);
+            Assert.Equal("13800000000", sent.Contact);
+        }
+    }
+}

@@ -1,0 +1,76 @@
+extern alias helper;
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BaiduHelperV2.Tests
+{
+    /// <summary>
+    /// Starts the stand-ins of the outside servers in this process, at the addresses of the
+    /// program's App.config, for the tests of the "stand-ins" collection.
+    /// </summary>
+    public class StandInsFixture : IDisposable
+    {
+        public StandInsFixture()
+        {
+            helper::HelperService.Program.Start("http://127.0.0.1:18081/", "");
+        }
+
+        public void Dispose()
+        {
+            helper::HelperService.Program.Stop();
+        }
+    }
+
+    [CollectionDefinition("stand-ins")]
+    public class StandInsCollection : ICollectionFixture<StandInsFixture>
+    {
+    }
+
+    /// <summary>
+    /// Shows a window on a UI thread of its own, as the program would, so that the window's worker
+    /// threads can Invoke it and its message boxes block only that thread.
+    /// </summary>
+    public static class UiThread
+    {
+        public static T Show<T>(Func<T> create) where T : Form
+        {
+            T form = null;
+            var shown = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                form = create();
+                form.Shown += (s, e) => shown.Set();
+                Application.Run(form);
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(shown.Wait(TimeSpan.FromSeconds(30)), "the window did not open");
+            return form;
+        }
+
+        /// <summary>A control of the window, by its field name.</summary>
+        public static TControl Field<TControl>(this Form form, string name)
+        {
+            return (TControl)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>Runs an action on the window's UI thread and waits for it.</summary>
+        public static void Do(this Form form, Action action)
+        {
+            form.Invoke(action);
+        }
+
+        public static void WaitFor(Func<bool> condition, string what)
+        {
+            var until = DateTime.Now.AddSeconds(30);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < until, "timed out waiting for " + what);
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
