@@ -670,6 +670,7 @@ namespace BaiduHelperV2
                 XElement _acl = XElement.Load(@"Config\DetectRecord.xml");
                 FileInfo fi = new FileInfo("Config\\DetectRecord.xml");
                 IEnumerable<XElement> _daccesss = from l in _acl.Elements("dr") select l;
+                strAdd = "no";
                 foreach (XElement WD in _daccesss)
                 {
                     // Each dr element needs name and ID attributes. A missing one throws, and the
@@ -678,8 +679,7 @@ namespace BaiduHelperV2
                     {
                         case "accessState":
                             // The first accessState entry with this userid returns have. Otherwise
-                            // the result is no, or an empty string when the file has no
-                            // accessState entries.
+                            // the result is no.
                             if (WD.Attribute("ID").Value == UserInfo.userid.ToString())
                             {
                                 strAdd = "have";

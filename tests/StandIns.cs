@@ -1,5 +1,7 @@
 extern alias helper;
+extern alias adplatform;
 using System;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -9,18 +11,23 @@ namespace BaiduHelperV2.Tests
 {
     /// <summary>
     /// Starts the stand-ins of the outside servers in this process, at the addresses of the
-    /// program's App.config, for the tests of the "stand-ins" collection.
+    /// program's App.config and as its HTTP proxy, for the tests of the "stand-ins" collection.
     /// </summary>
     public class StandInsFixture : IDisposable
     {
         public StandInsFixture()
         {
             helper::HelperService.Program.Start("http://127.0.0.1:18081/", "");
+            // The ad platform, its search page and the landing pages are reached as a run reaches
+            // them with http_proxy: through the stand-in as the proxy.
+            adplatform::AdPlatform.Program.Start(18080, null);
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18080");
         }
 
         public void Dispose()
         {
             helper::HelperService.Program.Stop();
+            adplatform::AdPlatform.Program.Stop();
         }
     }
 

@@ -139,7 +139,7 @@ namespace BaiduHelperV2.SmartPricing
                             int selectIndex = 0;
                             Invoke(new Action(() =>
                             {
-                                selectIndex = comboPrice.SelectedIndex;
+                                selectIndex = cmbTerm.SelectedIndex;
                             }));
                             if (selectIndex == 1)
                             {
@@ -160,7 +160,7 @@ namespace BaiduHelperV2.SmartPricing
                         bool flag = false;
                         Invoke(new Action(() =>
                         {
-                            flag = cbExact.Checked;
+                            flag = ckbAccurate.Checked;
                         }));
                         //精确匹配
                         if (flag)
@@ -237,6 +237,39 @@ namespace BaiduHelperV2.SmartPricing
                 {
                     wordList = tbWord.Select().Where(Where.Equal("userid", UserInfo.userid)).ToList();
                 }
+            }
+        }
+
+        /// <summary>
+        /// 数据加载期间禁用/启用页面控件
+        /// Runs on the UI thread. While the grid loads, the search bar, the selection box and the
+        /// buttons that act on the grid rows are disabled. On re-enabling, the buttons that a
+        /// pricing run locks (PricingControlEnabled) stay disabled while a run is active, that is
+        /// while mbtnStart does not read 开始调价. mbtnStart, mbtnStop and the tool box are left to
+        /// BindingListAdd and SelectGroup, which set them from the rows loaded.
+        /// </summary>
+        /// <param name="isEnabled">false before loading, true after</param>
+        private void control(bool isEnabled)
+        {
+            try
+            {
+                bool idle = mbtnStart.Text == "开始调价";
+                cmbTerm.Enabled = isEnabled;
+                txtSeach.Enabled = isEnabled;
+                ckbAccurate.Enabled = isEnabled;
+                mbtnHigh.Enabled = isEnabled;
+                mtcbAll.Enabled = isEnabled;
+                btnSeach.Enabled = isEnabled && idle;
+                mbtnSetPricePlan.Enabled = isEnabled && idle;
+                mbtnOneKeyPlanSet.Enabled = isEnabled && idle;
+                mbtnSaveGroup.Enabled = isEnabled && idle;
+                mbtnUpLoadSet.Enabled = isEnabled && idle;
+                mbtnDownLoadSet.Enabled = isEnabled && idle;
+                mbtnMore.Enabled = isEnabled && idle;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
             }
         }
         #endregion
@@ -597,6 +630,107 @@ namespace BaiduHelperV2.SmartPricing
                 // The item name is rewritten with the live count, which is what the bracket
                 // stripping elsewhere depends on.
                 boxItem.Name = itemName + "[" + tempList.Count + "]";
+            }
+        }
+        /// <summary>
+        /// 按所选的账户计划、监控文件夹或分组加载关键词
+        /// Runs on the worker thread toolBoxT (MtoolBoxDataRefresh). The grid's Tag is set to
+        /// "category,id", which tsmDeleteKeyword_Click parses to know where a delete applies:
+        /// "用户账户,planid", "监控文件夹,Folderid" or "分组管理,GroupId". A plan goes through
+        /// DataBind; a folder shows the cached keywords listed in Moniwords for it; a group goes
+        /// through SelectGroup on the UI thread.
+        /// </summary>
+        private void UserAccount(MetroToolBoxItem boxItem)
+        {
+            try
+            {
+                if (boxItem == null || boxItem.Parent == null)
+                {
+                    return;
+                }
+                string categoryName = boxItem.Parent.Name;
+                string selectValue = boxItem.SelectValue == null ? "0" : boxItem.SelectValue.ToString();
+                if (categoryName == "用户账户")
+                {
+                    int planId = Convert.ToInt32(selectValue);
+                    this.Invoke(new Action(() =>
+                    {
+                        dgvKeywordMng.Tag = "用户账户," + planId;
+                    }));
+                    DataBind(planId);
+                    return;
+                }
+
+                Invoke(new Action(() =>
+                {
+                    pb1.Visible = true;
+                    control(false);
+                }));
+                try
+                {
+                    // Folders and groups are filtered from the same cache DataBind fills, which may
+                    // have been emptied by a plan change (SetPricingPlan, OneKeySetPlan).
+                    if (wordAndJustList == null || wordAndJustList.Count == 0)
+                    {
+                        using (TableAdapter<WordInfo>.Open())
+                        using (TableAdapter<JustmentBackup>.Open())
+                        {
+                            wordAndJustList = directSql.ExecuteDataTable(sqlText.ToString()).DatatableToBindingList<WordAndJustment>();
+                        }
+                        wordList = null;
+                    }
+                    if (categoryName == "监控文件夹")
+                    {
+                        DataTable dt = directSql.ExecuteDataTable(string.Format("select Winfoid from Moniwords where Folderid='{0}' and Userid={1}", selectValue.Replace("'", "''"), UserInfo.userid));
+                        HashSet<string> winfoids = new HashSet<string>();
+                        if (dt != null)
+                        {
+                            foreach (DataRow row in dt.Rows)
+                            {
+                                winfoids.Add(row[0].ToString());
+                            }
+                        }
+                        List<WordAndJustment> list = wordAndJustList.Where(t => winfoids.Contains(t.winfoid)).ToList();
+                        this.Invoke(new Action(() =>
+                        {
+                            dgvKeywordMng.Tag = "监控文件夹," + selectValue;
+                        }));
+                        BindingListAdd(list);
+                    }
+                    else if (categoryName == "分组管理")
+                    {
+                        // The item caption carries the count, e.g. "name[12]"; SelectGroup looks the
+                        // group up by the bare name and sets the Tag itself.
+                        string itemName = boxItem.Name;
+                        if (itemName.Contains("["))
+                        {
+                            itemName = itemName.Remove(itemName.LastIndexOf('['));
+                        }
+                        this.Invoke(new Action(() =>
+                        {
+                            SelectGroup(boxItem, itemName);
+                        }));
+                    }
+                }
+                finally
+                {
+                    // BeginInvoke, not Invoke: MtoolBoxDataRefresh aborts this thread from the UI
+                    // thread, and Abort waits for a finally block to end, so waiting here for the
+                    // UI thread would hang both.
+                    BeginInvoke(new Action(() =>
+                    {
+                        pb1.Visible = false;
+                        control(true);
+                    }));
+                }
+            }
+            catch (ThreadAbortException)
+            {
+                // A newer click aborts this load (MtoolBoxDataRefresh); that is not an error.
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
             }
         }
         private void mtoolBox_Click(object sender, EventArgs e)

@@ -47,6 +47,26 @@ namespace BaiduHelperV2.SmartPricing
         }
 
         /// <summary>
+        /// 一键方案设置
+        /// Opens OneKeySetPlan, which gives one plan to all of the user's keywords (or to those
+        /// without one). On save it empties the keyword cache and reloads the grid itself.
+        /// </summary>
+        private void mbtnOneKeyPlanSet_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (var oneKeySetPlan = new OneKeySetPlan(this))
+                {
+                    oneKeySetPlan.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+
+        /// <summary>
         /// 设置CheckBox的状态
         /// </summary>
         /// <param name="sender"></param>
@@ -142,6 +162,101 @@ namespace BaiduHelperV2.SmartPricing
                 Logger.Error(ex);
             }
 
+        }
+
+        /// <summary>
+        /// 停止调价
+        /// </summary>
+        private void mbtnStop_Click(object sender, EventArgs e)
+        {
+            StopPricing();
+        }
+
+        /// <summary>
+        /// 停止调价
+        /// Stops the pricing run, whether started here (T1) or by Main's timer (T), and puts the
+        /// buttons back as they are when no run is active: caption 开始调价, Tag null, Start
+        /// enabled, Stop disabled, the locked controls enabled. Bids already sent stay as they
+        /// are. Main calls it from its timer when the pricing window ends.
+        /// </summary>
+        public void StopPricing()
+        {
+            try
+            {
+                // isReturn makes the loop end by itself after the word in hand; the threads are
+                // also aborted because the loop may be sleeping in CyclePricing's 5-minute wait.
+                isReturn = true;
+                if (T1 != null && T1.IsAlive && T1 != Thread.CurrentThread)
+                {
+                    T1.Abort();
+                }
+                if (T != null && T.IsAlive && T != Thread.CurrentThread)
+                {
+                    T.Abort();
+                }
+                Action reset = new Action(() =>
+                {
+                    lblNotice.Visible = false;
+                    mbtnStart.Text = "开始调价";
+                    mbtnStart.Tag = null;
+                    PricingControlEnabled(true);
+                    // Words still waiting show that the run stopped; finished and failed words
+                    // keep their state.
+                    for (int index = 0; index < tempList.Count; index++)
+                    {
+                        if (tempList[index].pricingState == "等待调价" || tempList[index].pricingState == "正在调价")
+                        {
+                            tempList[index].pricingState = "停止调价";
+                            PricingStateColorSet("停止调价", index);
+                            tempList.ResetItem(index);
+                        }
+                    }
+                });
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(reset);
+                }
+                else
+                {
+                    // Queued behind any update the stopped thread had already posted (e.g. the
+                    // 等待调价(mm:ss) caption), so that update cannot overwrite the reset.
+                    this.BeginInvoke(reset);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// 调价期间锁定/解锁控件
+        /// Runs on the UI thread. false at the start of a run: Start is disabled (Main reads a
+        /// disabled Start that does not read 开始调价 as "pricing running"), Stop is enabled, and
+        /// everything that would reload or change the grid rows the run works on (tempList) is
+        /// disabled: the tool box, search, the plan, group, upload/download and "more" buttons.
+        /// true at the end: the reverse.
+        /// </summary>
+        /// <param name="isEnabled">false while a run is active</param>
+        private void PricingControlEnabled(bool isEnabled)
+        {
+            try
+            {
+                mbtnStart.Enabled = isEnabled;
+                mbtnStop.Enabled = !isEnabled;
+                mtoolBox.Enabled = isEnabled;
+                btnSeach.Enabled = isEnabled;
+                mbtnSetPricePlan.Enabled = isEnabled;
+                mbtnOneKeyPlanSet.Enabled = isEnabled;
+                mbtnSaveGroup.Enabled = isEnabled;
+                mbtnUpLoadSet.Enabled = isEnabled;
+                mbtnDownLoadSet.Enabled = isEnabled;
+                mbtnMore.Enabled = isEnabled;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
         }
 
         /// <summary>
@@ -312,6 +427,12 @@ namespace BaiduHelperV2.SmartPricing
         {
             try
             {
+                // Main's timer starts a run without mbtnStart_Click, where the site address is
+                // made a bare domain; the own-site test in SmartPricing needs that form.
+                if (!string.IsNullOrEmpty(UserInfo.siteurl))
+                {
+                    UserInfo.siteurl = UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
+                }
                 recycleCount = 0;
                 isReturn = false;
                 spu.Invoke(new Action(() =>

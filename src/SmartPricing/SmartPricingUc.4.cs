@@ -575,7 +575,7 @@ namespace BaiduHelperV2.SmartPricing
                     {
                         spu.Invoke((System.Action)(() =>
                         {
-                            spu.mbtnStart.Text = "启动";
+                            spu.mbtnStart.Text = "开始调价";
                             spu.mbtnStart.Tag = null;
                         }));
                         return;
@@ -707,6 +707,319 @@ namespace BaiduHelperV2.SmartPricing
                 strRegion = strLocalRegion;
             }
         }
+        #endregion
+
+        #region 出价调整
+
+        /// <summary>
+        /// 左右侧排名调价
+        /// The word's own site is on the results page at pasm (column pasm.leftorright, position
+        /// pasm.num). rank and highPrice are the plan's target and ceiling for that column in the
+        /// current period. One step per call; the word stays in this pass's list while it still
+        /// has to move, so the next pass reads the new rank:
+        /// - rank 0 (不排名): no target in this column, the bid is left alone (调价成功).
+        /// - below the target (num greater than the target's last position): raise by a step, at
+        ///   most to the ceiling; once the bid is at the ceiling and still short, ExceedHighPrice
+        ///   0 keeps the ceiling, 1 restores the original bid (原价), state 到达最高价有排名.
+        /// - above the target (num less than its first position): lower by a step, not below
+        ///   minPricingBid.
+        /// - within the target: 调价成功, unless the bid is above the ceiling, which is then
+        ///   brought down to it.
+        /// A word that is done (or failed) is removed from list and i is stepped back, as the
+        /// other removals in SmartPricing do.
+        /// </summary>
+        private static void LeftOrRightPricing(SmartPricingUc spu, PlanAlwaysSituationModel pasm, int? rank, int uiWordIndex, ref int i, double? highPrice)
+        {
+            WordAndJustment word = wordAndJustList[uiWordIndex];
+            decimal ceiling = GetCeilingBid(highPrice);
+            decimal current = GetCurrentBid(word);
+            decimal newBid = current;
+            string state;
+            bool finished;
+            int topRank;
+            int bottomRank;
+            if (pasm == null || !GetTargetRank(rank, out topRank, out bottomRank))
+            {
+                state = "调价成功";
+                finished = true;
+            }
+            else if (pasm.num > bottomRank)
+            {
+                if (current >= ceiling)
+                {
+                    newBid = word.ExceedHighPrice == 1 ? GetOriginalBid(word, current) : ceiling;
+                    state = "到达最高价有排名";
+                    finished = true;
+                }
+                else
+                {
+                    newBid = Math.Min(current + GetPriceStep(current, pasm.num - bottomRank), ceiling);
+                    state = "正在调价";
+                    finished = false;
+                }
+            }
+            else if (pasm.num < topRank)
+            {
+                newBid = Math.Min(Math.Max(current - GetPriceStep(current, topRank - pasm.num), minPricingBid), ceiling);
+                if (newBid >= current)
+                {
+                    // Already at the lowest bid: it cannot go further down.
+                    newBid = current;
+                    state = "调价成功";
+                    finished = true;
+                }
+                else
+                {
+                    state = "正在调价";
+                    finished = false;
+                }
+            }
+            else if (current > ceiling)
+            {
+                newBid = ceiling;
+                state = "正在调价";
+                finished = false;
+            }
+            else
+            {
+                state = "调价成功";
+                finished = true;
+            }
+            ApplyPricing(spu, word, current, newBid, state, finished, ref i);
+        }
+
+        /// <summary>
+        /// 未出现在推广结果中时按时段最高价调价
+        /// The word's own site is not among the ads on the page (list2). The rank is recorded as
+        /// 无 and the bid is raised by a step toward highPrice, the period's left-column ceiling.
+        /// Once the bid is at the ceiling, ExceedHighPrice 0 keeps the ceiling and 1 restores the
+        /// original bid (原价); the state is then 到达最高价无排名 and the word is done for this round.
+        /// </summary>
+        private static void TimePeriodPricing(SmartPricingUc spu, ref int i, int uiWordIndex, double? highPrice, List<PlanAlwaysSituationModel> list2)
+        {
+            WordAndJustment word = wordAndJustList[uiWordIndex];
+            int previousRank;
+            word.Historyrank = int.TryParse(word.NowRank, out previousRank) ? previousRank : 0;
+            word.NowRank = "无";
+            word.Leftorright = "";
+            // The ad to get past is the last one shown.
+            PlanAlwaysSituationModel lastAd = list2 == null ? null : list2.LastOrDefault();
+            word.Uprank = lastAd == null ? "无" : lastAd.url;
+            word.Downrank = "无";
+
+            decimal ceiling = GetCeilingBid(highPrice);
+            decimal current = GetCurrentBid(word);
+            decimal newBid;
+            string state;
+            bool finished;
+            if (current >= ceiling)
+            {
+                newBid = word.ExceedHighPrice == 1 ? GetOriginalBid(word, current) : ceiling;
+                state = "到达最高价无排名";
+                finished = true;
+            }
+            else
+            {
+                newBid = Math.Min(current + GetPriceStep(current, 1), ceiling);
+                state = "正在调价";
+                finished = false;
+            }
+            ApplyPricing(spu, word, current, newBid, state, finished, ref i);
+        }
+
+        /// <summary>
+        /// Sends the new bid when it differs from the current one, saves the word, shows its
+        /// state, and removes it from this pass's list when it is done. A refused bid ends the
+        /// word's turn with the failure state and no change to its bid fields.
+        /// </summary>
+        private static void ApplyPricing(SmartPricingUc spu, WordAndJustment word, decimal current, decimal newBid, string state, bool finished, ref int i)
+        {
+            if (newBid != current)
+            {
+                string error = ModifyPricingBid(word, current, newBid);
+                if (error != null)
+                {
+                    spu.SetPricingState(word, error);
+                    RemovePricedWord(ref i);
+                    return;
+                }
+            }
+            try
+            {
+                // SavePricingData writes the first words of list, this one included, from
+                // wordAndJustList into WordInfo; it needs wordList.
+                GetWordList();
+                SavePricingData();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            spu.SetPricingState(word, state);
+            if (finished)
+            {
+                RemovePricedWord(ref i);
+            }
+        }
+
+        /// <summary>
+        /// 修改出价: MOD/word with only the bid. On success the word's bid fields are updated
+        /// (the bid before goes to Oldprice/Oldprice1, 上一次出价) and the change is written to
+        /// AdjustmentHistoryLog (调价日志). Returns null on success, else the state to show:
+        /// 出价过低 when the platform refuses the bid (602), 关键词不存在,同步后重试 when it does not
+        /// know the keyword, 数据异常，同步后重试 when there is no reply.
+        /// </summary>
+        private static string ModifyPricingBid(WordAndJustment word, decimal current, decimal newBid)
+        {
+            string bidText = newBid.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+            KeyWordModel result = spider.MODKeywordSuccess(word.winfoid, "", bidText, "", "");
+            if (result == null)
+            {
+                return "数据异常，同步后重试";
+            }
+            if (result.listkeyword == null || !result.listkeyword.Exists(t => t.wordid == word.winfoid))
+            {
+                string code = "";
+                try
+                {
+                    if (result.errorCode != null)
+                    {
+                        var errorCode = Newtonsoft.Json.Linq.JObject.Parse(result.errorCode.ToString());
+                        code = errorCode["code"] == null ? "" : errorCode["code"].ToString();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                }
+                return code == "602" ? "出价过低" : "关键词不存在,同步后重试";
+            }
+            word.Oldprice = word.Oldprice1 = (double)current;
+            word.bid = word.newbid = bidText;
+            word.Updatetime = DateTime.Now;
+            try
+            {
+                using (TableAdapter<AdjustmentHistoryLog> adapter = TableAdapter<AdjustmentHistoryLog>.Open())
+                {
+                    adapter.CreateUpdate(new AdjustmentHistoryLog
+                    {
+                        winfoid = word.winfoid,
+                        showword = word.showword,
+                        bid = bidText,
+                        justtime = DateTime.Now,
+                        Userid = UserInfo.userid
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The word at i is done for this pass: it leaves list and i steps back, so the loop's
+        /// increment lands on the word that slid into its place.
+        /// </summary>
+        private static void RemovePricedWord(ref int i)
+        {
+            if (i >= 0 && i < list.Count)
+            {
+                list.RemoveAt(i);
+                i--;
+            }
+        }
+
+        /// <summary>
+        /// The plan's rank code as positions topRank..bottomRank in a column. 1..10 is one
+        /// position; a code above 10 is a range written as its first and last digit (13 = 1-3,
+        /// 15 = 1-5, 35 = 3-5, 68 = 6-8), any other one 1-5 as the grid text shows it. false for
+        /// 0 (不排名) or no plan.
+        /// </summary>
+        private static bool GetTargetRank(int? rank, out int topRank, out int bottomRank)
+        {
+            topRank = 0;
+            bottomRank = 0;
+            if (rank == null || rank.Value <= 0)
+            {
+                return false;
+            }
+            if (rank.Value <= 10)
+            {
+                topRank = bottomRank = rank.Value;
+                return true;
+            }
+            int first = rank.Value / 10;
+            int last = rank.Value % 10;
+            if (rank.Value < 100 && first >= 1 && first < last)
+            {
+                topRank = first;
+                bottomRank = last;
+            }
+            else
+            {
+                topRank = 1;
+                bottomRank = 5;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The ceiling in yuan: 1000 (不限价) or none means maxPricingBid; kept within
+        /// minPricingBid..maxPricingBid.
+        /// </summary>
+        private static decimal GetCeilingBid(double? highPrice)
+        {
+            if (highPrice == null || highPrice.Value >= 1000)
+            {
+                return maxPricingBid;
+            }
+            decimal ceiling = Math.Round((decimal)highPrice.Value, 2);
+            return Math.Min(Math.Max(ceiling, minPricingBid), maxPricingBid);
+        }
+
+        /// <summary>
+        /// The bid in force: newbid (the own bid, or the unit bid when it has none), else 0.3 as
+        /// BeginPricing assumes.
+        /// </summary>
+        private static decimal GetCurrentBid(WordAndJustment word)
+        {
+            decimal value;
+            foreach (string text in new[] { word.newbid, word.bid, word.unitbid })
+            {
+                if (decimal.TryParse(text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value) && value > 0)
+                {
+                    return value;
+                }
+            }
+            return 0.3m;
+        }
+
+        /// <summary>
+        /// The bid before this run (原价, Historyprice1, set by BeginPricing), else the current one.
+        /// It is restored as it was, within what the platform takes (0.01-999.99).
+        /// </summary>
+        private static decimal GetOriginalBid(WordAndJustment word, decimal current)
+        {
+            double? original = word.Historyprice1 ?? word.Historyprice;
+            if (original == null || original.Value <= 0)
+            {
+                return current;
+            }
+            return Math.Min(Math.Max(Math.Round((decimal)original.Value, 2), 0.01m), maxPricingBid);
+        }
+
+        /// <summary>
+        /// One step is a tenth of the bid, at least 0.10 yuan, times the positions still to go
+        /// (at most 3). E.g. bid 2.00, 2 positions short: 0.40.
+        /// </summary>
+        private static decimal GetPriceStep(decimal bid, int positions)
+        {
+            decimal step = Math.Max(0.1m, Math.Round(bid * 0.1m, 2));
+            return step * Math.Max(1, Math.Min(positions, 3));
+        }
+
         #endregion
 
         /// <summary>

@@ -13,6 +13,13 @@ namespace BaiduHelperV2.SmartPricing
         private static readonly ILog Logger = LogManager.GetLogger(typeof(SmartPricingUc));
         static int pricingCount = 20;
         /// <summary>
+        /// Lowest and highest bid the pricing run sets, in yuan: EditKeywords refuses bids below
+        /// 0.2 and the platform takes at most 999.99. A plan ceiling of 1000 means no limit, that
+        /// is maxPricingBid.
+        /// </summary>
+        const decimal minPricingBid = 0.2m;
+        const decimal maxPricingBid = 999.99m;
+        /// <summary>
         /// These lists are static, so every SmartPricingUc instance and the worker thread share the
         /// same grid and queue contents.
         /// </summary>

@@ -56,6 +56,11 @@ namespace BaiduHelperV2.SmartPricing
         private readonly string open = "高  级";
         private string mouseRightWord = "";
         private bool flag = true;
+        /// <summary>
+        /// 排序: the column the grid is sorted by (-1 none) and its direction.
+        /// </summary>
+        private int sortColumnIndex = -1;
+        private bool sortAscending = true;
 
         /// <summary>
         /// 上下线计划
@@ -629,6 +634,9 @@ namespace BaiduHelperV2.SmartPricing
                     searchT.Abort();
                 }
 
+                // Search results come from the whole account, so the Tag no longer names a folder
+                // or group: a delete then removes the keywords themselves (tsmDeleteKeyword_Click).
+                dgvKeywordMng.Tag = null;
                 searchT = new Thread(new ThreadStart(() =>
                 {
                     DataBind(0);
@@ -642,6 +650,455 @@ namespace BaiduHelperV2.SmartPricing
             }
         }
 
+        #endregion
+
+        #region 高级搜索、右键菜单、排序
+        /// <summary>
+        /// 高级 / 收起: shows or hides the filter strip (star boxes and the three combos) above the
+        /// buttons. DataBind applies the star filter while the caption reads 收起.
+        /// </summary>
+        private void mbtnHigh_Click(object sender, EventArgs e)
+        {
+            bool show = splitCtUpDown.Panel1Collapsed;
+            splitCtUpDown.Panel1Collapsed = !show;
+            mbtnHigh.Text = show ? collapse : open;
+        }
+
+        /// <summary>
+        /// The grid menu opens only with something to act on: 查看百度排名 needs the pointer on a
+        /// keyword row, 导出至Excel needs rows.
+        /// </summary>
+        private void ctmsDgv_Opening(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                Point point = dgvKeywordMng.PointToClient(Control.MousePosition);
+                DataGridView.HitTestInfo hit = dgvKeywordMng.HitTest(point.X, point.Y);
+                bool onRow = hit.RowIndex > -1 && hit.RowIndex < dgvKeywordMng.Rows.Count;
+                if (onRow)
+                {
+                    mouseRightWord = dgvKeywordMng.Rows[hit.RowIndex].Cells["showword"].Value.ToString();
+                }
+                tsmLookRank.Enabled = onRow && mouseRightWord != "";
+                tsmExportExcel.Enabled = dgvKeywordMng.Rows.Count > 0;
+                e.Cancel = !tsmLookRank.Enabled && !tsmExportExcel.Enabled;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                e.Cancel = true;
+            }
+        }
+
+        /// <summary>
+        /// 查看百度排名: reads the live results page of the right-clicked keyword, writes the ads
+        /// on it (column, position, site; the own site marked) to ranktmp\(keyword).htm under the start-up folder, the page
+        /// the 排名预览 column opens, and opens it the same way.
+        /// </summary>
+        private void tsmLookRank_Click(object sender, EventArgs e)
+        {
+            string word = mouseRightWord;
+            if (string.IsNullOrWhiteSpace(word))
+            {
+                return;
+            }
+            WordAndJustment model = tempList.FirstOrDefault(t => t.showword == word);
+            string planId = model == null ? "" : model.planid;
+            string wordRegion = model == null || model.Autoregion == 1 ? "" : model.Region;
+            Thread rankThread = new Thread(() =>
+            {
+                try
+                {
+                    // The region as the pricing run takes it: the word's plan region, else that
+                    // pricing plan's wregion, else the account's first region, else the whole country.
+                    string region = wordRegion;
+                    if (string.IsNullOrWhiteSpace(region))
+                    {
+                        PlanInfo planInfo = null;
+                        using (TableAdapter<PlanInfo> tablePlanInfo = TableAdapter<PlanInfo>.Open())
+                        {
+                            planInfo = tablePlanInfo.Select().Where(Where.And(
+                                Where.Equal("planid", planId), Where.Equal("userid", UserInfo.userid))).FirstOrDefault();
+                        }
+                        string regions = planInfo != null && !string.IsNullOrWhiteSpace(planInfo.wregion) ? planInfo.wregion : (UserInfo.region ?? "");
+                        region = regions.Replace("，", ",").Split(',')[0].Trim();
+                    }
+                    region = region == "" ? "0" : region;
+                    List<PlanAlwaysSituationModel> ads = new PlanAlwaysSituation().GetListPlanAlwaysSituationlr(word, region, 0, false);
+                    if (ads.Count == 0)
+                    {
+                        this.Invoke(new Action(() =>
+                        {
+                            MessageBox.Show(Resources.dontCounit, Resources.Tips);
+                        }));
+                        return;
+                    }
+                    string site = (UserInfo.siteurl ?? "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim().ToLower();
+                    PlanAlwaysSituationModel own = site == "" ? null : ads.FirstOrDefault(t => t.url.Contains(site));
+                    RegionInfo regionInfo = RegionInfo.GetRegion().FirstOrDefault(t => t.ID.ToString() == region);
+                    string ownText = own == null ? "未出现在推广结果中" : string.Format("{0}侧第{1}位", own.leftorright, own.num);
+                    Func<string, string> encode = t => (t ?? "").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
+
+                    var html = new System.Text.StringBuilder();
+                    html.Append("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />");
+                    html.AppendFormat("<title>{0} - 排名预览</title></head><body>", encode(word));
+                    html.AppendFormat("<h3>关键词：{0}</h3>", encode(word));
+                    html.AppendFormat("<p>地区：{0}　查询时间：{1}</p>", encode(regionInfo == null ? region : regionInfo.RegionName), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                    html.AppendFormat("<p>本站（{0}）：<b>{1}</b></p>", encode(site), ownText);
+                    html.Append("<table border=\"1\" cellspacing=\"0\" cellpadding=\"4\"><tr><th>位置</th><th>排名</th><th>网址</th></tr>");
+                    foreach (PlanAlwaysSituationModel ad in ads)
+                    {
+                        html.AppendFormat(ad == own ? "<tr style=\"color:red;font-weight:bold\">" : "<tr>");
+                        html.AppendFormat("<td>{0}</td><td>{1}</td><td>{2}</td></tr>", ad.leftorright, ad.num, encode(ad.url));
+                    }
+                    html.Append("</table>");
+                    html.AppendFormat("<p><a href=\"{0}\">打开搜索结果页</a></p></body></html>", encode(SearchResultPage.BuildUrl(word, 0, region)));
+
+                    Directory.CreateDirectory(Application.StartupPath + "\\ranktmp");
+                    var path = Application.StartupPath + "\\ranktmp\\" + word + ".htm";
+                    File.WriteAllText(path, html.ToString(), System.Text.Encoding.UTF8);
+                    this.Invoke(new Action(() =>
+                    {
+                        try
+                        {
+                            System.Diagnostics.Process.Start("IExplore.exe", path);
+                        }
+                        catch (Exception ex)
+                        {
+                            // Without Internet Explorer the rank is shown in a message instead.
+                            Logger.Error(ex);
+                            MessageBox.Show(string.Format("关键词“{0}”：{1}", word, ownText), Resources.Tips);
+                        }
+                    }));
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                }
+            });
+            rankThread.IsBackground = true;
+            rankThread.Start();
+        }
+
+        /// <summary>
+        /// 导出至Excel: the grid as shown, one sheet, headers in row 1 and rows from row 2, as
+        /// CompetitorAnalysis exports; the tick and link columns are left out.
+        /// </summary>
+        private void tsmExportExcel_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (dgvKeywordMng.Rows.Count == 0)
+                {
+                    return;
+                }
+                // Excel is reached through COM, which exists only on Windows; elsewhere (mono) the
+                // attempt would bring the runtime down instead of throwing.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    MessageBox.Show("导出失败！", Resources.Tips);
+                    return;
+                }
+                List<DataGridViewColumn> columns = dgvKeywordMng.Columns.OfType<DataGridViewColumn>()
+                    .Where(c => c.Visible && c.Name != "check" && c.Name != "rankReview")
+                    .OrderBy(c => c.DisplayIndex).ToList();
+                Microsoft.Office.Interop.Excel.Application excel =
+                    (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                excel.Application.Workbooks.Add(true);
+                excel.Visible = true;
+                for (int i = 0; i < columns.Count; i++)
+                {
+                    excel.Cells[1, i + 1] = columns[i].HeaderText;
+                }
+                for (int r = 0; r < dgvKeywordMng.Rows.Count; r++)
+                {
+                    for (int i = 0; i < columns.Count; i++)
+                    {
+                        object value = dgvKeywordMng.Rows[r].Cells[columns[i].Index].Value;
+                        // A leading ' keeps ids and prices as text in Excel.
+                        excel.Cells[r + 2, i + 1] = value == null ? "" : "'" + value.ToString();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                MessageBox.Show("导出失败！", Resources.Tips);
+            }
+        }
+
+        /// <summary>
+        /// 排序: the rows are put in the order of the clicked column, ascending on the first click
+        /// and reversed on the next one. Numbers held as text (bids, clicks, ranks) are compared
+        /// as numbers; empty values come first. The grid is bound to tempList, which cannot sort
+        /// itself, so tempList is refilled in the new order.
+        /// </summary>
+        private void dgvKeywordMng_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            try
+            {
+                if (e.ColumnIndex < 0 || e.Button != MouseButtons.Left)
+                {
+                    return;
+                }
+                DataGridViewColumn column = dgvKeywordMng.Columns[e.ColumnIndex];
+                if (string.IsNullOrEmpty(column.DataPropertyName) || tempList.Count < 2)
+                {
+                    return;
+                }
+                System.Reflection.PropertyInfo property = typeof(WordAndJustment).GetProperty(column.DataPropertyName,
+                    System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+                if (property == null)
+                {
+                    return;
+                }
+                sortAscending = sortColumnIndex == e.ColumnIndex ? !sortAscending : true;
+                sortColumnIndex = e.ColumnIndex;
+
+                Comparison<WordAndJustment> compare = (x, y) =>
+                {
+                    object a = property.GetValue(x, null);
+                    object b = property.GetValue(y, null);
+                    double da, db;
+                    bool na = a != null && double.TryParse(a.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out da);
+                    bool nb = b != null && double.TryParse(b.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out db);
+                    if (a == null || a.ToString() == "")
+                    {
+                        return b == null || b.ToString() == "" ? 0 : -1;
+                    }
+                    if (b == null || b.ToString() == "")
+                    {
+                        return 1;
+                    }
+                    if (na && nb)
+                    {
+                        return double.Parse(a.ToString(), System.Globalization.CultureInfo.InvariantCulture).CompareTo(double.Parse(b.ToString(), System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                    if (na != nb)
+                    {
+                        return na ? -1 : 1;
+                    }
+                    if (a is IComparable && a.GetType() == b.GetType())
+                    {
+                        return ((IComparable)a).CompareTo(b);
+                    }
+                    return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCulture);
+                };
+                List<WordAndJustment> sorted = tempList.ToList();
+                // A stable sort, so rows with equal values keep their order.
+                sorted = sortAscending
+                    ? sorted.Select((w, n) => new { w, n }).OrderBy(t => t.w, Comparer<WordAndJustment>.Create(compare)).ThenBy(t => t.n).Select(t => t.w).ToList()
+                    : sorted.Select((w, n) => new { w, n }).OrderByDescending(t => t.w, Comparer<WordAndJustment>.Create(compare)).ThenBy(t => t.n).Select(t => t.w).ToList();
+
+                tempList.RaiseListChangedEvents = false;
+                tempList.Clear();
+                foreach (WordAndJustment item in sorted)
+                {
+                    tempList.Add(item);
+                }
+                tempList.RaiseListChangedEvents = true;
+                tempList.ResetBindings();
+
+                foreach (DataGridViewColumn c in dgvKeywordMng.Columns)
+                {
+                    if (c.SortMode != DataGridViewColumnSortMode.NotSortable)
+                    {
+                        c.HeaderCell.SortGlyphDirection = SortOrder.None;
+                    }
+                }
+                if (column.SortMode != DataGridViewColumnSortMode.NotSortable)
+                {
+                    column.HeaderCell.SortGlyphDirection = sortAscending ? SortOrder.Ascending : SortOrder.Descending;
+                }
+                // Each row's state colour follows the row, as Rows_CollectionChanged sets it.
+                for (int index = 0; index < tempList.Count && index < dgvKeywordMng.Rows.Count; index++)
+                {
+                    if (tempList[index].pricingState != null)
+                    {
+                        PricingStateColorSet(tempList[index].pricingState, index);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+        #endregion
+
+        #region 上传、下载调价配置
+        /// <summary>
+        /// 上传调价配置: the user's pricing plans (JustmentBackup) that keywords use, and which
+        /// keyword uses which (winfoid, showword, ProgramId), as JSON to the maker's service
+        /// (UpLoadData), which keeps one configuration per user. frmLoading shows meanwhile.
+        /// </summary>
+        private void mbtnUpLoadSet_Click(object sender, EventArgs e)
+        {
+            if (ulsThread != null && ulsThread.IsAlive)
+            {
+                return;
+            }
+            string message = "";
+            ulsThread = new Thread(() =>
+            {
+                try
+                {
+                    DataTable words = directSql.ExecuteDataTable(string.Format("select winfoid,showword,ProgramId from WordInfo where Userid={0} and ProgramId>0", UserInfo.userid), null);
+                    if (words == null || words.Rows.Count == 0)
+                    {
+                        message = Resources.noSetPricingPlan;
+                        return;
+                    }
+                    HashSet<int> usedIds = new HashSet<int>(words.Rows.OfType<DataRow>().Select(r => Convert.ToInt32(r["ProgramId"])));
+                    List<JustmentBackup> plans;
+                    using (TableAdapter<JustmentBackup> adapter = TableAdapter<JustmentBackup>.Open())
+                    {
+                        plans = adapter.Select().Where(Where.Equal("Userid", UserInfo.userid)).ToList().Where(t => usedIds.Contains(t.ProgramId)).ToList();
+                    }
+                    JArray wordArray = new JArray();
+                    foreach (DataRow row in words.Rows)
+                    {
+                        wordArray.Add(new JObject(
+                            new JProperty("winfoid", row["winfoid"].ToString()),
+                            new JProperty("showword", row["showword"].ToString()),
+                            new JProperty("ProgramId", Convert.ToInt32(row["ProgramId"]))));
+                    }
+                    JObject config = new JObject(
+                        new JProperty("time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
+                        new JProperty("plans", JArray.FromObject(plans)),
+                        new JProperty("words", wordArray));
+
+                    bhsc = new BaiduHelperServiceClient();
+                    bhsc.UpLoadData(UserInfo.userid.ToString(), config.ToString(Newtonsoft.Json.Formatting.None));
+                    bhsc.Close();
+                    message = string.Format("调价配置上传成功！共{0}个调价方案，{1}个关键词。", plans.Count, words.Rows.Count);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                    if (bhsc != null)
+                    {
+                        bhsc.Abort();
+                    }
+                    message = "调价配置上传失败，请检查网络后重试！";
+                }
+                finally
+                {
+                    CloseLoading();
+                }
+            });
+            ulsThread.IsBackground = true;
+            ulsThread.Start();
+            floading.ShowDialog(this);
+            MessageBox.Show(message, Resources.Tips);
+        }
+
+        /// <summary>
+        /// 下载调价配置: the configuration last uploaded for this user (DownLoadData) replaces the
+        /// local one after a confirmation: its plans are inserted as new JustmentBackup rows, every
+        /// keyword of the user loses its plan and the keywords in the configuration (by winfoid)
+        /// get theirs, and plans no keyword uses any more are deleted, all in one transaction.
+        /// Then the keyword cache is emptied and the grid reloaded. frmLoading shows meanwhile.
+        /// </summary>
+        private void mbtnDownLoadSet_Click(object sender, EventArgs e)
+        {
+            if (dlsThread != null && dlsThread.IsAlive)
+            {
+                return;
+            }
+            if (MessageBox.Show("下载的调价配置将替换本地的调价方案设置，确定要下载吗？", Resources.Tips, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+            string message = "";
+            dlsThread = new Thread(() =>
+            {
+                try
+                {
+                    bhsc = new BaiduHelperServiceClient();
+                    string data = bhsc.DownLoadData(UserInfo.userid.ToString());
+                    bhsc.Close();
+                    JObject config = string.IsNullOrWhiteSpace(data) ? null : JObject.Parse(data);
+                    if (config == null || config["plans"] == null || config["words"] == null)
+                    {
+                        message = "没有可下载的调价配置，请先上传调价配置！";
+                        return;
+                    }
+                    List<JustmentBackup> plans = config["plans"].ToObject<List<JustmentBackup>>();
+                    Dictionary<int, int> newIds = new Dictionary<int, int>();
+                    int wordCount = 0;
+                    string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    using (DbTransaction tran = DbTransaction.Open(SqliteTransactionType.ReplaceInto))
+                    {
+                        using (TableAdapter<JustmentBackup> adapter = TableAdapter<JustmentBackup>.Open())
+                        {
+                            foreach (JustmentBackup plan in plans)
+                            {
+                                int oldId = plan.ProgramId;
+                                plan.ProgramId = 0;
+                                plan.Userid = UserInfo.userid;
+                                newIds[oldId] = Convert.ToInt32(adapter.CreateUpdate(plan));
+                            }
+                        }
+                        directSql.Execute(string.Format("update WordInfo set ProgramId=null,Updatetime='{1}' where Userid={0} and ProgramId is not null", UserInfo.userid, now));
+                        foreach (JToken word in config["words"])
+                        {
+                            int newId;
+                            string winfoid = (string)word["winfoid"] ?? "";
+                            if (newIds.TryGetValue((int?)word["ProgramId"] ?? 0, out newId) && winfoid != "")
+                            {
+                                wordCount += directSql.Execute(string.Format("update WordInfo set ProgramId={0},Updatetime='{1}' where Userid={2} and winfoid='{3}'", newId, now, UserInfo.userid, winfoid.Replace("'", "''")));
+                            }
+                        }
+                        directSql.Execute(string.Format("delete from JustmentBackup where Userid={0} and ProgramId not in (select ProgramId from WordInfo where Userid={0} and ProgramId is not null)", UserInfo.userid));
+                        tran.Commit();
+                    }
+                    message = string.Format("调价配置下载成功！共{0}个调价方案，{1}个关键词已设置方案。", plans.Count, wordCount);
+                    // The grid shows the plans again from the database.
+                    wordAndJustList = null;
+                    wordList = null;
+                    MtoolBoxDataRefresh(false);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                    if (bhsc != null)
+                    {
+                        bhsc.Abort();
+                    }
+                    message = "调价配置下载失败，请检查网络后重试！";
+                }
+                finally
+                {
+                    CloseLoading();
+                }
+            });
+            dlsThread.IsBackground = true;
+            dlsThread.Start();
+            floading.ShowDialog(this);
+            MessageBox.Show(message, Resources.Tips);
+        }
+
+        /// <summary>
+        /// Closes frmLoading from the worker. The call is queued to the UI thread, so when the
+        /// work ends before ShowDialog has run, the close waits in the queue until the dialog's
+        /// own loop takes it and the dialog still closes.
+        /// </summary>
+        private void CloseLoading()
+        {
+            try
+            {
+                this.BeginInvoke(new Action(() =>
+                {
+                    floading.IsClose = true;
+                    floading.Close();
+                }));
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
         #endregion
     }
 }

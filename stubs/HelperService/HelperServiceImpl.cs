@@ -159,6 +159,16 @@ namespace HelperService
             }
         }
 
+        /// <summary>
+        /// The tracking code a customer puts on the landing pages; {0} stands for the user id.
+        /// </summary>
+        public const string TrackingCode = "<script type=\"text/javascript\" src=\"http://count.example-helper.com/count.js?uid={0}\"></script>";
+
+        public byte[] SelStatisticaCode()
+        {
+            return CommonString.CompressString(TrackingCode);
+        }
+
         public void InsertFeedBook(byte[] opinionFeedback)
         {
             var entry = JsonConvert.DeserializeObject<OpinionFeedback>(CommonString.ExtractString(opinionFeedback));
@@ -181,7 +191,6 @@ namespace HelperService
         public byte[] SelAnnouncementLst() { throw NotOffered(); }
         public bool InsertAnnouncement(byte[] by) { throw NotOffered(); }
         public int DelAnnouncement(string id) { throw NotOffered(); }
-        public byte[] SelStatisticaCode() { throw NotOffered(); }
         public byte[] SelJustmentBackup(string userid) { throw NotOffered(); }
         public InsertJustmentBackupResponse InsertJustmentBackup(ResultInfo request) { throw NotOffered(); }
         public int DeleteJustmentBackup(string userid) { throw NotOffered(); }
