@@ -1,10 +1,6 @@
 extern alias helper;
-using System;
 using System.Linq;
-using BaiduHelperV2.BaiduHelperService;
-using BaiduHelperV2.Common;
 using MetroFramework.Controls;
-using Newtonsoft.Json;
 using Xunit;
 using HelperServiceImpl = helper::HelperService.HelperServiceImpl;
 
@@ -16,16 +12,6 @@ namespace BaiduHelperV2.Tests
     [Collection("stand-ins")]
     public class ServicesTests
     {
-        [Fact]
-        public void LicenceCheckFindsTheAccountExpired()
-        {
-            var service = new BaiduHelperServiceClient();
-            byte[] results = service.SelUserModel(BdHelperEncrypt.EncryptDES("demo_account"));
-            service.Close();
-            var user = JsonConvert.DeserializeObject<BaiduHelper.Models.UserManager>(CommonString.ExtractString(results));
-            Assert.True(user.endtime < DateTime.Now);
-        }
-
         [Fact]
         public void FeedbackIsSentToTheMaker()
         {

@@ -89,34 +89,44 @@ namespace BaiduHelperV2.Login
                 MessageBox.Show(string.Format(Resources.IsNull, "验证码"), Resources.Tips);
                 return;
             }
-            try
-            {
-                if (!IsKnownAccount(account))
-                {
-                    IsGoAhead = false;
-                    new TrialApplication.TrialApplication(account).ShowDialog();
-                    if (!IsGoAhead) return;
-                }
-                if (!QueryServerEndTime(account)) return;
-            }
-            catch (Exception ex)
-            {
-                Logger.Error(ex);
-                MessageBox.Show(Resources.contact, Resources.Tips);
-                return;
-            }
             this.mbtnLogin.Enabled = false;
             this.mbtnLogin.Text = "登录中..";
             var captcha = this.mtxtVerificationCode.Text.Trim();
+            // 服务调用和登录在子线程执行，窗口线程只做界面
             new Thread(() =>
             {
-                var result = bs.Login(account, password, captcha);
+                string result = null;
+                try
+                {
+                    var known = IsKnownAccount(account);
+                    if (!known)
+                    {
+                        // 服务器没有该账户：先申请试用，通过后才继续
+                        Invoke(new InvokeHandler(() =>
+                        {
+                            IsGoAhead = false;
+                            new TrialApplication.TrialApplication(account).ShowDialog();
+                        }));
+                    }
+                    if ((known || IsGoAhead) && QueryServerEndTime(account))
+                    {
+                        result = bs.Login(account, password, captcha);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                    MessageBox.Show(Resources.contact, Resources.Tips);
+                }
                 Invoke(new InvokeHandler(() =>
                 {
                     this.mbtnLogin.Text = "登录";
                     this.mbtnLogin.Enabled = true;
-                    this.mtxtVerificationCode.Text = "";
-                    LoginValidate(result);
+                    if (result != null)
+                    {
+                        this.mtxtVerificationCode.Text = "";
+                        LoginValidate(result);
+                    }
                 }));
             }).Start();
         }
@@ -265,17 +275,20 @@ namespace BaiduHelperV2.Login
             UserInfo.Cycletime = ss.Cycletime;
             UserInfo.MessageEmail = ss.MessageEmail;
             UserInfo.RemindEmail = ss.RemindEmail;
-            try
+            new Thread(() =>
             {
-                // 统计代码：{0} 为用户编号
-                var service = new BaiduHelperServiceClient();
-                UserInfo.countcode = CommonString.ExtractString(service.SelStatisticaCode());
-                service.Close();
-            }
-            catch (Exception ex)
-            {
-                Logger.Error("SelStatisticaCode", ex);
-            }
+                try
+                {
+                    // 统计代码：{0} 为用户编号
+                    var service = new BaiduHelperServiceClient();
+                    UserInfo.countcode = CommonString.ExtractString(service.SelStatisticaCode());
+                    service.Close();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("SelStatisticaCode", ex);
+                }
+            }).Start();
         }
     }
 }

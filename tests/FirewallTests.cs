@@ -1,0 +1,80 @@
+extern alias adplatform;
+extern alias helper;
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using BaiduHelperV2.Common;
+using BaiduHelperV2.Spider;
+using BaiduHelperV2.TaskDispatch;
+using BdCore.Core;
+using BdCore.Model;
+using Xunit;
+using AdPlatform = adplatform::AdPlatform.Program;
+using FirewallService = helper::HelperService.FirewallService;
+
+namespace BaiduHelperV2.Tests
+{
+    /// <summary>
+    /// The malicious-click defence's jobs, against the firewall service and ad platform stand-ins.
+    /// </summary>
+    [Collection("stand-ins")]
+    public class FirewallTests
+    {
+        [Fact]
+        public async Task KeywordWhoseClicksJumpIsPausedAndLogged()
+        {
+            const int userid = 94301;
+            const string jumped = "办公室绿植", steady = "蛋糕配送";
+            var spider = BaiduSpider.GetInstance();
+            Ui.EnsureLoggedIn();
+            // The user's keywords in the local database, as the account sync stores them.
+            var words = spider.GetListWordInfoAll("", "", "").Where(w => w.showword == jumped || w.showword == steady).ToList();
+            Assert.Equal(2, words.Count);
+            words.ForEach(w => w.Userid = userid);
+            string jumpedId = words.Single(w => w.showword == jumped).winfoid, steadyId = words.Single(w => w.showword == steady).winfoid;
+            Assert.All(new[] { jumpedId, steadyId }, id => Assert.Equal("0", AdPlatform.Read(p => p.Keyword(id).Pausestat)));
+            using (var ta = TableAdapter<WordInfo>.Open()) ta.InsertBatch(words);
+            using (var ta = TableAdapter<MaliceLog>.Open()) ta.Delete(Where.Equal("Userid", userid));
+            OpenKeywordImpl.Listsk?.RemoveAll(k => k.Keywordid == jumpedId || k.Keywordid == steadyId);
+            UserInfo.userid = userid;
+            UserInfo.ClickCount = 3;
+            UserInfo.Pattern = "精确";
+            UserInfo.Startdate = 30;
+            // Slot 0 stands for every 15-minute slot of the day, so the job's slot is seeded whatever the time.
+            FirewallService.AddClicks(userid.ToString(), DateTime.Today.AddDays(-1), jumped, 0, 2);
+            FirewallService.AddClicks(userid.ToString(), DateTime.Today, jumped, 0, 40);
+            FirewallService.AddClicks(userid.ToString(), DateTime.Today.AddDays(-1), steady, 0, 5);
+            FirewallService.AddClicks(userid.ToString(), DateTime.Today, steady, 0, 6);
+            try
+            {
+                var job = new FirewallTaskJobImpl().Execute(null);
+                Assert.Same(job, await Task.WhenAny(job, Task.Delay(TimeSpan.FromSeconds(60))));
+                await job;
+
+                Assert.Equal("1", AdPlatform.Read(p => p.Keyword(jumpedId).Pausestat));
+                Assert.Equal("0", AdPlatform.Read(p => p.Keyword(steadyId).Pausestat));
+                using (var ta = TableAdapter<MaliceLog>.Open())
+                {
+                    var log = Assert.Single(ta.Select().Where(Where.Equal("Userid", userid)));
+                    Assert.Contains(jumped, log.MonitorInfo);
+                    Assert.DoesNotContain(steady, log.MonitorInfo);
+                }
+                // It is to be enabled again after the user's Startdate minutes.
+                using (var ta = TableAdapter<AddedKeyword>.Open())
+                {
+                    var later = Assert.Single(ta.Select().Where(Where.Equal("Keywordid", jumpedId)));
+                    Assert.InRange(later.StartDate, DateTime.Now.AddMinutes(29), DateTime.Now.AddMinutes(30));
+                }
+            }
+            finally
+            {
+                spider.MODKeywordSuccess(jumpedId, "0", "", "", "");
+                OpenKeywordImpl.Listsk?.RemoveAll(k => k.Keywordid == jumpedId);
+                using (var ta = TableAdapter<AddedKeyword>.Open()) ta.Delete(Where.Equal("Keywordid", jumpedId));
+                using (var ta = TableAdapter<MaliceLog>.Open()) ta.Delete(Where.Equal("Userid", userid));
+                using (var ta = TableAdapter<WordInfo>.Open()) ta.Delete(Where.Equal("Userid", userid));
+            }
+            Assert.Equal("0", AdPlatform.Read(p => p.Keyword(jumpedId).Pausestat));
+        }
+    }
+}

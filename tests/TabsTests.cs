@@ -1,0 +1,280 @@
+extern alias adplatform;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using BaiduHelperV2.Bodyguard;
+using BaiduHelperV2.Common;
+using BaiduHelperV2.Guard;
+using BaiduHelperV2.Spider;
+using BaiduHelperV2.SpreadCenter;
+using BdCore.Core;
+using BdCore.Model;
+using MetroFramework.Controls;
+using Xunit;
+using AdPlatform = adplatform::AdPlatform.Program;
+
+namespace BaiduHelperV2.Tests
+{
+    /// <summary>
+    /// Main's tabs, each shown in a window of its own: what they list of the user's local
+    /// database and what their dialogs add through the ad platform stand-in.
+    /// </summary>
+    [Collection("stand-ins")]
+    public class TabsTests
+    {
+        private static readonly BaiduSpider Spider = BaiduSpider.GetInstance();
+
+        /// <summary>Shows a tab's control in a window on a UI thread of its own.</summary>
+        private static Form Host<T>(Func<T> create, out T control) where T : Control
+        {
+            T made = null;
+            var form = UiThread.Show(() =>
+            {
+                var f = new Form { Width = 1024, Height = 600 };
+                made = create();
+                made.Dock = DockStyle.Fill;
+                f.Controls.Add(made);
+                return f;
+            });
+            control = made;
+            return form;
+        }
+
+        private static string Read(Form form, Func<string> read)
+        {
+            string value = null;
+            form.Do(() => value = read());
+            return value;
+        }
+
+        [Fact]
+        public void PlanAddedInItsDialogIsListedFirst()
+        {
+            const int userid = 94201;
+            string name = "测试计划" + DateTime.Now.Ticks % 100000;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            var plans = Spider.GetListPlanInfo();
+            plans.ForEach(p => p.userid = userid);
+            using (var ta = TableAdapter<PlanInfo>.Open())
+            {
+                ta.Delete(Where.Equal("userid", userid));
+                ta.InsertBatch(plans);
+            }
+            Ui.ClearTabLists();
+            PlanUc tab;
+            var form = Host(() => new PlanUc(), out tab);
+            try
+            {
+                Assert.Equal("当前共有【" + plans.Count + "】个推广计划", Read(form, () => tab.mlbCount.Text));
+                // The dialog is modal on the tab's thread.
+                form.BeginInvoke(new Action(() => tab.Field<MetroButton>("mbtnAdd").PerformClick()));
+                Form dialog = null;
+                UiThread.WaitFor(() => (dialog = Ui.OpenForms().FirstOrDefault(f => f is AddPlan)) != null, "the new plan dialog");
+                dialog.Do(() =>
+                {
+                    dialog.Field<MetroTextBox>("txtplanname").Text = name;
+                    dialog.Field<MetroButton>("btnAddPlan").PerformClick();
+                });
+                UiThread.WaitFor(() => Read(form, () => tab.mlbCount.Text) == "当前共有【" + (plans.Count + 1) + "】个推广计划", "the plan count");
+
+                string planid = AdPlatform.Read(p => p.Plans.Single(x => x.Name == name).Id.ToString());
+                Assert.Equal(name, PlanUc.listplan[0].planname);
+                Assert.Equal(planid, PlanUc.listplan[0].planid);
+                using (var ta = TableAdapter<PlanInfo>.Open())
+                {
+                    Assert.Equal(name, ta.Select().Where(Where.Equal("planid", planid)).Single().planname);
+                    Assert.Equal(plans.Count + 1, ta.Select().Where(Where.Equal("userid", userid)).Count());
+                }
+            }
+            finally
+            {
+                Ui.CloseMessageBoxes();
+                Ui.OpenForms().OfType<AddPlan>().ToList().ForEach(Ui.Close);
+                form.Do(form.Close);
+                Ui.ClearTabLists();
+                using (var ta = TableAdapter<PlanInfo>.Open()) ta.Delete(Where.Equal("userid", userid));
+                // The platform offers no deletion of plans: the stand-in's state is put back directly.
+                AdPlatform.Read(p => p.Plans.RemoveAll(x => x.Name == name));
+            }
+        }
+
+        [Fact]
+        public void UnitTabListsTheUsersUnits()
+        {
+            const int userid = 94202;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            var units = Spider.GetListUnitInfo();
+            units.ForEach(u => u.userid = userid);
+            using (var ta = TableAdapter<UnitInfo>.Open())
+            {
+                ta.Delete(Where.Equal("userid", userid));
+                ta.InsertBatch(units);
+                // Another account's unit in the same database.
+                ta.CreateUpdate(new UnitInfo { unitid = "t94292", unitname = "别人的单元", userid = userid + 90 });
+            }
+            Ui.ClearTabLists();
+            UnitShow tab;
+            // Main binds the unit tab when it loads.
+            var form = Host(() => new UnitShow(), out tab);
+            try
+            {
+                form.Do(tab.BindUnit);
+                Assert.Equal("当前共有【" + units.Count + "】个推广单元", Read(form, () => tab.mlabUnitCount.Text));
+                Ui.AssertListed(units.Select(u => u.unitid), UnitShow.listunit, u => u.unitid, u => u.unitstat);
+            }
+            finally
+            {
+                form.Do(form.Close);
+                Ui.ClearTabLists();
+                using (var ta = TableAdapter<UnitInfo>.Open())
+                {
+                    ta.Delete(Where.Equal("userid", userid));
+                    ta.Delete(Where.Equal("userid", userid + 90));
+                }
+            }
+        }
+
+        [Fact]
+        public void IdeaTabListsTheUsersCreatives()
+        {
+            const int userid = 94203;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            var ideas = Spider.GetListIdeaInfo("", "");
+            ideas.ForEach(i => i.Userid = userid);
+            using (var ta = TableAdapter<IdeaInfo>.Open())
+            {
+                ta.Delete(Where.Equal("Userid", userid));
+                ta.InsertBatch(ideas);
+            }
+            Ui.ClearTabLists();
+            IdeaUc tab;
+            var form = Host(() => new IdeaUc(), out tab);
+            try
+            {
+                Assert.Equal("当前共有【" + ideas.Count + "】条创意", Read(form, () => tab.mlbCount.Text));
+                Assert.Equal("False", Read(form, () => tab.lbts.Visible.ToString()));
+                Ui.AssertListed(ideas.Select(i => i.ideaid), IdeaUc.listIdea, i => i.ideaid, i => int.Parse(i.ideastat));
+            }
+            finally
+            {
+                form.Do(form.Close);
+                Ui.ClearTabLists();
+                using (var ta = TableAdapter<IdeaInfo>.Open()) ta.Delete(Where.Equal("Userid", userid));
+            }
+        }
+
+        [Fact]
+        public void GuardTabListsTheUsersMonitorFolders()
+        {
+            const int userid = 94204;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            // As the account sync stores them.
+            var folders = Spider.GetFolderRightModel().data.listdata.Select(t => new Monifolders
+            {
+                Folderid = t.folderid, Foldername = t.foldername, Fstat = Convert.ToInt32(t.fstat),
+                Moniwordcount = Convert.ToInt32(t.moniwordcount), Clks = Convert.ToInt32(t.clks), Shows = Convert.ToInt32(t.shows),
+                Paysum = decimal.Parse(t.paysum), Userid = userid
+            }).ToList();
+            Assert.NotEmpty(folders);
+            using (var ta = TableAdapter<Monifolders>.Open())
+            {
+                ta.Delete(Where.Equal("Userid", userid));
+                ta.InsertBatch(folders);
+            }
+            Ui.ClearTabLists();
+            GuardUc tab;
+            var form = Host(() => new GuardUc(), out tab);
+            try
+            {
+                Assert.Equal("当前共有【" + folders.Count + "】个监控文件夹", Read(form, () => tab.mlbCount.Text));
+                Assert.Equal("False", Read(form, () => tab.lbts.Visible.ToString()));
+                Ui.AssertListed(folders.Select(f => f.Folderid), GuardUc.Listmonifolders, f => f.Folderid, f => 0);
+            }
+            finally
+            {
+                form.Do(form.Close);
+                Ui.ClearTabLists();
+                using (var ta = TableAdapter<Monifolders>.Open()) ta.Delete(Where.Equal("Userid", userid));
+            }
+        }
+
+        [Fact]
+        public void AdditionalCreativeTabListsTheUsersSublinksByState()
+        {
+            const int userid = 94205;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            // As the account sync stores them (the fields the tab shows).
+            var sublinks = Spider.GetTiveIdeaList().data.listdata.Select(t => new Sublink
+            {
+                Creativeid = t.creativeid, Planid = t.planid, Planname = t.planname, Unitid = t.unitid, Unitname = t.unitname,
+                Pausestat = Convert.ToInt32(t.pausestat), Stat = Convert.ToInt32(t.stat), Userid = userid
+            }).ToList();
+            Assert.True(sublinks.Select(s => s.Stat).Distinct().Count() > 1, "the stand-in's sublinks differ in state");
+            using (var ta = TableAdapter<Sublink>.Open())
+            {
+                ta.Delete(Where.Equal("Userid", userid));
+                ta.InsertBatch(sublinks.OrderByDescending(s => s.Stat).ToList());
+            }
+            Ui.ClearTabLists();
+            AdditionalCreativeUC tab;
+            var form = Host(() => new AdditionalCreativeUC(), out tab);
+            try
+            {
+                // Main reloads the tab when it loads.
+                form.Do(tab.Reload);
+                Assert.Equal("当前共有【" + sublinks.Count + "】个附加创意", Read(form, () => tab.mlabCount.Text));
+                Assert.Equal("False", Read(form, () => tab.lbts.Visible.ToString()));
+                Ui.AssertListed(sublinks.Select(s => s.Creativeid), AdditionalCreativeUC.listsublink, s => s.Creativeid, s => s.Stat);
+            }
+            finally
+            {
+                form.Do(form.Close);
+                Ui.ClearTabLists();
+                using (var ta = TableAdapter<Sublink>.Open()) ta.Delete(Where.Equal("Userid", userid));
+            }
+        }
+
+        [Fact]
+        public void SearchGuardTabListsTheUsersDefenceLogNewestFirst()
+        {
+            const int userid = 94206;
+            UserInfo.userid = userid;
+            var now = DateTime.Now;
+            using (var ta = TableAdapter<MaliceLog>.Open())
+            {
+                ta.Delete(Where.Equal("Userid", userid));
+                ta.Delete(Where.Equal("Userid", userid + 90));
+                ta.CreateUpdate(
+                    new MaliceLog { Userid = userid, MonitorTime = now.AddHours(-2), MonitorInfo = "鲜花速递这几个关键词点击出现异常，此次我们将为您下架此关键词\r\n" },
+                    new MaliceLog { Userid = userid, MonitorTime = now.AddMinutes(-5), MonitorInfo = "上架鲜花速递这几个关键词\r\n" },
+                    new MaliceLog { Userid = userid + 90, MonitorTime = now, MonitorInfo = "将203.0.113.7这些IP加入到IP过滤\r\n" });
+            }
+            BodyguardUC tab;
+            var form = Host(() => new BodyguardUC(), out tab);
+            try
+            {
+                // The tab reads the log when it is first shown.
+                UiThread.WaitFor(() => Read(form, () => tab.Field<MetroLabel>("mlbLogCount").Text) == "当前共有【2】条记录！", "the log count");
+                List<string> shown = null;
+                form.Do(() => shown = tab.Field<DataGridView>("dgvMaliceLog").Rows.Cast<DataGridViewRow>()
+                    .Select(r => (string)r.Cells["MonitorInfo"].Value).ToList());
+                Assert.Equal(new[] { "上架鲜花速递这几个关键词", "鲜花速递这几个关键词点击出现异常，此次我们将为您下架此关键词" }, shown);
+            }
+            finally
+            {
+                form.Do(form.Close);
+                using (var ta = TableAdapter<MaliceLog>.Open())
+                {
+                    ta.Delete(Where.Equal("Userid", userid));
+                    ta.Delete(Where.Equal("Userid", userid + 90));
+                }
+            }
+        }
+    }
+}
