@@ -44,7 +44,6 @@ namespace BaiduHelperV2.Login
             {
                 Blst = adapter.Select().ToList();
             }
-            this.Shown += (s, e) => LoadAccounts();
             this.VisibleChanged += (s, e) => { if (Visible) LoadAccounts(); };
             this.mcbAccount.SelectedIndexChanged += (s, e) => this.mtxtPassword.Text = "";
             this.lbCode.Click += lbCode_Click;

@@ -897,7 +897,7 @@ namespace BaiduHelperV2.Spider
             var sb = new StringBuilder(template);
             foreach (var kv in values)
             {
-                sb.Replace("{" + kv.Key + "}", UrlEncode(kv.Value));
+                sb.Replace("{" + kv.Key + "}", Uri.EscapeDataString(kv.Value ?? ""));
             }
             return sb.ToString();
         }
@@ -909,31 +909,6 @@ namespace BaiduHelperV2.Spider
                 return url;
             }
             return url + (url.Contains("?") ? "&" : "?") + query;
-        }
-
-        /// <summary>
-        /// Percent-encodes the UTF-8 bytes of a form value; only A-Z a-z 0-9 - _ . ~ stay as they are.
-        /// </summary>
-        private static string UrlEncode(string value)
-        {
-            if (string.IsNullOrEmpty(value))
-            {
-                return "";
-            }
-            var sb = new StringBuilder(value.Length * 3);
-            foreach (byte b in Encoding.UTF8.GetBytes(value))
-            {
-                char c = (char)b;
-                if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '-' || c == '_' || c == '.' || c == '~')
-                {
-                    sb.Append(c);
-                }
-                else
-                {
-                    sb.Append('%').Append(b.ToString("X2", CultureInfo.InvariantCulture));
-                }
-            }
-            return sb.ToString();
         }
 
         #endregion
