@@ -667,8 +667,8 @@ namespace BaiduHelperV2
         {
             try
             {
-                XElement _acl = XElement.Load(@"Config\DetectRecord.xml");
-                FileInfo fi = new FileInfo("Config\\DetectRecord.xml");
+                XElement _acl = XElement.Load(@"Config/DetectRecord.xml");
+                FileInfo fi = new FileInfo("Config/DetectRecord.xml");
                 IEnumerable<XElement> _daccesss = from l in _acl.Elements("dr") select l;
                 strAdd = "no";
                 foreach (XElement WD in _daccesss)
@@ -697,7 +697,7 @@ namespace BaiduHelperV2
                 // so a read-only flag does not block the save.
                 fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                _acl.Save(@"Config\DetectRecord.xml");
+                _acl.Save(@"Config/DetectRecord.xml");
                 return strAdd;
             }
             catch (Exception e)
@@ -714,7 +714,7 @@ namespace BaiduHelperV2
         {
             try
             {
-                XElement _acl = XElement.Load(@"Config\DetectRecord.xml");
+                XElement _acl = XElement.Load(@"Config/DetectRecord.xml");
                 IEnumerable<XElement> _daccesss = from l in _acl.Elements("dr") select l;
                 foreach (XElement WD in _daccesss)
                 {
@@ -739,10 +739,10 @@ namespace BaiduHelperV2
                                             WD.SetAttributeValue("Times", DateTime.Today.ToString());
                                             WD.SetAttributeValue("IsDetection", toDayIsDetection);
 
-                                            FileInfo fi = new FileInfo("Config\\DetectRecord.xml");
+                                            FileInfo fi = new FileInfo("Config/DetectRecord.xml");
                                             fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                                            _acl.Save(@"Config\DetectRecord.xml");
+                                            _acl.Save(@"Config/DetectRecord.xml");
                                             isDetection = "OK";
                                         }
                                         else
@@ -750,10 +750,10 @@ namespace BaiduHelperV2
                                             WD.SetAttributeValue("Times", DateTime.Today.ToString());
                                             WD.SetAttributeValue("IsDetection", toDayIsDetection);
 
-                                            FileInfo fi = new FileInfo("Config\\DetectRecord.xml");
+                                            FileInfo fi = new FileInfo("Config/DetectRecord.xml");
                                             fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                                            _acl.Save(@"Config\DetectRecord.xml");
+                                            _acl.Save(@"Config/DetectRecord.xml");
                                             isDetection = "";
                                         }
 
@@ -775,10 +775,10 @@ namespace BaiduHelperV2
                                         WD.SetAttributeValue("IsDetection", "false");
                                         isDetection = "OK";
 
-                                        FileInfo fi = new FileInfo("Config\\DetectRecord.xml");
+                                        FileInfo fi = new FileInfo("Config/DetectRecord.xml");
                                         fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                                        _acl.Save(@"Config\DetectRecord.xml");
+                                        _acl.Save(@"Config/DetectRecord.xml");
 
                                     }
                                     return isDetection;
@@ -818,7 +818,7 @@ namespace BaiduHelperV2
                         {
                             XmlDocument doc = new XmlDocument();
                             doc.XmlResolver = null;
-                            doc.Load(@"Config\DetectRecord.xml");
+                            doc.Load(@"Config/DetectRecord.xml");
                             XmlNode root = doc.SelectSingleNode("DetectRecord");
                             XmlElement dr = doc.CreateElement("dr");
                             dr.SetAttribute("ID", UserInfo.userid.ToString());
@@ -829,7 +829,7 @@ namespace BaiduHelperV2
 
                             root.AppendChild(dr);
 
-                            doc.Save(@"Config\DetectRecord.xml");
+                            doc.Save(@"Config/DetectRecord.xml");
                             System.Threading.Thread.Sleep(100);
                             DetectionCode();
                         }
@@ -1016,7 +1016,7 @@ namespace BaiduHelperV2
                 else
                 {
                     // This MessageBox is shown from the timer thread, and it blocks that tick
-                    // until it is dismissed. The finally still restarts the timer afterwards.
+                    // until it is dismissed. After the logout the finally leaves the timer stopped.
                     MessageBox.Show(BaiduHelperV2.Properties.Resources.LoginErrors, BaiduHelperV2.Properties.Resources.Tips);
                     // logout closes the form and reshows the login window, so it has to run on the
                     // UI thread.
@@ -1033,7 +1033,7 @@ namespace BaiduHelperV2
             }
             finally
             {
-                _timer.Start();
+                if (!IsFlag) _timer.Start();
             }
         }
         /// <summary>
@@ -1180,7 +1180,7 @@ namespace BaiduHelperV2
                 // timerWzjc ticks each second, so RemindInterval minutes times 60 gives the tick
                 // count. For example, 5 minutes means a check every 300 ticks. A value of 0 would
                 // mean the counter never matches.
-                int Minute = int.Parse((UserInfo.RemindInterval * 60).ToString());
+                int Minute = (int)(UserInfo.RemindInterval * 60);
                 if (Timer == Minute)
                 {
                     detection();
@@ -1207,6 +1207,7 @@ namespace BaiduHelperV2
             // The keep-alive timer is stopped before the token is cleared. Otherwise a tick could
             // see an empty token and start a second logout.
             _timer.Stop();
+            time.Stop();
             //当用户退出时.清空内存中所有数据.
             if (SmartPricingUc.wordAndJustList != null) SmartPricingUc.wordAndJustList.Clear();
             if (SmartPricingUc.wordList != null) SmartPricingUc.wordList.Clear();

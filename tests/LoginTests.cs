@@ -35,24 +35,21 @@ namespace BaiduHelperV2.Tests
             const int userid = 94101;
             UserInfo.userid = userid;
             using (var ta = TableAdapter<SystemSetting>.Open()) ta.Delete(Where.Equal("Userid", userid));
-            var login = UiThread.Show(() => new BatchLogin());
+            Ui.EnsureLoggedIn();
+            // The account sync's plans, as it stores them.
+            var plans = BaiduSpider.GetInstance().GetListPlanInfo();
+            plans.ForEach(p => p.userid = userid);
+            using (var ta = TableAdapter<PlanInfo>.Open())
+            {
+                ta.Delete(Where.Equal("userid", userid));
+                ta.InsertBatch(plans);
+            }
+            Ui.ClearTabLists();
             Main main = null;
+            BatchLogin login = null;
             try
             {
-                UiThread.WaitFor(() => login.pbVerificationCode.Image != null, "the login window's captcha");
-                string result = Ui.LogIn();
-                // The account sync's plans, as it stores them.
-                var plans = BaiduSpider.GetInstance().GetListPlanInfo();
-                plans.ForEach(p => p.userid = userid);
-                using (var ta = TableAdapter<PlanInfo>.Open())
-                {
-                    ta.Delete(Where.Equal("userid", userid));
-                    ta.InsertBatch(plans);
-                }
-                Ui.ClearTabLists();
-
-                login.Do(() => login.LoginValidate(result));
-                UiThread.WaitFor(() => (main = Ui.OpenForms().OfType<Main>().FirstOrDefault()) != null, "the main window");
+                main = Ui.OpenMain(out login);
                 string count = null;
                 List<PlanInfo> listed = null;
                 main.Do(() =>
@@ -69,12 +66,7 @@ namespace BaiduHelperV2.Tests
             }
             finally
             {
-                if (main != null)
-                {
-                    // Closing Main ends the process; logging out closes it as the program does.
-                    main.Do(() => typeof(Main).GetMethod("logout", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
-                }
-                login.Do(login.Close);
+                Ui.CloseMain(main, login);
                 using (var ta = TableAdapter<PlanInfo>.Open()) ta.Delete(Where.Equal("userid", userid));
             }
         }
@@ -133,6 +125,7 @@ namespace BaiduHelperV2.Tests
                 Assert.Equal("您的账户使用期限已到期，请联系客服续费！", Ui.MessageText(box));
                 Ui.Close(box);
                 UiThread.WaitFor(() => form.Field<MetroButton>("mbtnLogin").Enabled, "the login button back");
+                Assert.Equal("登录", form.Field<MetroButton>("mbtnLogin").Text);
                 // The platform saw no login: the captcha is unused and the token unchanged.
                 Assert.Equal(code, AdPlatform.CaptchaCode());
                 Assert.Equal(token, AdPlatform.Read(p => p.Account.Token));
@@ -174,6 +167,33 @@ namespace BaiduHelperV2.Tests
             {
                 LogIn();
             }
+        }
+
+        /// <summary>
+        /// Opens the main window as a login does: the login window, the ad platform's answer and
+        /// BatchLogin.LoginValidate with it, for the current UserInfo.userid and its settings.
+        /// </summary>
+        public static Main OpenMain(out BatchLogin login)
+        {
+            var window = UiThread.Show(() => new BatchLogin());
+            UiThread.WaitFor(() => window.pbVerificationCode.Image != null, "the login window's captcha");
+            string result = LogIn();
+            window.Do(() => window.LoginValidate(result));
+            Main main = null;
+            UiThread.WaitFor(() => (main = OpenForms().OfType<Main>().FirstOrDefault()) != null, "the main window");
+            login = window;
+            return main;
+        }
+
+        /// <summary>Closes what a test left open: Main through its logout (closing it otherwise ends the process), then the login window.</summary>
+        public static void CloseMain(Main main, BatchLogin login)
+        {
+            CloseMessageBoxes();
+            if (main != null && !main.IsDisposed)
+            {
+                main.Do(() => typeof(Main).GetMethod("logout", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
+            }
+            login?.Do(login.Close);
         }
 
         /// <summary>Empties the tabs' shared lists, as Main's logout does.</summary>

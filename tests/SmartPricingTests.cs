@@ -290,7 +290,7 @@ namespace BaiduHelperV2.Tests
         /// Waits for a message box on the window's UI thread, clicks its button of the given answer
         /// ("OK", "Yes", ... as mono's message box names them) as a user does, and returns its text.
         /// </summary>
-        private static string AnswerMessageBox(Form window, DialogResult answer)
+        internal static string AnswerMessageBox(Form window, DialogResult answer)
         {
             Form box = null;
             UiThread.WaitFor(() =>

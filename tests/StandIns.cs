@@ -1,5 +1,6 @@
 extern alias helper;
 extern alias adplatform;
+extern alias smtpsink;
 using System;
 using System.Net;
 using System.Reflection;
@@ -17,11 +18,16 @@ namespace BaiduHelperV2.Tests
     {
         public StandInsFixture()
         {
+            // As Program.Main: the windows' threads get no synchronization context (mono's WCF
+            // calls made on them would wait for it).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             helper::HelperService.Program.Start("http://127.0.0.1:18081/", "");
             // The ad platform, its search page and the landing pages are reached as a run reaches
             // them with http_proxy: through the stand-in as the proxy.
             adplatform::AdPlatform.Program.Start(18080, null);
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18080");
+            // The mail server of App.config's SmtpHost/SmtpPort; it writes each mail to mails/.
+            new Thread(() => smtpsink::SmtpSink.Program.Main(new string[0])) { IsBackground = true }.Start();
         }
 
         public void Dispose()

@@ -72,8 +72,9 @@ namespace BaiduHelperV2.Cogradient
             this.Load += new System.EventHandler(this.Cogradient_Load);
             // runThreads is always set by SynchorPlan during Load, so it is assigned before the
             // form can close. Closing aborts whichever thread was started last, either the plan
-            // load or the sync.
-            FormClosed += (s, e) => runThreads.Abort();
+            // load or the sync, while it runs (Start is disabled meanwhile); the sync's own close
+            // at its end leaves it to finish.
+            FormClosed += (s, e) => { if (!mbtnStartCogradient.Enabled) runThreads.Abort(); };
             this.mcbIsSelectAll.Click += new System.EventHandler(this.mcbIsSelectAll_Click);
             this.mbtnStartCogradient.Click += new System.EventHandler(this.mbtnStartCogradient_Click);
             this.mbtnClose.Click += new System.EventHandler(this.mbtnClose_Click);
@@ -356,9 +357,8 @@ namespace BaiduHelperV2.Cogradient
                             // The account summary is pushed to the server only after a full run.
                             // Its failures are logged, not shown.
                             UpdateUserManager();
-                            // The form is disposed and closed on the UI thread once the sync has
-                            // finished.
-                            this.Dispose();
+                            // The form is closed on the UI thread once the sync has finished, and
+                            // the caller's ShowDialog returns.
                             this.Close();
                             GC.Collect();
                         }));

@@ -97,7 +97,8 @@ namespace BaiduHelperV2.CompetitorAnalysis
             mrbIdentikit.CheckedChanged += new EventHandler(mrbIdentikit_CheckedChanged);
             tvAnalysisOfHistory.DoubleClick += new EventHandler(tvAnalysisOfHistory_DoubleClick);
 
-            LoadAnalysisHistory();
+            // The history is read once the control has its window: the worker's Invoke needs it.
+            HandleCreated += (s, e) => LoadAnalysisHistory();
         }
 
 

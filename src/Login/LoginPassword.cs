@@ -183,7 +183,7 @@ namespace BaiduHelperV2.Login
                 if (user.endtime < DateTime.Now)
                 {
                     MessageBox.Show(Resources.Expiredmessage, Resources.Tips);
-                    Invoke(new InvokeHandler(() => { mbtnLogin.Enabled = true; }));
+                    Invoke(new InvokeHandler(() => { this.mbtnLogin.Text = "登录"; mbtnLogin.Enabled = true; }));
                     return false;
                 }
             }

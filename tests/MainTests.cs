@@ -1,0 +1,364 @@
+extern alias adplatform;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using BaiduHelperV2.Common;
+using BaiduHelperV2.IntelligentCueing;
+using BaiduHelperV2.Login;
+using BaiduHelperV2.SpreadCenter;
+using BaiduHelperV2.Spider;
+using BdCore.Core;
+using BdCore.Model;
+using MetroFramework.Controls;
+using Xunit;
+using AdPlatform = adplatform::AdPlatform.Program;
+
+namespace BaiduHelperV2.Tests
+{
+    /// <summary>
+    /// The jobs the main window starts: its buttons, its dialogs and its timers, after a login
+    /// as BatchLogin hands it over.
+    /// </summary>
+    [Collection("stand-ins")]
+    public class MainTests
+    {
+        private static readonly BaiduSpider Spider = BaiduSpider.GetInstance();
+
+        [Fact]
+        public void SuggestedKeywordsAreAddedToTheChosenUnitWithTheirMatchAndBid()
+        {
+            const int userid = 94301;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            StoreAccount(userid, Spider.GetListPlanInfo(), Spider.GetListUnitInfo());
+            // The stand-in suggests the dictionary's words that contain the seed and are not yet the account's.
+            var expected = AdPlatform.Read(p => p.Dictionary.Select(w => w.Word).Where(w => w.Contains("鲜花")).Except(p.Keywords.Select(k => k.Showword)).ToList());
+            Main main = null;
+            BatchLogin login = null;
+            try
+            {
+                main = Ui.OpenMain(out login);
+                main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnIntelligentCueing").PerformClick()));
+                var window = (frmIntelligentCueing)WaitForWindow(f => f is frmIntelligentCueing);
+                var grid = window.Field<DataGridView>("dgvNikon");
+                window.Do(() =>
+                {
+                    var tabs = window.Field<MetroTabControl>("mtcIntelligentCueing");
+                    tabs.SelectedTab = window.Field<MetroTabPage>("metroTabPage5");
+                    window.Field<MetroTextBox>("mtxtWords").Text = "鲜花";
+                    window.Field<MetroButton>("mbtnSelect").PerformClick();
+                });
+                UiThread.WaitFor(() => Read(window, () => grid.RowCount) == expected.Count, "the suggestions");
+                Assert.Equal(expected.OrderBy(w => w), Read(window, () => Shown(grid)).OrderBy(w => w));
+
+                // Two rows ticked by clicking them, as a user does.
+                var chosen = new List<string>();
+                window.Do(() =>
+                {
+                    foreach (int row in new[] { 0, 2 })
+                    {
+                        grid.CurrentCell = grid.Rows[row].Cells[1];
+                        typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, row) });
+                        chosen.Add((string)grid.Rows[row].Cells["showword"].Value);
+                    }
+                });
+
+                Dialog(window, "mbtnEditMate", f => f is EditWmatch, d =>
+                {
+                    d.Field<MetroComboBox>("mcbbWmatch").SelectedItem = "精确";
+                    d.Field<MetroButton>("mbtnOK").PerformClick();
+                });
+                Dialog(window, "mbtnEditPlanAndUnit", f => f is EditPlanAndUnit, d =>
+                {
+                    d.Field<MetroComboBox>("mcbbPlan").SelectedValue = "1002";
+                    d.Field<MetroComboBox>("mcbbUnit").SelectedValue = "2003";
+                    d.Field<MetroButton>("mbtnOK").PerformClick();
+                });
+                Dialog(window, "mbtnEditBid", f => f is BatchModifyThePrice, d =>
+                {
+                    d.Field<MetroTextBox>("mtxtBid").Text = "2.5";
+                    d.Field<MetroButton>("mbtnOK").PerformClick();
+                });
+                window.Do(() => window.Field<MetroButton>("mbtnAdd").PerformClick());
+                var box = Ui.WaitForMessageBox();
+                Assert.Equal("关键词添加成功！", Ui.MessageText(box));
+                Ui.Close(box);
+
+                var added = AdPlatform.Read(p => p.Keywords.Where(k => chosen.Contains(k.Showword))
+                    .Select(k => new { k.Showword, k.UnitId, k.Wmatch, k.Bid, Id = k.Id.ToString() }).ToList());
+                Assert.Equal(chosen.OrderBy(w => w), added.Select(k => k.Showword).OrderBy(w => w));
+                Assert.All(added, k => Assert.Equal(new { UnitId = 2003L, Wmatch = "63", Bid = (decimal?)2.5m }, new { k.UnitId, k.Wmatch, k.Bid }));
+                using (var ta = TableAdapter<WordInfo>.Open())
+                {
+                    var stored = ta.Select().Where(Where.Equal("Userid", userid)).ToList();
+                    Assert.Equal(added.Select(k => k.Id).OrderBy(x => x), stored.Select(w => w.winfoid).OrderBy(x => x));
+                    Assert.All(stored, w => Assert.Equal(new { unitid = "2003", wmatch = "63" }, new { w.unitid, w.wmatch }));
+                }
+                UiThread.WaitFor(() => Read(window, () => grid.RowCount) == expected.Count - 2, "the added words to leave the list");
+                Assert.Empty(Read(window, () => Shown(grid)).Intersect(chosen));
+            }
+            finally
+            {
+                Ui.OpenForms().OfType<frmIntelligentCueing>().ToList().ForEach(Ui.Close);
+                Ui.CloseMain(main, login);
+                ClearAccount(userid);
+                AdPlatform.Read(p => p.Keywords.RemoveAll(k => k.UnitId == 2003 && expected.Contains(k.Showword)));
+            }
+        }
+
+        [Fact]
+        public void AccountSyncStoresTheAccountLocallyAndHandsBackToMain()
+        {
+            const int userid = 94302;
+            UserInfo.userid = userid;
+            ClearAccount(userid);
+            Main main = null;
+            BatchLogin login = null;
+            try
+            {
+                main = Ui.OpenMain(out login);
+                main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnSynchronousAccount").PerformClick()));
+                var sync = WaitForWindow(f => f is Cogradient.Cogradient);
+                var start = sync.Field<MetroButton>("mbtnStartCogradient");
+                UiThread.WaitFor(() => Read(sync, () => start.Enabled), "the account's plans");
+                sync.Do(start.PerformClick);
+                UiThread.WaitFor(() => !Ui.OpenForms().Contains(sync), "the sync to finish");
+                UiThread.WaitFor(() => Read(main, () => main.Enabled), "the main window to take clicks again");
+
+                Assert.Equal(AdPlatform.Read(p => Ids(p.Plans.Select(x => x.Id))), Stored("planid", "PlanInfo", userid));
+                Assert.Equal(AdPlatform.Read(p => Ids(p.Units.Select(x => x.Id))), Stored("unitid", "UnitInfo", userid));
+                Assert.Equal(AdPlatform.Read(p => Ids(p.Keywords.Select(x => x.Id))), Stored("winfoid", "WordInfo", userid));
+                Assert.Equal(AdPlatform.Read(p => Ids(p.Ideas.Select(x => x.Id))), Stored("ideaid", "IdeaInfo", userid));
+                Assert.Equal(AdPlatform.Read(p => Ids(p.Sublinks.Select(x => x.Id))), Stored("Creativeid", "Sublink", userid));
+                Assert.Equal(AdPlatform.Read(p => Ids(p.Folders.Select(x => x.Id))), Stored("Folderid", "Monifolders", userid));
+                Assert.Equal(AdPlatform.Read(p => Ids(p.Folders.SelectMany(x => x.Words))), Stored("Winfoid", "Moniwords", userid));
+            }
+            finally
+            {
+                Ui.CloseMain(main, login);
+                ClearAccount(userid);
+            }
+        }
+
+        [Fact]
+        public void SiteCheckListsAnUnreachablePageAndMailsTheAlert()
+        {
+            const int userid = 94303;
+            const string owner = "owner@flowers.example";
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            StoreIdeas(userid);
+            // Checked every 1.5 minutes, with the alert mailed to the owner.
+            StoreSettings(userid, s => { s.AbnormalRemind = 1; s.RemindInterval = 1.5m; s.MessageEmail = owner; });
+            var mailsBefore = Mails();
+            Main main = null;
+            BatchLogin login = null;
+            try
+            {
+                main = Ui.OpenMain(out login);
+                // The timer ticks each second; the test starts it near the end of its 90 ticks.
+                main.Do(() => typeof(Main).GetField("Timer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, 88));
+                var box = Ui.WaitForMessageBox();
+                Assert.Equal("检测到您的推广网址访问异常，已发送提醒邮件至您的邮箱！", Ui.MessageText(box));
+                Ui.Close(box);
+                var window = WaitForWindow(f => f is CountCode.websiteDetection);
+                Assert.Equal(new object[] { "http://www.example-flowers.com/plants.html" }, Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
+                string mail = System.IO.File.ReadAllText(Mails().Except(mailsBefore).Single());
+                Assert.Contains("RCPT TO:<" + owner + ">", mail);
+                Ui.Close(window);
+            }
+            finally
+            {
+                Ui.OpenForms().OfType<CountCode.websiteDetection>().ToList().ForEach(Ui.Close);
+                Ui.CloseMain(main, login);
+                ClearAccount(userid);
+            }
+        }
+
+        [Fact]
+        public void TrackingCodeCheckListsTheLandingPagesWithoutTheCode()
+        {
+            // The stand-in's landing pages carry the tracking code of user 1.
+            const int userid = 1;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            StoreIdeas(userid);
+            StoreSettings(userid, s => s.CountcodeRemind = 1);
+            // Today's check has not run for the user.
+            var record = XElement.Load("Config/DetectRecord.xml");
+            record.Elements("dr").Where(d => (string)d.Attribute("ID") == userid.ToString()).Remove();
+            record.Save("Config/DetectRecord.xml");
+            Main main = null;
+            BatchLogin login = null;
+            try
+            {
+                main = Ui.OpenMain(out login);
+                // BatchLogin started the check's 30 s timer; the test shortens its wait.
+                main.Do(() => main.timerWz.Interval = 200);
+                var window = WaitForWindow(f => f is CountCode.formDetection);
+                Assert.Equal(new object[] { "http://www.example-flowers.com/cakes.html" }, Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
+                Ui.Close(window);
+            }
+            finally
+            {
+                Ui.OpenForms().OfType<CountCode.formDetection>().ToList().ForEach(Ui.Close);
+                Ui.CloseMain(main, login);
+                ClearAccount(userid);
+            }
+        }
+
+        [Fact]
+        public void LogOffReturnsToTheLoginWindowWithTheTimersStopped()
+        {
+            const int userid = 94304;
+            UserInfo.userid = userid;
+            StoreSettings(userid, s => { s.IsautoShutdown = 1; s.Shutdowntime = DateTime.Now.AddDays(1); });
+            Main main = null;
+            BatchLogin login = null;
+            try
+            {
+                main = Ui.OpenMain(out login);
+                Assert.True(Read(main, () => main.time.Enabled), "the shutdown timer is armed");
+                main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnLogOff").PerformClick()));
+                Assert.Equal("确定要注销当前账户吗？", SmartPricingTests.AnswerMessageBox(main, DialogResult.Yes));
+                AssertLoggedOff(main, login);
+            }
+            finally
+            {
+                Ui.CloseMain(main, login);
+                ClearAccount(userid);
+            }
+        }
+
+        [Fact]
+        public void KeepAliveWithAClearedTokenLogsOff()
+        {
+            const int userid = 94305;
+            UserInfo.userid = userid;
+            Main main = null;
+            BatchLogin login = null;
+            try
+            {
+                main = Ui.OpenMain(out login);
+                UserInfo.Token = "";
+                // The keep-alive ticks every 2 minutes; the test brings the next tick forward.
+                var keepAlive = main.Field<System.Timers.Timer>("_timer");
+                keepAlive.Interval = 100;
+                var box = Ui.WaitForMessageBox();
+                Assert.Equal("登录信息已失效，请重新登录！", Ui.MessageText(box));
+                Ui.Close(box);
+                AssertLoggedOff(main, login);
+            }
+            finally
+            {
+                Ui.CloseMain(main, login);
+                ClearAccount(userid);
+            }
+        }
+
+        // ---- helpers
+
+        private static void AssertLoggedOff(Main main, BatchLogin login)
+        {
+            UiThread.WaitFor(() => main.IsDisposed || !main.Visible, "the main window to close");
+            UiThread.WaitFor(() => login.Visible, "the login window");
+            System.Threading.Thread.Sleep(300);
+            Assert.False(main.Field<System.Timers.Timer>("_timer").Enabled, "the keep-alive timer runs");
+            Assert.False(main.time.Enabled, "the shutdown timer runs");
+            Assert.DoesNotContain(Ui.OpenForms(), f => f.GetType().Name == "MessageBoxForm");
+        }
+
+        /// <summary>Stores the user's settings: a new user's, changed as given.</summary>
+        private static void StoreSettings(int userid, Action<SystemSetting> change)
+        {
+            var settings = new SystemSetting
+            {
+                Userid = userid, Pattern = "精确", DesignationTime = 1, Starttime = DateTime.Now.ToString("HH:mm:ss"),
+                Endtime = DateTime.Now.AddHours(2.0).ToString("HH:mm:ss"), Justmentendshutdown = 1,
+                Shutdowntime = Convert.ToDateTime("1753-01-01 00:00:00"), RemindInterval = 1M
+            };
+            change(settings);
+            using (var ta = TableAdapter<SystemSetting>.Open())
+            {
+                ta.Delete(Where.Equal("Userid", userid));
+                ta.CreateUpdate(settings);
+            }
+        }
+
+        /// <summary>Stores the account's creatives for the user, as the account sync does.</summary>
+        private static void StoreIdeas(int userid)
+        {
+            ClearAccount(userid);
+            var ideas = Spider.GetListIdeaInfo("", "");
+            ideas.ForEach(i => i.Userid = userid);
+            using (var ta = TableAdapter<IdeaInfo>.Open()) ta.InsertBatch(ideas);
+        }
+
+        private static List<string> Ids(IEnumerable<long> ids)
+        {
+            return ids.Select(x => x.ToString()).Distinct().OrderBy(x => x).ToList();
+        }
+
+        private static List<string> Stored(string column, string table, int userid)
+        {
+            var rows = new DirectSql().ExecuteDataTable(string.Format("select {0} from {1} where Userid={2}", column, table, userid));
+            return rows.Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).Distinct().OrderBy(x => x).ToList();
+        }
+
+        private static List<string> Mails()
+        {
+            return System.IO.Directory.Exists("mails") ? System.IO.Directory.GetFiles("mails").ToList() : new List<string>();
+        }
+
+        /// <summary>Stores plans and units in the local tables for the user, as the account sync does.</summary>
+        private static void StoreAccount(int userid, List<PlanInfo> plans, List<UnitInfo> units)
+        {
+            ClearAccount(userid);
+            plans.ForEach(p => p.userid = userid);
+            units.ForEach(u => u.userid = userid);
+            using (var ta = TableAdapter<PlanInfo>.Open()) ta.InsertBatch(plans);
+            using (var ta = TableAdapter<UnitInfo>.Open()) ta.InsertBatch(units);
+        }
+
+        private static void ClearAccount(int userid)
+        {
+            var sql = new DirectSql();
+            foreach (string table in new[] { "PlanInfo", "UnitInfo", "IdeaInfo", "WordInfo", "Sublink", "Monifolders", "Moniwords", "SystemSetting" })
+            {
+                sql.Execute(string.Format("delete from {0} where Userid={1}", table, userid));
+            }
+        }
+
+        private static T Read<T>(Form form, Func<T> read)
+        {
+            T value = default(T);
+            form.Do(() => value = read());
+            return value;
+        }
+
+        private static List<string> Shown(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["showword"].Value).ToList();
+        }
+
+        private static Form WaitForWindow(Func<Form, bool> which)
+        {
+            Form form = null;
+            UiThread.WaitFor(() => (form = Ui.OpenForms().FirstOrDefault(which)) != null && form.Visible, "a window");
+            return form;
+        }
+
+        /// <summary>Clicks the window's button that opens a modal dialog, fills the dialog in on its thread and waits for it to close.</summary>
+        private static void Dialog(Form window, string button, Func<Form, bool> which, Action<Form> fill)
+        {
+            window.BeginInvoke(new Action(() => window.Field<MetroButton>(button).PerformClick()));
+            var dialog = WaitForWindow(which);
+            dialog.Do(() => fill(dialog));
+            UiThread.WaitFor(() => !Ui.OpenForms().Contains(dialog), "the dialog to close");
+        }
+    }
+}
