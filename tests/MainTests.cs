@@ -36,11 +36,8 @@ namespace BaiduHelperV2.Tests
             StoreAccount(userid, Spider.GetListPlanInfo(), Spider.GetListUnitInfo());
             // The stand-in suggests the dictionary's words that contain the seed and are not yet the account's.
             var expected = AdPlatform.Read(p => p.Dictionary.Select(w => w.Word).Where(w => w.Contains("鲜花")).Except(p.Keywords.Select(k => k.Showword)).ToList());
-            Main main = null;
-            BatchLogin login = null;
-            try
+            InMain(userid, (main, login) =>
             {
-                main = Ui.OpenMain(out login);
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnIntelligentCueing").PerformClick()));
                 var window = (frmIntelligentCueing)WaitForWindow(f => f is frmIntelligentCueing);
                 var grid = window.Field<DataGridView>("dgvNikon");
@@ -100,14 +97,7 @@ namespace BaiduHelperV2.Tests
                 }
                 UiThread.WaitFor(() => Read(window, () => grid.RowCount) == expected.Count - 2, "the added words to leave the list");
                 Assert.Empty(Read(window, () => Shown(grid)).Intersect(chosen));
-            }
-            finally
-            {
-                Ui.OpenForms().OfType<frmIntelligentCueing>().ToList().ForEach(Ui.Close);
-                Ui.CloseMain(main, login);
-                ClearAccount(userid);
-                AdPlatform.Read(p => p.Keywords.RemoveAll(k => k.UnitId == 2003 && expected.Contains(k.Showword)));
-            }
+            }, () => AdPlatform.Read(p => p.Keywords.RemoveAll(k => k.UnitId == 2003 && expected.Contains(k.Showword))));
         }
 
         [Fact]
@@ -116,11 +106,8 @@ namespace BaiduHelperV2.Tests
             const int userid = 94302;
             UserInfo.userid = userid;
             ClearAccount(userid);
-            Main main = null;
-            BatchLogin login = null;
-            try
+            InMain(userid, (main, login) =>
             {
-                main = Ui.OpenMain(out login);
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnSynchronousAccount").PerformClick()));
                 var sync = WaitForWindow(f => f is Cogradient.Cogradient);
                 var start = sync.Field<MetroButton>("mbtnStartCogradient");
@@ -136,12 +123,7 @@ namespace BaiduHelperV2.Tests
                 Assert.Equal(AdPlatform.Read(p => Ids(p.Sublinks.Select(x => x.Id))), Stored("Creativeid", "Sublink", userid));
                 Assert.Equal(AdPlatform.Read(p => Ids(p.Folders.Select(x => x.Id))), Stored("Folderid", "Monifolders", userid));
                 Assert.Equal(AdPlatform.Read(p => Ids(p.Folders.SelectMany(x => x.Words))), Stored("Winfoid", "Moniwords", userid));
-            }
-            finally
-            {
-                Ui.CloseMain(main, login);
-                ClearAccount(userid);
-            }
+            });
         }
 
         [Fact]
@@ -155,11 +137,8 @@ namespace BaiduHelperV2.Tests
             // Checked every 1.5 minutes, with the alert mailed to the owner.
             StoreSettings(userid, s => { s.AbnormalRemind = 1; s.RemindInterval = 1.5m; s.MessageEmail = owner; });
             var mailsBefore = Mails();
-            Main main = null;
-            BatchLogin login = null;
-            try
+            InMain(userid, (main, login) =>
             {
-                main = Ui.OpenMain(out login);
                 // The timer ticks each second; the test starts it near the end of its 90 ticks.
                 main.Do(() => typeof(Main).GetField("Timer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, 88));
                 var box = Ui.WaitForMessageBox();
@@ -170,13 +149,7 @@ namespace BaiduHelperV2.Tests
                 string mail = System.IO.File.ReadAllText(Mails().Except(mailsBefore).Single());
                 Assert.Contains("RCPT TO:<" + owner + ">", mail);
                 Ui.Close(window);
-            }
-            finally
-            {
-                Ui.OpenForms().OfType<CountCode.websiteDetection>().ToList().ForEach(Ui.Close);
-                Ui.CloseMain(main, login);
-                ClearAccount(userid);
-            }
+            });
         }
 
         [Fact]
@@ -192,23 +165,14 @@ namespace BaiduHelperV2.Tests
             var record = XElement.Load("Config/DetectRecord.xml");
             record.Elements("dr").Where(d => (string)d.Attribute("ID") == userid.ToString()).Remove();
             record.Save("Config/DetectRecord.xml");
-            Main main = null;
-            BatchLogin login = null;
-            try
+            InMain(userid, (main, login) =>
             {
-                main = Ui.OpenMain(out login);
                 // BatchLogin started the check's 30 s timer; the test shortens its wait.
                 main.Do(() => main.timerWz.Interval = 200);
                 var window = WaitForWindow(f => f is CountCode.formDetection);
                 Assert.Equal(new object[] { "http://www.example-flowers.com/cakes.html" }, Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
                 Ui.Close(window);
-            }
-            finally
-            {
-                Ui.OpenForms().OfType<CountCode.formDetection>().ToList().ForEach(Ui.Close);
-                Ui.CloseMain(main, login);
-                ClearAccount(userid);
-            }
+            });
         }
 
         [Fact]
@@ -217,21 +181,13 @@ namespace BaiduHelperV2.Tests
             const int userid = 94304;
             UserInfo.userid = userid;
             StoreSettings(userid, s => { s.IsautoShutdown = 1; s.Shutdowntime = DateTime.Now.AddDays(1); });
-            Main main = null;
-            BatchLogin login = null;
-            try
+            InMain(userid, (main, login) =>
             {
-                main = Ui.OpenMain(out login);
                 Assert.True(Read(main, () => main.time.Enabled), "the shutdown timer is armed");
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnLogOff").PerformClick()));
                 Assert.Equal("确定要注销当前账户吗？", SmartPricingTests.AnswerMessageBox(main, DialogResult.Yes));
                 AssertLoggedOff(main, login);
-            }
-            finally
-            {
-                Ui.CloseMain(main, login);
-                ClearAccount(userid);
-            }
+            });
         }
 
         [Fact]
@@ -239,11 +195,8 @@ namespace BaiduHelperV2.Tests
         {
             const int userid = 94305;
             UserInfo.userid = userid;
-            Main main = null;
-            BatchLogin login = null;
-            try
+            InMain(userid, (main, login) =>
             {
-                main = Ui.OpenMain(out login);
                 UserInfo.Token = "";
                 // The keep-alive ticks every 2 minutes; the test brings the next tick forward.
                 var keepAlive = main.Field<System.Timers.Timer>("_timer");
@@ -252,15 +205,135 @@ namespace BaiduHelperV2.Tests
                 Assert.Equal("登录信息已失效，请重新登录！", Ui.MessageText(box));
                 Ui.Close(box);
                 AssertLoggedOff(main, login);
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void SettingsSaveWhatThePricingPanelShowsAndLoadItAgain()
+        {
+            const int userid = 94306;
+            UserInfo.userid = userid;
+            // A new user: no settings yet.
+            ClearAccount(userid);
+            InMain(userid, (main, login) =>
             {
-                Ui.CloseMain(main, login);
-                ClearAccount(userid);
-            }
+                DateTime start = DateTime.Today.AddHours(8.5), shownEnd = default(DateTime);
+                bool designation = false, endShutdown = false;
+                var panel = OpenPricingPanel(main, out Form setup);
+                setup.Do(() =>
+                {
+                    designation = panel.Field<MetroRadioButton>("rbxhsj").Checked;
+                    endShutdown = panel.Field<MetroRadioButton>("rbjsgj").Checked;
+                    shownEnd = panel.Field<DateTimePicker>("DateEnd").Value;
+                    panel.Field<DateTimePicker>("DateStar").Value = start;
+                });
+                Confirm(setup);
+                var saved = Settings(userid);
+                Assert.Equal(new { DesignationTime = designation ? 1 : 0, Justmentendshutdown = endShutdown ? 1 : 0, Year = 1753 },
+                    new { saved.DesignationTime, saved.Justmentendshutdown, saved.Shutdowntime.Year });
+                Assert.Equal(start, Convert.ToDateTime(saved.Starttime));
+                Assert.Equal(shownEnd.ToString("HH:mm:ss"), Convert.ToDateTime(saved.Endtime).ToString("HH:mm:ss"));
+
+                // Reopened, the panel shows the saved start and saves 账户状态不正常时提前关机.
+                DateTime shownStart = default(DateTime);
+                panel = OpenPricingPanel(main, out setup);
+                setup.Do(() =>
+                {
+                    shownStart = panel.Field<DateTimePicker>("DateStar").Value;
+                    panel.Field<MetroCheckBox>("cbbzctqgj").Checked = true;
+                });
+                Assert.Equal(start, shownStart);
+                Confirm(setup);
+                Assert.Equal(1, Settings(userid).IsAdvanceShutdown);
+            });
+        }
+
+        [Fact]
+        public void CreativeAssistantWritesTheTemplatesCreativeAndAddsIt()
+        {
+            const int userid = 94307;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            StoreAccount(userid, Spider.GetListPlanInfo(), Spider.GetListUnitInfo());
+            InMain(userid, (main, login) =>
+            {
+                main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnCreativeAssistant").PerformClick()));
+                var assistant = WaitForWindow(f => f is CreativeAssistant.CreativeAssistant);
+                string title = null, desc = null;
+                assistant.Do(() =>
+                {
+                    assistant.Field<MetroComboBox>("mcbKeyword").Text = "生日蛋糕";
+                    assistant.Field<MetroTextBox>("mtxtPoints").Text = "当天送达，新鲜现做";
+                    assistant.Field<MetroButton>("mbtnCompose").PerformClick();
+                    title = assistant.Field<MetroTextBox>("mtxtTitle").Text;
+                    desc = assistant.Field<MetroTextBox>("mtxtDesc").Text;
+                });
+                Assert.Equal("{生日蛋糕}-当天送达", title);
+                Assert.Equal("{生日蛋糕}，当天送达，新鲜现做。欢迎来电咨询！", desc);
+
+                assistant.BeginInvoke(new Action(() => assistant.Field<MetroButton>("mbtnAddIdea").PerformClick()));
+                var add = WaitForWindow(f => f is AddOrModIdea);
+                UiThread.WaitFor(() => Read(add, () => add.Field<MetroComboBox>("cbplan").Items.Count) > 0, "the user's plans");
+                add.Do(() =>
+                {
+                    add.Field<MetroComboBox>("cbplan").SelectedValue = "1002";
+                    add.Field<MetroComboBox>("cbunit").SelectedValue = "2003";
+                    add.Field<MetroTextBox>("txturl").Text = "http://www.example-flowers.com/cakes.html";
+                    add.Field<MetroButton>("btnOK").PerformClick();
+                });
+                UiThread.WaitFor(() => !Ui.OpenForms().Contains(add), "the creative to be added");
+                Assert.True(AdPlatform.Read(p => p.Ideas.Any(i => i.UnitId == 2003 && i.Title == "{关键词}{生日蛋糕}-当天送达" && i.Desc1 == "{关键词}{生日蛋糕}，当天送达，新鲜现做。欢迎来电咨询！")));
+            }, () => AdPlatform.Read(p => p.Ideas.RemoveAll(i => i.Title.Contains("{生日蛋糕}-当天送达"))));
         }
 
         // ---- helpers
+
+        /// <summary>
+        /// Opens the main window for the user as a login does and runs the job in it; then, however
+        /// it ended, closes the windows it left open, newest first, logs off and removes the user's
+        /// local rows and what the cleanup names.
+        /// </summary>
+        private static void InMain(int userid, Action<Main, BatchLogin> job, Action cleanup = null)
+        {
+            Main main = null;
+            BatchLogin login = null;
+            try
+            {
+                main = Ui.OpenMain(out login);
+                job(main, login);
+            }
+            finally
+            {
+                Ui.CloseMessageBoxes();
+                Ui.OpenForms().Where(f => !(f is Main) && !(f is BatchLogin)).Reverse().ToList().ForEach(Ui.Close);
+                Ui.CloseMain(main, login);
+                ClearAccount(userid);
+                cleanup?.Invoke();
+            }
+        }
+
+        /// <summary>Opens 设置 from the main window and its pricing panel, once the dialog has read the user's settings.</summary>
+        private static Control OpenPricingPanel(Main main, out Form setup)
+        {
+            var before = Setup.BasicSetup.Ss;
+            main.BeginInvoke(new Action(() => main.Field<MetroButton>("btnSetup").PerformClick()));
+            setup = WaitForWindow(f => f is Setup.BasicSetup);
+            UiThread.WaitFor(() => Setup.BasicSetup.Ss != before, "the user's settings");
+            var dialog = setup;
+            setup.Do(() => dialog.Field<MetroButton>("btnPrice").PerformClick());
+            return (Control)typeof(Setup.BasicSetup).GetField("_pc", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        private static void Confirm(Form setup)
+        {
+            setup.Do(() => setup.Field<MetroButton>("btnconfirm").PerformClick());
+            UiThread.WaitFor(() => !Ui.OpenForms().Contains(setup), "the settings to be saved");
+        }
+
+        private static SystemSetting Settings(int userid)
+        {
+            using (var ta = TableAdapter<SystemSetting>.Open()) return ta.Select().Where(Where.Equal("Userid", userid)).Single();
+        }
 
         private static void AssertLoggedOff(Main main, BatchLogin login)
         {

@@ -13,8 +13,16 @@ namespace BaiduHelperV2.Tests
     public class ServicesTests
     {
         [Fact]
-        public void FeedbackIsSentToTheMaker()
+        public void FeedbackIsSentToTheMakerOnlyWithAType()
         {
+            var untyped = UiThread.Show(() => new Suggestions.Suggestions());
+            untyped.Do(() =>
+            {
+                untyped.Field<MetroTextBox>("mtxtTitle").Text = "没有选类型";
+                untyped.Field<MetroTextBox>("mtxtMessage").Text = "希望调价间隔可以更短";
+                untyped.Field<MetroTextBox>("mtxtContactMethod").Text = "13800000000";
+                untyped.Field<MetroButton>("mbtnSendOut").PerformClick();
+            });
             var form = UiThread.Show(() => new Suggestions.Suggestions());
             form.Do(() =>
             {
@@ -28,6 +36,11 @@ namespace BaiduHelperV2.Tests
             var sent = HelperServiceImpl.Feedback.Single(f => f.title == "调价太慢");
             Assert.Equal("希望调价间隔可以更短", sent.content);
             Assert.Equal("13800000000", sent.Contact);
+            Assert.Equal("bug提交", sent.fbtype);
+            // The entry without a type, sent first, never arrives.
+            System.Threading.Thread.Sleep(2000);
+            Assert.DoesNotContain(HelperServiceImpl.Feedback, f => f.title == "没有选类型");
+            untyped.Do(untyped.Close);
         }
     }
 }

@@ -225,6 +225,24 @@ namespace BaiduHelperV2.Login
         }
 
         /// <summary>
+        /// 新用户的系统设置：设置窗口的默认值
+        /// </summary>
+        public static SystemSetting NewUserSetting()
+        {
+            return new SystemSetting
+            {
+                Userid = UserInfo.userid,
+                Pattern = "精确",
+                DesignationTime = 1,
+                Starttime = DateTime.Now.ToString("HH:mm:ss"),
+                Endtime = DateTime.Now.AddHours(2.0).ToString("HH:mm:ss"),
+                Justmentendshutdown = 1,
+                Shutdowntime = Convert.ToDateTime("1753-01-01 00:00:00"),
+                RemindInterval = 1M
+            };
+        }
+
+        /// <summary>
         /// 把当前用户的系统设置读入 UserInfo；新用户取设置窗口的默认值
         /// </summary>
         public static void GetUserSystemSetting()
@@ -236,17 +254,7 @@ namespace BaiduHelperV2.Login
             }
             if (ss == null)
             {
-                ss = new SystemSetting
-                {
-                    Userid = UserInfo.userid,
-                    Pattern = "精确",
-                    DesignationTime = 1,
-                    Starttime = DateTime.Now.ToString("HH:mm:ss"),
-                    Endtime = DateTime.Now.AddHours(2.0).ToString("HH:mm:ss"),
-                    Justmentendshutdown = 1,
-                    Shutdowntime = Convert.ToDateTime("1753-01-01 00:00:00"),
-                    RemindInterval = 1M
-                };
+                ss = NewUserSetting();
             }
             UserInfo.Miniright = ss.Miniright;
             UserInfo.Styleenable = ss.Styleenable;

@@ -97,7 +97,7 @@ namespace BaiduHelperV2.Setup
                 else
                 {
                     // Fills defaults only when the shared setting is null. Because the load falls
-                    // back to a new SystemSetting, this runs only if the load threw before
+                    // back to a new user's defaults, this runs only if the load threw before
                     // assigning.
                     if (Ss == null)
                     {
@@ -287,8 +287,9 @@ namespace BaiduHelperV2.Setup
             {
                 using (TableAdapter<SystemSetting> adapter = TableAdapter<SystemSetting>.Open(new object[0]))
                 {
-                    // No row for this user yields a new, empty setting instead of null.
-                    Ss = adapter.Select().Where(Where.Equal("Userid", UserInfo.userid)).FirstOrDefault<SystemSetting>() ?? new SystemSetting();
+                    // No row for this user yields a new user's defaults, so the panels show what
+                    // confirm saves.
+                    Ss = adapter.Select().Where(Where.Equal("Userid", UserInfo.userid)).FirstOrDefault<SystemSetting>() ?? BatchLogin.NewUserSetting();
                 }
             }
             catch (Exception exception)

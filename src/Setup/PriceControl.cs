@@ -48,8 +48,8 @@ namespace BaiduHelperV2.Setup {
 				if (BasicSetup.Ss.Userid == UserInfo.userid) {
 					cbzdtc.Checked = BasicSetup.Ss.Autojustwords == 1;
 					rbxhsj.Checked = BasicSetup.Ss.DesignationTime == 1;
-					DateStar.Text = BasicSetup.Ss.Starttime;
-					DateEnd.Text = BasicSetup.Ss.Endtime;
+					DateStar.Value = Convert.ToDateTime(BasicSetup.Ss.Starttime);
+					DateEnd.Value = Convert.ToDateTime(BasicSetup.Ss.Endtime);
 					rbxhcs.Checked = BasicSetup.Ss.IsCycleFrequency == 1;
 					// NumericUpDown accepts only 0 to 100 here. A stored value outside that range
 					// throws, and the catch then skips the rest of loading.
@@ -97,10 +97,15 @@ namespace BaiduHelperV2.Setup {
 
 				rbzdsjgj.CheckedChanged += rbzdsjgj_CheckedChanged;
 				nud_xhjgsj.ValueChanged += nud_xhjgsj_ValueChanged;
+				cbbzctqgj.CheckedChanged += cbbzctqgj_CheckedChanged;
 				
 			} catch (Exception ex) {
 				Logger.Error(ex);
 			}
+		}
+
+		private void cbbzctqgj_CheckedChanged(object sender, EventArgs e) {
+			BasicSetup.Ss.IsAdvanceShutdown = cbbzctqgj.Checked ? 1 : 0;
 		}
 
 		private void nud_xhjgsj_ValueChanged(object sender, EventArgs e) {
@@ -145,8 +150,7 @@ namespace BaiduHelperV2.Setup {
 		}
 
 		private void DateEnd_ValueChanged(object sender, EventArgs e) {
-			// Saved in the current culture's default format and read back through the picker's
-			// Text.
+			// Saved in the current culture's default format and read back with Convert.ToDateTime.
 			BasicSetup.Ss.Endtime = DateEnd.Value.ToString();
 		}
 

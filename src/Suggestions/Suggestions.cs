@@ -30,8 +30,8 @@ namespace BaiduHelperV2.Suggestions
                     {
                         BaiduHelper.Models.OpinionFeedback opinion = new BaiduHelper.Models.OpinionFeedback();
 
-                        // An empty title, message or contact phone ends the send quietly with no
-                        // prompt; the QQ number and the image are optional.
+                        // An empty title, type, message or contact phone ends the send quietly with
+                        // no prompt; the QQ number and the image are optional.
                         if (string.IsNullOrWhiteSpace(mtxtTitle.Text))
                         {
                             return;
@@ -46,6 +46,10 @@ namespace BaiduHelperV2.Suggestions
                             }
                             opinion.fbtype = mcbType.SelectedItem.ToString();
                         }));
+                        if (opinion.fbtype == null)
+                        {
+                            return;
+                        }
                         if (string.IsNullOrWhiteSpace(mtxtMessage.Text))
                         {
                             return;
