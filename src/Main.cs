@@ -371,7 +371,7 @@ namespace BaiduHelperV2
             {
                 if (SmartPricingUc.T != null)
                 {
-                    if (SmartPricingUc.T.ThreadState == System.Threading.ThreadState.Running)
+                    if (SmartPricingUc.T.IsAlive)
                     {
                         _spu.StopPricing();
                         timerZntj.Stop(); //结束就关闭定时器

@@ -196,6 +196,22 @@ namespace BaiduHelperV2.Tests
             login?.Do(login.Close);
         }
 
+        /// <summary>The window that opens next and matches, once it shows.</summary>
+        public static Form WaitForWindow(Func<Form, bool> which)
+        {
+            Form form = null;
+            UiThread.WaitFor(() => (form = OpenForms().FirstOrDefault(which)) != null && form.Visible, "a window");
+            return form;
+        }
+
+        /// <summary>Reads a value on the window's UI thread.</summary>
+        public static T Read<T>(Form form, Func<T> read)
+        {
+            T value = default(T);
+            form.Do(() => value = read());
+            return value;
+        }
+
         /// <summary>Empties the tabs' shared lists, as Main's logout does.</summary>
         public static void ClearTabLists()
         {

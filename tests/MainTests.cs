@@ -39,7 +39,7 @@ namespace BaiduHelperV2.Tests
             InMain(userid, (main, login) =>
             {
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnIntelligentCueing").PerformClick()));
-                var window = (frmIntelligentCueing)WaitForWindow(f => f is frmIntelligentCueing);
+                var window = (frmIntelligentCueing)Ui.WaitForWindow(f => f is frmIntelligentCueing);
                 var grid = window.Field<DataGridView>("dgvNikon");
                 window.Do(() =>
                 {
@@ -48,8 +48,8 @@ namespace BaiduHelperV2.Tests
                     window.Field<MetroTextBox>("mtxtWords").Text = "鲜花";
                     window.Field<MetroButton>("mbtnSelect").PerformClick();
                 });
-                UiThread.WaitFor(() => Read(window, () => grid.RowCount) == expected.Count, "the suggestions");
-                Assert.Equal(expected.OrderBy(w => w), Read(window, () => Shown(grid)).OrderBy(w => w));
+                UiThread.WaitFor(() => Ui.Read(window, () => grid.RowCount) == expected.Count, "the suggestions");
+                Assert.Equal(expected.OrderBy(w => w), Ui.Read(window, () => Shown(grid)).OrderBy(w => w));
 
                 // Two rows ticked by clicking them, as a user does.
                 var chosen = new List<string>();
@@ -95,8 +95,8 @@ namespace BaiduHelperV2.Tests
                     Assert.Equal(added.Select(k => k.Id).OrderBy(x => x), stored.Select(w => w.winfoid).OrderBy(x => x));
                     Assert.All(stored, w => Assert.Equal(new { unitid = "2003", wmatch = "63" }, new { w.unitid, w.wmatch }));
                 }
-                UiThread.WaitFor(() => Read(window, () => grid.RowCount) == expected.Count - 2, "the added words to leave the list");
-                Assert.Empty(Read(window, () => Shown(grid)).Intersect(chosen));
+                UiThread.WaitFor(() => Ui.Read(window, () => grid.RowCount) == expected.Count - 2, "the added words to leave the list");
+                Assert.Empty(Ui.Read(window, () => Shown(grid)).Intersect(chosen));
             }, () => AdPlatform.Read(p => p.Keywords.RemoveAll(k => k.UnitId == 2003 && expected.Contains(k.Showword))));
         }
 
@@ -109,12 +109,12 @@ namespace BaiduHelperV2.Tests
             InMain(userid, (main, login) =>
             {
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnSynchronousAccount").PerformClick()));
-                var sync = WaitForWindow(f => f is Cogradient.Cogradient);
+                var sync = Ui.WaitForWindow(f => f is Cogradient.Cogradient);
                 var start = sync.Field<MetroButton>("mbtnStartCogradient");
-                UiThread.WaitFor(() => Read(sync, () => start.Enabled), "the account's plans");
+                UiThread.WaitFor(() => Ui.Read(sync, () => start.Enabled), "the account's plans");
                 sync.Do(start.PerformClick);
                 UiThread.WaitFor(() => !Ui.OpenForms().Contains(sync), "the sync to finish");
-                UiThread.WaitFor(() => Read(main, () => main.Enabled), "the main window to take clicks again");
+                UiThread.WaitFor(() => Ui.Read(main, () => main.Enabled), "the main window to take clicks again");
 
                 Assert.Equal(AdPlatform.Read(p => Ids(p.Plans.Select(x => x.Id))), Stored("planid", "PlanInfo", userid));
                 Assert.Equal(AdPlatform.Read(p => Ids(p.Units.Select(x => x.Id))), Stored("unitid", "UnitInfo", userid));
@@ -144,8 +144,8 @@ namespace BaiduHelperV2.Tests
                 var box = Ui.WaitForMessageBox();
                 Assert.Equal("检测到您的推广网址访问异常，已发送提醒邮件至您的邮箱！", Ui.MessageText(box));
                 Ui.Close(box);
-                var window = WaitForWindow(f => f is CountCode.websiteDetection);
-                Assert.Equal(new object[] { "http://www.example-flowers.com/plants.html" }, Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
+                var window = Ui.WaitForWindow(f => f is CountCode.websiteDetection);
+                Assert.Equal(new object[] { "http://www.example-flowers.com/plants.html" }, Ui.Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
                 string mail = System.IO.File.ReadAllText(Mails().Except(mailsBefore).Single());
                 Assert.Contains("RCPT TO:<" + owner + ">", mail);
                 Ui.Close(window);
@@ -169,8 +169,8 @@ namespace BaiduHelperV2.Tests
             {
                 // BatchLogin started the check's 30 s timer; the test shortens its wait.
                 main.Do(() => main.timerWz.Interval = 200);
-                var window = WaitForWindow(f => f is CountCode.formDetection);
-                Assert.Equal(new object[] { "http://www.example-flowers.com/cakes.html" }, Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
+                var window = Ui.WaitForWindow(f => f is CountCode.formDetection);
+                Assert.Equal(new object[] { "http://www.example-flowers.com/cakes.html" }, Ui.Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
                 Ui.Close(window);
             });
         }
@@ -183,7 +183,7 @@ namespace BaiduHelperV2.Tests
             StoreSettings(userid, s => { s.IsautoShutdown = 1; s.Shutdowntime = DateTime.Now.AddDays(1); });
             InMain(userid, (main, login) =>
             {
-                Assert.True(Read(main, () => main.time.Enabled), "the shutdown timer is armed");
+                Assert.True(Ui.Read(main, () => main.time.Enabled), "the shutdown timer is armed");
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnLogOff").PerformClick()));
                 Assert.Equal("确定要注销当前账户吗？", SmartPricingTests.AnswerMessageBox(main, DialogResult.Yes));
                 AssertLoggedOff(main, login);
@@ -258,7 +258,7 @@ namespace BaiduHelperV2.Tests
             InMain(userid, (main, login) =>
             {
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnCreativeAssistant").PerformClick()));
-                var assistant = WaitForWindow(f => f is CreativeAssistant.CreativeAssistant);
+                var assistant = Ui.WaitForWindow(f => f is CreativeAssistant.CreativeAssistant);
                 string title = null, desc = null;
                 assistant.Do(() =>
                 {
@@ -272,8 +272,8 @@ namespace BaiduHelperV2.Tests
                 Assert.Equal("{生日蛋糕}，当天送达，新鲜现做。欢迎来电咨询！", desc);
 
                 assistant.BeginInvoke(new Action(() => assistant.Field<MetroButton>("mbtnAddIdea").PerformClick()));
-                var add = WaitForWindow(f => f is AddOrModIdea);
-                UiThread.WaitFor(() => Read(add, () => add.Field<MetroComboBox>("cbplan").Items.Count) > 0, "the user's plans");
+                var add = Ui.WaitForWindow(f => f is AddOrModIdea);
+                UiThread.WaitFor(() => Ui.Read(add, () => add.Field<MetroComboBox>("cbplan").Items.Count) > 0, "the user's plans");
                 add.Do(() =>
                 {
                     add.Field<MetroComboBox>("cbplan").SelectedValue = "1002";
@@ -317,7 +317,7 @@ namespace BaiduHelperV2.Tests
         {
             var before = Setup.BasicSetup.Ss;
             main.BeginInvoke(new Action(() => main.Field<MetroButton>("btnSetup").PerformClick()));
-            setup = WaitForWindow(f => f is Setup.BasicSetup);
+            setup = Ui.WaitForWindow(f => f is Setup.BasicSetup);
             UiThread.WaitFor(() => Setup.BasicSetup.Ss != before, "the user's settings");
             var dialog = setup;
             setup.Do(() => dialog.Field<MetroButton>("btnPrice").PerformClick());
@@ -406,30 +406,16 @@ namespace BaiduHelperV2.Tests
             }
         }
 
-        private static T Read<T>(Form form, Func<T> read)
-        {
-            T value = default(T);
-            form.Do(() => value = read());
-            return value;
-        }
-
         private static List<string> Shown(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["showword"].Value).ToList();
-        }
-
-        private static Form WaitForWindow(Func<Form, bool> which)
-        {
-            Form form = null;
-            UiThread.WaitFor(() => (form = Ui.OpenForms().FirstOrDefault(which)) != null && form.Visible, "a window");
-            return form;
         }
 
         /// <summary>Clicks the window's button that opens a modal dialog, fills the dialog in on its thread and waits for it to close.</summary>
         private static void Dialog(Form window, string button, Func<Form, bool> which, Action<Form> fill)
         {
             window.BeginInvoke(new Action(() => window.Field<MetroButton>(button).PerformClick()));
-            var dialog = WaitForWindow(which);
+            var dialog = Ui.WaitForWindow(which);
             dialog.Do(() => fill(dialog));
             UiThread.WaitFor(() => !Ui.OpenForms().Contains(dialog), "the dialog to close");
         }

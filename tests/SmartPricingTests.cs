@@ -114,23 +114,186 @@ namespace BaiduHelperV2.Tests
         [Fact]
         public void SearchShowsOnlyTheMatchingKeywords()
         {
-            List<string> expected = SignInAndSync().Select(w => w.showword).Where(w => w.Contains("蛋糕")).OrderBy(w => w).ToList();
+            List<WordInfo> words = SignInAndSync();
             var window = OpenPanel(out SmartPricingUc panel);
             try
             {
                 Search(window, panel, "蛋糕");
-                List<string> listed = null, shown = null;
-                window.Do(() =>
+                Assert.Equal(words.Where(w => w.showword.Contains("蛋糕")).Select(w => w.showword).OrderBy(w => w), Listed(window, panel));
+
+                // The advanced search: each combo keeps only the keywords of the entry chosen.
+                window.Do(() => Get<Button>(panel, "mbtnHigh").PerformClick());
+                var filters = new List<Tuple<string, string, Func<WordInfo, bool>>>
                 {
-                    listed = SmartPricingUc.tempList.Select(w => w.showword).OrderBy(w => w).ToList();
-                    shown = panel.dgvKeywordMng.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["showword"].Value).OrderBy(w => w).ToList();
-                });
-                Assert.Equal(expected, listed);
-                Assert.Equal(expected, shown);
+                    Tuple.Create<string, string, Func<WordInfo, bool>>("mcbbMatchs", "63", w => w.wmatch == "63"),
+                    Tuple.Create<string, string, Func<WordInfo, bool>>("mcbbStates", "1", w => w.wordstat == "1"),
+                    Tuple.Create<string, string, Func<WordInfo, bool>>("mcbbUnits", "2003", w => w.unitid == "2003"),
+                };
+                foreach (var filter in filters)
+                {
+                    window.Do(() => Get<ComboBox>(panel, filter.Item1).SelectedValue = filter.Item2);
+                    Search(window, panel, "");
+                    Assert.Equal(words.Where(filter.Item3).Select(w => w.showword).OrderBy(w => w), Listed(window, panel));
+                    window.Do(() => Get<ComboBox>(panel, filter.Item1).SelectedIndex = 0);
+                }
             }
             finally
             {
                 Close(window, panel);
+            }
+        }
+
+        [Fact]
+        public void KeywordsAddedEditedAndDeletedFromTheMenuReachThePlatformTheGridAndTheTable()
+        {
+            const string word = "鲜花礼盒";
+            List<string> before = SignInAndSync().Select(w => w.showword).OrderBy(w => w).ToList();
+            var window = OpenPanel(out SmartPricingUc panel);
+            try
+            {
+                // The whole account listed, as an empty search shows it.
+                Search(window, panel, "");
+                Assert.Equal(before, Listed(window, panel));
+                // 添加关键词, into 鲜花-北京 / 玫瑰.
+                window.BeginInvoke(new Action(() => Get<ToolStripMenuItem>(panel, "tsmAddKeyword").PerformClick()));
+                var add = Ui.WaitForWindow(f => f is SpreadCenter.AddKeyword);
+                add.Do(() =>
+                {
+                    var plans = add.Field<ComboBox>("cbplan");
+                    plans.SelectedValue = "1001";
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plans, new object[] { EventArgs.Empty });
+                    add.Field<ComboBox>("cbunit").SelectedValue = "2001";
+                    add.Field<TextBox>("mtxtKeywords").Text = word;
+                    add.Field<Button>("btnOK").PerformClick();
+                });
+                Assert.Equal("关键词添加成功！", CloseMessageBox());
+                UiThread.WaitFor(() => !Ui.OpenForms().Contains(add), "the dialog to close");
+                var added = AdPlatform.Read(p => p.Keywords.Single(k => k.Showword == word));
+                Assert.Equal(2001, added.UnitId);
+                Assert.Equal(before.Concat(new[] { word }).OrderBy(w => w), Listed(window, panel));
+                Assert.Equal("2001", StoredWord(added.Id).unitid);
+
+                // 修改关键词: its bid and match type.
+                Tick(window, panel, word);
+                window.BeginInvoke(new Action(() => Get<ToolStripMenuItem>(panel, "tsmEditKeyword").PerformClick()));
+                var edit = Ui.WaitForWindow(f => f is EditKeywords);
+                edit.Do(() =>
+                {
+                    edit.Field<TextBox>("mtxtBid").Text = "2.30";
+                    edit.Field<ComboBox>("mcbbWmatch").SelectedValue = 63;
+                    edit.Field<Button>("mbtnOK").PerformClick();
+                });
+                Assert.Equal("关键词修改成功！", CloseMessageBox());
+                UiThread.WaitFor(() => !Ui.OpenForms().Contains(edit), "the dialog to close");
+                Assert.Equal(new { Bid = (decimal?)2.30m, Wmatch = "63" }, AdPlatform.Read(p => p.Keywords.Where(k => k.Id == added.Id).Select(k => new { k.Bid, k.Wmatch }).Single()));
+                var stored = StoredWord(added.Id);
+                Assert.Equal(new { bid = "2.30", wmatch = "63" }, new { stored.bid, stored.wmatch });
+                Assert.Equal("精确", Ui.Read(window, () => SmartPricingUc.tempList.Single(w => w.showword == word).newwmatch));
+
+                // 删除关键词: the word leaves the grid and the table, the others stay.
+                Tick(window, panel, word);
+                window.BeginInvoke(new Action(() => Get<ToolStripMenuItem>(panel, "tsmDeleteKeyword").PerformClick()));
+                Assert.Equal("确定要删除选中的1个关键词吗？", AnswerMessageBox(window, DialogResult.Yes));
+                UiThread.WaitFor(() => Ui.Read(window, () => SmartPricingUc.tempList.Count) == before.Count, "the word to leave the grid");
+                Assert.Equal(before, Listed(window, panel));
+                Assert.Null(StoredWord(added.Id));
+            }
+            finally
+            {
+                Ui.CloseMessageBoxes();
+                Ui.OpenForms().Where(f => f is SpreadCenter.AddKeyword || f is EditKeywords).ToList().ForEach(Ui.Close);
+                Close(window, panel);
+                AdPlatform.Read(p => p.Keywords.RemoveAll(k => k.Showword == word));
+            }
+        }
+
+        [Fact]
+        public void SavingKeywordsToAnExistingGroupAddsNoDuplicate()
+        {
+            SignInAndSync();
+            new DirectSql().Execute("delete from JustmentGroupDetails where Userid=" + UserId);
+            new DirectSql().Execute("delete from JustmentGroup where Userid=" + UserId);
+            var window = OpenPanel(out SmartPricingUc panel);
+            try
+            {
+                Search(window, panel, "蛋糕");
+                SaveGroup(window, panel, g => { g.Field<CheckBox>("mckbNewGroup").Checked = true; g.Field<TextBox>("mtxtGroupName").Text = "蛋糕词"; }, "生日蛋糕");
+                SaveGroup(window, panel, g => g.Field<ComboBox>("mcbbGroupName").SelectedIndex = 0, "生日蛋糕", "蛋糕配送");
+                var details = new DirectSql().ExecuteDataTable("select Winfoid from JustmentGroupDetails where Userid=" + UserId).Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(x => x);
+                Assert.Equal(new[] { WinfoidOf("生日蛋糕"), WinfoidOf("蛋糕配送") }.Select(x => x.ToString()).OrderBy(x => x), details);
+                Assert.Equal("2", new DirectSql().ExecuteDataTable("select KeywordCount from JustmentGroup where Userid=" + UserId).Rows[0][0].ToString());
+            }
+            finally
+            {
+                Ui.OpenForms().OfType<SaveGroup>().ToList().ForEach(Ui.Close);
+                Close(window, panel);
+            }
+        }
+
+        [Fact]
+        public void PricingPlanIsGivenToTheChosenKeywords()
+        {
+            SignInAndSync();
+            var window = OpenPanel(out SmartPricingUc panel);
+            try
+            {
+                Search(window, panel, "蛋糕");
+                Tick(window, panel, "生日蛋糕", "蛋糕配送");
+                window.Do(() => Get<Button>(panel, "mbtnSetPricePlan").PerformClick());
+                var plan = Ui.WaitForWindow(f => f is SetPricingPlan);
+                plan.Do(() =>
+                {
+                    plan.Field<ComboBox>("cbleftexpectrankm").SelectedValue = 2;
+                    foreach (string box in new[] { "leftmorninghighprice", "rightmorninghighprice", "leftafternoonhighprice", "rightafternoonhighprice", "leftnighthighprice", "rightnighthighprice" })
+                    {
+                        plan.Field<TextBox>(box).Text = "3.5";
+                    }
+                    plan.Field<Button>("btnOk").PerformClick();
+                });
+                UiThread.WaitFor(() => !Ui.OpenForms().Contains(plan), "the plan to be saved");
+                Dictionary<string, string> planOf = PlanOfEachWord();
+                Assert.Equal(new[] { WinfoidOf("生日蛋糕"), WinfoidOf("蛋糕配送") }.Select(x => x.ToString()).OrderBy(x => x), planOf.Keys.OrderBy(x => x));
+                var saved = JsonConvert.DeserializeObject<JustmentBackup>(planOf.Values.First());
+                Assert.Equal(new { Rank = 2, Price = 3.5 }, new { Rank = saved.MorningLeftRank, Price = saved.NightRightHighPrice });
+            }
+            finally
+            {
+                Ui.OpenForms().OfType<SetPricingPlan>().ToList().ForEach(Ui.Close);
+                Close(window, panel);
+            }
+        }
+
+        [Fact]
+        public void PricingLogListsTheDaysAndTheWordAskedFor()
+        {
+            SignInAndSync();
+            // 101 changes of one word and 2 of another today, and one of the second yesterday.
+            var log = Enumerable.Range(0, 101).Select(i => new AdjustmentHistoryLog { Userid = UserId, winfoid = "1", showword = "生日蛋糕", bid = "2.00", justtime = DateTime.Today.AddMinutes(i) })
+                .Concat(Enumerable.Range(0, 2).Select(i => new AdjustmentHistoryLog { Userid = UserId, winfoid = "2", showword = "蛋糕配送", bid = "3.00", justtime = DateTime.Today.AddMinutes(200 + i) }))
+                .Concat(new[] { new AdjustmentHistoryLog { Userid = UserId, winfoid = "2", showword = "蛋糕配送", bid = "1.00", justtime = DateTime.Today.AddHours(-2) } }).ToList();
+            using (var adapter = TableAdapter<AdjustmentHistoryLog>.Open()) adapter.InsertBatch(log);
+            var window = UiThread.Show(() => new PriceTrend());
+            try
+            {
+                Func<string> pages = () => Ui.Read(window, () => window.Field<Control>("labcount").Text);
+                Func<List<string>> bids = () => Ui.Read(window, () => window.Field<DataGridView>("dgv_xfjl").Rows.Cast<DataGridViewRow>().Select(r => ((AdjustmentHistoryLog)r.DataBoundItem).bid).ToList());
+                UiThread.WaitFor(() => pages() == "总页码：2", "today's two pages");
+                window.Do(() => window.Field<Button>("tbdown").PerformClick());
+                UiThread.WaitFor(() => bids().Count == 3, "the second page");
+                Assert.DoesNotContain("1.00", bids());
+
+                // Asked from page 2, the word's query starts on its only page.
+                window.Do(() =>
+                {
+                    window.Field<TextBox>("tbKeywords").Text = "配送";
+                    window.Field<Button>("btSelect").PerformClick();
+                });
+                UiThread.WaitFor(() => bids().SequenceEqual(new[] { "3.00", "3.00" }), "the word's changes");
+                Assert.Equal("总页码：1", pages());
+            }
+            finally
+            {
+                window.Do(window.Close);
             }
         }
 
@@ -305,6 +468,15 @@ namespace BaiduHelperV2.Tests
             return text;
         }
 
+        /// <summary>Closes the message box that opens next, on whichever thread, and returns its text.</summary>
+        private static string CloseMessageBox()
+        {
+            var box = Ui.WaitForMessageBox();
+            string text = Ui.MessageText(box);
+            Ui.Close(box);
+            return text;
+        }
+
         /// <summary>
         /// Stops a pricing run still going (a test that failed midway), closes the window and
         /// empties the panel's shared caches, as a logout does.
@@ -323,7 +495,59 @@ namespace BaiduHelperV2.Tests
             SmartPricingUc.tempList?.Clear();
         }
 
+        /// <summary>Ticks the keywords' rows in the grid, and only those, as a user does.</summary>
+        private static void Tick(Form window, SmartPricingUc panel, params string[] words)
+        {
+            window.Do(() =>
+            {
+                foreach (DataGridViewRow row in panel.dgvKeywordMng.Rows)
+                {
+                    row.Cells[0].Value = words.Contains((string)row.Cells["showword"].Value);
+                }
+            });
+        }
+
+        /// <summary>Ticks the keywords, opens 保存分组, chooses the group and saves.</summary>
+        private static void SaveGroup(Form window, SmartPricingUc panel, Action<Form> choose, params string[] words)
+        {
+            Tick(window, panel, words);
+            window.BeginInvoke(new Action(() => Get<Button>(panel, "mbtnSaveGroup").PerformClick()));
+            var dialog = Ui.WaitForWindow(f => f is SaveGroup);
+            dialog.Do(() =>
+            {
+                choose(dialog);
+                dialog.Field<Button>("mbtnOK").PerformClick();
+            });
+            UiThread.WaitFor(() => !Ui.OpenForms().Contains(dialog), "the group to be saved");
+            WaitForGrid(panel);
+        }
+
         // ---- what the test reads
+
+        /// <summary>The user's local row of the keyword; null when there is none.</summary>
+        private static WordInfo StoredWord(long winfoid)
+        {
+            using (var adapter = TableAdapter<WordInfo>.Open())
+            {
+                return adapter.Select().Where(Where.And(Where.Equal("Userid", UserId), Where.Equal("winfoid", winfoid.ToString()))).FirstOrDefault();
+            }
+        }
+
+        /// <summary>The keywords the panel lists, as its list, its grid and its count show them.</summary>
+        private static List<string> Listed(Form window, SmartPricingUc panel)
+        {
+            List<string> listed = null, shown = null;
+            string count = null;
+            window.Do(() =>
+            {
+                listed = SmartPricingUc.tempList.Select(w => w.showword).OrderBy(w => w).ToList();
+                shown = panel.dgvKeywordMng.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["showword"].Value).OrderBy(w => w).ToList();
+                count = panel.mlblCount.Text;
+            });
+            Assert.Equal(listed, shown);
+            Assert.Equal("当前共有【" + listed.Count + "】条记录！", count);
+            return listed;
+        }
 
         /// <summary>The plan (its settings as JSON) of each of the user's keywords that has one.</summary>
         private static Dictionary<string, string> PlanOfEachWord()

@@ -43,23 +43,41 @@ namespace BaiduHelperV2.Tests
     }
 
     /// <summary>
-    /// Shows a window on a UI thread of its own, as the program would, so that the window's worker
-    /// threads can Invoke it and its message boxes block only that thread.
+    /// Shows the tests' windows on one UI thread, as the program has one: mono's X11 driver keeps
+    /// one caret for the whole process, and windows on several UI threads race for it.
     /// </summary>
     public static class UiThread
     {
+        /// <summary>A hidden window of the UI thread, through which the tests' windows are made.</summary>
+        private static Control ui;
+
         public static T Show<T>(Func<T> create) where T : Form
         {
+            lock (typeof(UiThread))
+            {
+                if (ui == null)
+                {
+                    var ready = new ManualResetEventSlim();
+                    var thread = new Thread(() =>
+                    {
+                        ui = new Control();
+                        ui.Handle.ToString();
+                        ready.Set();
+                        Application.Run();
+                    }) { IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.Wait();
+                }
+            }
             T form = null;
             var shown = new ManualResetEventSlim();
-            var thread = new Thread(() =>
+            ui.BeginInvoke(new Action(() =>
             {
                 form = create();
                 form.Shown += (s, e) => shown.Set();
-                Application.Run(form);
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
+                form.Show();
+            }));
             Assert.True(shown.Wait(TimeSpan.FromSeconds(30)), "the window did not open");
             return form;
         }

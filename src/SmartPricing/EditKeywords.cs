@@ -73,7 +73,7 @@ namespace BaiduHelperV2.SmartPricing
             try
             {
                 DataTable dt = new DataTable();
-                dt.Columns.Add("ID");
+                dt.Columns.Add("ID", typeof(int));
                 dt.Columns.Add("Wmatch");
                 DataRow dr = dt.NewRow();
                 dr[0] = 15;

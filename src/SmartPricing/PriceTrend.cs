@@ -104,6 +104,8 @@ namespace BaiduHelperV2.SmartPricing
         {
             try
             {
+                // A new query starts on its first page.
+                currentpage = 1;
                 new Thread(() => BindDataSource(stardate, enddate)).Start();
             }
             catch (Exception ex)
@@ -296,13 +298,14 @@ namespace BaiduHelperV2.SmartPricing
             {
                 using (var adapt = TableAdapter<AdjustmentHistoryLog>.Open())
                 {
-                    // The total is counted by user and date window only. It sets countpage, which
-                    // the paging buttons and the page spinner's upper limit rely on.
+                    // The total is counted by user, date window and keyword (an empty one matches
+                    // every word). It sets countpage, which the paging buttons and the page
+                    // spinner's upper limit rely on.
                     countpage = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
                         //转换时间    
-                        Where.GreaterOrEqual("justtime", stardt.AddDays(-1)),
+                        Where.GreaterOrEqual("justtime", stardt),
                         Where.LessOrEqual("justtime",
-                            enddt.AddDays(1))))
+                            enddt.AddDays(1)), Where.Like("showword", "%" + tbKeywords.Text + "%")))
                         .OrderBy(x => x.justtime, true)
                         .Count();
 
@@ -312,7 +315,7 @@ namespace BaiduHelperV2.SmartPricing
                     {
                         ahl = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
                             //转换时间    
-                            Where.GreaterOrEqual("justtime", stardt.AddDays(-1)),
+                            Where.GreaterOrEqual("justtime", stardt),
                             Where.LessOrEqual("justtime",
                                 enddt.AddDays(1))))
                             .OrderBy(x => x.justtime, true)
@@ -323,7 +326,7 @@ namespace BaiduHelperV2.SmartPricing
                     {
                         ahl = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
                             //转换时间    
-                            Where.GreaterOrEqual("justtime", stardt.AddDays(-1)),
+                            Where.GreaterOrEqual("justtime", stardt),
                             Where.LessOrEqual("justtime",
                                 enddt.AddDays(1)), Where.Like("showword", "%" + tbKeywords.Text + "%")))
                             .OrderBy(x => x.justtime, true)

@@ -136,7 +136,7 @@ namespace BaiduHelperV2.SmartPricing
                         {
                             // Ids already found in the group's detail rows are skipped, so only
                             // the rest go into the batch insert.
-                            if (!winfoidListDynamic.Contains(t))
+                            if (!winfoidListDynamic.Any(d => Convert.ToString(d.Winfoid) == t))
                             {
                                 JustmentGroupDetails j = new JustmentGroupDetails();
                                 j.GroupId = groupId;

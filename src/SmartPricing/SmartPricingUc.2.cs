@@ -175,15 +175,23 @@ namespace BaiduHelperV2.SmartPricing
                             list = wordAndJustList.Where(t => t.showword.Contains(txtSeach.Text)).ToList();
                         }
                     }
-                    // The star filter applies only while the advanced panel is expanded. With no
-                    // star boxes checked, it keeps every keyword whose showqstat is not "0".
+                    // The star, state, match and unit filters apply only while the advanced panel is
+                    // expanded. With no star boxes checked, it keeps every keyword whose showqstat
+                    // is not "0"; a combo left on its first entry (-1) does not filter.
                     if (mbtnHigh.Text.Trim() == collapse)
                     {
+                        string state = "", match = "", unit = "";
+                        Invoke(new Action(() =>
+                        {
+                            state = mcbbStates.SelectedValue.ToString();
+                            match = mcbbMatchs.SelectedValue.ToString();
+                            unit = mcbbUnits.SelectedValue.ToString();
+                        }));
                         list = list.Where(t => (mckbOneStar.Checked && (t.showqstat == "11" || t.showqstat == "12" || t.showqstat == "13"))
                                         || (mckbTwoStar.Checked && (t.showqstat == "21" || t.showqstat == "23"))
                                         || (mckbThreeStar.Checked && t.showqstat == "30")
                                         || (!mckbOneStar.Checked && !mckbTwoStar.Checked && !mckbThreeStar.Checked && t.showqstat != "0")
-                                  ).ToList();
+                                  ).Where(t => (state == "-1" || t.wordstat == state) && (match == "-1" || t.wmatch == match) && (unit == "-1" || t.unitid == unit)).ToList();
                         action = new Action(() =>
                         {
                             Invoke(new Action(() =>
@@ -429,10 +437,10 @@ namespace BaiduHelperV2.SmartPricing
                                 directSql.Execute(string.Format("delete from JustmentGroupDetails where GroupId='{0}' and Winfoid='{1}'", gruopid, keywordId.Replace("'", "''")));
                                 directSql.Execute(string.Format("update JustmentGroup set KeywordCount={0} where GroupId={1}", tempList.Count - 1, gruopid));
                             }
-                            // The grid row is removed only after the database delete, so a failed
-                            // delete leaves the row visible and still checked.
+                            // The grid's row leaves with its item in tempList, only after the database
+                            // delete, so a failed delete leaves the row visible and still checked.
                             var dataGridViewRow = selectRows.FirstOrDefault(x => x.Cells["winfoid"].Value.ToString() == keywordId);
-                            dgvKeywordMng.Rows.Remove(dataGridViewRow);
+                            tempList.Remove((WordAndJustment)dataGridViewRow.DataBoundItem);
                         }
                     }
                     // The toolbox is reloaded only for the kinds of source that were touched. The

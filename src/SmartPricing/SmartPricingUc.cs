@@ -142,6 +142,9 @@ namespace BaiduHelperV2.SmartPricing
             frmMain = _main;
             this.dgvKeywordMng.CellClick += dgvKeywordMng_CellClick;
             dgvKeywordMng.Rows.CollectionChanged += Rows_CollectionChanged;
+            // The count follows the bound list itself: mono raises no Rows.CollectionChanged for
+            // the rows of a bound grid.
+            tempList.ListChanged += (s, e) => mlblCount.Text = string.Format(Resources.KeyWordCount, tempList.Count);
             splitCtUpDown.Panel1Collapsed = true;
             oph = new OldPriceHistory();
             mp = new MetroPopup(oph);
@@ -324,7 +327,7 @@ namespace BaiduHelperV2.SmartPricing
                 mcbbStates.DisplayMember = "State";
                 mcbbStates.ValueMember = "ID";
                 mcbbStates.DropDownHeight = 180;
-                mcbbStates.SelectedValue = -1;
+                mcbbStates.SelectedValue = "-1";
             }
             catch (Exception ex)
             {
@@ -363,7 +366,7 @@ namespace BaiduHelperV2.SmartPricing
                 mcbbMatchs.DataSource = mcbbMatchsSource;
                 mcbbMatchs.DisplayMember = "Wmatch";
                 mcbbMatchs.ValueMember = "ID";
-                mcbbMatchs.SelectedValue = -1;
+                mcbbMatchs.SelectedValue = "-1";
             }
             catch (Exception ex)
             {
