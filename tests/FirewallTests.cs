@@ -20,11 +20,14 @@ namespace BaiduHelperV2.Tests
     [Collection("stand-ins")]
     public class FirewallTests
     {
-        [Fact]
-        public async Task KeywordWhoseClicksJumpIsPausedAndLogged()
+        /// <summary>精确 pauses the word whose clicks jump; 广泛 also every word that contains it.</summary>
+        [Theory]
+        [InlineData("精确", false)]
+        [InlineData("广泛", true)]
+        public async Task KeywordWhoseClicksJumpIsPausedAndLogged(string pattern, bool containingPaused)
         {
             const int userid = 94301;
-            const string jumped = "办公室绿植", steady = "蛋糕配送";
+            const string jumped = "鲜花速递", steady = "北京鲜花速递";
             var spider = BaiduSpider.GetInstance();
             Ui.EnsureLoggedIn();
             // The user's keywords in the local database, as the account sync stores them.
@@ -38,7 +41,7 @@ namespace BaiduHelperV2.Tests
             OpenKeywordImpl.Listsk?.RemoveAll(k => k.Keywordid == jumpedId || k.Keywordid == steadyId);
             UserInfo.userid = userid;
             UserInfo.ClickCount = 3;
-            UserInfo.Pattern = "精确";
+            UserInfo.Pattern = pattern;
             UserInfo.Startdate = 30;
             // Slot 0 stands for every 15-minute slot of the day, so the job's slot is seeded whatever the time.
             FirewallService.AddClicks(userid.ToString(), DateTime.Today.AddDays(-1), jumped, 0, 2);
@@ -52,12 +55,12 @@ namespace BaiduHelperV2.Tests
                 await job;
 
                 Assert.Equal("1", AdPlatform.Read(p => p.Keyword(jumpedId).Pausestat));
-                Assert.Equal("0", AdPlatform.Read(p => p.Keyword(steadyId).Pausestat));
+                Assert.Equal(containingPaused ? "1" : "0", AdPlatform.Read(p => p.Keyword(steadyId).Pausestat));
                 using (var ta = TableAdapter<MaliceLog>.Open())
                 {
                     var log = Assert.Single(ta.Select().Where(Where.Equal("Userid", userid)));
                     Assert.Contains(jumped, log.MonitorInfo);
-                    Assert.DoesNotContain(steady, log.MonitorInfo);
+                    Assert.Equal(containingPaused, log.MonitorInfo.Contains(steady));
                 }
                 // It is to be enabled again after the user's Startdate minutes.
                 using (var ta = TableAdapter<AddedKeyword>.Open())
@@ -68,13 +71,15 @@ namespace BaiduHelperV2.Tests
             }
             finally
             {
-                spider.MODKeywordSuccess(jumpedId, "0", "", "", "");
-                OpenKeywordImpl.Listsk?.RemoveAll(k => k.Keywordid == jumpedId);
+                spider.MODKeywordSuccess("\"" + jumpedId + "\",\"" + steadyId + "\"", "0", "", "", "");
+                OpenKeywordImpl.Listsk?.RemoveAll(k => k.Keywordid == jumpedId || k.Keywordid == steadyId);
                 using (var ta = TableAdapter<AddedKeyword>.Open()) ta.Delete(Where.Equal("Keywordid", jumpedId));
+                using (var ta = TableAdapter<AddedKeyword>.Open()) ta.Delete(Where.Equal("Keywordid", steadyId));
                 using (var ta = TableAdapter<MaliceLog>.Open()) ta.Delete(Where.Equal("Userid", userid));
                 using (var ta = TableAdapter<WordInfo>.Open()) ta.Delete(Where.Equal("Userid", userid));
             }
             Assert.Equal("0", AdPlatform.Read(p => p.Keyword(jumpedId).Pausestat));
+            Assert.Equal("0", AdPlatform.Read(p => p.Keyword(steadyId).Pausestat));
         }
     }
 }

@@ -283,6 +283,11 @@ namespace BaiduHelperV2.Tests
                 });
                 UiThread.WaitFor(() => !Ui.OpenForms().Contains(add), "the creative to be added");
                 Assert.True(AdPlatform.Read(p => p.Ideas.Any(i => i.UnitId == 2003 && i.Title == "{关键词}{生日蛋糕}-当天送达" && i.Desc1 == "{关键词}{生日蛋糕}，当天送达，新鲜现做。欢迎来电咨询！")));
+                // Kept locally too, so the 创意 tab lists it after the next login.
+                using (var ta = TableAdapter<IdeaInfo>.Open())
+                {
+                    Assert.Contains(ta.Select().Where(Where.Equal("Userid", userid)).ToList(), i => i.title == "{关键词}{生日蛋糕}-当天送达");
+                }
             }, () => AdPlatform.Read(p => p.Ideas.RemoveAll(i => i.Title.Contains("{生日蛋糕}-当天送达"))));
         }
 

@@ -2,6 +2,7 @@ extern alias adplatform;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BaiduHelperV2.Bodyguard;
 using BaiduHelperV2.Common;
@@ -274,6 +275,59 @@ namespace BaiduHelperV2.Tests
                     ta.Delete(Where.Equal("Userid", userid));
                     ta.Delete(Where.Equal("Userid", userid + 90));
                 }
+            }
+        }
+
+        [Fact]
+        public void RivalAnalysisListsTheSeedsWordsWithTheRivalsRanksOnce()
+        {
+            const int userid = 94207;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            UserInfo.siteurl = Spider.GetUserInfo().url;
+            new DirectSql().Execute("delete from RivalWordsAnalysis where Userid=" + userid);
+            // The keyword tool's words with 玫瑰, and where the rival's ad stands on each.
+            var expected = new[] { "情人节玫瑰 左1", "玫瑰花 -", "玫瑰花束 -", "红玫瑰 左1" };
+            try
+            {
+                for (int window = 0; window < 2; window++)
+                {
+                    CompetitorAnalysis.CompetitorAnalysis tab;
+                    var form = Host(() => new CompetitorAnalysis.CompetitorAnalysis(), out tab);
+                    Func<List<string>> rows = () => Ui.Read(form, () => tab.Field<DataGridView>("dgvGjcfx").Rows.Cast<DataGridViewRow>()
+                        .Select(r => (RivalWordsAnalysis)r.DataBoundItem).Select(r => r.Keywords + " " + r.Rank).OrderBy(r => r).ToList());
+                    try
+                    {
+                        if (window == 1)
+                        {
+                            // The history entry of the first run shows its saved rows.
+                            var history = tab.Field<TreeView>("tvAnalysisOfHistory");
+                            UiThread.WaitFor(() => Ui.Read(form, () => history.Nodes.Count) == 1, "the history");
+                            form.Do(() =>
+                            {
+                                history.SelectedNode = history.Nodes[0];
+                                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(history, new object[] { EventArgs.Empty });
+                            });
+                            UiThread.WaitFor(() => rows().SequenceEqual(expected), "the saved rows");
+                        }
+                        form.Do(() =>
+                        {
+                            tab.Field<TextBox>("mtxtKeyWord").Text = "玫瑰";
+                            tab.Field<TextBox>("mtxtURL").Text = "www.redrose-rival.com";
+                            tab.Field<Button>("mbtnStartAnalysis").PerformClick();
+                        });
+                        UiThread.WaitFor(() => Ui.Read(form, () => tab.Field<Label>("lbTs").Text) == "关键词分析完成！", "the analysis");
+                        Assert.Equal(expected, rows());
+                    }
+                    finally
+                    {
+                        form.Do(form.Close);
+                    }
+                }
+            }
+            finally
+            {
+                new DirectSql().Execute("delete from RivalWordsAnalysis where Userid=" + userid);
             }
         }
     }

@@ -435,13 +435,16 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         bindingList.ToList().FindLastIndex(delegate(RivalWordsAnalysis x) { return x.Title != null; }) +
                         1;
                 }
+                // The user's own site, reduced to its bare domain as the pricing code does it.
+                string own = (UserInfo.siteurl ?? "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
                 for (int i = _itemIndex; i < bindingList.Count; i++)
                 {
-                    // This mode takes the first ranked ad as it comes, without matching any rival
-                    // URL.
+                    // This mode takes the first ranked ad that is not the user's own, without
+                    // matching any rival URL.
                     var rankList = bb.GetListBidBranking(bindingList[i].Keywords);
                     if (rankList != null)
                     {
+                        rankList = rankList.Where(t => own == "" || !t.Url.Contains(own)).ToList();
                         if (rankList.Count > 0)
                         {
                             bindingList[i].Url = rankList[0].Url;
@@ -541,7 +544,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                     LoadBindingList(mtxtKeyWord.Text.Replace("\\", "\\\""));
                     if (bindingList.Count >= newList.Count && newList.Count > 0)
                     {
-                        newList = bindingList.Distinct().ToList();
+                        newList = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
                     }
                     if (mrbOverall.Checked)
                     {
@@ -617,7 +620,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                         bindingList.Add(item);
                                     }));
                                 }
-                                newList = bindingList.Distinct().ToList();
+                                newList = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
                             }
                         }
                         else
@@ -688,7 +691,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                             }
                             if (bindingList.Count > 0)
                             {
-                                newList = bindingList.Distinct().ToList();
+                                newList = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
                             }
                         }
                     }
@@ -795,13 +798,18 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                     mpbKeyWords.Value = mpbValue;
                                     bindingList.ResetItem(itemIndex);
                                     // The whole grid is saved once, when the last row has been
-                                    // checked. A run stopped before then saves nothing here.
+                                    // checked, in place of the rows saved for its words so far. A
+                                    // run stopped before then saves nothing here.
                                     if (itemIndex == bindingList.Count - 1)
                                     {
                                         // 全部分析完毕，保存分析记录
                                         using (TableAdapter<RivalWordsAnalysis> adapter =
                                             TableAdapter<RivalWordsAnalysis>.Open())
                                         {
+                                            foreach (string word in bindingList.Select(t => t.Expandwords).Distinct().ToList())
+                                            {
+                                                adapter.Delete(Where.And(Where.Equal("Expandwords", word), Where.Equal("userid", UserInfo.userid)));
+                                            }
                                             adapter.InsertBatch(bindingList.ToList());
                                         }
                                     }
@@ -983,9 +991,18 @@ namespace BaiduHelperV2.CompetitorAnalysis
             return flag;
         }
 
+        /// <summary>
+        /// Shows the saved rows of the history entry's word, as a run of that word loads them.
+        /// </summary>
         private void tvAnalysisOfHistory_DoubleClick(object sender, EventArgs e)
         {
-
+            if (tvAnalysisOfHistory.SelectedNode == null)
+            {
+                return;
+            }
+            string word = tvAnalysisOfHistory.SelectedNode.Text.Split(new[] { "    " }, StringSplitOptions.None)[0];
+            newList.Clear();
+            new Thread(() => LoadBindingList(word)).Start();
         }
 
         private void lbTs_TextChanged(object sender, EventArgs e)

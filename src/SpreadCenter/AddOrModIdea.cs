@@ -358,9 +358,15 @@ namespace BaiduHelperV2.SpreadCenter
                                             });
                                         }));
                                         var ifos = bs.GetListIdeaInfo(unitId, "");
+                                        // The unit's creatives are kept locally as the list gets them.
+                                        ifos.ForEach(x => x.Userid = UserInfo.userid);
+                                        using (var adapter = TableAdapter<IdeaInfo>.Open())
+                                        {
+                                            adapter.Delete(Where.And(Where.Equal("unitid", unitId), Where.Equal("Userid", UserInfo.userid)));
+                                            adapter.InsertBatch(ifos);
+                                        }
                                         for (int i = 0; i < ifos.Count; i++)
                                         {
-                                            ifos[i].Userid = UserInfo.userid;
                                             // Invoke blocks until the delegate has run, so ifos[i]
                                             // is read before i changes. Inserting each item at
                                             // index 0 leaves them in reverse order of ifos.

@@ -151,13 +151,13 @@ namespace BaiduHelperV2.TaskDispatch
         {
             using (var tableAdapt = TableAdapter<WordInfo>.Open())
             {
-                if (UserInfo.Pattern == "精准")
+                if (UserInfo.Pattern == "精确")
                 {
                     return tableAdapt.Select().Where(Where.Equal("showword", KeyName)).ToList();
                 }
                 else
                 {
-                    return tableAdapt.Select().Where(Where.Like("showword", KeyName)).ToList();
+                    return tableAdapt.Select().Where(Where.Like("showword", "%" + KeyName + "%")).ToList();
                 }
             }
         }
