@@ -121,9 +121,7 @@ namespace BaiduHelperV2.Tests
                     Assert.False(form.Field<MetroCheckBox>("mcbSecret").Checked);
                     form.Field<MetroButton>("mbtnLogin").PerformClick();
                 });
-                var box = Ui.WaitForMessageBox();
-                Assert.Equal("您的账户使用期限已到期，请联系客服续费！", Ui.MessageText(box));
-                Ui.Close(box);
+                Assert.Equal("您的账户使用期限已到期，请联系客服续费！", Ui.CloseMessageBox());
                 UiThread.WaitFor(() => form.Field<MetroButton>("mbtnLogin").Enabled, "the login button back");
                 Assert.Equal("登录", form.Field<MetroButton>("mbtnLogin").Text);
                 // The platform saw no login: the captcha is unused and the token unchanged.
@@ -246,6 +244,15 @@ namespace BaiduHelperV2.Tests
             Form box = null;
             UiThread.WaitFor(() => (box = OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, "a message box");
             return box;
+        }
+
+        /// <summary>Closes the message box that opens next, on whichever thread, and returns its text.</summary>
+        public static string CloseMessageBox()
+        {
+            var box = WaitForMessageBox();
+            string text = MessageText(box);
+            Close(box);
+            return text;
         }
 
         /// <summary>Closes the message boxes a failed test left open, so their threads end.</summary>

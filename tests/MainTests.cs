@@ -81,9 +81,7 @@ namespace BaiduHelperV2.Tests
                     d.Field<MetroButton>("mbtnOK").PerformClick();
                 });
                 window.Do(() => window.Field<MetroButton>("mbtnAdd").PerformClick());
-                var box = Ui.WaitForMessageBox();
-                Assert.Equal("关键词添加成功！", Ui.MessageText(box));
-                Ui.Close(box);
+                Assert.Equal("关键词添加成功！", Ui.CloseMessageBox());
 
                 var added = AdPlatform.Read(p => p.Keywords.Where(k => chosen.Contains(k.Showword))
                     .Select(k => new { k.Showword, k.UnitId, k.Wmatch, k.Bid, Id = k.Id.ToString() }).ToList());
@@ -141,9 +139,7 @@ namespace BaiduHelperV2.Tests
             {
                 // The timer ticks each second; the test starts it near the end of its 90 ticks.
                 main.Do(() => typeof(Main).GetField("Timer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, 88));
-                var box = Ui.WaitForMessageBox();
-                Assert.Equal("检测到您的推广网址访问异常，已发送提醒邮件至您的邮箱！", Ui.MessageText(box));
-                Ui.Close(box);
+                Assert.Equal("检测到您的推广网址访问异常，已发送提醒邮件至您的邮箱！", Ui.CloseMessageBox());
                 var window = Ui.WaitForWindow(f => f is CountCode.websiteDetection);
                 Assert.Equal(new object[] { "http://www.example-flowers.com/plants.html" }, Ui.Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
                 string mail = System.IO.File.ReadAllText(Mails().Except(mailsBefore).Single());
@@ -201,9 +197,7 @@ namespace BaiduHelperV2.Tests
                 // The keep-alive ticks every 2 minutes; the test brings the next tick forward.
                 var keepAlive = main.Field<System.Timers.Timer>("_timer");
                 keepAlive.Interval = 100;
-                var box = Ui.WaitForMessageBox();
-                Assert.Equal("登录信息已失效，请重新登录！", Ui.MessageText(box));
-                Ui.Close(box);
+                Assert.Equal("登录信息已失效，请重新登录！", Ui.CloseMessageBox());
                 AssertLoggedOff(main, login);
             });
         }
@@ -353,12 +347,8 @@ namespace BaiduHelperV2.Tests
         /// <summary>Stores the user's settings: a new user's, changed as given.</summary>
         private static void StoreSettings(int userid, Action<SystemSetting> change)
         {
-            var settings = new SystemSetting
-            {
-                Userid = userid, Pattern = "精确", DesignationTime = 1, Starttime = DateTime.Now.ToString("HH:mm:ss"),
-                Endtime = DateTime.Now.AddHours(2.0).ToString("HH:mm:ss"), Justmentendshutdown = 1,
-                Shutdowntime = Convert.ToDateTime("1753-01-01 00:00:00"), RemindInterval = 1M
-            };
+            var settings = BatchLogin.NewUserSetting();
+            settings.Userid = userid;
             change(settings);
             using (var ta = TableAdapter<SystemSetting>.Open())
             {

@@ -37,9 +37,7 @@ namespace BaiduHelperV2.Tests
             Assert.Equal("希望调价间隔可以更短", sent.content);
             Assert.Equal("13800000000", sent.Contact);
             Assert.Equal("bug提交", sent.fbtype);
-            var thanks = Ui.WaitForMessageBox();
-            Assert.Equal("感谢您的宝贵意见，我们会尽快处理！", Ui.MessageText(thanks));
-            Ui.Close(thanks);
+            Assert.Equal("感谢您的宝贵意见，我们会尽快处理！", Ui.CloseMessageBox());
             // The entry without a type, sent first, never arrives.
             System.Threading.Thread.Sleep(2000);
             Assert.DoesNotContain(HelperServiceImpl.Feedback, f => f.title == "没有选类型");

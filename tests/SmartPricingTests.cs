@@ -166,7 +166,7 @@ namespace BaiduHelperV2.Tests
                     add.Field<TextBox>("mtxtKeywords").Text = word;
                     add.Field<Button>("btnOK").PerformClick();
                 });
-                Assert.Equal("关键词添加成功！", CloseMessageBox());
+                Assert.Equal("关键词添加成功！", Ui.CloseMessageBox());
                 UiThread.WaitFor(() => !Ui.OpenForms().Contains(add), "the dialog to close");
                 var added = AdPlatform.Read(p => p.Keywords.Single(k => k.Showword == word));
                 Assert.Equal(2001, added.UnitId);
@@ -183,7 +183,7 @@ namespace BaiduHelperV2.Tests
                     edit.Field<ComboBox>("mcbbWmatch").SelectedValue = 63;
                     edit.Field<Button>("mbtnOK").PerformClick();
                 });
-                Assert.Equal("关键词修改成功！", CloseMessageBox());
+                Assert.Equal("关键词修改成功！", Ui.CloseMessageBox());
                 UiThread.WaitFor(() => !Ui.OpenForms().Contains(edit), "the dialog to close");
                 Assert.Equal(new { Bid = (decimal?)2.30m, Wmatch = "63" }, AdPlatform.Read(p => p.Keywords.Where(k => k.Id == added.Id).Select(k => new { k.Bid, k.Wmatch }).Single()));
                 var stored = StoredWord(added.Id);
@@ -465,15 +465,6 @@ namespace BaiduHelperV2.Tests
             string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             window.BeginInvoke(new Action(() => box.Controls.OfType<Button>().Single(b => b.Text == answer.ToString()).PerformClick()));
             UiThread.WaitFor(() => box.IsDisposed || !box.Visible, "the message box to close");
-            return text;
-        }
-
-        /// <summary>Closes the message box that opens next, on whichever thread, and returns its text.</summary>
-        private static string CloseMessageBox()
-        {
-            var box = Ui.WaitForMessageBox();
-            string text = Ui.MessageText(box);
-            Ui.Close(box);
             return text;
         }
 

@@ -42,13 +42,6 @@ namespace BaiduHelperV2.Tests
             return form;
         }
 
-        private static string Read(Form form, Func<string> read)
-        {
-            string value = null;
-            form.Do(() => value = read());
-            return value;
-        }
-
         [Fact]
         public void PlanAddedInItsDialogIsListedFirst()
         {
@@ -68,7 +61,7 @@ namespace BaiduHelperV2.Tests
             var form = Host(() => new PlanUc(), out tab);
             try
             {
-                Assert.Equal("当前共有【" + plans.Count + "】个推广计划", Read(form, () => tab.mlbCount.Text));
+                Assert.Equal("当前共有【" + plans.Count + "】个推广计划", Ui.Read(form, () => tab.mlbCount.Text));
                 // The dialog is modal on the tab's thread.
                 form.BeginInvoke(new Action(() => tab.Field<MetroButton>("mbtnAdd").PerformClick()));
                 Form dialog = null;
@@ -78,7 +71,7 @@ namespace BaiduHelperV2.Tests
                     dialog.Field<MetroTextBox>("txtplanname").Text = name;
                     dialog.Field<MetroButton>("btnAddPlan").PerformClick();
                 });
-                UiThread.WaitFor(() => Read(form, () => tab.mlbCount.Text) == "当前共有【" + (plans.Count + 1) + "】个推广计划", "the plan count");
+                UiThread.WaitFor(() => Ui.Read(form, () => tab.mlbCount.Text) == "当前共有【" + (plans.Count + 1) + "】个推广计划", "the plan count");
 
                 string planid = AdPlatform.Read(p => p.Plans.Single(x => x.Name == name).Id.ToString());
                 Assert.Equal(name, PlanUc.listplan[0].planname);
@@ -123,7 +116,7 @@ namespace BaiduHelperV2.Tests
             try
             {
                 form.Do(tab.BindUnit);
-                Assert.Equal("当前共有【" + units.Count + "】个推广单元", Read(form, () => tab.mlabUnitCount.Text));
+                Assert.Equal("当前共有【" + units.Count + "】个推广单元", Ui.Read(form, () => tab.mlabUnitCount.Text));
                 Ui.AssertListed(units.Select(u => u.unitid), UnitShow.listunit, u => u.unitid, u => u.unitstat);
             }
             finally
@@ -156,8 +149,8 @@ namespace BaiduHelperV2.Tests
             var form = Host(() => new IdeaUc(), out tab);
             try
             {
-                Assert.Equal("当前共有【" + ideas.Count + "】条创意", Read(form, () => tab.mlbCount.Text));
-                Assert.Equal("False", Read(form, () => tab.lbts.Visible.ToString()));
+                Assert.Equal("当前共有【" + ideas.Count + "】条创意", Ui.Read(form, () => tab.mlbCount.Text));
+                Assert.Equal("False", Ui.Read(form, () => tab.lbts.Visible.ToString()));
                 Ui.AssertListed(ideas.Select(i => i.ideaid), IdeaUc.listIdea, i => i.ideaid, i => int.Parse(i.ideastat));
             }
             finally
@@ -192,8 +185,8 @@ namespace BaiduHelperV2.Tests
             var form = Host(() => new GuardUc(), out tab);
             try
             {
-                Assert.Equal("当前共有【" + folders.Count + "】个监控文件夹", Read(form, () => tab.mlbCount.Text));
-                Assert.Equal("False", Read(form, () => tab.lbts.Visible.ToString()));
+                Assert.Equal("当前共有【" + folders.Count + "】个监控文件夹", Ui.Read(form, () => tab.mlbCount.Text));
+                Assert.Equal("False", Ui.Read(form, () => tab.lbts.Visible.ToString()));
                 Ui.AssertListed(folders.Select(f => f.Folderid), GuardUc.Listmonifolders, f => f.Folderid, f => 0);
             }
             finally
@@ -229,8 +222,8 @@ namespace BaiduHelperV2.Tests
             {
                 // Main reloads the tab when it loads.
                 form.Do(tab.Reload);
-                Assert.Equal("当前共有【" + sublinks.Count + "】个附加创意", Read(form, () => tab.mlabCount.Text));
-                Assert.Equal("False", Read(form, () => tab.lbts.Visible.ToString()));
+                Assert.Equal("当前共有【" + sublinks.Count + "】个附加创意", Ui.Read(form, () => tab.mlabCount.Text));
+                Assert.Equal("False", Ui.Read(form, () => tab.lbts.Visible.ToString()));
                 Ui.AssertListed(sublinks.Select(s => s.Creativeid), AdditionalCreativeUC.listsublink, s => s.Creativeid, s => s.Stat);
             }
             finally
@@ -261,7 +254,7 @@ namespace BaiduHelperV2.Tests
             try
             {
                 // The tab reads the log when it is first shown.
-                UiThread.WaitFor(() => Read(form, () => tab.Field<MetroLabel>("mlbLogCount").Text) == "当前共有【2】条记录！", "the log count");
+                UiThread.WaitFor(() => Ui.Read(form, () => tab.Field<MetroLabel>("mlbLogCount").Text) == "当前共有【2】条记录！", "the log count");
                 List<string> shown = null;
                 form.Do(() => shown = tab.Field<DataGridView>("dgvMaliceLog").Rows.Cast<DataGridViewRow>()
                     .Select(r => (string)r.Cells["MonitorInfo"].Value).ToList());

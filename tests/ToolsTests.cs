@@ -91,9 +91,7 @@ namespace BaiduHelperV2.Tests
                     window.Field<TextBox>("mtxtWords").Text = "鲜花,速递";
                     window.Field<Button>("mbtnEstimate").PerformClick();
                 }));
-                var box = Ui.WaitForMessageBox();
-                Assert.Equal("关键词中不能包含冒号、逗号等特殊符号！", Ui.MessageText(box));
-                Ui.Close(box);
+                Assert.Equal("关键词中不能包含冒号、逗号等特殊符号！", Ui.CloseMessageBox());
                 Assert.Empty(shown());
             }
             finally
