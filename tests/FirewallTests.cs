@@ -8,6 +8,7 @@ using BaiduHelperV2.Spider;
 using BaiduHelperV2.TaskDispatch;
 using BdCore.Core;
 using BdCore.Model;
+using Quartz;
 using Xunit;
 using AdPlatform = adplatform::AdPlatform.Program;
 using FirewallService = helper::HelperService.FirewallService;
@@ -80,6 +81,29 @@ namespace BaiduHelperV2.Tests
             }
             Assert.Equal("0", AdPlatform.Read(p => p.Keyword(jumpedId).Pausestat));
             Assert.Equal("0", AdPlatform.Read(p => p.Keyword(steadyId).Pausestat));
+        }
+
+        /// <summary>With the firewall service out of reach, a failed run is left to the job's next scheduled time.</summary>
+        [Fact]
+        public async Task JobThatFailsIsNotFiredAgainAtOnce()
+        {
+            int ipFilter = UserInfo.IpFilter;
+            UserInfo.userid = 94302;
+            UserInfo.IpFilter = 3;
+            helper::HelperService.Program.Stop();
+            try
+            {
+                foreach (IJob job in new IJob[] { new FirewallTaskJobImpl(), new IpFilterImpl() })
+                {
+                    var failed = await Assert.ThrowsAsync<JobExecutionException>(() => job.Execute(null));
+                    Assert.False(failed.RefireImmediately, job.GetType().Name + " fires again at once");
+                }
+            }
+            finally
+            {
+                helper::HelperService.Program.Start("http://127.0.0.1:18081/", "");
+                UserInfo.IpFilter = ipFilter;
+            }
         }
     }
 }

@@ -99,6 +99,28 @@ namespace BaiduHelperV2.Tests
         }
 
         [Fact]
+        public void SuggestionsThatFailedToLoadAreFetchedAgainByTheNextWindow()
+        {
+            Ui.EnsureLoggedIn();
+            frmIntelligentCueing.HeatCable = true;
+            // The login has run out: the first window's four fetches are refused.
+            UserInfo.Token = "expired";
+            var first = UiThread.Show(() => new frmIntelligentCueing());
+            UiThread.WaitFor(() => !first.Field<System.Threading.Thread>("runThread").IsAlive, "the first window's fetches");
+            Ui.Close(first);
+            Ui.EnsureLoggedIn();
+            var second = UiThread.Show(() => new frmIntelligentCueing());
+            try
+            {
+                UiThread.WaitFor(() => Ui.Read(second, () => second.Field<DataGridView>("dgvNikon").RowCount) > 0, "the 执搜词 suggestions");
+            }
+            finally
+            {
+                Ui.Close(second);
+            }
+        }
+
+        [Fact]
         public void AccountSyncStoresTheAccountLocallyAndHandsBackToMain()
         {
             const int userid = 94302;
@@ -106,8 +128,18 @@ namespace BaiduHelperV2.Tests
             ClearAccount(userid);
             InMain(userid, (main, login) =>
             {
+                // The login has run out: the plans can't be fetched, which the dialog says, and it can be closed.
+                UserInfo.Token = "expired";
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnSynchronousAccount").PerformClick()));
-                var sync = Ui.WaitForWindow(f => f is Cogradient.Cogradient);
+                var failed = Ui.WaitForWindow(f => f is Cogradient.Cogradient);
+                Assert.Equal("网络异常，请检查网络连接后重试！", Ui.CloseMessageBox());
+                failed.BeginInvoke(new Action(failed.Field<MetroButton>("mbtnClose").PerformClick));
+                Assert.Equal("确定要关闭同步窗口吗？", SmartPricingTests.AnswerMessageBox(failed, DialogResult.OK));
+                UiThread.WaitFor(() => !Ui.OpenForms().Contains(failed), "the dialog to close");
+                Ui.EnsureLoggedIn();
+
+                main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnSynchronousAccount").PerformClick()));
+                var sync = Ui.WaitForWindow(f => f is Cogradient.Cogradient && f != failed);
                 var start = sync.Field<MetroButton>("mbtnStartCogradient");
                 UiThread.WaitFor(() => Ui.Read(sync, () => start.Enabled), "the account's plans");
                 sync.Do(start.PerformClick);

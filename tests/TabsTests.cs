@@ -188,12 +188,32 @@ namespace BaiduHelperV2.Tests
                 Assert.Equal("当前共有【" + folders.Count + "】个监控文件夹", Ui.Read(form, () => tab.mlbCount.Text));
                 Assert.Equal("False", Ui.Read(form, () => tab.lbts.Visible.ToString()));
                 Ui.AssertListed(folders.Select(f => f.Folderid), GuardUc.Listmonifolders, f => f.Folderid, f => 0);
+
+                // The first folder's words, as the account sync stores them.
+                var word = Spider.GetListWordInfoAll("", "", "")[0];
+                word.Userid = userid;
+                using (var ta = TableAdapter<WordInfo>.Open())
+                {
+                    ta.Delete(Where.Equal("Userid", userid));
+                    ta.InsertBatch(new List<WordInfo> { word });
+                }
+                using (var ta = TableAdapter<Moniwords>.Open())
+                {
+                    ta.Delete(Where.Equal("Userid", userid));
+                    ta.CreateUpdate(new Moniwords { Userid = userid, Folderid = GuardUc.Listmonifolders[0].Folderid, Winfoid = word.winfoid });
+                }
+                form.BeginInvoke(new Action(() => tab.Field<MetroButton>("mbtnShowWords").PerformClick()));
+                var words = Ui.WaitForWindow(f => f is ShowGuardWords);
+                UiThread.WaitFor(() => Ui.Read(words, () => words.Field<DataGridView>("dgvWords").RowCount) == 1, "the folder's words");
+                Ui.Close(words);
             }
             finally
             {
                 form.Do(form.Close);
                 Ui.ClearTabLists();
                 using (var ta = TableAdapter<Monifolders>.Open()) ta.Delete(Where.Equal("Userid", userid));
+                using (var ta = TableAdapter<Moniwords>.Open()) ta.Delete(Where.Equal("Userid", userid));
+                using (var ta = TableAdapter<WordInfo>.Open()) ta.Delete(Where.Equal("Userid", userid));
             }
         }
 
@@ -306,7 +326,8 @@ namespace BaiduHelperV2.Tests
                         form.Do(() =>
                         {
                             tab.Field<TextBox>("mtxtKeyWord").Text = "玫瑰";
-                            tab.Field<TextBox>("mtxtURL").Text = "www.redrose-rival.com";
+                            // The first time with its scheme, as a user may paste it.
+                            tab.Field<TextBox>("mtxtURL").Text = (window == 0 ? "https://" : "") + "www.redrose-rival.com";
                             tab.Field<Button>("mbtnStartAnalysis").PerformClick();
                         });
                         UiThread.WaitFor(() => Ui.Read(form, () => tab.Field<Label>("lbTs").Text) == "关键词分析完成！", "the analysis");

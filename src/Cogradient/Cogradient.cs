@@ -665,14 +665,13 @@ namespace BaiduHelperV2.Cogradient
                 listwis.Clear();
                 var chusertree = bs.GetListChildrennodesunit().data;
                 // The loop counter is the field i, not a local, and the Invoke delegates below
-                // read chusertree[i] and lstpi[i]. Invoke blocks until the delegate has run on the
-                // UI thread, so i still holds the current iteration's value when they read it.
+                // read chusertree[i]. Invoke blocks until the delegate has run on the UI thread, so
+                // i still holds the current iteration's value when they read it.
                 for (i = 0; i < chusertree.Count; i++)
                 {
-                    // This is a substring test against the comma-joined checked plan ids, not an
-                    // exact match per id. Plans whose id is not in the string are marked as
-                    // skipped in the else branch.
-                    if (strList.ToString().Contains(chusertree[i].mtlId))
+                    // Each of the comma-joined checked plan ids is matched whole. Plans whose id is
+                    // not among them are marked as skipped in the else branch.
+                    if (strList.ToString().Split(',').Contains(chusertree[i].mtlId))
                     {
                         // mtlStat other than 0 is treated as paused. A paused plan is only marked
                         // as skipped when the skip checkbox is on; otherwise it is pulled like any
@@ -768,9 +767,8 @@ namespace BaiduHelperV2.Cogradient
                                             {
                                                 mpbCogradient.Value += 1;
                                             }
-                                            // The row is picked by position i in chusertree, while
-                                            // the skip branches match on planid.
-                                            lstpi[i].synchrostatic = Resources.syncComp;
+                                            // The row is matched on planid, as in the skip branches.
+                                            lstpi.Where(x => x.planid == chusertree[i].mtlId).ToList().ForEach(x => x.synchrostatic = Resources.syncComp);
                                             dgvCogradient.Refresh();
                                         }));
                                     }
@@ -789,7 +787,7 @@ namespace BaiduHelperV2.Cogradient
                             // of 0, which is marked completed without fetching anything.
                             Invoke(new InvokeHandler(delegate()
                             {
-                                lstpi[i].synchrostatic = Resources.syncComp;
+                                lstpi.Where(x => x.planid == chusertree[i].mtlId).ToList().ForEach(x => x.synchrostatic = Resources.syncComp);
                                 dgvCogradient.Refresh();
                             }));
                         }
@@ -993,8 +991,7 @@ namespace BaiduHelperV2.Cogradient
                             else
                             {
                                 // With zero plans, the "no plans" label is shown and Start stays
-                                // disabled. A null list changes nothing in the UI, and the spinner
-                                // stays visible.
+                                // disabled.
                                 Invoke(new InvokeHandler(delegate()
                                 {
                                     pb1.Visible = false;
@@ -1006,17 +1003,27 @@ namespace BaiduHelperV2.Cogradient
                             }
 
                         }
+                        else
+                        {
+                            // A failed fetch is reported as the catch below reports any other failure.
+                            throw new InvalidOperationException("GetListPlanInfo");
+                        }
                     }
                 }
                 catch (Exception ex)
                 {
-                    // On error the loading thread aborts itself after the error is logged. The
-                    // controls stay disabled.
-                    if (runThreads != null)
-                    {
-                        runThreads.Abort();
-                    }
+                    // On error the spinner goes, the user is told and the dialog can be closed; an
+                    // abort from closing the dialog ends the thread quietly.
                     Logger.Error(ex);
+                    if (!(ex is ThreadAbortException))
+                    {
+                        Invoke(new InvokeHandler(delegate()
+                        {
+                            pb1.Visible = false;
+                            mbtnClose.Enabled = true;
+                            MessageBox.Show(Resources.networkerror, Resources.Tips);
+                        }));
+                    }
                 }
             });
             runThreads.Start();

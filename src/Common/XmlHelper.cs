@@ -4,11 +4,14 @@ using System.Linq;
 using System.Xml.Linq;
 using System.IO;
 using BdCore.Model;
+using log4net;
 
 namespace BaiduHelperV2.Common
 {
     public static class XmlHelper
     {
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(XmlHelper));
+
         public static UrlConfigModel GetUrl(string name)
         {
             try
@@ -17,6 +20,7 @@ namespace BaiduHelperV2.Common
                 var docV = Assembly.Load("BdV2");
                 var streamC = docV.GetManifestResourceStream("BaiduHelperV2.Config.BaiduUrlConfig.xml");
                 var xml = XElement.Load(streamC);
+                streamC.Dispose();
                 var xml2 = xml.Elements("url").Where(u => (string)u.Attribute("name") == name);
                 foreach (var ele in xml2)
                 {
@@ -33,8 +37,9 @@ namespace BaiduHelperV2.Common
                 return model;
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Error(name, ex);
                 return null;
             } 
         }

@@ -436,7 +436,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         1;
                 }
                 // The user's own site, reduced to its bare domain as the pricing code does it.
-                string own = (UserInfo.siteurl ?? "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
+                string own = (UserInfo.siteurl ?? "").Replace("https://", "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
                 for (int i = _itemIndex; i < bindingList.Count; i++)
                 {
                     // This mode takes the first ranked ad that is not the user's own, without
@@ -606,7 +606,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                             if (time.Days >= 7)
                             {
                                 ReLoadBindingList(keyword);
-                                adapter.Delete(Where.Equal("Expandwords", keyWord));
+                                adapter.Delete(Where.And(Where.Equal("Expandwords", keyword), Where.Equal("userid", UserInfo.userid)));
                                 adapter.InsertBatch(newList);
                             }
                             else
@@ -626,7 +626,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         else
                         {
                             ReLoadBindingList(keyword);
-                            adapter.Delete(Where.Equal("Expandwords", keyWord));
+                            adapter.Delete(Where.And(Where.Equal("Expandwords", keyword), Where.Equal("userid", UserInfo.userid)));
                             adapter.InsertBatch(newList);
                         }
                     }
@@ -975,8 +975,8 @@ namespace BaiduHelperV2.CompetitorAnalysis
                 // The own site goes through UrlSub first and the rival second, so _Url is left
                 // holding the rival's host. Swapping these two calls would make the analysis match
                 // ads against the user's own site.
-                string siteurl = UrlSub(UserInfo.siteurl.Replace("http://", ""));
-                url = UrlSub(url.ToLower().Replace("http://", ""));
+                string siteurl = UrlSub(UserInfo.siteurl.Replace("https://", "").Replace("http://", ""));
+                url = UrlSub(url.ToLower().Replace("https://", "").Replace("http://", ""));
 
                 if (siteurl == url)
                 {

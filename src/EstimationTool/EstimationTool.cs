@@ -89,6 +89,7 @@ namespace BaiduHelperV2.EstimationTool
                     mbtnEstimate.Enabled = false;
                     pb1.Visible = true;
                     string codeid = mcbPromotionArea.SelectedValue.ToString();
+                    string text = mtxtWords.Text.Trim(), bid = numClickMaxBid.Value.ToString();
                     new Thread(() =>
                     {
                         try
@@ -96,7 +97,7 @@ namespace BaiduHelperV2.EstimationTool
                             // Embedded double quotes are escaped because each keyword is wrapped
                             // in double quotes and the keywords are joined with commas into a
                             // single string for the request.
-                            string words = mtxtWords.Text.Trim().Replace("\"", "\\\"");
+                            string words = text.Replace("\"", "\\\"");
                             // Lines are split on "\n" after "\r" is removed, so both CRLF and LF
                             // line breaks work. A blank line in the middle yields an empty keyword
                             // that is still quoted and counted, unlike in CountKeyWord.
@@ -156,9 +157,8 @@ namespace BaiduHelperV2.EstimationTool
                                 }));
                                 return;
                             }
-                            // The bid and the text box are read from this worker thread, and the
-                            // button stays disabled until some path turns it back on.
-                            var data = bs.GetEstimateList(words, numClickMaxBid.Value.ToString(),codeid);
+                            // The button stays disabled until some path turns it back on.
+                            var data = bs.GetEstimateList(words, bid,codeid);
                             if (data != null)
                             {
                                 if (data.status == "400")
@@ -170,9 +170,8 @@ namespace BaiduHelperV2.EstimationTool
                                     }));
                                     // Takes the second comma-separated part of the error code's
                                     // text, then the part after its first colon, as the message
-                                    // shown. An error code with no comma or no colon throws here;
-                                    // the outer catch only logs it, so the button stays disabled
-                                    // and the progress image stays visible.
+                                    // shown. An error code with no comma or no colon throws here,
+                                    // and the catch below shows its own message.
                                     string msg = ((object)data.errorCode).ToString().Split(',')[1];
                                     string description = msg.Split(':')[1];
                                     // The message box is shown from the worker thread, not through
@@ -216,10 +215,9 @@ namespace BaiduHelperV2.EstimationTool
                                                     data.data[i].daypv_level ?? "无",
                                                     data.data[i].showbar_length ?? "无");
                                     }
-                                    // This line runs on the worker thread, outside the Invoke.
-                                    dgvWords.DataSource = null;
                                     Invoke(new InvokeHandler(() =>
                                                              {
+                                                                 dgvWords.DataSource = null;
                                                                  // The grid's columns are bound by DataPropertyName,
                                                                  // so the DataTable column names above must stay
                                                                  // equal to those property names.
@@ -244,9 +242,18 @@ namespace BaiduHelperV2.EstimationTool
                         }
                         catch (Exception ex)
                         {
-                            // Errors on the worker thread are only logged; the button and progress
-                            // image are not reset here.
+                            // The user is told, and the button and progress image are reset for
+                            // another try, unless the window has closed meanwhile.
                             Logger.Error(ex);
+                            if (IsHandleCreated)
+                            {
+                                Invoke(new InvokeHandler(() =>
+                                {
+                                    mbtnEstimate.Enabled = true;
+                                    pb1.Visible = false;
+                                    MessageBox.Show(Resources.networkerror, Resources.Tips);
+                                }));
+                            }
                         }
                     }).Start();
                 }

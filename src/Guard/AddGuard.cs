@@ -63,7 +63,12 @@ namespace BaiduHelperV2.Guard
                     return;
                 }
                 // The store lookup and the service call run off the UI thread so the dialog stays
-                // responsive; every control change from here on has to go through Invoke.
+                // responsive; every control change from here on has to go through Invoke. A click
+                // while they run is ignored.
+                if (tr != null && tr.IsAlive)
+                {
+                    return;
+                }
                 tr = new Thread(() =>
                 {
                     try
@@ -106,7 +111,7 @@ namespace BaiduHelperV2.Guard
                                     // The folder id is the second piece left after splitting the
                                     // returned data on ":" and "}". Text shaped like
                                     // {"folderId":123} gives 123; data with no ":" makes index 1
-                                    // fail, and the catch below only logs it.
+                                    // fail, and the catch below reports it.
                                     var FolderId = backModel.data.ToString().Split(new[] { ":", "}" }, StringSplitOptions.RemoveEmptyEntries)[1].Trim();
                                     var model = new Monifolders()
                                     {
@@ -160,6 +165,11 @@ namespace BaiduHelperV2.Guard
                     catch (Exception exception)
                     {
                         Logger.Error(exception);
+                        if (IsHandleCreated)
+                        {
+                            MessageBox.Show(Resources.addfoldererror, Resources.Tips);
+                            Enabledcontrol();
+                        }
                     }
                 });
                 tr.Start();

@@ -102,13 +102,17 @@ namespace BaiduHelperV2.Guard
                     {
                         Logger.Error(ex);
                         // Rows gathered before a failure are not bound; the grid stays cleared,
-                        // and the label shows only if nothing was gathered.
-                        Invoke(new InvokeHandler(() =>
+                        // and the label shows only if nothing was gathered. A window closed
+                        // meanwhile has nothing left to show.
+                        if (IsHandleCreated)
                         {
-                            pb1.Visible = false;
-                            if (lists.Count == 0) lbts.Visible = true;
-                            mlbCount.Text = string.Format(Resources.GuardKeyWord, dgvWords.Rows.Count);
-                        }));
+                            Invoke(new InvokeHandler(() =>
+                            {
+                                pb1.Visible = false;
+                                if (lists.Count == 0) lbts.Visible = true;
+                                mlbCount.Text = string.Format(Resources.GuardKeyWord, dgvWords.Rows.Count);
+                            }));
+                        }
                     }
                 });
                 thread.Start();

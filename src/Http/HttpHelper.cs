@@ -325,6 +325,10 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
                 request.Timeout = 30000;
                 request.UserAgent = GetBrowerUseranget();
                 request.Accept = Accept;
+                if (!string.IsNullOrEmpty(strReferer))
+                {
+                    request.Referer = strReferer;
+                }
                 if (isgzip)
                 {
                     request.Headers.Add("Accept-Encoding", "gzip, deflate");

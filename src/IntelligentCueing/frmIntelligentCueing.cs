@@ -410,6 +410,13 @@ namespace BaiduHelperV2.IntelligentCueing
 					catch (Exception p0)
 					{
 						this.Logger.Error(p0);
+						if (base.IsHandleCreated)
+						{
+							base.Invoke(new InvokeHandler(delegate
+							{
+								this.mbtnAdd.Enabled = true;
+							}));
+						}
 					}
 					finally
 					{
@@ -718,13 +725,17 @@ namespace BaiduHelperV2.IntelligentCueing
 					this.pb1.Visible = true;
 					this.runThread = new Thread(delegate()
 					{
-						this.GetData("501", "", frmIntelligentCueing.bListHeatCable);
-						this.GetData("502", "", frmIntelligentCueing.bListPotential);
-						this.GetData("504", "", frmIntelligentCueing.bListTrade);
-						this.GetData("604", "", frmIntelligentCueing.bListQuality);
-						// Cleared only after all four fetches finish. If the thread is aborted
-						// before then, the flag stays true and the next window fetches again.
-						frmIntelligentCueing.HeatCable = false;
+						bool loaded = this.GetData("501", "", frmIntelligentCueing.bListHeatCable);
+						loaded &= this.GetData("502", "", frmIntelligentCueing.bListPotential);
+						loaded &= this.GetData("504", "", frmIntelligentCueing.bListTrade);
+						loaded &= this.GetData("604", "", frmIntelligentCueing.bListQuality);
+						// Cleared only after all four fetches have filled their lists. If one
+						// fails, or the thread is aborted before then, the flag stays true and the
+						// next window fetches again.
+						if (loaded)
+						{
+							frmIntelligentCueing.HeatCable = false;
+						}
 						if (base.IsHandleCreated)
 						{
 							base.BeginInvoke(new InvokeHandler(delegate
@@ -746,9 +757,9 @@ namespace BaiduHelperV2.IntelligentCueing
 		/// <summary>
 		/// Fills bListData from the server for one type and keyword. The clear and each add are
 		/// queued with BeginInvoke, so they run on the UI thread in order: clear first, then the
-		/// adds.
+		/// adds. False when the fetch failed or the window began closing meanwhile.
 		/// </summary>
-		private void GetData(string type, string keyword, BindingList<Data> bListData)
+		private bool GetData(string type, string keyword, BindingList<Data> bListData)
 		{
 			try
 			{
@@ -776,10 +787,12 @@ namespace BaiduHelperV2.IntelligentCueing
 						}));
 					}
 				}
+				return niKonList != null && niKonList.status == "200" && !this.isClose;
 			}
 			catch (Exception p0)
 			{
 				this.Logger.Error(p0);
+				return false;
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace BaiduHelperV2.TaskDispatch
             {
                 var exp = new JobExecutionException(ex)
                 {
-                    RefireImmediately = true
+                    RefireImmediately = false
                 };
                 Logs.Error(ex);
                 throw exp;
@@ -47,7 +47,8 @@ namespace BaiduHelperV2.TaskDispatch
             StringBuilder succsbstr = new StringBuilder();
             sbstr.Append("select A.Sid,A.KeyName");
             int sd = 0;
-            if ((DateTime.Now.Hour * 60 + DateTime.Now.Minute) % 15 == 0)
+            // The slot just ended; at midnight, the day's first slot (columns run SD1 to SD96).
+            if ((DateTime.Now.Hour * 60 + DateTime.Now.Minute) % 15 == 0 && DateTime.Now.Hour * 60 + DateTime.Now.Minute > 0)
             {
                 sd = (DateTime.Now.Hour * 60 + DateTime.Now.Minute) / 15;
                 

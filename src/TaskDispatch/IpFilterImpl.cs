@@ -32,6 +32,7 @@ namespace BaiduHelperV2.TaskDispatch
                     var client = new ZGFirewallServiceClient();
                     byte[] ddsResult = client.GetIPCollectLst(BdHelperEncrypt.EncryptDES(UserInfo.userid.ToString()),
                         BdHelperEncrypt.EncryptDES(DateTime.Now.ToString("yyyy-MM-dd")), BdHelperEncrypt.EncryptDES("counts>" + UserInfo.IpFilter));
+                    client.Close();
                     var sResult = CommonString.ExtractString(ddsResult);
                     List<IPCollectModel> lstIPCollect = JsonConvert.DeserializeObject(sResult, typeof(List<IPCollectModel>)) as List<IPCollectModel>;
 
@@ -102,7 +103,7 @@ namespace BaiduHelperV2.TaskDispatch
             {
                 var exp = new JobExecutionException(ex)
                 {
-                    RefireImmediately = true
+                    RefireImmediately = false
                 };
                 Logs.Error(ex);
                 throw exp;

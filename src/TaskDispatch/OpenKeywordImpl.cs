@@ -81,7 +81,7 @@ namespace BaiduHelperV2.TaskDispatch
             {
                 var exp = new JobExecutionException(ex)
                 {
-                    RefireImmediately = true
+                    RefireImmediately = false
                 };
                 Logs.Error(ex);
                 throw exp;
