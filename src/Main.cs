@@ -188,10 +188,10 @@ namespace BaiduHelperV2
                                 MessageBox.Show(BaiduHelperV2.Properties.Resources.startAutoPricing, BaiduHelperV2.Properties.Resources.Tips);
                                 System.Threading.Thread.Sleep(10000);
                             }
-                            // Starting timerZntj from a worker thread is allowed here, but its
-                            // Tick still runs on the UI thread's message loop. The interval is
+                            // timerZntj is started on the UI thread: a timer started on this
+                            // thread, which has no message loop, would never tick. The interval is
                             // 10000 ms.
-                            timerZntj.Start();
+                            if (IsHandleCreated) BeginInvoke(new InvokeHandler(() => timerZntj.Start()));
                         }
 
                     }
@@ -211,10 +211,9 @@ namespace BaiduHelperV2
             string Sthm = dtt.ToString("yyyy-MM-dd HH:mm:ss");
             string strnew = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
-            // The match is on the formatted second, so the shutdown fires only if a 1000 ms tick
-            // lands in that exact second. For example, 2:30:00 matches only a tick whose clock
-            // reads 2:30:00.
-            if (Sthm == strnew)
+            // The formatted times compare in time order, so the first tick at or after the set
+            // second shuts down, even when the ticks drift past that exact second.
+            if (string.CompareOrdinal(strnew, Sthm) >= 0)
             {
                 // ToClose waits for cmd to exit. The timer is disposed after that, so no second
                 // shutdown is sent.
@@ -1248,9 +1247,10 @@ namespace BaiduHelperV2
             p.StartInfo.RedirectStandardError = true;
             p.StartInfo.CreateNoWindow = true;
             p.Start();
-            // Shutdown with -t 0 starts at once. WaitForExit returns once cmd ends, which happens
-            // when the system shuts down.
+            // Shutdown with -t 0 starts at once. Closing cmd's input ends it after the command, so
+            // WaitForExit returns even when the shutdown is refused.
             p.StandardInput.WriteLine("shutdown -s -t 0"); //执行shutdown 命令来关闭电脑并指定时间.
+            p.StandardInput.Close();
             p.WaitForExit();
         }
 

@@ -275,6 +275,52 @@ namespace BaiduHelperV2.Tests
         }
 
         [Fact]
+        public void TrackingCodeIsCopiedToTheClipboard()
+        {
+            const int userid = 94308;
+            UserInfo.userid = userid;
+            InMain(userid, (main, login) =>
+            {
+                main.BeginInvoke(new Action(() => main.Field<MetroButton>("btnSetup").PerformClick()));
+                var setup = Ui.WaitForWindow(f => f is Setup.BasicSetup);
+                string code = null;
+                setup.Do(() =>
+                {
+                    setup.Field<MetroButton>("btnCountCode").PerformClick();
+                    var panel = setup.Field<Setup.CountCodeControl>("_countCodeControl");
+                    code = panel.Field<MetroTextBox>("txtcode").Text;
+                    setup.BeginInvoke(new Action(panel.Field<MetroButton>("btnCopyCode").PerformClick));
+                });
+                Assert.Contains(userid.ToString(), code);
+                Assert.Equal("统计代码已复制到剪贴板！", Ui.CloseMessageBox());
+                Assert.Equal(code, Ui.Read(setup, Clipboard.GetText));
+            });
+        }
+
+        [Fact]
+        public void MaliciousClickProtectionTurnedOffIsSaved()
+        {
+            const int userid = 94309;
+            UserInfo.userid = userid;
+            StoreSettings(userid, s => s.IsMaliceClick = 1);
+            var window = UiThread.Show(() => new Setup.DefendClickControl());
+            try
+            {
+                window.Do(() =>
+                {
+                    window.Field<CheckBox>("cb_feydj").Checked = false;
+                    window.Field<MetroButton>("btSave").PerformClick();
+                });
+                Assert.Equal(0, Settings(userid).IsMaliceClick);
+            }
+            finally
+            {
+                if (!window.IsDisposed) Ui.Close(window);
+                ClearAccount(userid);
+            }
+        }
+
+        [Fact]
         public void CreativeAssistantWritesTheTemplatesCreativeAndAddsIt()
         {
             const int userid = 94307;

@@ -1,5 +1,6 @@
 extern alias helper;
 using System.Linq;
+using System.Windows.Forms;
 using MetroFramework.Controls;
 using Xunit;
 using HelperServiceImpl = helper::HelperService.HelperServiceImpl;
@@ -15,23 +16,8 @@ namespace BaiduHelperV2.Tests
         [Fact]
         public void FeedbackIsSentToTheMakerOnlyWithAType()
         {
-            var untyped = UiThread.Show(() => new Suggestions.Suggestions());
-            untyped.Do(() =>
-            {
-                untyped.Field<MetroTextBox>("mtxtTitle").Text = "没有选类型";
-                untyped.Field<MetroTextBox>("mtxtMessage").Text = "希望调价间隔可以更短";
-                untyped.Field<MetroTextBox>("mtxtContactMethod").Text = "13800000000";
-                untyped.Field<MetroButton>("mbtnSendOut").PerformClick();
-            });
-            var form = UiThread.Show(() => new Suggestions.Suggestions());
-            form.Do(() =>
-            {
-                form.Field<MetroTextBox>("mtxtTitle").Text = "调价太慢";
-                form.Field<MetroComboBox>("mcbType").SelectedIndex = 1;
-                form.Field<MetroTextBox>("mtxtMessage").Text = "希望调价间隔可以更短";
-                form.Field<MetroTextBox>("mtxtContactMethod").Text = "13800000000";
-                form.Field<MetroButton>("mbtnSendOut").PerformClick();
-            });
+            var untyped = Send("没有选类型", null);
+            var form = Send("调价太慢", 1);
             UiThread.WaitFor(() => HelperServiceImpl.Feedback.Any(f => f.title == "调价太慢"), "the feedback");
             var sent = HelperServiceImpl.Feedback.Single(f => f.title == "调价太慢");
             Assert.Equal("希望调价间隔可以更短", sent.content);
@@ -42,6 +28,36 @@ namespace BaiduHelperV2.Tests
             System.Threading.Thread.Sleep(2000);
             Assert.DoesNotContain(HelperServiceImpl.Feedback, f => f.title == "没有选类型");
             untyped.Do(untyped.Close);
+
+            // With the service out of reach the user is told, and the entry stays for another try.
+            helper::HelperService.Program.Stop();
+            Form unsent = null;
+            try
+            {
+                unsent = Send("服务不通", 1);
+                Assert.Equal("网络异常，请检查网络连接后重试！", Ui.CloseMessageBox());
+                Assert.Equal("服务不通", Ui.Read(unsent, () => unsent.Field<MetroTextBox>("mtxtTitle").Text));
+            }
+            finally
+            {
+                helper::HelperService.Program.Start("http://127.0.0.1:18081/", "");
+                unsent?.Do(unsent.Close);
+            }
+        }
+
+        /// <summary>Opens the feedback window, fills it in (with the type at that index, if any) and sends it.</summary>
+        private static Form Send(string title, int? type)
+        {
+            var form = UiThread.Show(() => new Suggestions.Suggestions());
+            form.Do(() =>
+            {
+                form.Field<MetroTextBox>("mtxtTitle").Text = title;
+                if (type != null) form.Field<MetroComboBox>("mcbType").SelectedIndex = type.Value;
+                form.Field<MetroTextBox>("mtxtMessage").Text = "希望调价间隔可以更短";
+                form.Field<MetroTextBox>("mtxtContactMethod").Text = "13800000000";
+                form.Field<MetroButton>("mbtnSendOut").PerformClick();
+            });
+            return form;
         }
     }
 }

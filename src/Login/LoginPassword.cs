@@ -64,7 +64,13 @@ namespace BaiduHelperV2.Login
             this.ba = _ba;
             this.bl = _bl;
             //让设置在子线程执行，以确保页面先生成完成后，再初始化里面的控件值和内容
-            new Thread(new ThreadStart(() => { bs.InItFrom(); pbVerificationCode.Image = bs.DownLoadImg(); })).Start();
+            // The thread starts once the window exists and hands the captcha to the UI thread.
+            this.Load += (s, e) => new Thread(new ThreadStart(() =>
+            {
+                bs.InItFrom();
+                var image = bs.DownLoadImg();
+                if (IsHandleCreated) BeginInvoke(new InvokeHandler(() => pbVerificationCode.Image = image));
+            })).Start();
             this.mtxtUserName.Text = this.ba.Bdaccount;
             this.pbVerificationCode.Click += pbVerificationCode_Click;
             this.mbtnCancel.Click += mbtnCancel_Click;
@@ -121,9 +127,11 @@ namespace BaiduHelperV2.Login
                     }
                     else
                     {
+                        // The text boxes are read here, on the UI thread.
+                        string password = this.mtxtPassword.Text, code = this.mtxtVerificationCode.Text;
                         this.runing = new Thread(new ThreadStart(() =>
                         {
-                            if (string.IsNullOrEmpty(this.mtxtPassword.Text) || string.IsNullOrEmpty(this.mtxtVerificationCode.Text))
+                            if (string.IsNullOrEmpty(password) || string.IsNullOrEmpty(code))
                             {
                                 Invoke(new InvokeHandler(() => { this.mbtnLogin.Text = "登录"; this.mbtnLogin.Enabled = true; }));
                                 return;
@@ -132,7 +140,7 @@ namespace BaiduHelperV2.Login
                                 return;
                             //不要忘记了填写验证码
                             str = this.bs.Login(this.ba.Bdaccount,
-                    BdHelperEncrypt.DecryptDES(BdHelperEncrypt.EncryptDES(this.mtxtPassword.Text)), this.mtxtVerificationCode.Text.Trim());
+                    BdHelperEncrypt.DecryptDES(BdHelperEncrypt.EncryptDES(password)), code.Trim());
 
                             Invoke(new InvokeHandler(() =>
                             {
@@ -153,6 +161,8 @@ namespace BaiduHelperV2.Login
                     Logger.Error(ex);
                     MessageBox.Show(Resources.contact, Resources.Tips);
                     this.pbVerificationCode_Click(s, e);
+                    this.mbtnLogin.Text = "登录";
+                    this.mbtnLogin.Enabled = true;
                 }
 
             };

@@ -35,6 +35,8 @@ namespace BaiduHelperV2.Login
             else
             {
                 MessageBox.Show(Properties.Resources.error,Resources.Tips);
+                // The closed handler below is not attached yet, so the login's captcha is renewed here.
+                new Thread(() => bl.lbCode_Click(this, EventArgs.Empty)).Start();
                 this.Close();
                 return;
             }
@@ -66,6 +68,8 @@ namespace BaiduHelperV2.Login
 
 
                 strret = bs.PwdProtection(intsecretId, mtxtAnswer.Text.Trim()); 
+                // A window closed meanwhile has nothing left to update.
+                if (IsDisposed) return;
                 this.BeginInvoke((ThreadStart)(() =>
                 {
                     // A reply of "0" means the answer was accepted. Any other reply is shown to

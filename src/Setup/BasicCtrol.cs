@@ -26,8 +26,8 @@ namespace BaiduHelperV2.Setup
             // new state. Ss is looked up at each click, so the write goes to the object confirm saves.
             cbMiniright.Click += (s, e) => { BasicSetup.Ss.Miniright = cbMiniright.Checked ? 1 : 0; };
             cbStyleenable.Click += (s, e) => { BasicSetup.Ss.Styleenable = cbStyleenable.Checked ? 1 : 0; };
-            // BasicSetup builds this panel before its worker thread has loaded the user's row into
-            // Ss, and then replaces Ss; the timer shows the loaded row once it is there. It stops
+            // BasicSetup builds this panel before it has loaded the user's row into Ss, and then
+            // replaces Ss; the timer shows the loaded row once it is there. It stops
             // then, or when the settings dialog closes.
             timerLoad.Tick += (s, e) =>
             {

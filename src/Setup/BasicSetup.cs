@@ -40,8 +40,8 @@ namespace BaiduHelperV2.Setup
         private MetroButton btnPrice;
         private MetroButton btnStatic;
         /// <summary>
-        /// Shared across dialogs. The background load in the constructor replaces this reference,
-        /// and confirm saves whatever it points to at that moment.
+        /// Shared across dialogs. The load in the constructor replaces this reference, and confirm
+        /// saves whatever it points to at that moment.
         /// </summary>
         public static SystemSetting Ss = new SystemSetting();
         private Main main;
@@ -58,11 +58,8 @@ namespace BaiduHelperV2.Setup
             this.btncancel.Click += new EventHandler(this.btncancel_Click);
             this.btnconfirm.Click += new EventHandler(this.btnconfirm_Click);
             this.main = _m;
-            // The load runs off the UI thread and nothing waits for it, so a quick confirm can
-            // save the previous or default object instead of the one just loaded.
-            new Thread(delegate () {
-                this.SelSystemSetting();
-            }).Start();
+            // The user's row is loaded before the dialog shows, so every edit and confirm work on it.
+            this.SelSystemSetting();
             this.btnCountCode.Click += delegate (object s, EventArgs e)
             {
                 try

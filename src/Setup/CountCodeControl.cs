@@ -30,22 +30,20 @@ namespace BaiduHelperV2.Setup {
 		}
 		this.btnCopyCode.Click += delegate(object s, System.EventArgs e) {
 			try {
-				System.Threading.Thread thread = new System.Threading.Thread(() => {
-					System.Windows.Clipboard.SetDataObject(this.txtcode.Text, true);
-				});
-				// Clipboard access needs a single-threaded apartment thread, and passing true
-				// keeps the text on the clipboard after that thread ends.
-				thread.SetApartmentState(System.Threading.ApartmentState.STA);
-				thread.Start();
+				// Clipboard access needs a single-threaded apartment thread, which the UI thread
+				// is, and passing true keeps the text on the clipboard after the program ends.
+				// Success is reported only after the copy; a failure is logged.
+				System.Windows.Forms.Clipboard.SetDataObject(this.txtcode.Text, true);
 				System.Windows.Forms.MessageBox.Show(BaiduHelperV2.Properties.Resources.CopySuccess, BaiduHelperV2.Properties.Resources.Tips);
 			} catch (System.Exception ex) {
 				this._log.Error(ex);
 			}
 		};
 		this.btnCodeRaiders.Click += delegate(object s, System.EventArgs e) {
-			BaiduHelperV2.Setup.CodeRaiders codeRaiders = new BaiduHelperV2.Setup.CodeRaiders();
-			// Opens the installation guide modally, blocking this panel until it closes.
-			codeRaiders.ShowDialog();
+			using (BaiduHelperV2.Setup.CodeRaiders codeRaiders = new BaiduHelperV2.Setup.CodeRaiders()) {
+				// Opens the installation guide modally, blocking this panel until it closes.
+				codeRaiders.ShowDialog();
+			}
 		};
 	}
 

@@ -31,8 +31,8 @@ namespace BaiduHelperV2.Setup
                         cbppms.Text = Ss.Pattern;
                     }
                     // NumericUpDown.Value throws outside Minimum..Maximum (0–100 unless set). A
-                    // stored value like 150 would jump to the catch, and none of the handlers
-                    // below would be attached.
+                    // stored value like 150 is logged by the catch below, and the handlers are
+                    // attached all the same.
                     nudstar.Value = Ss.Startdate;
                     nudclick.Value = Ss.ClickCount;
                     if (!string.IsNullOrEmpty(Ss.RemindEmail))
@@ -43,6 +43,13 @@ namespace BaiduHelperV2.Setup
                     cb_feydj.Checked = Ss.IsMaliceClick == 1;
 
                 }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            try
+            {
                 //初始化事件
                 cbppms.SelectedIndexChanged += cbppms_SelectedIndexChanged;
                 // Handlers are attached only after the controls are filled, so loading the values
@@ -57,7 +64,7 @@ namespace BaiduHelperV2.Setup
                 btClose.Click += btClose_Click;
                 //窗口初始化
                 mpl.Enabled = cb_feydj.Checked;
-                // Save is enabled only while protection is checked.
+                // Save starts enabled only while protection is checked; toggling it enables Save.
                 btSave.Enabled = cb_feydj.Checked;
 
             }
@@ -110,13 +117,13 @@ namespace BaiduHelperV2.Setup
         {
             Ss.IsMaliceClick = (cb_feydj.Checked) ? 1 : 0;
             mpl.Enabled = cb_feydj.Checked;
-            btSave.Enabled = cb_feydj.Checked;
+            // Turning protection off is a change to save too.
+            btSave.Enabled = true;
         }
 
         private void tbemail_Leave(object sender, EventArgs e)
         {
-            // Clearing the text here fires TextChanged with empty text, which leaves RemindEmail
-            // as it was.
+            // Clearing the text here fires TextChanged with empty text, which clears RemindEmail.
             tbemail.Text = (IsEmail(tbemail.Text)) ? tbemail.Text : "";
 
         }
@@ -129,10 +136,7 @@ namespace BaiduHelperV2.Setup
 
         private void tbemail_TextChanged(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(tbemail.Text))
-            {
-                Ss.RemindEmail = (IsEmail(tbemail.Text)) ? tbemail.Text : "";
-            }
+            Ss.RemindEmail = (IsEmail(tbemail.Text)) ? tbemail.Text : "";
 
         }
 

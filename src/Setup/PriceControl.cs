@@ -37,8 +37,8 @@ namespace BaiduHelperV2.Setup {
 		public PriceControl() {
 			InitializeComponent();
 
-			// Any failure is only logged. Every step after it, including handler wiring, is
-			// skipped.
+			// A failure while the saved values are shown is only logged; the rest of the values
+			// are skipped, and the handlers are attached all the same.
 			try {
 				//Note 设置计划任务添加默认当前日期
 				DateStar.Text = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -52,7 +52,7 @@ namespace BaiduHelperV2.Setup {
 					DateEnd.Value = Convert.ToDateTime(BasicSetup.Ss.Endtime);
 					rbxhcs.Checked = BasicSetup.Ss.IsCycleFrequency == 1;
 					// NumericUpDown accepts only 0 to 100 here. A stored value outside that range
-					// throws, and the catch then skips the rest of loading.
+					// throws, and the catch then skips the rest of the values.
 					nudcs.Value = BasicSetup.Ss.CycleFrequency;
 					cbtqjs.Checked = BasicSetup.Ss.AutoAdvanceend == 1;
 					cbzdgj.Checked = BasicSetup.Ss.IsautoShutdown == 1;
@@ -73,6 +73,10 @@ namespace BaiduHelperV2.Setup {
 					}
 					cbbzctqgj.Checked = BasicSetup.Ss.IsAdvanceShutdown == 1;
 				}
+			} catch (Exception ex) {
+				Logger.Error(ex);
+			}
+			try {
 
 				// Enabling is applied by hand once here, since the handlers that normally do it
 				// are not attached yet.

@@ -25,14 +25,16 @@ namespace BaiduHelperV2.Suggestions
                 try
                 {
                     // The send runs on a background thread so the service call does not block the
-                    // window while it connects and uploads.
+                    // window while it connects and uploads. The text boxes are read here, on the UI
+                    // thread.
+                    string title = mtxtTitle.Text, message = mtxtMessage.Text, contact = mtxtContactMethod.Text, qq = txtqq.Text;
                     new System.Threading.Thread(() =>
                     {
                         BaiduHelper.Models.OpinionFeedback opinion = new BaiduHelper.Models.OpinionFeedback();
 
                         // An empty title, type, message or contact phone ends the send quietly with
                         // no prompt; the QQ number and the image are optional.
-                        if (string.IsNullOrWhiteSpace(mtxtTitle.Text))
+                        if (string.IsNullOrWhiteSpace(title))
                         {
                             return;
                         }
@@ -50,19 +52,19 @@ namespace BaiduHelperV2.Suggestions
                         {
                             return;
                         }
-                        if (string.IsNullOrWhiteSpace(mtxtMessage.Text))
+                        if (string.IsNullOrWhiteSpace(message))
                         {
                             return;
                         }
-                        if (string.IsNullOrWhiteSpace(mtxtContactMethod.Text))
+                        if (string.IsNullOrWhiteSpace(contact))
                         {
                             return;
                         }
-                        opinion.title = mtxtTitle.Text;
+                        opinion.title = title;
                         opinion.picurl = _stream;
-                        opinion.content = mtxtMessage.Text;
-                        opinion.QQ = txtqq.Text;
-                        opinion.Contact = mtxtContactMethod.Text;
+                        opinion.content = message;
+                        opinion.QQ = qq;
+                        opinion.Contact = contact;
 
                         // The entry is serialized to JSON and then compressed, so the service
                         // receives only the compressed string.
@@ -72,10 +74,21 @@ namespace BaiduHelperV2.Suggestions
                          * 
                          * 维护服务 
                          */
-                        var Client = new BaiduHelperV2.BaiduHelperService.BaiduHelperServiceClient();
-                        Client.Open();
-                        Client.InsertFeedBook(jsoncompress);
-                        Client.Close();
+                        // A failed send is told to the user, and the entry stays in the window for
+                        // another try.
+                        try
+                        {
+                            var Client = new BaiduHelperV2.BaiduHelperService.BaiduHelperServiceClient();
+                            Client.Open();
+                            Client.InsertFeedBook(jsoncompress);
+                            Client.Close();
+                        }
+                        catch (Exception ex)
+                        {
+                            _log.Error("mbtnSendOut", ex);
+                            this.BeginInvoke(new Action(() => MessageBox.Show(Properties.Resources.networkerror, Properties.Resources.Tips)));
+                            return;
+                        }
                         // BeginInvoke queues the reset on the UI thread; the fields are cleared
                         // and the form disposed before the thanks box is shown.
                         this.BeginInvoke(new Action(() =>
@@ -110,7 +123,7 @@ namespace BaiduHelperV2.Suggestions
                           openFileDialog1.FilterIndex = 2;
                           if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                           {
-                              FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open);
+                              FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
                               // The whole file is loaded into memory and sent as picurl with the
                               // next entry; a successful send sets it back to null.
                               _stream = new byte[fs.Length];
