@@ -398,8 +398,8 @@ namespace BaiduHelperV2.SmartPricing
         private bool IsUserInfoUrl(string url) {
             bool flag = false;
             if (!string.IsNullOrEmpty(UserInfo.siteurl)) {
-                var u1 = UrlSub(UserInfo.siteurl.Replace("http://", ""));
-                url = UrlSub(url.ToLower().Replace("http://", ""));
+                var u1 = UrlSub(UserInfo.siteurl.Replace("https://", "").Replace("http://", ""));
+                url = UrlSub(url.ToLower().Replace("https://", "").Replace("http://", ""));
                 if (u1 == url) {
                     flag = true;
                 } else {

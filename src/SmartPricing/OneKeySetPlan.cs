@@ -167,10 +167,11 @@ namespace BaiduHelperV2.SmartPricing
             }
             catch (Exception ex)
             {
+                // A price that can't be read, or a failed save, keeps the dialog open.
                 Logger.Error(ex);
+                MessageBox.Show(Resources.savefail, Resources.Tips);
+                return;
             }
-            // This is reached even when parsing or saving threw, because the catch only logs. The
-            // empty-price check above is the only path that keeps the dialog open.
             this.Close();
             new System.Threading.Thread(() =>
                 {

@@ -300,8 +300,8 @@ namespace BaiduHelperV2.SmartPricing
                 {
                     // The total is counted by user, date window and keyword (an empty one matches
                     // every word). It sets countpage, which the paging buttons and the page
-                    // spinner's upper limit rely on.
-                    countpage = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
+                    // spinner's upper limit rely on; it only ever holds a page count.
+                    int rows = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
                         //转换时间    
                         Where.GreaterOrEqual("justtime", stardt),
                         Where.LessOrEqual("justtime",
@@ -310,7 +310,7 @@ namespace BaiduHelperV2.SmartPricing
                         .Count();
 
                     //计算总页数
-                    countpage = countpage%100 == 0 ? countpage/100 : (countpage/100) + 1;
+                    countpage = rows%100 == 0 ? rows/100 : (rows/100) + 1;
                     if (string.IsNullOrEmpty(tbKeywords.Text))
                     {
                         ahl = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),

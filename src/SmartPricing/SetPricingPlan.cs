@@ -289,11 +289,13 @@ namespace BaiduHelperV2.SmartPricing
                                     // Filtering by Userid limits the update to the current user's
                                     // rows. An id with no matching row is skipped without an
                                     // error.
-                                    var cmd = new SQLiteCommand("update WordInfo set ProgramId=@ProgramId,Updatetime = datetime('now', 'localtime') where Userid=@Userid and winfoid=@winfoid", DbTransaction.Conn);
-                                    cmd.Parameters.AddWithValue("@ProgramId", programId);
-                                    cmd.Parameters.AddWithValue("@Userid", UserInfo.userid);
-                                    cmd.Parameters.AddWithValue("@winfoid", wid);
-                                    cmd.ExecuteNonQuery();
+                                    using (var cmd = new SQLiteCommand("update WordInfo set ProgramId=@ProgramId,Updatetime = datetime('now', 'localtime') where Userid=@Userid and winfoid=@winfoid", DbTransaction.Conn))
+                                    {
+                                        cmd.Parameters.AddWithValue("@ProgramId", programId);
+                                        cmd.Parameters.AddWithValue("@Userid", UserInfo.userid);
+                                        cmd.Parameters.AddWithValue("@winfoid", wid);
+                                        cmd.ExecuteNonQuery();
+                                    }
                                 }
                                 st.Commit();
                             }

@@ -90,7 +90,7 @@ namespace BaiduHelperV2.SmartPricing
             try
             {
                 //将网址改成域名格式,并去掉www.
-                UserInfo.siteurl = UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
+                UserInfo.siteurl = UserInfo.siteurl.Replace("https://", "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
                 // A null Balance never blocks the start; only a known balance of zero or below
                 // does.
                 if (UserInfo.Balance <= 0 && UserInfo.Balance != null)
@@ -431,7 +431,7 @@ namespace BaiduHelperV2.SmartPricing
                 // made a bare domain; the own-site test in SmartPricing needs that form.
                 if (!string.IsNullOrEmpty(UserInfo.siteurl))
                 {
-                    UserInfo.siteurl = UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
+                    UserInfo.siteurl = UserInfo.siteurl.Replace("https://", "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
                 }
                 recycleCount = 0;
                 isReturn = false;

@@ -68,13 +68,10 @@ namespace BaiduHelperV2.SmartPricing
                                 }
                                 else
                                 {
-                                    // After stepping back from index 0, i is put back to 0 so that
-                                    // list[i] in the checks below still points at a real element
-                                    // in this same pass.
-                                    if (length > 0 && i < 0)
-                                    {
-                                        i = 0;
-                                    }
+                                    // The for-loop increment lands on the word that slid into this
+                                    // slot; the checks below are not run for the word before it with
+                                    // this word's data.
+                                    continue;
                                 }
                             }
                         }
@@ -124,10 +121,7 @@ namespace BaiduHelperV2.SmartPricing
                                 }
                                 else
                                 {
-                                    if (length > 0 && i < 0)
-                                    {
-                                        i = 0;
-                                    }
+                                    continue;
                                 }
                             }
                         }
@@ -153,10 +147,7 @@ namespace BaiduHelperV2.SmartPricing
                                 }
                                 else
                                 {
-                                    if (length > 0 && i < 0)
-                                    {
-                                        i = 0;
-                                    }
+                                    continue;
                                 }
                             }
                         }
@@ -202,10 +193,7 @@ namespace BaiduHelperV2.SmartPricing
                                 }
                                 else
                                 {
-                                    if (length > 0 && i < 0)
-                                    {
-                                        i = 0;
-                                    }
+                                    continue;
                                 }
                             }
                         }
@@ -253,10 +241,7 @@ namespace BaiduHelperV2.SmartPricing
                                 }
                                 else
                                 {
-                                    if (length > 0 && i < 0)
-                                    {
-                                        i = 0;
-                                    }
+                                    continue;
                                 }
                             }
                         }
@@ -283,10 +268,7 @@ namespace BaiduHelperV2.SmartPricing
                                 }
                                 else
                                 {
-                                    if (length > 0 && i < 0)
-                                    {
-                                        i = 0;
-                                    }
+                                    continue;
                                 }
                             }
                         }
@@ -386,14 +368,20 @@ namespace BaiduHelperV2.SmartPricing
                                             }
                                             continue;
                                         }
+                                        // As above: the next word is the one that slid into this slot,
+                                        // and after the pass's last word the next round starts.
+                                        if (i == length - 1)
+                                        {
+                                            CyclePricing(spu, ref length, ref i);
+                                        }
+                                        continue;
                                     }
                                 }
                             }
                             else
                             {
-                                // Here the plan region is tested with a substring match against
-                                // wregion, not against a split list.
-                                if (!planInfo.wregion.Contains(strRegion))
+                                // The region must be one of the plan's comma-separated regions.
+                                if (!planInfo.wregion.Replace("，", ",").Split(',').Contains(strRegion))
                                 {
                                     strPlandId += list[i].planid + ",";
 
@@ -422,6 +410,11 @@ namespace BaiduHelperV2.SmartPricing
                                         }
                                         continue;
                                     }
+                                    if (i == length - 1)
+                                    {
+                                        CyclePricing(spu, ref length, ref i);
+                                    }
+                                    continue;
                                 }
                             }
                         }
@@ -452,7 +445,10 @@ namespace BaiduHelperV2.SmartPricing
 
                             if (length > 0)
                             {
-                                if (i >= 0) i--;
+                                if (i == length - 1)
+                                {
+                                    CyclePricing(spu, ref length, ref i);
+                                }
                                 continue;
                             }
                         }
@@ -563,10 +559,10 @@ namespace BaiduHelperV2.SmartPricing
                     }
                     catch (Exception ex)
                     {
-                        // A failure on one word is logged and the loop moves on, so one bad word
-                        // does not stop the round.
+                        // A failure on one word is logged and the loop moves on through the word's
+                        // last steps below, which start the next round after the pass's last
+                        // word, so one bad word does not stop the round.
                         Logger.Error(ex);
-                        continue;
                     }
 
                     // Once isReturn is set, the start button is reset on the UI thread and the run
@@ -700,7 +696,8 @@ namespace BaiduHelperV2.SmartPricing
                 var strSite = ip.First();
                 // The first region whose name appears in the first IP/address string is taken, and
                 // its ID is used as the region code.
-                strLocalRegion = strRegion = RegionInfo.GetRegion().FirstOrDefault(t => strSite.Contains(t.RegionName)).ID.ToString();
+                // An address naming no known region gives "", which the ranking query sends as "0".
+                strLocalRegion = strRegion = RegionInfo.GetRegion().FirstOrDefault(t => strSite.Contains(t.RegionName))?.ID.ToString() ?? "";
             }
             else
             {

@@ -222,7 +222,7 @@ namespace BaiduHelperV2.SmartPricing
                 var existPath = File.Exists(path);
                 if (existPath)
                 {
-                    System.Diagnostics.Process.Start("IExplore.exe", path);
+                    System.Diagnostics.Process.Start("IExplore.exe", "\"" + path + "\"");
                 }
             }
             else
@@ -527,9 +527,8 @@ namespace BaiduHelperV2.SmartPricing
 
                 Thread t1 = new Thread(threadStart);
                 t1.Start();
-                // This line marks the calling UI thread as a background thread, not t1, which
-                // stays a foreground thread.
-                Thread.CurrentThread.IsBackground = true;
+                // The load does not keep the program running once its windows have closed.
+                t1.IsBackground = true;
                 this.mbtnStop.Enabled = false;
             }
             catch (Exception ex)
@@ -764,7 +763,7 @@ namespace BaiduHelperV2.SmartPricing
                     {
                         try
                         {
-                            System.Diagnostics.Process.Start("IExplore.exe", path);
+                            System.Diagnostics.Process.Start("IExplore.exe", "\"" + path + "\"");
                         }
                         catch (Exception ex)
                         {
