@@ -351,10 +351,13 @@ namespace BaiduHelperV2.Tests
                     add.Field<MetroComboBox>("cbplan").SelectedValue = "1002";
                     add.Field<MetroComboBox>("cbunit").SelectedValue = "2003";
                     add.Field<MetroTextBox>("txturl").Text = "http://www.example-flowers.com/cakes.html";
+                    add.Field<MetroTextBox>("txtmiurl").Text = "http://m.example-flowers.com/cakes.html";
+                    add.Field<MetroTextBox>("txtmshowurl").Text = "m.example-flowers.com";
                     add.Field<MetroButton>("btnOK").PerformClick();
                 });
                 UiThread.WaitFor(() => !Ui.OpenForms().Contains(add), "the creative to be added");
-                Assert.True(AdPlatform.Read(p => p.Ideas.Any(i => i.UnitId == 2003 && i.Title == "{关键词}{生日蛋糕}-当天送达" && i.Desc1 == "{关键词}{生日蛋糕}，当天送达，新鲜现做。欢迎来电咨询！")));
+                Assert.True(AdPlatform.Read(p => p.Ideas.Any(i => i.UnitId == 2003 && i.Title == "{关键词}{生日蛋糕}-当天送达" && i.Desc1 == "{关键词}{生日蛋糕}，当天送达，新鲜现做。欢迎来电咨询！"
+                    && i.Miurl == "http://m.example-flowers.com/cakes.html")));
                 // Kept locally too, so the 创意 tab lists it after the next login.
                 using (var ta = TableAdapter<IdeaInfo>.Open())
                 {

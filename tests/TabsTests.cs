@@ -95,9 +95,42 @@ namespace BaiduHelperV2.Tests
         }
 
         [Fact]
+        public void PlanEditThePlatformRefusesKeepsItsDialogOpen()
+        {
+            Ui.EnsureLoggedIn();
+            var plan = Spider.GetListPlanInfo()[0];
+            var dialog = UiThread.Show(() => new EditPlanInfo(plan));
+            try
+            {
+                // A budget that is not a number, then a name of blanks, which the platform refuses.
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    dialog.Field<MetroTextBox>("mtxtprice").Text = ".";
+                    dialog.Field<MetroButton>("btnOK").PerformClick();
+                }));
+                Assert.Equal("每日预算不能低于50元！", Ui.CloseMessageBox());
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    dialog.Field<MetroTextBox>("mtxtprice").Text = "";
+                    dialog.Field<MetroTextBox>("planname").Text = "  ";
+                    dialog.Field<MetroButton>("btnOK").PerformClick();
+                }));
+                Assert.Equal("修改推广计划失败，请稍后重试！", Ui.CloseMessageBox());
+                Assert.Contains(dialog, Ui.OpenForms());
+                Assert.Equal(plan.planname, AdPlatform.Read(p => p.Plan(plan.planid).Name));
+            }
+            finally
+            {
+                Ui.CloseMessageBoxes();
+                if (!dialog.IsDisposed) Ui.Close(dialog);
+            }
+        }
+
+        [Fact]
         public void UnitTabListsTheUsersUnits()
         {
             const int userid = 94202;
+            string name = "测试单元" + DateTime.Now.Ticks % 100000;
             UserInfo.userid = userid;
             Ui.EnsureLoggedIn();
             var units = Spider.GetListUnitInfo();
@@ -118,6 +151,27 @@ namespace BaiduHelperV2.Tests
                 form.Do(tab.BindUnit);
                 Assert.Equal("当前共有【" + units.Count + "】个推广单元", Ui.Read(form, () => tab.mlabUnitCount.Text));
                 Ui.AssertListed(units.Select(u => u.unitid), UnitShow.listunit, u => u.unitid, u => u.unitstat);
+
+                // A unit added in its dialog is listed, even when the dialog was closed before the
+                // platform answered.
+                var plans = Spider.GetListPlanInfo();
+                plans.ForEach(p => p.userid = userid);
+                using (var ta = TableAdapter<PlanInfo>.Open()) ta.InsertBatch(plans);
+                form.BeginInvoke(new Action(tab.Field<MetroButton>("mbtnAdd").PerformClick));
+                var add = Ui.WaitForWindow(f => f is AddUnit);
+                AdPlatform.Read(p =>
+                {
+                    add.Do(() =>
+                    {
+                        add.Field<ComboBox>("cbplan").SelectedValue = "1001";
+                        add.Field<TextBox>("txtunitName").Text = name;
+                        add.Field<TextBox>("txtunitbid").Text = "1.50";
+                        add.Field<Button>("btnOk").PerformClick();
+                    });
+                    Ui.Close(add);
+                    return 0;
+                });
+                UiThread.WaitFor(() => Ui.Read(form, () => UnitShow.listunit.Any(u => u.unitname == name)), "the new unit");
             }
             finally
             {
@@ -128,6 +182,8 @@ namespace BaiduHelperV2.Tests
                     ta.Delete(Where.Equal("userid", userid));
                     ta.Delete(Where.Equal("userid", userid + 90));
                 }
+                using (var ta = TableAdapter<PlanInfo>.Open()) ta.Delete(Where.Equal("userid", userid));
+                AdPlatform.Read(p => p.Units.RemoveAll(u => u.Name == name));
             }
         }
 
@@ -245,9 +301,27 @@ namespace BaiduHelperV2.Tests
                 Assert.Equal("当前共有【" + sublinks.Count + "】个附加创意", Ui.Read(form, () => tab.mlabCount.Text));
                 Assert.Equal("False", Ui.Read(form, () => tab.lbts.Visible.ToString()));
                 Ui.AssertListed(sublinks.Select(s => s.Creativeid), AdditionalCreativeUC.listsublink, s => s.Creativeid, s => s.Stat);
+
+                // With the platform out of reach, a delete and a pause fail: the user is told, the
+                // buttons take clicks again and the list keeps its rows.
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+                form.Do(() => tab.Field<DataGridView>("dgvAdditionalCreative").Rows[0].Cells["ck"].Value = true);
+                form.BeginInvoke(new Action(tab.Field<MetroButton>("mbtnDelete").PerformClick));
+                SmartPricingTests.AnswerMessageBox(form, DialogResult.Yes);
+                Assert.Equal("网络异常，请检查网络连接后重试！", Ui.CloseMessageBox());
+                UiThread.WaitFor(() => Ui.Read(form, () => tab.Field<MetroButton>("mbtnDelete").Enabled), "the buttons");
+                form.BeginInvoke(new Action(tab.Field<MetroButton>("mbtnIsEnable").PerformClick));
+                // The confirmation shows on the worker's thread.
+                var confirm = Ui.WaitForMessageBox();
+                confirm.Invoke(new Action(() => confirm.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick()));
+                Assert.Equal("该附加创意已不存在（可能已在推广后台被删除）！", Ui.CloseMessageBox());
+                UiThread.WaitFor(() => Ui.Read(form, () => tab.Field<MetroButton>("mbtnIsEnable").Enabled), "the buttons");
+                Assert.Equal(sublinks.Count, AdditionalCreativeUC.listsublink.Count);
             }
             finally
             {
+                Ui.CloseMessageBoxes();
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:18080");
                 form.Do(form.Close);
                 Ui.ClearTabLists();
                 using (var ta = TableAdapter<Sublink>.Open()) ta.Delete(Where.Equal("Userid", userid));

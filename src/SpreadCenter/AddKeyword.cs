@@ -308,10 +308,13 @@ namespace BaiduHelperV2.SpreadCenter
                     {
 
                         Logger.Error("btnOK_Click", ex);
-                        this.Invoke(new InvokeHandler(() =>
+                        if (this.IsHandleCreated)
                         {
-                            this.metroPanel1.Enabled = true;
-                        }));
+                            this.Invoke(new InvokeHandler(() =>
+                            {
+                                this.metroPanel1.Enabled = true;
+                            }));
+                        }
                         MessageBox.Show(Properties.Resources.addWordFail, Properties.Resources.Tips);
                     }
                 });

@@ -351,7 +351,7 @@ namespace BaiduHelperV2.SpreadCenter
                                         }));
                                     }
 
-                                    else if (!String.IsNullOrEmpty(dsm.errorCode.ToString()) && dsm.status == "400")
+                                    else if (!String.IsNullOrEmpty(Convert.ToString(dsm.errorCode)) && dsm.status == "400")
                                     {
                                         InvokeHandler ihtishi = null;
                                         // The error text is split at the "detail" object and at
@@ -521,7 +521,7 @@ namespace BaiduHelperV2.SpreadCenter
                                         }));
                                         return;
                                     }
-                                    else if (!String.IsNullOrEmpty(dsm.errorCode.ToString()) && dsm.status == "400")
+                                    else if (!String.IsNullOrEmpty(Convert.ToString(dsm.errorCode)) && dsm.status == "400")
                                     {
                                         this.Invoke(new InvokeHandler(delegate()
                                         {
@@ -944,6 +944,8 @@ namespace BaiduHelperV2.SpreadCenter
                     //获取子链列表
                     var tivemodel = bs.GetTiveIdeaList();
                     var skList = new List<Sublink>();
+                    // A failed request leaves the stored creatives as they are.
+                    if (tivemodel == null || tivemodel.data == null) return;
                     ta.Delete(Where.Equal("Userid", Common.UserInfo.userid));
                     if (tivemodel != null)
                     {

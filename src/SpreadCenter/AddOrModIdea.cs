@@ -563,6 +563,12 @@ namespace BaiduHelperV2.SpreadCenter
                         catch (Exception ex)
                         {
                             Logger.Error("btnOK_Click", ex);
+                            if (!isClose)
+                                Invoke(new InvokeHandler(() =>
+                                {
+                                    btnOK.Text = idea == null ? "确定" : "修改";
+                                    btnOK.Enabled = true;
+                                }));
                         }
                     }));
                     tr.Start();
@@ -706,9 +712,9 @@ namespace BaiduHelperV2.SpreadCenter
                         lbmurl.Visible = true;
                         return false;
                     }
-                    // The mobile links are reduced to their site part before the domain
-                    // comparison. The desktop links are passed to IsUserInfoUrl whole.
-                    muurl = UrlSub(txtmiurl.Text);
+                    // The mobile links are reduced to their site part, scheme dropped, before the
+                    // domain comparison. The desktop links are passed to IsUserInfoUrl whole.
+                    muurl = UrlSub(txtmiurl.Text.ToLower().Replace("https://", "").Replace("http://", ""));
                     if (!string.IsNullOrEmpty(UserInfo.siteurl))
                     {
                         if (!IsUserInfoUrl(muurl))
@@ -736,7 +742,7 @@ namespace BaiduHelperV2.SpreadCenter
                         lbmsurl.Visible = true;
                         return false;
                     }
-                    msurl = UrlSub(txtmshowurl.Text);
+                    msurl = UrlSub(txtmshowurl.Text.ToLower().Replace("https://", "").Replace("http://", ""));
                     if (!string.IsNullOrEmpty(UserInfo.siteurl))
                     {
                         if (!IsUserInfoUrl(msurl))
@@ -983,8 +989,8 @@ namespace BaiduHelperV2.SpreadCenter
             if (!string.IsNullOrEmpty(UserInfo.siteurl))
             {
 
-                string userInfoUrl = UrlSub(UserInfo.siteurl.Replace("http://", ""));
-                url = UrlSub(url.ToLower().Replace("http://", ""));
+                string userInfoUrl = UrlSub(UserInfo.siteurl.Replace("https://", "").Replace("http://", ""));
+                url = UrlSub(url.ToLower().Replace("https://", "").Replace("http://", ""));
                 if (userInfoUrl == url)
                     result = true;
                 else

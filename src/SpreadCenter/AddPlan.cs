@@ -59,7 +59,7 @@ namespace BaiduHelperV2.SpreadCenter
                 {
                     // A name the same user already has locally is rejected before any call to the
                     // service.
-                    var planlist = tbPlan.Select().Where(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planname", planName))).ToList();
+                    var planlist = tbPlan.Select().Where(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planname", planName.Replace("\\\"", "\"")))).ToList();
                     if (planlist.Count > 0)
                     {
                         MessageBox.Show(Properties.Resources.IsHavePlanName, Properties.Resources.Tips);
@@ -173,6 +173,15 @@ namespace BaiduHelperV2.SpreadCenter
                     catch (Exception ex)
                     {
                         Logger.Error("btnAddPlan_Click", ex);
+                        if (IsHandleCreated)
+                        {
+                            Invoke(new InvokeHandler(delegate
+                            {
+                                MessageBox.Show(Properties.Resources.addplanerror, Properties.Resources.Tips);
+                                btnAddPlan.Enabled = true;
+                                btnClose.Enabled = true;
+                            }));
+                        }
                     }
 
 

@@ -94,6 +94,10 @@ namespace BaiduHelperV2.SpreadCenter
                 // Disabled before the thread starts so a second click cannot send the same unit
                 // twice.
                 btnOk.Enabled = false;
+                // The shared list is changed on the UI thread through a control of its own, which
+                // outlives this dialog when it is closed before the reply comes.
+                Control ui = new Control();
+                ui.CreateControl();
                 tr = new Thread(delegate()
                 {
                     try
@@ -135,7 +139,7 @@ namespace BaiduHelperV2.SpreadCenter
                                     userid=UserInfo.userid
                                 };
                                 table.CreateUpdate(uif);
-                                Invoke(new InvokeHandler(delegate
+                                ui.Invoke(new InvokeHandler(delegate
                                 {
                                     // The shared list is changed on the UI thread, after the row
                                     // is saved.
@@ -184,8 +188,18 @@ namespace BaiduHelperV2.SpreadCenter
                     }
                     catch (Exception ex)
                     {
-                        btnOk.Enabled = true;
                         Logger.Error("btnOk_Click", ex);
+                        if (!isClose)
+                        {
+                            this.Invoke(new InvokeHandler(delegate()
+                            {
+                                btnOk.Enabled = true;
+                            }));
+                        }
+                    }
+                    finally
+                    {
+                        ui.BeginInvoke(new InvokeHandler(ui.Dispose));
                     }
                 });
 

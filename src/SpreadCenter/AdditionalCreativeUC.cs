@@ -248,7 +248,16 @@ namespace BaiduHelperV2.SpreadCenter
                         }
                         catch (Exception ex)
                         {
+                            // A failed delete is told, and the buttons are enabled again.
                             Logger.Error(ex);
+                            this.Invoke((InvokeHandler)(() =>
+                            {
+                                MessageBox.Show(Properties.Resources.networkerror, Properties.Resources.Tips);
+                                mbtnEdit.Enabled = true;
+                                mbtnIsEnable.Enabled = true;
+                                mbtnAdd.Enabled = true;
+                                mbtnDelete.Enabled = true;
+                            }));
                         }
                     }).Start();
                 }
@@ -269,9 +278,10 @@ namespace BaiduHelperV2.SpreadCenter
                 {
                     TiveIdeaModel tidm = bs.GetTiveIdeaList();
                     skList = new List<Sublink>();
-                    // Every local row for this user is deleted before the service data is mapped.
-                    // An empty or null reply therefore leaves both the store and the bound list
-                    // empty.
+                    // A failed request leaves the store and the bound list as they are. Otherwise
+                    // every local row for this user is deleted before the service data is mapped,
+                    // so an empty reply leaves both empty.
+                    if (tidm == null || tidm.data == null) return;
                     ta.Delete(Where.Equal("Userid", UserInfo.userid));
                     if (tidm != null && tidm.data != null && tidm.data.listdata != null)
                     {
@@ -416,103 +426,119 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 new System.Threading.Thread(() =>
                 {
-                    this.Invoke((InvokeHandler)(() =>
+                    try
                     {
-                        mbtnIsEnable.Enabled = false;
-                        mbtnAdd.Enabled = false;
-                        mbtnDelete.Enabled = false;
-                        mbtnEdit.Enabled = false;
-                        // skList is cleared on the UI thread before the selected rows are
-                        // collected into it. ChangeState looks rows up only in this list.
-                        skList.Clear();
-                    }));
-                    int count = 0;
-                    model = new Sublink();
-                    StringBuilder enablestr = new StringBuilder();
-                    StringBuilder pausestr = new StringBuilder();
-                    for (int i = 0; i < dgvAdditionalCreative.RowCount; i++)
-                    {
-                        if (Convert.ToBoolean(dgvAdditionalCreative.Rows[i].Cells["ck"].Value))
+                        this.Invoke((InvokeHandler)(() =>
                         {
-                            count++;
-                            var creativeid = dgvAdditionalCreative.Rows[i].Cells["creativeid"].Value.ToString();
-                            // Each selected row is toggled. A pausestat of 0 is sent with "1" and
-                            // stored as 1, and a pausestat of 1 is sent with "0" and stored as 0.
-                            // Rows with any other value are still added to skList but go into
-                            // neither request.
-                            if (Convert.ToInt32(dgvAdditionalCreative.Rows[i].Cells["pausestat"].Value) == 0)
+                            mbtnIsEnable.Enabled = false;
+                            mbtnAdd.Enabled = false;
+                            mbtnDelete.Enabled = false;
+                            mbtnEdit.Enabled = false;
+                            // skList is cleared on the UI thread before the selected rows are
+                            // collected into it. ChangeState looks rows up only in this list.
+                            skList.Clear();
+                        }));
+                        int count = 0;
+                        model = new Sublink();
+                        StringBuilder enablestr = new StringBuilder();
+                        StringBuilder pausestr = new StringBuilder();
+                        for (int i = 0; i < dgvAdditionalCreative.RowCount; i++)
+                        {
+                            if (Convert.ToBoolean(dgvAdditionalCreative.Rows[i].Cells["ck"].Value))
                             {
-                                if (!string.IsNullOrEmpty(enablestr.ToString()))
+                                count++;
+                                var creativeid = dgvAdditionalCreative.Rows[i].Cells["creativeid"].Value.ToString();
+                                // Each selected row is toggled. A pausestat of 0 is sent with "1" and
+                                // stored as 1, and a pausestat of 1 is sent with "0" and stored as 0.
+                                // Rows with any other value are still added to skList but go into
+                                // neither request.
+                                if (Convert.ToInt32(dgvAdditionalCreative.Rows[i].Cells["pausestat"].Value) == 0)
                                 {
-                                    enablestr.Append(",");
+                                    if (!string.IsNullOrEmpty(enablestr.ToString()))
+                                    {
+                                        enablestr.Append(",");
+                                    }
+                                    enablestr.Append(creativeid);
                                 }
-                                enablestr.Append(creativeid);
-                            }
-                            else if (Convert.ToInt32(dgvAdditionalCreative.Rows[i].Cells["pausestat"].Value) == 1)
-                            {
-                                if (!string.IsNullOrEmpty(pausestr.ToString()))
+                                else if (Convert.ToInt32(dgvAdditionalCreative.Rows[i].Cells["pausestat"].Value) == 1)
                                 {
-                                    pausestr.Append(",");
+                                    if (!string.IsNullOrEmpty(pausestr.ToString()))
+                                    {
+                                        pausestr.Append(",");
+                                    }
+                                    pausestr.Append(creativeid);
                                 }
-                                pausestr.Append(creativeid);
+                                model = (Sublink)dgvAdditionalCreative.Rows[i].DataBoundItem;
+                                skList.Add(model);
                             }
-                            model = (Sublink)dgvAdditionalCreative.Rows[i].DataBoundItem;
-                            skList.Add(model);
                         }
-                    }
-                    if (count > 0)
-                    {
-                        DialogResult dr;
-                        // Cancel only re-enables the buttons. Nothing is sent and the checked rows
-                        // keep their state.
-                        dr = MessageBox.Show(Properties.Resources.yesselectupdate, Properties.Resources.Tips, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
-                        if (dr == DialogResult.Cancel)
+                        if (count > 0)
+                        {
+                            DialogResult dr;
+                            // Cancel only re-enables the buttons. Nothing is sent and the checked rows
+                            // keep their state.
+                            dr = MessageBox.Show(Properties.Resources.yesselectupdate, Properties.Resources.Tips, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                            if (dr == DialogResult.Cancel)
+                            {
+                                this.Invoke((InvokeHandler)(() =>
+                                {
+                                    mbtnIsEnable.Enabled = true;
+                                    mbtnAdd.Enabled = true;
+                                    mbtnDelete.Enabled = true;
+                                    mbtnEdit.Enabled = true;
+                                }));
+                                return;
+                            }
+                            var tidm = new TiveIdeaDataModel();
+                            var err = false;
+                            // The enable request is sent before the pause request, and err is carried
+                            // from the first call into the second. A null reply from either call
+                            // triggers the resync below.
+                            if (!string.IsNullOrEmpty(enablestr.ToString()))
+                            {
+                                tidm = bs.ModTiveIdeaStatus(enablestr.ToString(), "1");
+                                err = ChangeState(tidm, err, 1);
+                            }
+                            if (!string.IsNullOrEmpty(pausestr.ToString()))
+                            {
+                                tidm = bs.ModTiveIdeaStatus(pausestr.ToString(), "0");
+                                err = ChangeState(tidm, err, 0);
+                            }
+                            this.Invoke((InvokeHandler)(() =>
+                            {
+                                // After a null reply, the data is resynced from the service before the
+                                // message is shown. The count label is updated on every path.
+                                if (err)
+                                {
+                                    SynchorSubLink();
+                                    MessageBox.Show(Properties.Resources.notHaveAdditionIdea, Properties.Resources.Tips);
+                                }
+                                mbtnIsEnable.Enabled = true;
+                                mbtnAdd.Enabled = true;
+                                mbtnDelete.Enabled = true;
+                                mbtnEdit.Enabled = true;
+                                mlabCount.Text = string.Format(Properties.Resources.AdditideaCount, listsublink.Count);
+                            }));
+                        }
+                        else
                         {
                             this.Invoke((InvokeHandler)(() =>
                             {
+                                MessageBox.Show(Properties.Resources.selectAppendIdea, Properties.Resources.Tips);
                                 mbtnIsEnable.Enabled = true;
                                 mbtnAdd.Enabled = true;
                                 mbtnDelete.Enabled = true;
                                 mbtnEdit.Enabled = true;
                             }));
-                            return;
                         }
-                        var tidm = new TiveIdeaDataModel();
-                        var err = false;
-                        // The enable request is sent before the pause request, and err is carried
-                        // from the first call into the second. A null reply from either call
-                        // triggers the resync below.
-                        if (!string.IsNullOrEmpty(enablestr.ToString()))
-                        {
-                            tidm = bs.ModTiveIdeaStatus(enablestr.ToString(), "1");
-                            err = ChangeState(tidm, err, 1);
-                        }
-                        if (!string.IsNullOrEmpty(pausestr.ToString()))
-                        {
-                            tidm = bs.ModTiveIdeaStatus(pausestr.ToString(), "0");
-                            err = ChangeState(tidm, err, 0);
-                        }
-                        this.Invoke((InvokeHandler)(() =>
-                        {
-                            // After a null reply, the data is resynced from the service before the
-                            // message is shown. The count label is updated on every path.
-                            if (err)
-                            {
-                                SynchorSubLink();
-                                MessageBox.Show(Properties.Resources.notHaveAdditionIdea, Properties.Resources.Tips);
-                            }
-                            mbtnIsEnable.Enabled = true;
-                            mbtnAdd.Enabled = true;
-                            mbtnDelete.Enabled = true;
-                            mbtnEdit.Enabled = true;
-                            mlabCount.Text = string.Format(Properties.Resources.AdditideaCount, listsublink.Count);
-                        }));
                     }
-                    else
+                    catch (Exception ex)
                     {
+                        // A failure, such as a row without an id, is logged and the buttons are
+                        // enabled again.
+                        Logger.Error(ex);
                         this.Invoke((InvokeHandler)(() =>
                         {
-                            MessageBox.Show(Properties.Resources.selectAppendIdea, Properties.Resources.Tips);
                             mbtnIsEnable.Enabled = true;
                             mbtnAdd.Enabled = true;
                             mbtnDelete.Enabled = true;

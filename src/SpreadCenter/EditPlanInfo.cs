@@ -88,14 +88,15 @@ namespace BaiduHelperV2.SpreadCenter
                     return;
                 }
                 // An empty budget skips both range checks and is sent as an empty string, which
-                // the prompt text presents as no limit. A non-numeric value throws from
-                // double.Parse and is rethrown after logging.
-                if (!string.IsNullOrEmpty(mtxtprice.Text) && double.Parse(mtxtprice.Text) < 50)
+                // the prompt text presents as no limit. A value that is not a number gets the
+                // message of one below 50.
+                double budget = 0;
+                if (!string.IsNullOrEmpty(mtxtprice.Text) && (!double.TryParse(mtxtprice.Text, out budget) || budget < 50))
                 {
                     MessageBox.Show(Properties.Resources.smallPrice, Properties.Resources.Tips);
                     return;
                 }
-                if (!string.IsNullOrEmpty(mtxtprice.Text) && double.Parse(mtxtprice.Text) > 999.99)
+                if (!string.IsNullOrEmpty(mtxtprice.Text) && budget > 999.99)
                 {
                     MessageBox.Show(Properties.Resources.againPrice, Properties.Resources.Tips);
                     return;
@@ -152,8 +153,7 @@ namespace BaiduHelperV2.SpreadCenter
                                 {
                                     // The error code is dug out of the error text by splitting on
                                     // '{', ',' and ':'; any change in the response format makes
-                                    // this throw, and the exception is only logged, leaving the
-                                    // button disabled.
+                                    // this throw, and the catch below tells the user.
                                     int errorCode = plan.error == null ? 0 : Convert.ToInt32(plan.error.ToString().Split('{')[3].Split(',')[0].Split(':')[1]);
                                     string errorCode1 = plan.errorCode == null ? "" : plan.errorCode.ToString().Split(',')[0].Split(':')[1].Trim();
 
@@ -222,12 +222,23 @@ namespace BaiduHelperV2.SpreadCenter
                                                 PlanUc.listplan.Remove(pi);
                                             }));
                                         }
+                                        else
+                                        {
+                                            // Any other refusal keeps the dialog open for another try.
+                                            Invoke(new InvokeHandler(() =>
+                                            {
+                                                System.Windows.Forms.MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
+                                                btnOK.Text = "确定";
+                                                btnOK.Enabled = true;
+                                            }));
+                                            return;
+                                        }
                                     }
                                 }
                             }
                             // Reached after a success and after the 643 cleanup; a duplicate-name
-                            // error returns earlier and keeps the dialog open, and any other error
-                            // code also ends here and closes it.
+                            // error or any other error code returns earlier and keeps the dialog
+                            // open.
                             count++;
                             Invoke(new InvokeHandler(() =>
                             {
@@ -247,6 +258,15 @@ namespace BaiduHelperV2.SpreadCenter
                     catch (Exception ex)
                     {
                         Logger.Error("btnOK_Click", ex);
+                        if (IsHandleCreated)
+                        {
+                            Invoke(new InvokeHandler(() =>
+                            {
+                                System.Windows.Forms.MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
+                                btnOK.Text = "确定";
+                                btnOK.Enabled = true;
+                            }));
+                        }
                     }
                 });
                 tr.Start();
