@@ -64,15 +64,11 @@ namespace BaiduHelperV2.SmartPricing
                                 if (i == length - 1)
                                 {
                                     CyclePricing(spu, ref length, ref i);
-                                    continue;
                                 }
-                                else
-                                {
-                                    // The for-loop increment lands on the word that slid into this
-                                    // slot; the checks below are not run for the word before it with
-                                    // this word's data.
-                                    continue;
-                                }
+                                // The for-loop increment lands on the word that slid into this
+                                // slot; the checks below are not run for the word before it with
+                                // this word's data.
+                                continue;
                             }
                         }
 
@@ -117,12 +113,8 @@ namespace BaiduHelperV2.SmartPricing
                                 if (i == length - 1)
                                 {
                                     CyclePricing(spu, ref length, ref i);
-                                    continue;
                                 }
-                                else
-                                {
-                                    continue;
-                                }
+                                continue;
                             }
                         }
 
@@ -143,12 +135,8 @@ namespace BaiduHelperV2.SmartPricing
                                 if (i == length - 1)
                                 {
                                     CyclePricing(spu, ref length, ref i);
-                                    continue;
                                 }
-                                else
-                                {
-                                    continue;
-                                }
+                                continue;
                             }
                         }
 
@@ -189,12 +177,8 @@ namespace BaiduHelperV2.SmartPricing
                                 if (i == length - 1)
                                 {
                                     CyclePricing(spu, ref length, ref i);
-                                    continue;
                                 }
-                                else
-                                {
-                                    continue;
-                                }
+                                continue;
                             }
                         }
                         /* 启动面板时检查选中的对应单元是否有创意，是 --继续， 否-- 取消此关键词，检查下一个关键词 */
@@ -237,12 +221,8 @@ namespace BaiduHelperV2.SmartPricing
                                 if (i == length - 1)
                                 {
                                     CyclePricing(spu, ref length, ref i);
-                                    continue;
                                 }
-                                else
-                                {
-                                    continue;
-                                }
+                                continue;
                             }
                         }
 
@@ -264,12 +244,8 @@ namespace BaiduHelperV2.SmartPricing
                                 if (i == length - 1)
                                 {
                                     CyclePricing(spu, ref length, ref i);
-                                    continue;
                                 }
-                                else
-                                {
-                                    continue;
-                                }
+                                continue;
                             }
                         }
 
