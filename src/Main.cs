@@ -174,7 +174,8 @@ namespace BaiduHelperV2
                 };
           
             // This thread reads UserInfo and shows a MessageBox off the UI thread. The 10 s sleep
-            // lets the user see the notice before the pricing timer starts.
+            // lets the user see the notice before the pricing timer starts. It starts when the
+            // window loads, once its handle exists for the timer's start.
             System.Threading.Thread getInfo = new System.Threading.Thread(() =>
                 {
                     if (UserInfo.userstate == "2")
@@ -197,7 +198,7 @@ namespace BaiduHelperV2
                     }
                 });
 
-            getInfo.Start();
+            Load += delegate { getInfo.Start(); };
         }
 
         /// <summary>

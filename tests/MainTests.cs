@@ -219,6 +219,21 @@ namespace BaiduHelperV2.Tests
         }
 
         [Fact]
+        public void AutoPricingTimerRunsFromTheLoginWhenItsTimeWindowIsAhead()
+        {
+            const int userid = 94310;
+            UserInfo.userid = userid;
+            StoreSettings(userid, s =>
+            {
+                s.Autojustwords = 1;
+                s.Starttime = DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss");
+                s.Endtime = DateTime.Now.AddHours(2).ToString("yyyy-MM-dd HH:mm:ss");
+            });
+            InMain(userid, (main, login) =>
+                UiThread.WaitFor(() => Ui.Read(main, () => main.timerZntj.Enabled), "the auto pricing timer"));
+        }
+
+        [Fact]
         public void KeepAliveWithAClearedTokenLogsOff()
         {
             const int userid = 94305;

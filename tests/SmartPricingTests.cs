@@ -112,6 +112,28 @@ namespace BaiduHelperV2.Tests
         }
 
         [Fact]
+        public void RankPreviewFindsTheOwnAdOfASiteGivenWithHttps()
+        {
+            SignInAndSync();
+            string site = UserInfo.siteurl;
+            UserInfo.siteurl = "https://" + site + "/";
+            var window = OpenPanel(out SmartPricingUc panel);
+            try
+            {
+                Search(window, panel, Word);
+                // As a right click on the keyword's row, then 查看百度排名; without Internet Explorer the rank shows in a message.
+                typeof(SmartPricingUc).GetField("mouseRightWord", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, Word);
+                window.BeginInvoke(new Action(() => Get<ToolStripMenuItem>(panel, "tsmLookRank").PerformClick()));
+                Assert.Matches("^关键词“" + Word + "”：[左右]侧第\\d位$", AnswerMessageBox(window, DialogResult.OK));
+            }
+            finally
+            {
+                UserInfo.siteurl = site;
+                Close(window, panel);
+            }
+        }
+
+        [Fact]
         public void SearchShowsOnlyTheMatchingKeywords()
         {
             List<WordInfo> words = SignInAndSync();

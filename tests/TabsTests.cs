@@ -329,6 +329,49 @@ namespace BaiduHelperV2.Tests
         }
 
         [Fact]
+        public void ExtraLinksOfASiteGivenWithHttpsPassTheSiteCheck()
+        {
+            const int userid = 94208;
+            UserInfo.userid = userid;
+            Ui.EnsureLoggedIn();
+            string site = UserInfo.siteurl;
+            UserInfo.siteurl = "https://www.example-flowers.com/";
+            var plans = Spider.GetListPlanInfo();
+            var units = Spider.GetListUnitInfo();
+            plans.ForEach(p => p.userid = userid);
+            units.ForEach(u => u.userid = userid);
+            using (var ta = TableAdapter<PlanInfo>.Open()) ta.InsertBatch(plans);
+            using (var ta = TableAdapter<UnitInfo>.Open()) ta.InsertBatch(units);
+            AdditionalCreativeUC tab;
+            var form = Host(() => new AdditionalCreativeUC(), out tab);
+            try
+            {
+                form.BeginInvoke(new Action(tab.Field<MetroButton>("mbtnAdd").PerformClick));
+                var add = Ui.WaitForWindow(f => f is AddOrModAppendIdea);
+                add.Do(() =>
+                {
+                    // Links of the site; the repeated name stops the save at the next check, before the platform.
+                    foreach (var pair in new[] { "1鲜花", "2鲜花", "3蛋糕" })
+                    {
+                        add.Field<Control>("chainsName" + pair[0]).Text = pair.Substring(1);
+                        add.Field<Control>("chainsURL" + pair[0]).Text = "http://www.example-flowers.com/" + pair[0] + ".html";
+                    }
+                    add.BeginInvoke(new Action(add.Field<MetroButton>("btnOK").PerformClick));
+                });
+                Assert.Equal("子链名称不能重复！", Ui.CloseMessageBox());
+                Ui.Close(add);
+            }
+            finally
+            {
+                UserInfo.siteurl = site;
+                Ui.CloseMessageBoxes();
+                form.Do(form.Close);
+                using (var ta = TableAdapter<UnitInfo>.Open()) ta.Delete(Where.Equal("userid", userid));
+                using (var ta = TableAdapter<PlanInfo>.Open()) ta.Delete(Where.Equal("userid", userid));
+            }
+        }
+
+        [Fact]
         public void SearchGuardTabListsTheUsersDefenceLogNewestFirst()
         {
             const int userid = 94206;

@@ -735,7 +735,7 @@ namespace BaiduHelperV2.SmartPricing
                         }));
                         return;
                     }
-                    string site = (UserInfo.siteurl ?? "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim().ToLower();
+                    string site = (UserInfo.siteurl ?? "").Replace("https://", "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim().ToLower();
                     PlanAlwaysSituationModel own = site == "" ? null : ads.FirstOrDefault(t => t.url.Contains(site));
                     RegionInfo regionInfo = RegionInfo.GetRegion().FirstOrDefault(t => t.ID.ToString() == region);
                     string ownText = own == null ? "未出现在推广结果中" : string.Format("{0}侧第{1}位", own.leftorright, own.num);

@@ -799,7 +799,7 @@ namespace BaiduHelperV2.SpreadCenter
             bool flag = true;
             if (!String.IsNullOrEmpty(Common.UserInfo.siteurl))
             {
-                string sourceUrl = UrlSub(Common.UserInfo.siteurl.Replace("http://", ""));
+                string sourceUrl = UrlSub(Common.UserInfo.siteurl.Replace("https://", "").Replace("http://", ""));
                 url = UrlSub(url.ToLower());
                 if (sourceUrl == url)
                 {
