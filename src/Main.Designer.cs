@@ -20,30 +20,30 @@ namespace BaiduHelperV2
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
             this.mtcMain = new MetroFramework.Controls.MetroTabControl();
-            this.Z = new MetroFramework.Controls.MetroTabPage();
+            this.mtpHome = new MetroFramework.Controls.MetroTabPage();
             this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
             this.lklNotice = new System.Windows.Forms.LinkLabel();
             this.mbtnIntelligentCueing = new MetroFramework.Controls.MetroButton();
             this.mbtnLogOff = new MetroFramework.Controls.MetroButton();
-            this.bted = new MetroFramework.Controls.MetroButton();
-            this.metroButton1 = new MetroFramework.Controls.MetroButton();
+            this.mbtnDefenseSet = new MetroFramework.Controls.MetroButton();
+            this.mbtnPriceChart = new MetroFramework.Controls.MetroButton();
             this.btnJustMent = new MetroFramework.Controls.MetroButton();
             this.mbtnEstimationTool = new MetroFramework.Controls.MetroButton();
             this.btnRivalExcavation = new MetroFramework.Controls.MetroButton();
             this.mbAdjustthelog = new MetroFramework.Controls.MetroButton();
             this.mbtnCreativeAssistant = new MetroFramework.Controls.MetroButton();
-            this.btnfeedbook = new MetroFramework.Controls.MetroButton();
+            this.btnFeedback = new MetroFramework.Controls.MetroButton();
             this.btnSetup = new MetroFramework.Controls.MetroButton();
             this.mbtnSynchronousAccount = new MetroFramework.Controls.MetroButton();
             this.mtpKeyWord = new MetroFramework.Controls.MetroTabPage();
             this.mtpSpite = new MetroFramework.Controls.MetroTabPage();
-            this.mtpFour = new MetroFramework.Controls.MetroTabPage();
+            this.mtpRivalExcavation = new MetroFramework.Controls.MetroTabPage();
             this.mtpIdeas = new MetroFramework.Controls.MetroTabPage();
             this.mtpPlan = new MetroFramework.Controls.MetroTabPage();
             this.mtpUnit = new MetroFramework.Controls.MetroTabPage();
             this.mtpGuard = new MetroFramework.Controls.MetroTabPage();
             this.mtpAdditionalCreative = new MetroFramework.Controls.MetroTabPage();
-            this.mtbabout = new MetroFramework.Controls.MetroTabPage();
+            this.mtpAbout = new MetroFramework.Controls.MetroTabPage();
             this.timerZntj = new System.Windows.Forms.Timer(this.components);
             this.zgIcon = new System.Windows.Forms.NotifyIcon(this.components);
             this.cms = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -52,22 +52,22 @@ namespace BaiduHelperV2
             this.timerWzjc = new System.Windows.Forms.Timer(this.components);
             this.timerWz = new System.Windows.Forms.Timer(this.components);
             this.mtcMain.SuspendLayout();
-            this.Z.SuspendLayout();
+            this.mtpHome.SuspendLayout();
             this.cms.SuspendLayout();
             this.SuspendLayout();
             // 
             // mtcMain
             // 
-            this.mtcMain.Controls.Add(this.Z);
+            this.mtcMain.Controls.Add(this.mtpHome);
             this.mtcMain.Controls.Add(this.mtpKeyWord);
             this.mtcMain.Controls.Add(this.mtpSpite);
-            this.mtcMain.Controls.Add(this.mtpFour);
+            this.mtcMain.Controls.Add(this.mtpRivalExcavation);
             this.mtcMain.Controls.Add(this.mtpIdeas);
             this.mtcMain.Controls.Add(this.mtpPlan);
             this.mtcMain.Controls.Add(this.mtpUnit);
             this.mtcMain.Controls.Add(this.mtpGuard);
             this.mtcMain.Controls.Add(this.mtpAdditionalCreative);
-            this.mtcMain.Controls.Add(this.mtbabout);
+            this.mtcMain.Controls.Add(this.mtpAbout);
             this.mtcMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mtcMain.Location = new System.Drawing.Point(20, 30);
             this.mtcMain.Name = "mtcMain";
@@ -76,33 +76,33 @@ namespace BaiduHelperV2
             this.mtcMain.TabIndex = 1;
             this.mtcMain.UseSelectable = true;
             // 
-            // Z
+            // mtpHome
             // 
-            this.Z.Controls.Add(this.metroLabel1);
-            this.Z.Controls.Add(this.lklNotice);
-            this.Z.Controls.Add(this.mbtnIntelligentCueing);
-            this.Z.Controls.Add(this.mbtnLogOff);
-            this.Z.Controls.Add(this.bted);
-            this.Z.Controls.Add(this.metroButton1);
-            this.Z.Controls.Add(this.btnJustMent);
-            this.Z.Controls.Add(this.mbtnEstimationTool);
-            this.Z.Controls.Add(this.btnRivalExcavation);
-            this.Z.Controls.Add(this.mbAdjustthelog);
-            this.Z.Controls.Add(this.mbtnCreativeAssistant);
-            this.Z.Controls.Add(this.btnfeedbook);
-            this.Z.Controls.Add(this.btnSetup);
-            this.Z.Controls.Add(this.mbtnSynchronousAccount);
-            this.Z.HorizontalScrollbarBarColor = true;
-            this.Z.HorizontalScrollbarHighlightOnWheel = false;
-            this.Z.HorizontalScrollbarSize = 10;
-            this.Z.Location = new System.Drawing.Point(4, 36);
-            this.Z.Name = "Z";
-            this.Z.Size = new System.Drawing.Size(1014, 553);
-            this.Z.TabIndex = 0;
-            this.Z.Text = "主页";
-            this.Z.VerticalScrollbarBarColor = true;
-            this.Z.VerticalScrollbarHighlightOnWheel = false;
-            this.Z.VerticalScrollbarSize = 10;
+            this.mtpHome.Controls.Add(this.metroLabel1);
+            this.mtpHome.Controls.Add(this.lklNotice);
+            this.mtpHome.Controls.Add(this.mbtnIntelligentCueing);
+            this.mtpHome.Controls.Add(this.mbtnLogOff);
+            this.mtpHome.Controls.Add(this.mbtnDefenseSet);
+            this.mtpHome.Controls.Add(this.mbtnPriceChart);
+            this.mtpHome.Controls.Add(this.btnJustMent);
+            this.mtpHome.Controls.Add(this.mbtnEstimationTool);
+            this.mtpHome.Controls.Add(this.btnRivalExcavation);
+            this.mtpHome.Controls.Add(this.mbAdjustthelog);
+            this.mtpHome.Controls.Add(this.mbtnCreativeAssistant);
+            this.mtpHome.Controls.Add(this.btnFeedback);
+            this.mtpHome.Controls.Add(this.btnSetup);
+            this.mtpHome.Controls.Add(this.mbtnSynchronousAccount);
+            this.mtpHome.HorizontalScrollbarBarColor = true;
+            this.mtpHome.HorizontalScrollbarHighlightOnWheel = false;
+            this.mtpHome.HorizontalScrollbarSize = 10;
+            this.mtpHome.Location = new System.Drawing.Point(4, 36);
+            this.mtpHome.Name = "mtpHome";
+            this.mtpHome.Size = new System.Drawing.Size(1014, 553);
+            this.mtpHome.TabIndex = 0;
+            this.mtpHome.Text = "主页";
+            this.mtpHome.VerticalScrollbarBarColor = true;
+            this.mtpHome.VerticalScrollbarHighlightOnWheel = false;
+            this.mtpHome.VerticalScrollbarSize = 10;
             // 
             // metroLabel1
             // 
@@ -149,24 +149,24 @@ namespace BaiduHelperV2
             this.mbtnLogOff.TabIndex = 20;
             this.mbtnLogOff.UseSelectable = true;
             // 
-            // bted
+            // mbtnDefenseSet
             // 
-            this.bted.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("bted.BackgroundImage")));
-            this.bted.Location = new System.Drawing.Point(763, 151);
-            this.bted.Name = "bted";
-            this.bted.Size = new System.Drawing.Size(207, 97);
-            this.bted.TabIndex = 18;
-            this.bted.UseSelectable = true;
+            this.mbtnDefenseSet.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mbtnDefenseSet.BackgroundImage")));
+            this.mbtnDefenseSet.Location = new System.Drawing.Point(763, 151);
+            this.mbtnDefenseSet.Name = "mbtnDefenseSet";
+            this.mbtnDefenseSet.Size = new System.Drawing.Size(207, 97);
+            this.mbtnDefenseSet.TabIndex = 18;
+            this.mbtnDefenseSet.UseSelectable = true;
             // 
-            // metroButton1
+            // mbtnPriceChart
             // 
-            this.metroButton1.BackColor = System.Drawing.Color.Salmon;
-            this.metroButton1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("metroButton1.BackgroundImage")));
-            this.metroButton1.Location = new System.Drawing.Point(764, 261);
-            this.metroButton1.Name = "metroButton1";
-            this.metroButton1.Size = new System.Drawing.Size(207, 97);
-            this.metroButton1.TabIndex = 17;
-            this.metroButton1.UseSelectable = true;
+            this.mbtnPriceChart.BackColor = System.Drawing.Color.Salmon;
+            this.mbtnPriceChart.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mbtnPriceChart.BackgroundImage")));
+            this.mbtnPriceChart.Location = new System.Drawing.Point(764, 261);
+            this.mbtnPriceChart.Name = "mbtnPriceChart";
+            this.mbtnPriceChart.Size = new System.Drawing.Size(207, 97);
+            this.mbtnPriceChart.TabIndex = 17;
+            this.mbtnPriceChart.UseSelectable = true;
             // 
             // btnJustMent
             // 
@@ -216,14 +216,14 @@ namespace BaiduHelperV2
             this.mbtnCreativeAssistant.TabIndex = 16;
             this.mbtnCreativeAssistant.UseSelectable = true;
             // 
-            // btnfeedbook
+            // btnFeedback
             // 
-            this.btnfeedbook.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btnfeedbook.BackgroundImage")));
-            this.btnfeedbook.Location = new System.Drawing.Point(571, 34);
-            this.btnfeedbook.Name = "btnfeedbook";
-            this.btnfeedbook.Size = new System.Drawing.Size(181, 107);
-            this.btnfeedbook.TabIndex = 2;
-            this.btnfeedbook.UseSelectable = true;
+            this.btnFeedback.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btnFeedback.BackgroundImage")));
+            this.btnFeedback.Location = new System.Drawing.Point(571, 34);
+            this.btnFeedback.Name = "btnFeedback";
+            this.btnFeedback.Size = new System.Drawing.Size(181, 107);
+            this.btnFeedback.TabIndex = 2;
+            this.btnFeedback.UseSelectable = true;
             // 
             // btnSetup
             // 
@@ -271,19 +271,19 @@ namespace BaiduHelperV2
             this.mtpSpite.VerticalScrollbarHighlightOnWheel = false;
             this.mtpSpite.VerticalScrollbarSize = 10;
             // 
-            // mtpFour
+            // mtpRivalExcavation
             // 
-            this.mtpFour.HorizontalScrollbarBarColor = true;
-            this.mtpFour.HorizontalScrollbarHighlightOnWheel = false;
-            this.mtpFour.HorizontalScrollbarSize = 10;
-            this.mtpFour.Location = new System.Drawing.Point(4, 36);
-            this.mtpFour.Name = "mtpFour";
-            this.mtpFour.Size = new System.Drawing.Size(1014, 553);
-            this.mtpFour.TabIndex = 3;
-            this.mtpFour.Text = "对手挖掘";
-            this.mtpFour.VerticalScrollbarBarColor = true;
-            this.mtpFour.VerticalScrollbarHighlightOnWheel = false;
-            this.mtpFour.VerticalScrollbarSize = 10;
+            this.mtpRivalExcavation.HorizontalScrollbarBarColor = true;
+            this.mtpRivalExcavation.HorizontalScrollbarHighlightOnWheel = false;
+            this.mtpRivalExcavation.HorizontalScrollbarSize = 10;
+            this.mtpRivalExcavation.Location = new System.Drawing.Point(4, 36);
+            this.mtpRivalExcavation.Name = "mtpRivalExcavation";
+            this.mtpRivalExcavation.Size = new System.Drawing.Size(1014, 553);
+            this.mtpRivalExcavation.TabIndex = 3;
+            this.mtpRivalExcavation.Text = "对手挖掘";
+            this.mtpRivalExcavation.VerticalScrollbarBarColor = true;
+            this.mtpRivalExcavation.VerticalScrollbarHighlightOnWheel = false;
+            this.mtpRivalExcavation.VerticalScrollbarSize = 10;
             // 
             // mtpIdeas
             // 
@@ -358,20 +358,20 @@ namespace BaiduHelperV2
             this.mtpAdditionalCreative.VerticalScrollbarHighlightOnWheel = false;
             this.mtpAdditionalCreative.VerticalScrollbarSize = 10;
             // 
-            // mtbabout
+            // mtpAbout
             // 
-            this.mtbabout.BackColor = System.Drawing.Color.White;
-            this.mtbabout.HorizontalScrollbarBarColor = true;
-            this.mtbabout.HorizontalScrollbarHighlightOnWheel = false;
-            this.mtbabout.HorizontalScrollbarSize = 10;
-            this.mtbabout.Location = new System.Drawing.Point(4, 36);
-            this.mtbabout.Name = "mtbabout";
-            this.mtbabout.Size = new System.Drawing.Size(1014, 553);
-            this.mtbabout.TabIndex = 10;
-            this.mtbabout.Text = "关于我们";
-            this.mtbabout.VerticalScrollbarBarColor = true;
-            this.mtbabout.VerticalScrollbarHighlightOnWheel = false;
-            this.mtbabout.VerticalScrollbarSize = 10;
+            this.mtpAbout.BackColor = System.Drawing.Color.White;
+            this.mtpAbout.HorizontalScrollbarBarColor = true;
+            this.mtpAbout.HorizontalScrollbarHighlightOnWheel = false;
+            this.mtpAbout.HorizontalScrollbarSize = 10;
+            this.mtpAbout.Location = new System.Drawing.Point(4, 36);
+            this.mtpAbout.Name = "mtpAbout";
+            this.mtpAbout.Size = new System.Drawing.Size(1014, 553);
+            this.mtpAbout.TabIndex = 10;
+            this.mtpAbout.Text = "关于我们";
+            this.mtpAbout.VerticalScrollbarBarColor = true;
+            this.mtpAbout.VerticalScrollbarHighlightOnWheel = false;
+            this.mtpAbout.VerticalScrollbarSize = 10;
             // 
             // timerZntj
             // 
@@ -430,8 +430,8 @@ namespace BaiduHelperV2
             this.Text = "紫光云助手";
             this.Load += new System.EventHandler(this.Main_Load);
             this.mtcMain.ResumeLayout(false);
-            this.Z.ResumeLayout(false);
-            this.Z.PerformLayout();
+            this.mtpHome.ResumeLayout(false);
+            this.mtpHome.PerformLayout();
             this.cms.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -440,19 +440,19 @@ namespace BaiduHelperV2
         #endregion
 
         private MetroFramework.Controls.MetroTabControl mtcMain;
-        private MetroFramework.Controls.MetroTabPage Z;
+        private MetroFramework.Controls.MetroTabPage mtpHome;
         private MetroFramework.Controls.MetroTabPage mtpKeyWord;
         private MetroFramework.Controls.MetroButton btnSetup;
         private MetroFramework.Controls.MetroButton mbtnSynchronousAccount;
         private MetroFramework.Controls.MetroTabPage mtpSpite;
-        private MetroFramework.Controls.MetroTabPage mtpFour;
+        private MetroFramework.Controls.MetroTabPage mtpRivalExcavation;
         private MetroFramework.Controls.MetroTabPage mtpPlan;
         private MetroFramework.Controls.MetroTabPage mtpIdeas;
-        private MetroFramework.Controls.MetroButton btnfeedbook;
+        private MetroFramework.Controls.MetroButton btnFeedback;
         private MetroFramework.Controls.MetroTabPage mtpGuard;
         private MetroFramework.Controls.MetroTabPage mtpUnit;
         private MetroFramework.Controls.MetroButton mbtnCreativeAssistant;
-        private MetroFramework.Controls.MetroTabPage mtbabout;
+        private MetroFramework.Controls.MetroTabPage mtpAbout;
         private MetroFramework.Controls.MetroTabPage mtpAdditionalCreative;
         private MetroFramework.Controls.MetroButton mbAdjustthelog;
         private System.Windows.Forms.NotifyIcon zgIcon;
@@ -460,11 +460,11 @@ namespace BaiduHelperV2
         private System.Windows.Forms.ToolStripMenuItem 显示主页面ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 退出ToolStripMenuItem;
         private MetroFramework.Controls.MetroButton btnRivalExcavation;
-        private MetroFramework.Controls.MetroButton bted;
+        private MetroFramework.Controls.MetroButton mbtnDefenseSet;
         private MetroFramework.Controls.MetroButton mbtnEstimationTool;
         private MetroFramework.Controls.MetroButton btnJustMent;
         private MetroFramework.Controls.MetroButton mbtnLogOff;
-        private MetroFramework.Controls.MetroButton metroButton1;
+        private MetroFramework.Controls.MetroButton mbtnPriceChart;
         public System.Windows.Forms.Timer timerWzjc;
         public System.Windows.Forms.Timer timerWz;
         private MetroFramework.Controls.MetroButton mbtnIntelligentCueing;

@@ -64,12 +64,12 @@ namespace BaiduHelperV2
         private GuardUc _guc;
         private System.Timers.Timer _timer;
         private readonly log4net.ILog _log = log4net.LogManager.GetLogger(typeof(Main));
-        private readonly string _datetme = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
+        private readonly string _yesterday = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
 
         private readonly BaiduSpider _sb = BaiduSpider.GetInstance();
 
         private bool Istp = false;
-        private bool IsFlag = false;
+        private bool IsLoggingOut = false;
         private BatchLogin bl = null;
 
         string isDetection = "";
@@ -78,8 +78,8 @@ namespace BaiduHelperV2
 
         string url = "";
 
-        int Timer = 0;
-        public System.Windows.Forms.Timer time = new System.Windows.Forms.Timer();    //用于手动关闭电脑的定时器
+        int siteCheckTicks = 0;
+        public System.Windows.Forms.Timer timerShutdown = new System.Windows.Forms.Timer();    //用于手动关闭电脑的定时器
         public Main(BatchLogin _bl)
         {
 
@@ -91,10 +91,10 @@ namespace BaiduHelperV2
             this.mbAdjustthelog.Click += mbAdjustthelog_Click;
 
             this.timerWz.Tick += timerWz_Tick;
-            this.time.Tick += time_Tick;
+            this.timerShutdown.Tick += timerShutdown_Tick;
 
 
-            metroButton1.Click += (s, e) =>
+            mbtnPriceChart.Click += (s, e) =>
             {
                 PriceChart.PriceChart priceChart = new PriceChart.PriceChart();
                 priceChart.ShowDialog();
@@ -105,7 +105,7 @@ namespace BaiduHelperV2
                 EstimationTool.EstimationTool estimationTool = new EstimationTool.EstimationTool();
                estimationTool.Show();
             };
-            btnfeedbook.Click += (s, e) =>
+            btnFeedback.Click += (s, e) =>
             {
                 Suggestions.Suggestions suggestions = new Suggestions.Suggestions();
                 suggestions.Show();
@@ -118,7 +118,7 @@ namespace BaiduHelperV2
 
             btnRivalExcavation.Click += delegate
             {
-                mtcMain.SelectedTab = mtpFour;
+                mtcMain.SelectedTab = mtpRivalExcavation;
             };
 
             // The keep-alive timer is a System.Timers.Timer, so timer_Tick runs on a thread-pool
@@ -154,11 +154,11 @@ namespace BaiduHelperV2
             };
 
             // The shutdown timer is armed only when the saved shutdown time is still ahead. A time
-            // already past would never match in time_Tick.
+            // already past would never match in timerShutdown_Tick.
             if (UserInfo.IsautoShutdown == 1 && DateTime.Compare(UserInfo.Shutdowntime, DateTime.Now) > 0)//判断当前时间是否小于定时关闭系统时间 并且手动设置关闭系统为1
             {
-                time.Interval = 1000;
-                time.Start();
+                timerShutdown.Interval = 1000;
+                timerShutdown.Start();
             }
 
             this.Resize += new EventHandler(Main_Resize);
@@ -206,20 +206,19 @@ namespace BaiduHelperV2
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void time_Tick(object sender, EventArgs e)
+        private void timerShutdown_Tick(object sender, EventArgs e)
         {
-            DateTime dtt = UserInfo.Shutdowntime;
-            string Sthm = dtt.ToString("yyyy-MM-dd HH:mm:ss");
-            string strnew = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            string shutdownAt = UserInfo.Shutdowntime.ToString("yyyy-MM-dd HH:mm:ss");
+            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
             // The formatted times compare in time order, so the first tick at or after the set
             // second shuts down, even when the ticks drift past that exact second.
-            if (string.CompareOrdinal(strnew, Sthm) >= 0)
+            if (string.CompareOrdinal(now, shutdownAt) >= 0)
             {
                 // ToClose waits for cmd to exit. The timer is disposed after that, so no second
                 // shutdown is sent.
                 ToClose();
-                time.Dispose();
+                timerShutdown.Dispose();
             }
         }
 
@@ -338,10 +337,10 @@ namespace BaiduHelperV2
                 Environment.Exit(Environment.ExitCode);
                 return;
             }
-            // Istp is reset so that only one close is intercepted per tray action. Without IsFlag,
+            // Istp is reset so that only one close is intercepted per tray action. Without IsLoggingOut,
             // which only logout sets, the close is cancelled and the form stays alive.
             this.Istp = false;
-            if (!IsFlag)
+            if (!IsLoggingOut)
             {
                 e.Cancel = true;
             }
@@ -384,15 +383,15 @@ namespace BaiduHelperV2
             {
                 if (startTime.Hour < 12 && startTime.Hour >= 6)
                 {
-                    StartPricng(ToHour, startTime, endTime, "上午");
+                    StartPricing(ToHour, startTime, endTime, "上午");
                 }
                 else if (startTime.Hour < 18 && startTime.Hour >= 12)
                 {
-                    StartPricng(ToHour, startTime, endTime, "下午");
+                    StartPricing(ToHour, startTime, endTime, "下午");
                 }
                 else
                 {
-                    StartPricng(ToHour, startTime, endTime, "晚上");
+                    StartPricing(ToHour, startTime, endTime, "晚上");
                 }
             }
         }
@@ -401,7 +400,7 @@ namespace BaiduHelperV2
         /// </summary>
         /// <param name="startTime"></param>
         /// <param name="endTime"></param>
-        private void StartPricng(int toHour, DateTime startTime, DateTime endTime, string timePeriod)
+        private void StartPricing(int toHour, DateTime startTime, DateTime endTime, string timePeriod)
         {
 
             // The window check is repeated because both bounds are strict here. A tick at exactly
@@ -452,7 +451,7 @@ namespace BaiduHelperV2
                    | AnchorStyles.Left)
                   | AnchorStyles.Right;
                 _ca.Location = new System.Drawing.Point(0, 1);
-                mtpFour.Controls.Add(_ca);
+                mtpRivalExcavation.Controls.Add(_ca);
 
                 //推广计划
                 if (_pu == null)
@@ -504,7 +503,7 @@ namespace BaiduHelperV2
                    | AnchorStyles.Left)
                   | AnchorStyles.Right;
                 _abouts.Location = new System.Drawing.Point(0, 1);
-                mtbabout.Controls.Add(_abouts);
+                mtpAbout.Controls.Add(_abouts);
 
                 //附加创意
                 if (_ucuc == null)
@@ -557,7 +556,7 @@ namespace BaiduHelperV2
                 // The constructor already subscribes Main_Resize, so after load it runs twice per
                 // resize.
                 this.Resize += new EventHandler(Main_Resize);
-                this.bted.Click += new EventHandler(bted_Click);
+                this.mbtnDefenseSet.Click += new EventHandler(bted_Click);
             }
             catch (Exception ex)
             {
@@ -631,17 +630,17 @@ namespace BaiduHelperV2
                         UserInfo.userstate = userinfo.data.listData[0].userstat;
                     }
                 }
-                AccountInfo accpunt = _sb.GetUserInfo();
-                if (accpunt != null)//不为空
+                AccountInfo account = _sb.GetUserInfo();
+                if (account != null)//不为空
                 {
-                    if (!string.IsNullOrEmpty(accpunt.username))//账户不为空
+                    if (!string.IsNullOrEmpty(account.username))//账户不为空
                     {
-                        UserInfo.siteurl = accpunt.url;
+                        UserInfo.siteurl = account.url;
                         user.userid = UserInfo.userid;
-                        user.bdaccount = accpunt.username;
-                        user.siteurl = accpunt.url;
-                        user.phonenumber = accpunt.phone;
-                        user.Company = accpunt.companyname;
+                        user.bdaccount = account.username;
+                        user.siteurl = account.url;
+                        user.phonenumber = account.phone;
+                        user.Company = account.companyname;
                         user.Heat = user.Heat != null ? user.Heat++ : 0;
 
                         BaiduHelperServiceClient bhs = new BaiduHelperServiceClient();
@@ -667,20 +666,20 @@ namespace BaiduHelperV2
         {
             try
             {
-                XElement _acl = XElement.Load(@"Config/DetectRecord.xml");
+                XElement root = XElement.Load(@"Config/DetectRecord.xml");
                 FileInfo fi = new FileInfo("Config/DetectRecord.xml");
-                IEnumerable<XElement> _daccesss = from l in _acl.Elements("dr") select l;
+                IEnumerable<XElement> records = from l in root.Elements("dr") select l;
                 strAdd = "no";
-                foreach (XElement WD in _daccesss)
+                foreach (XElement record in records)
                 {
                     // Each dr element needs name and ID attributes. A missing one throws, and the
                     // catch returns an empty string, so no detection runs.
-                    switch (WD.Attribute("name").Value)
+                    switch (record.Attribute("name").Value)
                     {
                         case "accessState":
                             // The first accessState entry with this userid returns have. Otherwise
                             // the result is no.
-                            if (WD.Attribute("ID").Value == UserInfo.userid.ToString())
+                            if (record.Attribute("ID").Value == UserInfo.userid.ToString())
                             {
                                 strAdd = "have";
                                 return strAdd;
@@ -697,7 +696,7 @@ namespace BaiduHelperV2
                 // so a read-only flag does not block the save.
                 fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                _acl.Save(@"Config/DetectRecord.xml");
+                root.Save(@"Config/DetectRecord.xml");
                 return strAdd;
             }
             catch (Exception e)
@@ -714,20 +713,20 @@ namespace BaiduHelperV2
         {
             try
             {
-                XElement _acl = XElement.Load(@"Config/DetectRecord.xml");
-                IEnumerable<XElement> _daccesss = from l in _acl.Elements("dr") select l;
-                foreach (XElement WD in _daccesss)
+                XElement root = XElement.Load(@"Config/DetectRecord.xml");
+                IEnumerable<XElement> records = from l in root.Elements("dr") select l;
+                foreach (XElement record in records)
                 {
-                    switch (WD.Attribute("name").Value)
+                    switch (record.Attribute("name").Value)
                     {
                         case "accessState":
-                            if (WD.Attribute("ID").Value == UserInfo.userid.ToString())
+                            if (record.Attribute("ID").Value == UserInfo.userid.ToString())
                             {
                                 // Times holds DateTime.Today formatted with the current culture,
                                 // so a change in culture makes every stored day look new.
-                                if (WD.Attribute("Times").Value == System.DateTime.Today.ToString())
+                                if (record.Attribute("Times").Value == System.DateTime.Today.ToString())
                                 {
-                                    if (WD.Attribute("IsDetection").Value == "false" || WD.Attribute("IsDetection").Value == "")
+                                    if (record.Attribute("IsDetection").Value == "false" || record.Attribute("IsDetection").Value == "")
                                     {
                                         // toDayIsDetection is set to true only after DetectionCode
                                         // finishes. On the first call of a day it is still empty
@@ -736,24 +735,24 @@ namespace BaiduHelperV2
                                         if (toDayIsDetection == "false" || toDayIsDetection == "")//当天为检测完成
                                         {
 
-                                            WD.SetAttributeValue("Times", DateTime.Today.ToString());
-                                            WD.SetAttributeValue("IsDetection", toDayIsDetection);
+                                            record.SetAttributeValue("Times", DateTime.Today.ToString());
+                                            record.SetAttributeValue("IsDetection", toDayIsDetection);
 
                                             FileInfo fi = new FileInfo("Config/DetectRecord.xml");
                                             fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                                            _acl.Save(@"Config/DetectRecord.xml");
+                                            root.Save(@"Config/DetectRecord.xml");
                                             isDetection = "OK";
                                         }
                                         else
                                         {
-                                            WD.SetAttributeValue("Times", DateTime.Today.ToString());
-                                            WD.SetAttributeValue("IsDetection", toDayIsDetection);
+                                            record.SetAttributeValue("Times", DateTime.Today.ToString());
+                                            record.SetAttributeValue("IsDetection", toDayIsDetection);
 
                                             FileInfo fi = new FileInfo("Config/DetectRecord.xml");
                                             fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                                            _acl.Save(@"Config/DetectRecord.xml");
+                                            root.Save(@"Config/DetectRecord.xml");
                                             isDetection = "";
                                         }
 
@@ -769,16 +768,16 @@ namespace BaiduHelperV2
                                 {
                                     // On a new day, the record is reset to not detected and OK is
                                     // returned, so DetectionCode runs once more.
-                                    if (WD.Attribute("Times").Value != System.DateTime.Today.ToString())
+                                    if (record.Attribute("Times").Value != System.DateTime.Today.ToString())
                                     {
-                                        WD.SetAttributeValue("Times", DateTime.Today.ToString());
-                                        WD.SetAttributeValue("IsDetection", "false");
+                                        record.SetAttributeValue("Times", DateTime.Today.ToString());
+                                        record.SetAttributeValue("IsDetection", "false");
                                         isDetection = "OK";
 
                                         FileInfo fi = new FileInfo("Config/DetectRecord.xml");
                                         fi.Attributes = FileAttributes.Normal; //设置文件属性为正常
 
-                                        _acl.Save(@"Config/DetectRecord.xml");
+                                        root.Save(@"Config/DetectRecord.xml");
 
                                     }
                                     return isDetection;
@@ -918,7 +917,7 @@ namespace BaiduHelperV2
                     readXMLandUpdate();
                     // Invoke blocks this worker thread until the result form has been opened on
                     // the UI thread. An empty list opens nothing.
-                    this.Invoke(new Action(() => { ThreadMethod(urls); }));
+                    this.Invoke(new Action(() => { ShowPagesWithoutCode(urls); }));
                 }
 
             }
@@ -979,13 +978,13 @@ namespace BaiduHelperV2
                             strurl = "http://fengchao.baidu.com/nirvana/log/fclogimg.gif";
                             break;
                         case 7:
-                            // _datetme is fixed to yesterday's date when the form is built. A
+                            // _yesterday is fixed to yesterday's date when the form is built. A
                             // session that runs past midnight keeps asking for that same day.
-                            strpost = "path=GET/beidou/data&userid=" + UserInfo.LOGINUID + "&token=" + UserInfo.Token + "&params={\"isDay\":1,\"startDate\":\"" + _datetme + "\",\"endDate\":\"" + _datetme + "\"}";
+                            strpost = "path=GET/beidou/data&userid=" + UserInfo.LOGINUID + "&token=" + UserInfo.Token + "&params={\"isDay\":1,\"startDate\":\"" + _yesterday + "\",\"endDate\":\"" + _yesterday + "\"}";
                             strurl = "http://fengchao.baidu.com/request.ajax";
                             break;
                         case 8:
-                            strpost = "path=GET/fengchao/data&userid=" + UserInfo.LOGINUID + "&token=" + UserInfo.Token + "&params={\"isDay\":1,\"startDate\":\"" + _datetme + "\",\"endDate\":\"" + _datetme + "\"}";
+                            strpost = "path=GET/fengchao/data&userid=" + UserInfo.LOGINUID + "&token=" + UserInfo.Token + "&params={\"isDay\":1,\"startDate\":\"" + _yesterday + "\",\"endDate\":\"" + _yesterday + "\"}";
                             strurl = "http://fengchao.baidu.com/request.ajax";
                             break;
                         case 9:
@@ -1033,7 +1032,7 @@ namespace BaiduHelperV2
             }
             finally
             {
-                if (!IsFlag) _timer.Start();
+                if (!IsLoggingOut) _timer.Start();
             }
         }
         /// <summary>
@@ -1055,7 +1054,7 @@ namespace BaiduHelperV2
                     // Maximise is swallowed only on the home and about tabs.
                     // mtcMain_SelectedIndexChanged also restores Normal state when either tab is
                     // selected.
-                    if (mtcMain.SelectedTab == Z || mtcMain.SelectedTab == mtbabout)
+                    if (mtcMain.SelectedTab == mtpHome || mtcMain.SelectedTab == mtpAbout)
                     {
                         return;
                     }
@@ -1111,7 +1110,7 @@ namespace BaiduHelperV2
                                 {
                                     EmailHelper.Send(EmailServer.网易126, "alert-sender@mail.example", "YOUR_EMAIL_PASSWORD", UserInfo.MessageEmail, "网站访问检测", "检测到您的网址 " + urls1 + " 访问异常。");
                                 }
-                                this.BeginInvoke(new Action(() => { ThreadMethod1(urls); }));//通过Delegate.BeginInvoke的方式,异步启动线程
+                                this.BeginInvoke(new Action(() => { ShowUnreachableSites(urls); }));//通过Delegate.BeginInvoke的方式,异步启动线程
                                 if (!string.IsNullOrEmpty(UserInfo.MessageEmail)) //如果不为空则弹提示框
                                 {
                                     System.Windows.Forms.MessageBox.Show(BaiduHelperV2.Properties.Resources.SendEmail, BaiduHelperV2.Properties.Resources.Tips);
@@ -1124,7 +1123,7 @@ namespace BaiduHelperV2
                         {
                             // With no active creative URLs, the periodic site check is stopped for
                             // good.
-                            this.BeginInvoke(new Action(() => { ThreadMethod2(); }));
+                            this.BeginInvoke(new Action(() => { StopSiteCheck(); }));
                         }
                     }
                     catch (Exception x)
@@ -1142,7 +1141,7 @@ namespace BaiduHelperV2
         /// <summary>
         /// 委托检测跳转(状态为无效网址.所属用户.)
         /// </summary>
-        private void ThreadMethod1(string url)
+        private void ShowUnreachableSites(string url)
         {
             websiteDetection w = new websiteDetection(url);
             w.Show();
@@ -1151,7 +1150,7 @@ namespace BaiduHelperV2
         /// <summary>
         /// 委托检测跳转(状态为无效页面.所属用户.)
         /// </summary>
-        private void ThreadMethod(string url)
+        private void ShowPagesWithoutCode(string url)
         {
             if (!string.IsNullOrEmpty(url))
             {
@@ -1162,7 +1161,7 @@ namespace BaiduHelperV2
         /// <summary>
         /// 停止网站检测定时器
         /// </summary>
-        private void ThreadMethod2()
+        private void StopSiteCheck()
         {
             timerWzjc.Stop();
             timerWzjc.Dispose();
@@ -1176,15 +1175,15 @@ namespace BaiduHelperV2
         {
             try
             {
-                Timer++;
+                siteCheckTicks++;
                 // timerWzjc ticks each second, so RemindInterval minutes times 60 gives the tick
                 // count. For example, 5 minutes means a check every 300 ticks. A value of 0 would
                 // mean the counter never matches.
                 int Minute = (int)(UserInfo.RemindInterval * 60);
-                if (Timer == Minute)
+                if (siteCheckTicks == Minute)
                 {
                     detection();
-                    Timer = 0;
+                    siteCheckTicks = 0;
                 }
             }
             catch (Exception x)
@@ -1198,16 +1197,16 @@ namespace BaiduHelperV2
         /// </summary>
         private void logout()
         {
-            // logout sets IsFlag and Istp before Close, so OnFormClosing lets the close go through
+            // logout sets IsLoggingOut and Istp before Close, so OnFormClosing lets the close go through
             // without calling Environment.Exit.
             GC.Collect();
             frmIntelligentCueing.HeatCable = true;
-            this.IsFlag = true;
+            this.IsLoggingOut = true;
             this.Istp = true;
             // The keep-alive timer is stopped before the token is cleared. Otherwise a tick could
             // see an empty token and start a second logout.
             _timer.Stop();
-            time.Stop();
+            timerShutdown.Stop();
             //当用户退出时.清空内存中所有数据.
             if (SmartPricingUc.wordAndJustList != null) SmartPricingUc.wordAndJustList.Clear();
             if (SmartPricingUc.wordList != null) SmartPricingUc.wordList.Clear();

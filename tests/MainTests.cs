@@ -170,7 +170,7 @@ namespace BaiduHelperV2.Tests
             InMain(userid, (main, login) =>
             {
                 // The timer ticks each second; the test starts it near the end of its 90 ticks.
-                main.Do(() => typeof(Main).GetField("Timer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, 88));
+                main.Do(() => typeof(Main).GetField("siteCheckTicks", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, 88));
                 Assert.Equal("检测到您的推广网址访问异常，已发送提醒邮件至您的邮箱！", Ui.CloseMessageBox());
                 var window = Ui.WaitForWindow(f => f is CountCode.websiteDetection);
                 Assert.Equal(new object[] { "http://www.example-flowers.com/plants.html" }, Ui.Read(window, () => window.Field<ListBox>("lbUrls").Items.Cast<object>().ToArray()));
@@ -211,7 +211,7 @@ namespace BaiduHelperV2.Tests
             StoreSettings(userid, s => { s.IsautoShutdown = 1; s.Shutdowntime = DateTime.Now.AddDays(1); });
             InMain(userid, (main, login) =>
             {
-                Assert.True(Ui.Read(main, () => main.time.Enabled), "the shutdown timer is armed");
+                Assert.True(Ui.Read(main, () => main.timerShutdown.Enabled), "the shutdown timer is armed");
                 main.BeginInvoke(new Action(() => main.Field<MetroButton>("mbtnLogOff").PerformClick()));
                 Assert.Equal("确定要注销当前账户吗？", SmartPricingTests.AnswerMessageBox(main, DialogResult.Yes));
                 AssertLoggedOff(main, login);
@@ -436,7 +436,7 @@ namespace BaiduHelperV2.Tests
             UiThread.WaitFor(() => login.Visible, "the login window");
             System.Threading.Thread.Sleep(300);
             Assert.False(main.Field<System.Timers.Timer>("_timer").Enabled, "the keep-alive timer runs");
-            Assert.False(main.time.Enabled, "the shutdown timer runs");
+            Assert.False(main.timerShutdown.Enabled, "the shutdown timer runs");
             Assert.DoesNotContain(Ui.OpenForms(), f => f.GetType().Name == "MessageBoxForm");
         }
 

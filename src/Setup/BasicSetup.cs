@@ -161,12 +161,12 @@ namespace BaiduHelperV2.Setup
                     if ((UserInfo.IsautoShutdown == 1) && (DateTime.Compare(UserInfo.Shutdowntime, DateTime.Now) > 0))
                     {
                         // Ticks every 1000 ms to compare against the shutdown time.
-                        this.main.time.Interval = 0x3e8;
-                        this.main.time.Start();
+                        this.main.timerShutdown.Interval = 0x3e8;
+                        this.main.timerShutdown.Start();
                     }
                     else
                     {
-                        this.main.time.Stop();
+                        this.main.timerShutdown.Stop();
                     }
                     // Bid adjustment is changed only for user state "2" with a known positive
                     // balance; otherwise timerZntj is left as it was. The null check follows
