@@ -35,7 +35,7 @@ namespace BaiduHelperV2.Login
         /// <summary>
         /// 验证登录结果
         /// </summary>
-        public static string str;
+        public static string loginResult;
         /// <summary>
         /// 数据持久对象
         /// </summary>
@@ -47,12 +47,12 @@ namespace BaiduHelperV2.Login
         /// <summary>
         /// 线程
         /// </summary>
-        private Thread runing;
+        private Thread loginThread;
        
         /// <summary>
-        /// 是否可以关闭
+        /// 关闭时是否给登录窗口换验证码
         /// </summary>
-        private bool IsClose = true;
+        private bool RenewCaptchaOnClose = true;
         /// <summary>
         /// 初始化登录密码页面
         /// </summary>
@@ -104,16 +104,16 @@ namespace BaiduHelperV2.Login
                         BatchLogin.Blst.Add(this.ba);
                         if (!QueryServerEndTime())
                             return;
-                        this.runing = new Thread(new ThreadStart(() =>
+                        this.loginThread = new Thread(new ThreadStart(() =>
                                 {
                                     if (this.intret > 0)
                                     {
-                                        str = this.bs.Login(this.ba.Bdaccount, BdHelperEncrypt.DecryptDES(this.ba.Bdpwd), this.mtxtVerificationCode.Text.Trim());
+                                        loginResult = this.bs.Login(this.ba.Bdaccount, BdHelperEncrypt.DecryptDES(this.ba.Bdpwd), this.mtxtVerificationCode.Text.Trim());
                                         Invoke(new InvokeHandler(() =>
                                         {
                                             this.Close();
-                                            IsClose = false;
-                                            this.bl.LoginValidate(str);
+                                            RenewCaptchaOnClose = false;
+                                            this.bl.LoginValidate(loginResult);
 
                                             this.mbtnLogin.Text = "登录";
                                             this.mbtnLogin.Enabled = true;
@@ -123,13 +123,13 @@ namespace BaiduHelperV2.Login
                                     }
                                 }
                             ));
-                        this.runing.Start();
+                        this.loginThread.Start();
                     }
                     else
                     {
                         // The text boxes are read here, on the UI thread.
                         string password = this.mtxtPassword.Text, code = this.mtxtVerificationCode.Text;
-                        this.runing = new Thread(new ThreadStart(() =>
+                        this.loginThread = new Thread(new ThreadStart(() =>
                         {
                             if (string.IsNullOrEmpty(password) || string.IsNullOrEmpty(code))
                             {
@@ -139,21 +139,20 @@ namespace BaiduHelperV2.Login
                             if (!QueryServerEndTime())
                                 return;
                             //不要忘记了填写验证码
-                            str = this.bs.Login(this.ba.Bdaccount,
-                    BdHelperEncrypt.DecryptDES(BdHelperEncrypt.EncryptDES(password)), code.Trim());
+                            loginResult = this.bs.Login(this.ba.Bdaccount, password, code.Trim());
 
                             Invoke(new InvokeHandler(() =>
                             {
                                 this.Close();
-                                IsClose = false;
-                                this.bl.LoginValidate(str);
+                                RenewCaptchaOnClose = false;
+                                this.bl.LoginValidate(loginResult);
                                 this.mbtnLogin.Text = "登录";
                                 this.mbtnLogin.Enabled = true;
 
                                 this.mtxtVerificationCode.Text = "";
                             }));
                         }));
-                        this.runing.Start();
+                        this.loginThread.Start();
                     }
                 }
                 catch (Exception ex)
@@ -168,7 +167,7 @@ namespace BaiduHelperV2.Login
             };
             this.FormClosed += (s, e) =>
               {
-                  if (IsClose)
+                  if (RenewCaptchaOnClose)
                   {
                       new Thread(new ThreadStart(() => { this.bl.lbCode_Click(s, e); })).Start();
                   }
@@ -236,9 +235,9 @@ namespace BaiduHelperV2.Login
         /// <param name="e">参数</param>
         private void mbtnCancel_Click(object sender, System.EventArgs e)
         {
-            if (runing!=null)
+            if (loginThread!=null)
             {
-                this.runing.Abort();
+                this.loginThread.Abort();
             }
             this.Close();
         }

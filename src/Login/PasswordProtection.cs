@@ -91,7 +91,7 @@ namespace BaiduHelperV2.Login
 
   
         }
-        private void ms(object s, FormClosedEventArgs e )
+        private void RenewLoginCaptcha(object s, FormClosedEventArgs e)
         {
             new Thread(() =>
             {
