@@ -128,7 +128,7 @@ namespace BaiduHelperV2.Setup
                         Ss.IsAdvanceShutdown = 0;
                         Ss.BalanceDetect = 0;
                         Ss.AbnormalRemind = 0;
-                        Ss.RemindInterval = (decimal)1M;
+                        Ss.RemindInterval = 1M;
                         Ss.CountcodeRemind = 0;
                         Ss.VPrompt = 0;
                         Ss.Cycletime = 0;
@@ -137,9 +137,9 @@ namespace BaiduHelperV2.Setup
                     // user's settings.
                     Ss.Userid = UserInfo.userid;
                     UserInfo.MessageEmail = Ss.MessageEmail;
-                    using (TableAdapter<SystemSetting> adapter = TableAdapter<SystemSetting>.Open(new object[0]))
+                    using (TableAdapter<SystemSetting> adapter = TableAdapter<SystemSetting>.Open())
                     {
-                        adapter.CreateUpdate(new object[] { Ss });
+                        adapter.CreateUpdate(Ss);
                     }
                     // The checks below read UserInfo rather than Ss, so the saved settings must be
                     // reloaded into UserInfo first; without this, the timers would follow stale
@@ -161,7 +161,7 @@ namespace BaiduHelperV2.Setup
                     if ((UserInfo.IsautoShutdown == 1) && (DateTime.Compare(UserInfo.Shutdowntime, DateTime.Now) > 0))
                     {
                         // Ticks every 1000 ms to compare against the shutdown time.
-                        this.main.timerShutdown.Interval = 0x3e8;
+                        this.main.timerShutdown.Interval = 1000;
                         this.main.timerShutdown.Start();
                     }
                     else
@@ -169,14 +169,10 @@ namespace BaiduHelperV2.Setup
                         this.main.timerShutdown.Stop();
                     }
                     // Bid adjustment is changed only for user state "2" with a known positive
-                    // balance; otherwise timerZntj is left as it was. The null check follows
-                    // GetValueOrDefault, which returns 0 when there is no value, so a missing
-                    // balance also fails the first test.
+                    // balance (a missing one is none); otherwise timerZntj is left as it was.
                     if (UserInfo.userstate == "2")
                     {
-                        decimal? balance = UserInfo.Balance;
-                        decimal num = 0M;
-                        if ((balance.GetValueOrDefault() > num) && balance.HasValue)
+                        if (UserInfo.Balance > 0)
                         {
                             // Starts only when both designated time and auto adjust words are 1.
                             if ((UserInfo.DesignationTime == 1) && (UserInfo.Autojustwords == 1))
@@ -282,11 +278,11 @@ namespace BaiduHelperV2.Setup
         {
             try
             {
-                using (TableAdapter<SystemSetting> adapter = TableAdapter<SystemSetting>.Open(new object[0]))
+                using (TableAdapter<SystemSetting> adapter = TableAdapter<SystemSetting>.Open())
                 {
                     // No row for this user yields a new user's defaults, so the panels show what
                     // confirm saves.
-                    Ss = adapter.Select().Where(Where.Equal("Userid", UserInfo.userid)).FirstOrDefault<SystemSetting>() ?? BatchLogin.NewUserSetting();
+                    Ss = adapter.Select().Where(Where.Equal("Userid", UserInfo.userid)).FirstOrDefault() ?? BatchLogin.NewUserSetting();
                 }
             }
             catch (Exception exception)
@@ -331,54 +327,54 @@ namespace BaiduHelperV2.Setup
             this.uPanel1.Controls.Add(this.btnBasic);
             this.uPanel1.Controls.Add(this.btnStatic);
             this.uPanel1.Controls.Add(this.btnPrice);
-            this.uPanel1.Location = new System.Drawing.Point(0x17, 0x3f);
+            this.uPanel1.Location = new System.Drawing.Point(23, 63);
             this.uPanel1.Name = "uPanel1";
-            this.uPanel1.Size = new System.Drawing.Size(0xa6, 0x198);
+            this.uPanel1.Size = new System.Drawing.Size(166, 408);
             this.uPanel1.TabIndex = 0;
-            this.btnCountCode.Location = new System.Drawing.Point(30, 0x147);
+            this.btnCountCode.Location = new System.Drawing.Point(30, 327);
             this.btnCountCode.Name = "btnCountCode";
-            this.btnCountCode.Size = new System.Drawing.Size(0x5c, 0x17);
+            this.btnCountCode.Size = new System.Drawing.Size(92, 23);
             this.btnCountCode.TabIndex = 10;
             this.btnCountCode.Text = "统计代码";
             this.btnCountCode.UseSelectable = true;
-            this.btnBasic.Location = new System.Drawing.Point(30, 0x30);
+            this.btnBasic.Location = new System.Drawing.Point(30, 48);
             this.btnBasic.Name = "btnBasic";
-            this.btnBasic.Size = new System.Drawing.Size(0x5c, 0x17);
+            this.btnBasic.Size = new System.Drawing.Size(92, 23);
             this.btnBasic.TabIndex = 9;
             this.btnBasic.Text = "基本设置";
             this.btnBasic.UseSelectable = true;
-            this.btnStatic.Location = new System.Drawing.Point(30, 0xea);
+            this.btnStatic.Location = new System.Drawing.Point(30, 234);
             this.btnStatic.Name = "btnStatic";
-            this.btnStatic.Size = new System.Drawing.Size(0x5c, 0x17);
+            this.btnStatic.Size = new System.Drawing.Size(92, 23);
             this.btnStatic.TabIndex = 7;
             this.btnStatic.Text = "状态检测";
             this.btnStatic.UseSelectable = true;
-            this.btnPrice.Location = new System.Drawing.Point(30, 0x8d);
+            this.btnPrice.Location = new System.Drawing.Point(30, 141);
             this.btnPrice.Name = "btnPrice";
-            this.btnPrice.Size = new System.Drawing.Size(0x5c, 0x17);
+            this.btnPrice.Size = new System.Drawing.Size(92, 23);
             this.btnPrice.TabIndex = 6;
             this.btnPrice.Text = "调价设置";
             this.btnPrice.UseSelectable = true;
             this.panelContent.BorderStyle = BorderStyle.FixedSingle;
-            this.panelContent.Location = new System.Drawing.Point(0xba, 0x3f);
+            this.panelContent.Location = new System.Drawing.Point(186, 63);
             this.panelContent.Name = "panelContent";
-            this.panelContent.Size = new System.Drawing.Size(0x216, 0x198);
+            this.panelContent.Size = new System.Drawing.Size(534, 408);
             this.panelContent.TabIndex = 1;
-            this.btnconfirm.Location = new System.Drawing.Point(0x21a, 0x1ed);
+            this.btnconfirm.Location = new System.Drawing.Point(538, 493);
             this.btnconfirm.Name = "btnconfirm";
-            this.btnconfirm.Size = new System.Drawing.Size(0x4b, 0x17);
+            this.btnconfirm.Size = new System.Drawing.Size(75, 23);
             this.btnconfirm.TabIndex = 2;
             this.btnconfirm.Text = "确定";
             this.btnconfirm.UseSelectable = true;
-            this.btncancel.Location = new System.Drawing.Point(0x285, 0x1ed);
+            this.btncancel.Location = new System.Drawing.Point(645, 493);
             this.btncancel.Name = "btncancel";
-            this.btncancel.Size = new System.Drawing.Size(0x4b, 0x17);
+            this.btncancel.Size = new System.Drawing.Size(75, 23);
             this.btncancel.TabIndex = 3;
             this.btncancel.Text = "取消";
             this.btncancel.UseSelectable = true;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(0x2e7, 0x210);
+            base.ClientSize = new System.Drawing.Size(743, 528);
             base.Controls.Add(this.btncancel);
             base.Controls.Add(this.btnconfirm);
             base.Controls.Add(this.panelContent);

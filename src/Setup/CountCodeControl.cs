@@ -1,7 +1,6 @@
 namespace BaiduHelperV2.Setup {
     using System;
     using System.Threading;
-    using System.Windows;
     using System.Windows.Forms;
     using BaiduHelperV2.Common;
     using BaiduHelperV2.Properties;
@@ -19,28 +18,28 @@ namespace BaiduHelperV2.Setup {
 
 	private MetroFramework.Controls.MetroButton btnCopyCode;
 
-	private readonly log4net.ILog _log = log4net.LogManager.GetLogger(typeof(BaiduHelperV2.Setup.CountCodeControl));
+	private readonly ILog _log = LogManager.GetLogger(typeof(CountCodeControl));
 
 	public CountCodeControl() {
 		this.InitializeComponent();
-		if (!string.IsNullOrEmpty(BaiduHelperV2.Common.UserInfo.countcode)) {
+		if (!string.IsNullOrEmpty(UserInfo.countcode)) {
 			// The stored code is a format template whose {0} placeholder receives the user id. An
 			// empty template leaves the box blank.
-			this.txtcode.Text = string.Format(BaiduHelperV2.Common.UserInfo.countcode, BaiduHelperV2.Common.UserInfo.userid);
+			this.txtcode.Text = string.Format(UserInfo.countcode, UserInfo.userid);
 		}
-		this.btnCopyCode.Click += delegate(object s, System.EventArgs e) {
+		this.btnCopyCode.Click += delegate(object s, EventArgs e) {
 			try {
 				// Clipboard access needs a single-threaded apartment thread, which the UI thread
 				// is, and passing true keeps the text on the clipboard after the program ends.
 				// Success is reported only after the copy; a failure is logged.
-				System.Windows.Forms.Clipboard.SetDataObject(this.txtcode.Text, true);
-				System.Windows.Forms.MessageBox.Show(BaiduHelperV2.Properties.Resources.CopySuccess, BaiduHelperV2.Properties.Resources.Tips);
-			} catch (System.Exception ex) {
+				Clipboard.SetDataObject(this.txtcode.Text, true);
+				MessageBox.Show(Resources.CopySuccess, Resources.Tips);
+			} catch (Exception ex) {
 				this._log.Error(ex);
 			}
 		};
-		this.btnCodeRaiders.Click += delegate(object s, System.EventArgs e) {
-			using (BaiduHelperV2.Setup.CodeRaiders codeRaiders = new BaiduHelperV2.Setup.CodeRaiders()) {
+		this.btnCodeRaiders.Click += delegate(object s, EventArgs e) {
+			using (CodeRaiders codeRaiders = new CodeRaiders()) {
 				// Opens the installation guide modally, blocking this panel until it closes.
 				codeRaiders.ShowDialog();
 			}

@@ -17,7 +17,7 @@ namespace BaiduHelperV2.Setup
                 cbwzycxxjc.Checked = BasicSetup.Ss.AbnormalRemind == 1 ? true : false;
                 // Minimum is 1 and setting Value below Minimum throws, so a stored 0 or 0.5 is
                 // shown as 1.
-                nudsj.Value = Convert.ToDecimal(BasicSetup.Ss.RemindInterval) < Convert.ToDecimal(1) ? 1 : Convert.ToDecimal(BasicSetup.Ss.RemindInterval);
+                nudsj.Value = BasicSetup.Ss.RemindInterval < 1 ? 1 : BasicSetup.Ss.RemindInterval;
                 cbtjdmcj.Checked = BasicSetup.Ss.CountcodeRemind == 1 ? true : false;
                 cbvyzts.Checked = BasicSetup.Ss.VPrompt == 1 ? true : false;
                 this.txtmessageemail.Text = BasicSetup.Ss.MessageEmail;
@@ -50,7 +50,7 @@ namespace BaiduHelperV2.Setup
         }
         void nudsj_ValueChanged(object sender, EventArgs e)
         {
-            BasicSetup.Ss.RemindInterval = Convert.ToDecimal(nudsj.Value);
+            BasicSetup.Ss.RemindInterval = nudsj.Value;
         }
         void cbzhyy_CheckedChanged(object sender, EventArgs e)
         {
@@ -59,7 +59,7 @@ namespace BaiduHelperV2.Setup
         void cbwzycxxjc_Click(object sender, EventArgs e)
         {
             BasicSetup.Ss.AbnormalRemind = cbwzycxxjc.Checked ? 1 : 0;
-            BasicSetup.Ss.RemindInterval = Convert.ToDecimal(nudsj.Value) <= Convert.ToDecimal(1) ? 1 : Convert.ToDecimal(nudsj.Value);
+            BasicSetup.Ss.RemindInterval = nudsj.Value <= 1 ? 1 : nudsj.Value;
             WzycxxjcChecked();
         }
         /// <summary>
@@ -74,7 +74,7 @@ namespace BaiduHelperV2.Setup
                 {
                     htmlLabel1.Enabled = true;
                     nudsj.Enabled = true;
-                    BasicSetup.Ss.RemindInterval = Convert.ToDecimal(nudsj.Value) <= Convert.ToDecimal(1) ? 1 : Convert.ToDecimal(nudsj.Value);
+                    BasicSetup.Ss.RemindInterval = nudsj.Value <= 1 ? 1 : nudsj.Value;
                     htmlLabel2.Enabled = true;
                 }
                 else
