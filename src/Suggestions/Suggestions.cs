@@ -8,7 +8,7 @@ namespace BaiduHelperV2.Suggestions
     public partial class Suggestions : MetroFramework.Forms.MetroForm
     {
         #region 属性
-        private byte[] _stream = null;
+        private byte[] _picture = null;
         #endregion
         private readonly log4net.ILog _log = log4net.LogManager.GetLogger(typeof(Suggestions));
 
@@ -61,7 +61,7 @@ namespace BaiduHelperV2.Suggestions
                             return;
                         }
                         opinion.title = title;
-                        opinion.picurl = _stream;
+                        opinion.picurl = _picture;
                         opinion.content = message;
                         opinion.QQ = qq;
                         opinion.Contact = contact;
@@ -78,10 +78,10 @@ namespace BaiduHelperV2.Suggestions
                         // another try.
                         try
                         {
-                            var Client = new BaiduHelperV2.BaiduHelperService.BaiduHelperServiceClient();
-                            Client.Open();
-                            Client.InsertFeedBook(jsoncompress);
-                            Client.Close();
+                            var client = new BaiduHelperV2.BaiduHelperService.BaiduHelperServiceClient();
+                            client.Open();
+                            client.InsertFeedBook(jsoncompress);
+                            client.Close();
                         }
                         catch (Exception ex)
                         {
@@ -94,7 +94,7 @@ namespace BaiduHelperV2.Suggestions
                         this.BeginInvoke(new Action(() =>
                         {
                             mtxtTitle.Text = "";
-                            _stream = null;
+                            _picture = null;
                             mtxtMessage.Text = "";
                             txtqq.Text = "";
                             mcbType.SelectedIndex = 0;
@@ -126,8 +126,8 @@ namespace BaiduHelperV2.Suggestions
                               FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
                               // The whole file is loaded into memory and sent as picurl with the
                               // next entry; a successful send sets it back to null.
-                              _stream = new byte[fs.Length];
-                              fs.Read(_stream, 0, _stream.Length);
+                              _picture = new byte[fs.Length];
+                              fs.Read(_picture, 0, _picture.Length);
                               fs.Close();
                           }
                       });
