@@ -337,8 +337,8 @@ namespace BaiduHelperV2
                 Environment.Exit(Environment.ExitCode);
                 return;
             }
-            // Istp is reset so that only one close is intercepted per tray action. Without IsLoggingOut,
-            // which only logout sets, the close is cancelled and the form stays alive.
+            // Istp is reset so that only one close is intercepted per tray action. Without
+            // IsLoggingOut, which only logout sets, the close is cancelled and the form stays alive.
             this.Istp = false;
             if (!IsLoggingOut)
             {
@@ -556,7 +556,7 @@ namespace BaiduHelperV2
                 // The constructor already subscribes Main_Resize, so after load it runs twice per
                 // resize.
                 this.Resize += new EventHandler(Main_Resize);
-                this.mbtnDefenseSet.Click += new EventHandler(bted_Click);
+                this.mbtnDefenseSet.Click += new EventHandler(mbtnDefenseSet_Click);
             }
             catch (Exception ex)
             {
@@ -564,7 +564,7 @@ namespace BaiduHelperV2
             }
         }
 
-        void bted_Click(object sender, EventArgs e)
+        void mbtnDefenseSet_Click(object sender, EventArgs e)
         {
             mtcMain.SelectTab("mtpSpite");
             // This opens the search-guard tab, then selects its defense-settings page by control
@@ -1197,8 +1197,8 @@ namespace BaiduHelperV2
         /// </summary>
         private void logout()
         {
-            // logout sets IsLoggingOut and Istp before Close, so OnFormClosing lets the close go through
-            // without calling Environment.Exit.
+            // logout sets IsLoggingOut and Istp before Close, so OnFormClosing lets the close go
+            // through without calling Environment.Exit.
             GC.Collect();
             frmIntelligentCueing.HeatCable = true;
             this.IsLoggingOut = true;
