@@ -31,11 +31,11 @@ namespace BaiduHelperV2.Common
         public static string ExtractString(byte[] data)
         {
             MemoryStream stream = new MemoryStream(data);
-            GZipStream gizp = new GZipStream(stream, CompressionMode.Decompress, true);    // GZip解压缩
+            GZipStream gzip = new GZipStream(stream, CompressionMode.Decompress, true);    // GZip解压缩
             BinaryFormatter bFormatter = new BinaryFormatter();     //调用BinaryFormatterl类
             bFormatter.Binder = new StringOnlyBinder();
-            string strObj = (string)bFormatter.Deserialize(gizp);   // 反序列化返回原始对象
-            gizp.Close();                                           // 关闭并释放对象
+            string strObj = (string)bFormatter.Deserialize(gzip);   // 反序列化返回原始对象
+            gzip.Close();                                           // 关闭并释放对象
             return strObj;
         }
 
@@ -106,8 +106,7 @@ namespace BaiduHelperV2.Common
             bf.Binder = new StringOnlyBinder();
             object obj = bf.Deserialize(ms);
             if (obj.ToString() == "null") { return null; }
-            DataSet ds = Newtonsoft.Json.JsonConvert.DeserializeObject<DataSet>(obj.ToString());
-            return ds;
+            return JsonConvert.DeserializeObject<DataSet>(obj.ToString());
         }
 
         /// <summary>

@@ -17,12 +17,12 @@ namespace BaiduHelperV2.Common
             try
             {
                 UrlConfigModel model = new UrlConfigModel();
-                var docV = Assembly.Load("BdV2");
-                var streamC = docV.GetManifestResourceStream("BaiduHelperV2.Config.BaiduUrlConfig.xml");
-                var xml = XElement.Load(streamC);
-                streamC.Dispose();
-                var xml2 = xml.Elements("url").Where(u => (string)u.Attribute("name") == name);
-                foreach (var ele in xml2)
+                var assembly = Assembly.Load("BdV2");
+                var stream = assembly.GetManifestResourceStream("BaiduHelperV2.Config.BaiduUrlConfig.xml");
+                var xml = XElement.Load(stream);
+                stream.Dispose();
+                var urls = xml.Elements("url").Where(u => (string)u.Attribute("name") == name);
+                foreach (var ele in urls)
                 {
                     model.Name= ele.Attribute("name").Value;
                     model.GZip = bool.Parse(ele.Attribute("gZip").Value);

@@ -75,7 +75,7 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
                 {
                     request.Referer = strReferer;
                 }
-                  request.UserAgent = GetBrowerUseranget();
+                  request.UserAgent = GetBrowserUserAgent();
  
                 request.ContentType = string.IsNullOrEmpty(contentType) ? "application/x-www-form-urlencoded" : contentType;
                 if (isgzip)
@@ -163,7 +163,7 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
                 request.Headers.Add("Cache-Control", "no-cache");
                 request.KeepAlive = false;
                 request.Timeout = 30000;
-                request.UserAgent = GetBrowerUseranget();
+                request.UserAgent = GetBrowserUserAgent();
                 request.Accept = Accept;
                 if (!string.IsNullOrEmpty(strReferer))
                 {
@@ -225,7 +225,7 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
                 request.Headers.Add("Cache-Control", "no-cache");
                 request.KeepAlive = false;
                 request.Timeout = 30000;
-                request.UserAgent = GetBrowerUseranget();
+                request.UserAgent = GetBrowserUserAgent();
                 request.Accept = Accept;
                 response = (HttpWebResponse)request.GetResponse();
 
@@ -269,7 +269,7 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
                 request.Headers.Add("Cache-Control", "no-cache");
                 request.KeepAlive = false;
                 request.Timeout = 30000;
-                request.UserAgent = GetBrowerUseranget();
+                request.UserAgent = GetBrowserUserAgent();
                 request.Accept = Accept;
                 if (!string.IsNullOrEmpty(strReferer))
                 {
@@ -306,7 +306,7 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
         /// Both callbacks always run from the finally block, even on failure. At that point
         /// response, or both arguments, may be null, so the callbacks must accept null.
         /// </summary>
-        public Stream GetPage(string strUrl, string strReferer, bool isgzip, Action<HttpWebResponse> acR, Action<HttpWebRequest> reQ)
+        public Stream GetPage(string strUrl, string strReferer, bool isgzip, Action<HttpWebResponse> onResponse, Action<HttpWebRequest> onRequest)
         {
             if (!strUrl.Contains("http://") && !strUrl.Contains("https://"))
             {
@@ -323,7 +323,7 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
                 request.Headers.Add("Cache-Control", "no-cache");
                 request.KeepAlive = false;
                 request.Timeout = 30000;
-                request.UserAgent = GetBrowerUseranget();
+                request.UserAgent = GetBrowserUserAgent();
                 request.Accept = Accept;
                 if (!string.IsNullOrEmpty(strReferer))
                 {
@@ -356,8 +356,8 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
             }
             finally
             {
-                acR(response);
-                reQ(request);
+                onResponse(response);
+                onRequest(request);
             }
         }
 
@@ -369,7 +369,7 @@ public StringBuilder PostData(string strUrl, string strArgs, string strReferer, 
         /// <summary>
         /// Next(0, 4) excludes its upper bound, so ranum is only ever 0 to 3.
         /// </summary>
-        private string GetBrowerUseranget()
+        private string GetBrowserUserAgent()
         {
 
             Random r = new Random();
