@@ -218,7 +218,7 @@ namespace BaiduHelperV2.Spider
         /// </summary>
         public UserAccountInfo GetUserAccountInfo()
         {
-            return Material<UserAccountInfo>("GetUserAccountInfo", new
+            return DataRequest<UserAccountInfo>("GetUserAccountInfo", new
             {
                 level = "useracct",
                 fields = new[] { "balance", "wregion", "userstat" }
@@ -230,7 +230,7 @@ namespace BaiduHelperV2.Spider
         /// </summary>
         public AccountInfo GetUserInfo()
         {
-            return Material<AccountInfo>("GetUserInfo", new
+            return DataRequest<AccountInfo>("GetUserInfo", new
             {
                 fields = new[] { "username", "url", "phone", "companyname" }
             });
@@ -242,7 +242,7 @@ namespace BaiduHelperV2.Spider
         /// <param name="ips">the IPs, comma-separated, at most 30; "" empties the list</param>
         public DelSuccessModel SetIpFilter(string ips)
         {
-            return Material<DelSuccessModel>("SetIpFilter", new { ips = IdList(ips) });
+            return DataRequest<DelSuccessModel>("SetIpFilter", new { ips = IdList(ips) });
         }
 
         #endregion
@@ -262,7 +262,7 @@ namespace BaiduHelperV2.Spider
         /// </summary>
         public Childrennodes GetListChildrennodesunit(string planid)
         {
-            Childrennodes model = Material<Childrennodes>("GetListChildrennodesunit", new { planid = planid ?? "" });
+            Childrennodes model = DataRequest<Childrennodes>("GetListChildrennodesunit", new { planid = planid ?? "" });
             return model != null && model.status == "200" && model.data != null ? model : null;
         }
 
@@ -287,7 +287,7 @@ namespace BaiduHelperV2.Spider
         /// "500" refused otherwise; null on failure.</returns>
         public AddPlanModel AddPlan(string planname, string mPriceFactor, string showprob, string wregion, string qrstat1, string wbudget)
         {
-            return Material<AddPlanModel>("AddPlan", new
+            return DataRequest<AddPlanModel>("AddPlan", new
             {
                 planname = Unescape(planname),
                 mPriceFactor = mPriceFactor ?? "",
@@ -315,7 +315,7 @@ namespace BaiduHelperV2.Spider
         /// and errorCode (601 name exists, 643 plan unknown); null on failure.</returns>
         public ModPlanModel MODPlanSuccess(string planid, string planname, string wbudget, string pausestat, string qrstat1, string showprob, string wregion, string negative, string allnegativecnt, string exactnegative)
         {
-            return Material<ModPlanModel>("MODPlanSuccess", new
+            return DataRequest<ModPlanModel>("MODPlanSuccess", new
             {
                 planid = planid ?? "",
                 planname = Unescape(planname),
@@ -348,7 +348,7 @@ namespace BaiduHelperV2.Spider
         /// errorCode (406 name exists, 411 plan unknown); null on failure.</returns>
         public AddUnitModel AddUnit(string planid, string unitname, string unitbid)
         {
-            return Material<AddUnitModel>("AddUnit", new
+            return DataRequest<AddUnitModel>("AddUnit", new
             {
                 planid = planid ?? "",
                 unitname = Unescape(unitname),
@@ -391,7 +391,7 @@ namespace BaiduHelperV2.Spider
                     Logger.Error("AddKeyword: 关键词无法读取: " + words);
                     return null;
                 }
-                AddKeyWorkModel model = Material<AddKeyWorkModel>("AddKeyword", new
+                AddKeyWorkModel model = DataRequest<AddKeyWorkModel>("AddKeyword", new
                 {
                     planid = planid ?? "",
                     unitid = unitid ?? "",
@@ -419,7 +419,7 @@ namespace BaiduHelperV2.Spider
         /// null on failure.</returns>
         public KeyWordModel MODKeywordSuccess(string winfoids, string pausestat, string bid, string wmatch, string wurl)
         {
-            return Material<KeyWordModel>("MODKeywordSuccess", new
+            return DataRequest<KeyWordModel>("MODKeywordSuccess", new
             {
                 winfoids = IdList(winfoids),
                 pausestat = (pausestat ?? "").Trim(),
@@ -452,7 +452,7 @@ namespace BaiduHelperV2.Spider
         /// unit is unknown; null on failure.</returns>
         public AddIdeaModel AddIdea(string planid, string unitid, string title, string desc1, string desc2, string url, string showurl, string miurl, string mshowurl)
         {
-            return Material<AddIdeaModel>("AddIdea", new
+            return DataRequest<AddIdeaModel>("AddIdea", new
             {
                 planid = planid ?? "",
                 unitid = unitid ?? "",
@@ -473,7 +473,7 @@ namespace BaiduHelperV2.Spider
         /// null on failure.</returns>
         public AddIdeaModel UpdateIdea(string ideaid, string title, string desc1, string desc2, string url, string showurl, string miurl, string mshowurl)
         {
-            return Material<AddIdeaModel>("UpdateIdea", new
+            return DataRequest<AddIdeaModel>("UpdateIdea", new
             {
                 ideaid = ideaid ?? "",
                 title = Unescape(title),
@@ -495,7 +495,7 @@ namespace BaiduHelperV2.Spider
         /// </summary>
         public TiveIdeaModel GetTiveIdeaList()
         {
-            return Material<TiveIdeaModel>("GetTiveIdeaList", new { });
+            return DataRequest<TiveIdeaModel>("GetTiveIdeaList", new { });
         }
 
         /// <summary>
@@ -512,7 +512,7 @@ namespace BaiduHelperV2.Spider
         {
             try
             {
-                return Material<DelSuccessModel>("AddTiveIdea", new
+                return DataRequest<DelSuccessModel>("AddTiveIdea", new
                 {
                     planid = planid ?? "",
                     unitid = unitid ?? "",
@@ -535,7 +535,7 @@ namespace BaiduHelperV2.Spider
         {
             try
             {
-                return Material<DelSuccessModel>("ModTiveIdea", new
+                return DataRequest<DelSuccessModel>("ModTiveIdea", new
                 {
                     planid = planid ?? "",
                     unitid = unitid ?? "",
@@ -559,7 +559,7 @@ namespace BaiduHelperV2.Spider
         /// changed nothing (an id is unknown).</returns>
         public TiveIdeaDataModel ModTiveIdeaStatus(string creativeids, string pausestat)
         {
-            TiveIdeaDataModel model = Material<TiveIdeaDataModel>("ModTiveIdeaStatus", new
+            TiveIdeaDataModel model = DataRequest<TiveIdeaDataModel>("ModTiveIdeaStatus", new
             {
                 creativeids = IdList(creativeids),
                 pausestat = pausestat ?? ""
@@ -575,7 +575,7 @@ namespace BaiduHelperV2.Spider
         /// deleted); null on failure.</returns>
         public DelSuccessModel DelTiveIdea(string creativeids)
         {
-            return Material<DelSuccessModel>("DelTiveIdea", new { creativeids = IdList(creativeids) });
+            return DataRequest<DelSuccessModel>("DelTiveIdea", new { creativeids = IdList(creativeids) });
         }
 
         #endregion
@@ -587,7 +587,7 @@ namespace BaiduHelperV2.Spider
         /// </summary>
         public FolderRightModel GetFolderRightModel()
         {
-            return Material<FolderRightModel>("GetFolderRightModel", new { });
+            return DataRequest<FolderRightModel>("GetFolderRightModel", new { });
         }
 
         /// <summary>
@@ -595,7 +595,7 @@ namespace BaiduHelperV2.Spider
         /// </summary>
         public FolderKeywordModel GetListFolderWordInfo(string folderid)
         {
-            return Material<FolderKeywordModel>("GetListFolderWordInfo", new { folderid = folderid ?? "" });
+            return DataRequest<FolderKeywordModel>("GetListFolderWordInfo", new { folderid = folderid ?? "" });
         }
 
         /// <summary>
@@ -609,7 +609,7 @@ namespace BaiduHelperV2.Spider
         /// (message "fold name is exist"); null on failure.</returns>
         public DelSuccessModel AddMonifolder(string foldername, string withwords, string winfoids)
         {
-            return Material<DelSuccessModel>("AddMonifolder", new
+            return DataRequest<DelSuccessModel>("AddMonifolder", new
             {
                 foldername = Unescape(foldername),
                 withwords = withwords ?? "",
@@ -629,7 +629,7 @@ namespace BaiduHelperV2.Spider
         /// <param name="keyword">the search word for "505"; "" otherwise</param>
         public NiKonDetail GetNiKonList(string type, string keyword)
         {
-            return Material<NiKonDetail>("GetNiKonList", new
+            return DataRequest<NiKonDetail>("GetNiKonList", new
             {
                 type = type ?? "",
                 keyword = keyword ?? ""
@@ -653,7 +653,7 @@ namespace BaiduHelperV2.Spider
                     Logger.Error("AddBatchwordsList: 关键词无法读取: " + words);
                     return null;
                 }
-                return Material<AddBatchwords>("AddBatchwordsList", new
+                return DataRequest<AddBatchwords>("AddBatchwordsList", new
                 {
                     type = type ?? "",
                     words = list
@@ -685,7 +685,7 @@ namespace BaiduHelperV2.Spider
                     Logger.Error("GetEstimateList: 关键词无法读取: " + words);
                     return null;
                 }
-                return Material<EstimateModel>("GetEstimateList", new
+                return DataRequest<EstimateModel>("GetEstimateList", new
                 {
                     words = list,
                     bid = Number(maxbid),
@@ -707,7 +707,7 @@ namespace BaiduHelperV2.Spider
         /// country</param>
         public KeyWordsTools GetKeyWordsTools(string keyword, string regionid)
         {
-            return Material<KeyWordsTools>("GetKeyWordsTools", new
+            return DataRequest<KeyWordsTools>("GetKeyWordsTools", new
             {
                 keyword = keyword ?? "",
                 regionid = regionid ?? ""
@@ -772,7 +772,7 @@ namespace BaiduHelperV2.Spider
         /// <summary>
         /// A data request: path, userid, token and the arguments as JSON, the reply parsed into T.
         /// </summary>
-        private T Material<T>(string name, object args) where T : class
+        private T DataRequest<T>(string name, object args) where T : class
         {
             try
             {
@@ -802,7 +802,7 @@ namespace BaiduHelperV2.Spider
         /// </summary>
         private List<T> MaterialList<T>(string name, object args)
         {
-            MaterialListModel<T> model = Material<MaterialListModel<T>>(name, args);
+            MaterialListModel<T> model = DataRequest<MaterialListModel<T>>(name, args);
             if (model == null || model.status != "200")
             {
                 return null;
@@ -916,8 +916,8 @@ namespace BaiduHelperV2.Spider
         #region 参数
 
         /// <summary>
-        /// The callers escape quotes as \" for the JSON they used to build by hand; the
-        /// arguments are serialised here, so the escapes are undone first.
+        /// The callers hand over text with its quotes escaped as \"; the arguments are
+        /// serialised here, so those escapes are undone first.
         /// </summary>
         private static string Unescape(string text)
         {
