@@ -398,12 +398,11 @@ namespace AdPlatform
                 Keyword k = NewKeyword(p, unit, w);
                 added.Add(new { showword = w, winfoid = Id(k.Id), wordid = Id(k.Wordid) });
             }
-            object error = new { code = 502, message = "some keywords are not added" };
             if (added.Count == words.Count && words.Count > 0)
             {
                 return Done(added);
             }
-            return new { status = added.Count > 0 ? "300" : "400", data = added, errorCode = error };
+            return new { status = added.Count > 0 ? "300" : "400", data = added, errorCode = new { code = 502, message = "some keywords are not added" } };
         }
 
         private static object ModWords(Platform p, JObject a)
@@ -493,8 +492,8 @@ namespace AdPlatform
                 return new { status = "400", data = (object)null, errorCode = new { code = 713, message = "field is illegal", detail } };
             }
             string url = S(a, "url").Trim(), showurl = S(a, "showurl").Trim(), miurl = S(a, "miurl").Trim(), mshowurl = S(a, "mshowurl").Trim();
-            Func<string, bool> link = u => u.StartsWith("http://") && p.OnSite(u);
-            if (!link(url) || !p.OnSite(showurl) || (miurl != "" && !link(miurl)) || (mshowurl != "" && !p.OnSite(mshowurl)))
+            Func<string, bool> onSiteLink = u => u.StartsWith("http://") && p.OnSite(u);
+            if (!onSiteLink(url) || !p.OnSite(showurl) || (miurl != "" && !onSiteLink(miurl)) || (mshowurl != "" && !p.OnSite(mshowurl)))
             {
                 return new { status = "400", data = (object)null, errorCode = new { code = 714, message = "url is invalid", detail = new { title = (string)null, desc1 = (string)null, desc2 = (string)null } } };
             }

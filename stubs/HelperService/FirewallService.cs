@@ -69,18 +69,18 @@ namespace HelperService
         {
             var text = BdHelperEncrypt.DecryptDES(CommonString.ExtractString(sql));
             var slot = int.Parse(Regex.Match(text, @"A\.SD(\d+)").Groups[1].Value);
-            var today = Regex.Match(text, @"StatisticalCollect_(\d+) where Dates=SUBSTRING\(CONVERT\(varchar,GETDATE\(\)").Groups[1].Value;
-            var before = Regex.Match(text, @"StatisticalCollect_(\d+) where Dates=SUBSTRING\(CONVERT\(varchar,DATEADD\(DAY,-1,GETDATE\(\)\)").Groups[1].Value;
-            var day = DateTime.Today.ToString("yyyy-MM-dd");
-            var yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            var todayUser = Regex.Match(text, @"StatisticalCollect_(\d+) where Dates=SUBSTRING\(CONVERT\(varchar,GETDATE\(\)").Groups[1].Value;
+            var yesterdayUser = Regex.Match(text, @"StatisticalCollect_(\d+) where Dates=SUBSTRING\(CONVERT\(varchar,DATEADD\(DAY,-1,GETDATE\(\)\)").Groups[1].Value;
+            var todayDate = DateTime.Today.ToString("yyyy-MM-dd");
+            var yesterdayDate = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
             var rows = new List<JObject>();
             lock (Sync)
             {
-                foreach (var keyword in Clicks.Keys.Where(k => k.Item1 == today && k.Item2 == day).Select(k => k.Item3).Distinct())
+                foreach (var keyword in Clicks.Keys.Where(k => k.Item1 == todayUser && k.Item2 == todayDate).Select(k => k.Item3).Distinct())
                 {
                     int now, then;
-                    Clicks.TryGetValue(Tuple.Create(today, day, keyword, slot), out now);
-                    Clicks.TryGetValue(Tuple.Create(before, yesterday, keyword, slot), out then);
+                    Clicks.TryGetValue(Tuple.Create(todayUser, todayDate, keyword, slot), out now);
+                    Clicks.TryGetValue(Tuple.Create(yesterdayUser, yesterdayDate, keyword, slot), out then);
                     var row = new JObject { ["KeyName"] = keyword };
                     row["SD" + slot] = (float)now / (then == 0 ? 1 : then);
                     rows.Add(row);

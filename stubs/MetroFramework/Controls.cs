@@ -77,7 +77,7 @@ namespace MetroFramework.Controls
 
 namespace MetroFramework.Forms
 {
-    public class MetroForm : System.Windows.Forms.Form
+    public class MetroForm : Form
     {
         public bool Resizable { get; set; }
         public bool DisplayHeader { get; set; }
@@ -87,7 +87,7 @@ namespace MetroFramework.Forms
 
 namespace MetroFramework.Drawing.Html
 {
-    public class HtmlLabel : System.Windows.Forms.Label
+    public class HtmlLabel : Label
     {
         public bool AutoScroll { get; set; }
         public System.Drawing.Size AutoScrollMinSize { get; set; }
