@@ -37,8 +37,8 @@ namespace BaiduHelperV2.CompetitorAnalysis
             this.mtxtURL = new MetroFramework.Controls.MetroTextBox();
             this.mtxtKeyWord = new MetroFramework.Controls.MetroTextBox();
             this.gbAnalysisOfHistory = new System.Windows.Forms.GroupBox();
-            this.lbError = new System.Windows.Forms.Label();
-            this.pb1 = new System.Windows.Forms.PictureBox();
+            this.lbNoHistory = new System.Windows.Forms.Label();
+            this.pbLoading = new System.Windows.Forms.PictureBox();
             this.tvAnalysisOfHistory = new System.Windows.Forms.TreeView();
             this.cmpClear = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.清空分析历史数据ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -58,7 +58,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
             this.tsmiWtgData = new System.Windows.Forms.ToolStripMenuItem();
             this.gbAnalysisOfPanel.SuspendLayout();
             this.gbAnalysisOfHistory.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).BeginInit();
             this.cmpClear.SuspendLayout();
             this.gbKeyWords.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvGjcfx)).BeginInit();
@@ -163,8 +163,8 @@ namespace BaiduHelperV2.CompetitorAnalysis
             // gbAnalysisOfHistory
             this.gbAnalysisOfHistory.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)));
-            this.gbAnalysisOfHistory.Controls.Add(this.lbError);
-            this.gbAnalysisOfHistory.Controls.Add(this.pb1);
+            this.gbAnalysisOfHistory.Controls.Add(this.lbNoHistory);
+            this.gbAnalysisOfHistory.Controls.Add(this.pbLoading);
             this.gbAnalysisOfHistory.Controls.Add(this.tvAnalysisOfHistory);
             this.gbAnalysisOfHistory.Location = new System.Drawing.Point(11, 283);
             this.gbAnalysisOfHistory.Name = "gbAnalysisOfHistory";
@@ -172,28 +172,28 @@ namespace BaiduHelperV2.CompetitorAnalysis
             this.gbAnalysisOfHistory.TabIndex = 1;
             this.gbAnalysisOfHistory.TabStop = false;
             this.gbAnalysisOfHistory.Text = "分析历史";
-            // lbError
-            this.lbError.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.lbError.AutoSize = true;
-            this.lbError.BackColor = System.Drawing.Color.White;
-            this.lbError.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lbError.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(5)))), ((int)(((byte)(156)))), ((int)(((byte)(220)))));
-            this.lbError.Location = new System.Drawing.Point(54, 120);
-            this.lbError.Name = "lbError";
-            this.lbError.Size = new System.Drawing.Size(172, 27);
-            this.lbError.TabIndex = 147;
-            this.lbError.Text = "暂无分析历史数据";
-            this.lbError.Visible = false;
-            // pb1
-            this.pb1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.pb1.BackColor = System.Drawing.Color.Transparent;
-            this.pb1.Image = ((System.Drawing.Image)(resources.GetObject("pb1.Image")));
-            this.pb1.Location = new System.Drawing.Point(125, 95);
-            this.pb1.Name = "pb1";
-            this.pb1.Size = new System.Drawing.Size(23, 18);
-            this.pb1.TabIndex = 146;
-            this.pb1.TabStop = false;
-            this.pb1.Visible = false;
+            // lbNoHistory
+            this.lbNoHistory.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.lbNoHistory.AutoSize = true;
+            this.lbNoHistory.BackColor = System.Drawing.Color.White;
+            this.lbNoHistory.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lbNoHistory.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(5)))), ((int)(((byte)(156)))), ((int)(((byte)(220)))));
+            this.lbNoHistory.Location = new System.Drawing.Point(54, 120);
+            this.lbNoHistory.Name = "lbNoHistory";
+            this.lbNoHistory.Size = new System.Drawing.Size(172, 27);
+            this.lbNoHistory.TabIndex = 147;
+            this.lbNoHistory.Text = "暂无分析历史数据";
+            this.lbNoHistory.Visible = false;
+            // pbLoading
+            this.pbLoading.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pbLoading.BackColor = System.Drawing.Color.Transparent;
+            this.pbLoading.Image = ((System.Drawing.Image)(resources.GetObject("pbLoading.Image")));
+            this.pbLoading.Location = new System.Drawing.Point(125, 95);
+            this.pbLoading.Name = "pbLoading";
+            this.pbLoading.Size = new System.Drawing.Size(23, 18);
+            this.pbLoading.TabIndex = 146;
+            this.pbLoading.TabStop = false;
+            this.pbLoading.Visible = false;
             // tvAnalysisOfHistory
             this.tvAnalysisOfHistory.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
@@ -354,7 +354,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
             this.gbAnalysisOfPanel.PerformLayout();
             this.gbAnalysisOfHistory.ResumeLayout(false);
             this.gbAnalysisOfHistory.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).EndInit();
             this.cmpClear.ResumeLayout(false);
             this.gbKeyWords.ResumeLayout(false);
             this.gbKeyWords.PerformLayout();
@@ -388,8 +388,8 @@ namespace BaiduHelperV2.CompetitorAnalysis
         private System.Windows.Forms.DataGridViewTextBoxColumn Title;
         private System.Windows.Forms.DataGridViewTextBoxColumn Pv;
         private System.Windows.Forms.Label lbTs;
-        private System.Windows.Forms.PictureBox pb1;
-        private System.Windows.Forms.Label lbError;
+        private System.Windows.Forms.PictureBox pbLoading;
+        private System.Windows.Forms.Label lbNoHistory;
         private System.Windows.Forms.ContextMenuStrip cmpClear;
         private System.Windows.Forms.ToolStripMenuItem 清空分析历史数据ToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip ctmsExportData;

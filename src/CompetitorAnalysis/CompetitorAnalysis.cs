@@ -32,18 +32,18 @@ namespace BaiduHelperV2.CompetitorAnalysis
         /// <summary>
         /// Resume row for the monitored-word mode.
         /// </summary>
-        int _itemIndex = 0;
+        int monitoredResumeIndex = 0;
 
         /// <summary>
         /// Resume row for the keyword-expansion modes.
         /// </summary>
-        private int itemIndex = 0;
+        private int expandedResumeIndex = 0;
 
         /// <summary>
         /// Static, so every instance shares it. It is written only by UrlSub and holds the host of
         /// the last URL passed in.
         /// </summary>
-        private static string _Url = "";
+        private static string _rivalHost = "";
 
         private BaiduSpider spider = BaiduSpider.GetInstance();
 
@@ -57,13 +57,13 @@ namespace BaiduHelperV2.CompetitorAnalysis
         /// <summary>
         /// Thread that checks the rankings of expanded keywords. Stop aborts it as well.
         /// </summary>
-        private Thread newThread;
+        private Thread rankCheckThread;
 
         /// <summary>
         /// Snapshot of the expanded keywords. While it is non-empty, Start resumes instead of
         /// expanding again.
         /// </summary>
-        private List<RivalWordsAnalysis> newList = new List<RivalWordsAnalysis>();
+        private List<RivalWordsAnalysis> expandedWords = new List<RivalWordsAnalysis>();
 
         /// <summary>
         /// Monitored words, loaded once per mode. While it is non-empty, they are reused.
@@ -105,10 +105,10 @@ namespace BaiduHelperV2.CompetitorAnalysis
         /// 加载分析历史
         public void LoadAnalysisHistory()
         {
-            pb1.Visible = true;
+            pbLoading.Visible = true;
             // The tree is cleared on the UI thread before the worker refills it through Invoke.
             tvAnalysisOfHistory.Nodes.Clear();
-            Thread t = new Thread(
+            Thread loader = new Thread(
                 () =>
                 {
                     try
@@ -116,13 +116,13 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         using (TableAdapter<RivalWordsAnalysis> adapter =
                             TableAdapter<RivalWordsAnalysis>.Open())
                         {
-                            var rankWord =
+                            var historyRows =
                                 adapter.Select().Where(Where.Equal("userid", UserInfo.userid)).ToList().
                                     Distinct().ToList();
 
                             // With no history, the empty-state label is shown. The code then falls
                             // through to the same final UI update.
-                            if (rankWord == null || rankWord.Count == 0)
+                            if (historyRows == null || historyRows.Count == 0)
                             {
                                 if (this.IsHandleCreated)
                                 {
@@ -130,14 +130,14 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                         new InvokeHandler(
                                             () =>
                                             {
-                                                pb1.Visible = false;
-                                                lbError.Visible = tvAnalysisOfHistory.Nodes.Count == 0;
+                                                pbLoading.Visible = false;
+                                                lbNoHistory.Visible = tvAnalysisOfHistory.Nodes.Count == 0;
                                             }));
                                 }
                             }
                             // Only Expandwords and Createtime of these loaded rows are read after
                             // this point.
-                            foreach (RivalWordsAnalysis item in rankWord)
+                            foreach (RivalWordsAnalysis item in historyRows)
                             {
                                 item.Rank = "";
                                 item.Keywords = "";
@@ -146,7 +146,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                 item.Title = "";
                                 item.Url = "";
                             }
-                            var rkwList = rankWord.Distinct().ToList();
+                            var distinctRows = historyRows.Distinct().ToList();
                             string word = "";
                             this.Invoke(new InvokeHandler(() =>
                             {
@@ -154,7 +154,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                 // A node is added only when Expandwords differs from the previous
                                 // node's, so adjacent repeats merge and separated repeats still
                                 // get their own node.
-                                foreach (RivalWordsAnalysis item in rkwList.Where(item1 => word != item1.Expandwords))
+                                foreach (RivalWordsAnalysis item in distinctRows.Where(item1 => word != item1.Expandwords))
                                 {
                                     tvAnalysisOfHistory.Nodes.Add(item.Expandwords + "    " + item.Createtime);
                                     word = item.Expandwords;
@@ -163,8 +163,8 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         }
                         this.Invoke(new InvokeHandler(() =>
                                                           {
-                                                              pb1.Visible = false;
-                                                              lbError.Visible = tvAnalysisOfHistory.Nodes.Count == 0;
+                                                              pbLoading.Visible = false;
+                                                              lbNoHistory.Visible = tvAnalysisOfHistory.Nodes.Count == 0;
                                                           }));
                     }
                     catch (Exception ex)
@@ -173,12 +173,12 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         MessageBox.Show(Properties.Resources.operateError, Properties.Resources.Tips);
                         this.Invoke(new InvokeHandler(() =>
                                                           {
-                                                              pb1.Visible = false;
-                                                              lbError.Visible = tvAnalysisOfHistory.Nodes.Count == 0;
+                                                              pbLoading.Visible = false;
+                                                              lbNoHistory.Visible = tvAnalysisOfHistory.Nodes.Count == 0;
                                                           }));
                     }
                 });
-                        t.Start();
+                        loader.Start();
         }
 
         /// <summary>
@@ -187,10 +187,10 @@ namespace BaiduHelperV2.CompetitorAnalysis
         /// </summary>
         void mrbSimple_CheckedChanged(object sender, EventArgs e)
         {
-            itemIndex = 0;
-            _itemIndex = 0;
+            expandedResumeIndex = 0;
+            monitoredResumeIndex = 0;
             analysisNums = 0;
-            newList.Clear();
+            expandedWords.Clear();
             _wordList.Clear();
             mpbValue = 0;
         }
@@ -211,7 +211,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
 
 
         /// <summary>
-        /// newList and the resume indices are kept, so the next Start continues from the first
+        /// expandedWords and the resume indices are kept, so the next Start continues from the first
         /// unchecked row.
         /// </summary>
         void mbtnStopAnalysis_Click(object sender, EventArgs e)
@@ -222,9 +222,9 @@ namespace BaiduHelperV2.CompetitorAnalysis
                 {
                     runing.Abort();
                 }
-                if (newThread != null)
+                if (rankCheckThread != null)
                 {
-                    newThread.Abort();
+                    rankCheckThread.Abort();
                 }
                 mbtnStopAnalysis.Enabled = false;
                 mbtnStartAnalysis.Enabled = true;
@@ -272,9 +272,9 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                                                   // where it stopped.
                                                                   if (mtxtKeyWord.Text != mtxtKeyWord.Tag.ToString())
                                                                   {
-                                                                      itemIndex = 0;
+                                                                      expandedResumeIndex = 0;
                                                                       mpbValue = 0;
-                                                                      newList.Clear();
+                                                                      expandedWords.Clear();
                                                                       bindingList.Clear();
                                                                       mtxtKeyWord.Tag = mtxtKeyWord.Text;
                                                                   }
@@ -290,7 +290,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                 {
                                     // Leftover rows from another mode are cleared only when
                                     // neither cache holds anything.
-                                    if (newList.Count == 0 && _wordList.Count == 0)
+                                    if (expandedWords.Count == 0 && _wordList.Count == 0)
                                     {
                                         bindingList.Clear();
                                     }
@@ -384,7 +384,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                 }
 
                             }
-                            else if (IsUrl(mtxtURL.Text) && IsUserInfoUrl(mtxtURL.Text))
+                            else if (IsUrl(mtxtURL.Text) && IsNotOwnSite(mtxtURL.Text))
                             {
                                 this.Invoke(new InvokeHandler(() =>
                                                               {
@@ -428,16 +428,15 @@ namespace BaiduHelperV2.CompetitorAnalysis
                 var bb = new BidBranking();
                 // Resume point for monitored words: the row after the last one with a Title. Rows
                 // loaded from the database start with a null Title.
-                var flag = bindingList.Any(item => item.Title != null);
-                if (flag)
+                if (bindingList.Any(item => item.Title != null))
                 {
-                    _itemIndex =
+                    monitoredResumeIndex =
                         bindingList.ToList().FindLastIndex(delegate(RivalWordsAnalysis x) { return x.Title != null; }) +
                         1;
                 }
                 // The user's own site, reduced to its bare domain as the pricing code does it.
                 string own = (UserInfo.siteurl ?? "").Replace("https://", "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
-                for (int i = _itemIndex; i < bindingList.Count; i++)
+                for (int i = monitoredResumeIndex; i < bindingList.Count; i++)
                 {
                     // This mode takes the first ranked ad that is not the user's own, without
                     // matching any rival URL.
@@ -467,26 +466,26 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         // before the increment, e.g. row 3 of 12 gives 25, and 100 is only set
                         // after the loop.
                         mpbValue =
-                            Convert.ToInt32(Convert.ToDecimal(_itemIndex) / Convert.ToDecimal(bindingList.Count) * 100);
+                            Convert.ToInt32(Convert.ToDecimal(monitoredResumeIndex) / Convert.ToDecimal(bindingList.Count) * 100);
                         this.Invoke(new InvokeHandler(() =>
                         {
                             mpbKeyWords.Value = mpbValue;
                             // ResetItem refreshes the row and raises ListChanged, which recounts
                             // the promoted rows.
-                            bindingList.ResetItem(_itemIndex);
-                            if (_itemIndex == 0)
+                            bindingList.ResetItem(monitoredResumeIndex);
+                            if (monitoredResumeIndex == 0)
                             {
-                                dgvGjcfx.Rows[_itemIndex].Selected = true;
+                                dgvGjcfx.Rows[monitoredResumeIndex].Selected = true;
                             }
                             else
                             {
-                                dgvGjcfx.Rows[_itemIndex - 1].Selected = false;
-                                dgvGjcfx.Rows[_itemIndex].Selected = true;
+                                dgvGjcfx.Rows[monitoredResumeIndex - 1].Selected = false;
+                                dgvGjcfx.Rows[monitoredResumeIndex].Selected = true;
                             }
-                            dgvGjcfx.FirstDisplayedScrollingRowIndex = _itemIndex;
+                            dgvGjcfx.FirstDisplayedScrollingRowIndex = monitoredResumeIndex;
                         }));
 
-                        _itemIndex++;
+                        monitoredResumeIndex++;
                     }
                     else
                     {
@@ -532,9 +531,9 @@ namespace BaiduHelperV2.CompetitorAnalysis
             try
             {
                 mbtnStopAnalysis.Enabled = true;
-                // A non-empty newList means the keywords were already expanded, so checking
+                // A non-empty expandedWords means the keywords were already expanded, so checking
                 // resumes without fetching them again.
-                if (newList != null && newList.Count > 0)
+                if (expandedWords != null && expandedWords.Count > 0)
                 {
                     //刷新
                     EditBindingList();
@@ -542,14 +541,14 @@ namespace BaiduHelperV2.CompetitorAnalysis
                 else
                 {
                     LoadBindingList(mtxtKeyWord.Text.Replace("\\", "\\\""));
-                    if (bindingList.Count >= newList.Count && newList.Count > 0)
+                    if (bindingList.Count >= expandedWords.Count && expandedWords.Count > 0)
                     {
-                        newList = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
+                        expandedWords = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
                     }
                     if (mrbOverall.Checked)
                     {
                         // 全面分析，挖素材
-                        foreach (RivalWordsAnalysis item in newList)
+                        foreach (RivalWordsAnalysis item in expandedWords)
                         {
                             // Full mode expands again from every word with more than 20 views.
                             if (item.Pv > 20)
@@ -578,17 +577,15 @@ namespace BaiduHelperV2.CompetitorAnalysis
         {
             try
             {
-                string keyWord = "";
                 this.Invoke(new InvokeHandler(() =>
                 {
                     lbTs.Text = Properties.Resources.keyList;
                     // The grid is cleared only for the first seed. In full mode, later
                     // sub-keywords append to the rows already shown.
-                    if (newList.Count == 0)
+                    if (expandedWords.Count == 0)
                     {
                         bindingList.Clear();
                     }
-                    keyWord = mtxtKeyWord.Text.Replace("\\\"", "\"");
                 }));
 
                 using (TableAdapter<RivalWordsAnalysis> adapter = TableAdapter<RivalWordsAnalysis>.Open())
@@ -607,7 +604,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                             {
                                 ReLoadBindingList(keyword);
                                 adapter.Delete(Where.And(Where.Equal("Expandwords", keyword), Where.Equal("userid", UserInfo.userid)));
-                                adapter.InsertBatch(newList);
+                                adapter.InsertBatch(expandedWords);
                             }
                             else
                             {
@@ -620,20 +617,20 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                         bindingList.Add(item);
                                     }));
                                 }
-                                newList = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
+                                expandedWords = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
                             }
                         }
                         else
                         {
                             ReLoadBindingList(keyword);
                             adapter.Delete(Where.And(Where.Equal("Expandwords", keyword), Where.Equal("userid", UserInfo.userid)));
-                            adapter.InsertBatch(newList);
+                            adapter.InsertBatch(expandedWords);
                         }
                     }
                     else
                     {
                         ReLoadBindingList(keyword);
-                        adapter.InsertBatch(newList);
+                        adapter.InsertBatch(expandedWords);
                     }
                 }
                 // In full mode BeginAnalysis shows the finished message once, after all
@@ -667,17 +664,17 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         if (keyWordsV.data.group != null && keyWordsV.data.group.Count > 0)
                         {
                             List<group> groupArray = keyWordsV.data.group;
-                            foreach (group groupList in groupArray)
+                            foreach (group keywordGroup in groupArray)
                             {
-                                List<resultitem> resultitemArray = groupList.resultitem;
+                                List<resultitem> resultitemArray = keywordGroup.resultitem;
                                 resultitemArray = resultitemArray.Distinct().ToList();
-                                foreach (resultitem resultitemList in resultitemArray)
+                                foreach (resultitem resultItem in resultitemArray)
                                 {
                                     var rka = new RivalWordsAnalysis();
-                                    rka.Keywords = resultitemList.word;
+                                    rka.Keywords = resultItem.word;
                                     // A pv that cannot be converted throws. The catch below logs
                                     // it and the remaining items are not added.
-                                    rka.Pv = Convert.ToInt32(resultitemList.pv);
+                                    rka.Pv = Convert.ToInt32(resultItem.pv);
                                     rka.Userid = UserInfo.userid;
                                     rka.Createtime = DateTime.Now;
                                     rka.Expandwords = keyword;
@@ -691,7 +688,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                             }
                             if (bindingList.Count > 0)
                             {
-                                newList = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
+                                expandedWords = bindingList.GroupBy(t => t.Keywords).Select(t => t.First()).ToList();
                             }
                         }
                     }
@@ -720,19 +717,19 @@ namespace BaiduHelperV2.CompetitorAnalysis
         {
             try
             {
-                newThread = new Thread(
+                rankCheckThread = new Thread(
                 () =>
                 {
                     try
                     {
                         this.Invoke(new InvokeHandler(() =>
                         {
-                            // When the counts differ, the grid is refilled from newList.
-                            if (newList.Count > 0 && newList.Count != bindingList.Count)
+                            // When the counts differ, the grid is refilled from expandedWords.
+                            if (expandedWords.Count > 0 && expandedWords.Count != bindingList.Count)
                             {
                                 bindingList.Clear();
                                 lbTs.Text = Properties.Resources.keyList;
-                                foreach (RivalWordsAnalysis item in newList)
+                                foreach (RivalWordsAnalysis item in expandedWords)
                                 {
                                     bindingList.Add(item);
                                 }
@@ -744,25 +741,24 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         var rankList = new List<BidRankingModel>();
                         // Rows whose Title is still null have not been checked yet. Resuming
                         // starts after the last checked row, e.g. rows 0–4 carry titles, so
-                        // itemIndex becomes 5.
-                        var flag = newList.Any(item => item.Title != null);
-                        if (flag)
+                        // expandedResumeIndex becomes 5.
+                        if (expandedWords.Any(item => item.Title != null))
                         {
-                            itemIndex =
-                                newList.ToList().FindLastIndex(
+                            expandedResumeIndex =
+                                expandedWords.FindLastIndex(
                                     delegate(RivalWordsAnalysis x) { return x.Title != null; }) + 1;
-                            analysisNums = newList.Count(w => w.Spreadstate == "有推广");
+                            analysisNums = expandedWords.Count(w => w.Spreadstate == "有推广");
                         }
                         if (bindingList.Count > 0)
                         {
-                            for (int i = itemIndex; i < bindingList.Count; i++)
+                            for (int i = expandedResumeIndex; i < bindingList.Count; i++)
                             {
                                 rankList = bb.GetListBidBranking(bindingList[i].Keywords);
                                 if (rankList != null && rankList.Count > 0)
                                 {
                                     // Only ads flagged by Branking whose URL contains the rival's
                                     // host count. The first of those supplies the rank and title.
-                                    rankList = rankList.Where(t => t.Branking.Equals(true) && t.Url.Contains(_Url)).ToList();
+                                    rankList = rankList.Where(t => t.Branking && t.Url.Contains(_rivalHost)).ToList();
 
                                 }
                                 else
@@ -773,7 +769,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                 // variable i still holds this iteration's value inside it.
                                 this.Invoke(new InvokeHandler(() =>
                                 {
-                                    bindingList[i].Url = rankList.Count > 0 ? _Url : "-";
+                                    bindingList[i].Url = rankList.Count > 0 ? _rivalHost : "-";
                                     bindingList[i].Rank = rankList.Count > 0
                                                               ? rankList[0].LeftOrRight + rankList[0].Num
                                                               : "-";
@@ -794,13 +790,13 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                     // The percentage is taken before the increment, e.g. the last
                                     // of 50 rows shows 98. The final 100 is set after the loop.
                                     mpbValue =
-                                        Convert.ToInt32(Convert.ToDecimal(itemIndex) / Convert.ToDecimal(bindingList.Count) * 100);
+                                        Convert.ToInt32(Convert.ToDecimal(expandedResumeIndex) / Convert.ToDecimal(bindingList.Count) * 100);
                                     mpbKeyWords.Value = mpbValue;
-                                    bindingList.ResetItem(itemIndex);
+                                    bindingList.ResetItem(expandedResumeIndex);
                                     // The whole grid is saved once, when the last row has been
                                     // checked, in place of the rows saved for its words so far. A
                                     // run stopped before then saves nothing here.
-                                    if (itemIndex == bindingList.Count - 1)
+                                    if (expandedResumeIndex == bindingList.Count - 1)
                                     {
                                         // 全部分析完毕，保存分析记录
                                         using (TableAdapter<RivalWordsAnalysis> adapter =
@@ -813,22 +809,22 @@ namespace BaiduHelperV2.CompetitorAnalysis
                                             adapter.InsertBatch(bindingList.ToList());
                                         }
                                     }
-                                    if (itemIndex == 0)
+                                    if (expandedResumeIndex == 0)
                                     {
-                                        dgvGjcfx.Rows[itemIndex].Selected = true;
+                                        dgvGjcfx.Rows[expandedResumeIndex].Selected = true;
                                     }
                                     else
                                     {
-                                        dgvGjcfx.Rows[itemIndex - 1].Selected = false;
-                                        dgvGjcfx.Rows[itemIndex].Selected = true;
+                                        dgvGjcfx.Rows[expandedResumeIndex - 1].Selected = false;
+                                        dgvGjcfx.Rows[expandedResumeIndex].Selected = true;
                                     }
-                                    dgvGjcfx.FirstDisplayedScrollingRowIndex = itemIndex;
+                                    dgvGjcfx.FirstDisplayedScrollingRowIndex = expandedResumeIndex;
                                 }));
 
                                 // This adds at least 100 ms between keyword queries.
                                 Thread.Sleep(100);
 
-                                itemIndex++;
+                                expandedResumeIndex++;
                             }
                             this.Invoke(new InvokeHandler(() =>
                             {
@@ -858,7 +854,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                         Logger.Error(e);
                     }
                 });
-                newThread.Start();
+                rankCheckThread.Start();
             }
             catch (Exception e)
             {
@@ -918,8 +914,8 @@ namespace BaiduHelperV2.CompetitorAnalysis
             // The pattern is not anchored, so any text containing something like "x.y" passes.
             // "baidu.com" passes and "abc" fails.
             string pattern = @"([\w-]+\.)+[\w-]+(\/[\w- .\/?%&=]*)?";
-            Regex rek = new Regex(pattern);
-            if (rek.IsMatch(url))
+            Regex regex = new Regex(pattern);
+            if (regex.IsMatch(url))
             {
                 pd = true;
             }
@@ -938,41 +934,41 @@ namespace BaiduHelperV2.CompetitorAnalysis
             if (!string.IsNullOrEmpty(url))
             {
                 // 先截取XXX.com/后的字符
-                string str = "";
+                string domain = "";
                 url = url.Substring(0, url.IndexOf("/") == -1 ? url.Length : url.IndexOf("/"));
-                int temp1 = url.LastIndexOf(".");
-                if (temp1 == -1)
+                int lastDot = url.LastIndexOf(".");
+                if (lastDot == -1)
                 {
                     return "";
                 }
-                int temp2 = 0;
+                int dotBeforeDomain = 0;
                 for (int i = 0; i < url.Length; i++)
                 {
-                    if (temp2 != -1 && temp2 < temp1)
+                    if (dotBeforeDomain != -1 && dotBeforeDomain < lastDot)
                     {
-                        int temp3 = 0;
-                        temp3 = url.IndexOf(".", temp2 + 1, StringComparison.Ordinal);
-                        if (temp3 < temp1)
+                        int nextDot = 0;
+                        nextDot = url.IndexOf(".", dotBeforeDomain + 1, StringComparison.Ordinal);
+                        if (nextDot < lastDot)
                         {
-                            temp2 = temp3;
+                            dotBeforeDomain = nextDot;
                         }
                     }
                 }
-                str = temp2 == 0 ? url.Substring(temp2) : url.Substring(temp2 + 1);
-                _Url = url.IndexOf("/") == -1 ? url.Replace("www.", "") : url.Remove(url.IndexOf("/")).Replace("www.", "");
-                return str;
+                domain = dotBeforeDomain == 0 ? url.Substring(dotBeforeDomain) : url.Substring(dotBeforeDomain + 1);
+                _rivalHost = url.IndexOf("/") == -1 ? url.Replace("www.", "") : url.Remove(url.IndexOf("/")).Replace("www.", "");
+                return domain;
             }
             return url;
         }
 
-        private bool IsUserInfoUrl(string url)
+        private bool IsNotOwnSite(string url)
         {
             bool flag = false;
             // When UserInfo.siteurl is empty this returns false without a message, so the keyword
             // analysis never starts.
             if (!string.IsNullOrEmpty(UserInfo.siteurl))
             {
-                // The own site goes through UrlSub first and the rival second, so _Url is left
+                // The own site goes through UrlSub first and the rival second, so _rivalHost is left
                 // holding the rival's host. Swapping these two calls would make the analysis match
                 // ads against the user's own site.
                 string siteurl = UrlSub(UserInfo.siteurl.Replace("https://", "").Replace("http://", ""));
@@ -1001,7 +997,7 @@ namespace BaiduHelperV2.CompetitorAnalysis
                 return;
             }
             string word = tvAnalysisOfHistory.SelectedNode.Text.Split(new[] { "    " }, StringSplitOptions.None)[0];
-            newList.Clear();
+            expandedWords.Clear();
             new Thread(() => LoadBindingList(word)).Start();
         }
 

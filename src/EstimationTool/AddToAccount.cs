@@ -14,16 +14,16 @@ namespace BaiduHelperV2.EstimationTool
     public partial class AddToAccount : MetroFramework.Forms.MetroForm
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(AddToAccount));
-        private string WordsName;   
-        private string Value;
+        private string words;   
+        private string bid;
         /// <summary>
-        /// _WordsName holds the keywords to save and _Value the bid applied to each one.
+        /// words holds the keywords to save, and bid is the bid applied to each one.
         /// </summary>
-        public AddToAccount(string _WordsName, string _Value)
+        public AddToAccount(string words, string bid)
         {
             InitializeComponent();
-            this.WordsName = _WordsName;
-            this.Value = _Value;
+            this.words = words;
+            this.bid = bid;
             BondingCbPlan();
             BondingCbPm();
             mcbPlan.SelectedIndexChanged += (s, e) => { BondingCbUnit(); };
@@ -34,14 +34,14 @@ namespace BaiduHelperV2.EstimationTool
             // Saving needs a chosen unit; the unit ID below is read from SelectedValue.
             if (string.IsNullOrEmpty(mcbUnit.Text))
             {
-                System.Windows.Forms.MessageBox.Show(Resources.IsNullUnit, Resources.Tips);
+                MessageBox.Show(Resources.IsNullUnit, Resources.Tips);
                 return;
             }
             using (var ad = TableAdapter<WordInfo>.Open())
             {
-                // WordsName is a comma-separated list; empty entries such as "a,,b" or a trailing
+                // words is a comma-separated list; empty entries such as "a,,b" or a trailing
                 // comma are skipped, so "a,,b," saves two words.
-                string[] wordsArr = WordsName.Split(',');
+                string[] wordsArr = words.Split(',');
                 foreach (var item in wordsArr.Where(x=>!string.IsNullOrEmpty(x)))
                 {
                     WordInfo word = new WordInfo();
@@ -52,8 +52,8 @@ namespace BaiduHelperV2.EstimationTool
                     word.unitname = mcbUnit.Text;
                     word.wmatch = mcbPatternMatching.SelectedValue.ToString();
                     // Every word saved in one click gets the same bid, taken from the
-                    // constructor's Value.
-                    word.unitbid = Value;
+                    // constructor's bid.
+                    word.unitbid = bid;
                     word.Updatetime = DateTime.Now;
                     ad.CreateUpdate(word);
                 }

@@ -23,11 +23,11 @@ namespace BaiduHelperV2.EstimationTool
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(EstimationTool));
         private readonly BaiduSpider bs = BaiduSpider.GetInstance();
-        private string[] name;
+        private string[] keywordLines;
 
         private IContainer components;
         private MetroPanel metroPanel1;
-        private SplitContainer splitContainer1;
+        private SplitContainer splitWordsAndGrid;
         private MetroPanel metroPanel3;
         private MetroComboBox mcbPromotionArea;
         private MetroLabel metroLabel8;
@@ -48,7 +48,7 @@ namespace BaiduHelperV2.EstimationTool
         private DataGridViewTextBoxColumn ERanking;
         private DataGridViewTextBoxColumn daypv_level;
         private DataGridViewTextBoxColumn showbar_length;
-        public PictureBox pb1;
+        public PictureBox pbLoading;
 
         public EstimationTool()
         {
@@ -87,7 +87,7 @@ namespace BaiduHelperV2.EstimationTool
                         return;
                     }
                     mbtnEstimate.Enabled = false;
-                    pb1.Visible = true;
+                    pbLoading.Visible = true;
                     string codeid = mcbPromotionArea.SelectedValue.ToString();
                     string text = mtxtWords.Text.Trim(), bid = numClickMaxBid.Value.ToString();
                     new Thread(() =>
@@ -101,12 +101,12 @@ namespace BaiduHelperV2.EstimationTool
                             // Lines are split on "\n" after "\r" is removed, so both CRLF and LF
                             // line breaks work. A blank line in the middle yields an empty keyword
                             // that is still quoted and counted, unlike in CountKeyWord.
-                            name = words.Replace("\r", "").Split('\n');
+                            keywordLines = words.Replace("\r", "").Split('\n');
                             words = "";
-                            int value = 0;
+                            int wordCount = 0;
                             // Duplicate lines are sent once and counted once, so pasting the same
                             // keyword twice does not use up two of the 100 slots.
-                            foreach (string item in name.Distinct())
+                            foreach (string item in keywordLines.Distinct())
                             {
                                 // Controls are touched only through Invoke because this loop runs
                                 // on a background thread.
@@ -123,7 +123,7 @@ namespace BaiduHelperV2.EstimationTool
                                         mlabPromptWords.ForeColor = Color.Red;
                                         mlabPromptWords.Text = Resources.WordMaxLength;
                                         mbtnEstimate.Enabled = true;
-                                        pb1.Visible = false;
+                                        pbLoading.Visible = false;
                                     }));
 
                                     // The first keyword that is too long stops the whole run and
@@ -135,25 +135,25 @@ namespace BaiduHelperV2.EstimationTool
                                 {
                                     words += ",";
                                 }
-                                value++;
+                                wordCount++;
                                 words += "\"" + item + "\"";
                             }
                             Invoke(new InvokeHandler(() =>
                             {
-                                mlabPromptWords.Visible = value > 100;
-                                mlabNumber.Text = value + "/100";
+                                mlabPromptWords.Visible = wordCount > 100;
+                                mlabNumber.Text = wordCount + "/100";
                             }));
 
                             // The count is checked only after every keyword has been joined, so
                             // 101 or more keywords are rejected without any request being made.
-                            if (value>100)
+                            if (wordCount>100)
                             {
                                 Invoke(new InvokeHandler(() =>
                                 {
                                     mlabPromptWords.ForeColor = Color.Red;
                                     mlabPromptWords.Text = Resources.MaxEstimateWords;
                                     mbtnEstimate.Enabled = true;
-                                    pb1.Visible = false;
+                                    pbLoading.Visible = false;
                                 }));
                                 return;
                             }
@@ -166,19 +166,18 @@ namespace BaiduHelperV2.EstimationTool
                                     Invoke(new InvokeHandler(() =>
                                     {
                                         mbtnEstimate.Enabled = true;
-                                        pb1.Visible = false;
+                                        pbLoading.Visible = false;
                                     }));
                                     // Takes the second comma-separated part of the error code's
                                     // text, then the part after its first colon, as the message
                                     // shown. An error code with no comma or no colon throws here,
                                     // and the catch below shows its own message.
-                                    string msg = ((object)data.errorCode).ToString().Split(',')[1];
+                                    string msg = data.errorCode.ToString().Split(',')[1];
                                     string description = msg.Split(':')[1];
                                     // The message box is shown from the worker thread, not through
                                     // Invoke.
                                     MessageBox.Show(description, Resources.Tips);
-                                    return
-                                        ;
+                                    return;
                                 }
                                 // An empty result turns the controls back on and leaves the grid
                                 // empty, because the grid was cleared at the start of the click.
@@ -187,7 +186,7 @@ namespace BaiduHelperV2.EstimationTool
                                     BeginInvoke(new InvokeHandler(() =>
                                                                  {
                                                                      mbtnEstimate.Enabled = true;
-                                                                     pb1.Visible = false;
+                                                                     pbLoading.Visible = false;
                                                                  }));
                                 }
                                 else
@@ -224,7 +223,7 @@ namespace BaiduHelperV2.EstimationTool
                                                                  dgvWords.AutoGenerateColumns = false;
                                                                  dgvWords.DataSource = dt;
                                                                  mbtnEstimate.Enabled = true;
-                                                                 pb1.Visible = false;
+                                                                 pbLoading.Visible = false;
                                                              }));
                                 }
                             }
@@ -235,7 +234,7 @@ namespace BaiduHelperV2.EstimationTool
                                 Invoke(new InvokeHandler(() =>
                                                          {
                                                              mbtnEstimate.Enabled = true;
-                                                             pb1.Visible = false;
+                                                             pbLoading.Visible = false;
                                                              MessageBox.Show(string.Format(Resources.IsSpecialSymbols, "关键词"), Resources.Tips);
                                                          }));
                             }
@@ -250,7 +249,7 @@ namespace BaiduHelperV2.EstimationTool
                                 Invoke(new InvokeHandler(() =>
                                 {
                                     mbtnEstimate.Enabled = true;
-                                    pb1.Visible = false;
+                                    pbLoading.Visible = false;
                                     MessageBox.Show(Resources.networkerror, Resources.Tips);
                                 }));
                             }
@@ -263,14 +262,14 @@ namespace BaiduHelperV2.EstimationTool
                     Invoke(new InvokeHandler(() =>
                     {
                         mbtnEstimate.Enabled = true;
-                        pb1.Visible = false;
+                        pbLoading.Visible = false;
                     }));
                 }
             };
             mtxtWords.TextChanged += (s, e) => { CountKeyWord(); };
             // The splitter is pinned at 160 after every resize, so the input area keeps a fixed
             // height.
-            splitContainer1.SizeChanged += (s, e) => { splitContainer1.SplitterDistance = 160; };
+            splitWordsAndGrid.SizeChanged += (s, e) => { splitWordsAndGrid.SplitterDistance = 160; };
         }
 
         /// <summary>
@@ -291,11 +290,11 @@ namespace BaiduHelperV2.EstimationTool
         /// </summary>
         private void CountKeyWord()
         {
-            int value = 0;
+            int wordCount = 0;
             string words = mtxtWords.Text.Trim();
-            string[] name = words.Replace("\r", "").Split('\n');
-            value = name.Distinct().Count(x => !string.IsNullOrEmpty(x));
-            mlabNumber.Text = mtxtWords.Text.Trim() == "" ? "0/100" : value + "/100";
+            string[] keywordLines = words.Replace("\r", "").Split('\n');
+            wordCount = keywordLines.Distinct().Count(x => !string.IsNullOrEmpty(x));
+            mlabNumber.Text = mtxtWords.Text.Trim() == "" ? "0/100" : wordCount + "/100";
         }
 
         protected override void Dispose(bool disposing)
@@ -318,7 +317,7 @@ namespace BaiduHelperV2.EstimationTool
             DataGridViewCellStyle dataGridViewCellStyle7 = new DataGridViewCellStyle();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(EstimationTool));
             metroPanel1 = new MetroPanel();
-            splitContainer1 = new SplitContainer();
+            splitWordsAndGrid = new SplitContainer();
             metroPanel3 = new MetroPanel();
             mbtnEstimate = new MetroButton();
             mcbPromotionArea = new MetroComboBox();
@@ -339,21 +338,21 @@ namespace BaiduHelperV2.EstimationTool
             ERanking = new DataGridViewTextBoxColumn();
             daypv_level = new DataGridViewTextBoxColumn();
             showbar_length = new DataGridViewTextBoxColumn();
-            pb1 = new PictureBox();
+            pbLoading = new PictureBox();
             metroPanel1.SuspendLayout();
-            ((ISupportInitialize)splitContainer1).BeginInit();
-            splitContainer1.Panel1.SuspendLayout();
-            splitContainer1.Panel2.SuspendLayout();
-            splitContainer1.SuspendLayout();
+            ((ISupportInitialize)splitWordsAndGrid).BeginInit();
+            splitWordsAndGrid.Panel1.SuspendLayout();
+            splitWordsAndGrid.Panel2.SuspendLayout();
+            splitWordsAndGrid.SuspendLayout();
             metroPanel3.SuspendLayout();
             ((ISupportInitialize)numClickMaxBid).BeginInit();
             metroPanel2.SuspendLayout();
             ((ISupportInitialize)dgvWords).BeginInit();
-            ((ISupportInitialize)pb1).BeginInit();
+            ((ISupportInitialize)pbLoading).BeginInit();
             SuspendLayout();
             // metroPanel1
             metroPanel1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            metroPanel1.Controls.Add(splitContainer1);
+            metroPanel1.Controls.Add(splitWordsAndGrid);
             metroPanel1.HorizontalScrollbarBarColor = true;
             metroPanel1.HorizontalScrollbarHighlightOnWheel = false;
             metroPanel1.HorizontalScrollbarSize = 10;
@@ -364,20 +363,20 @@ namespace BaiduHelperV2.EstimationTool
             metroPanel1.VerticalScrollbarBarColor = true;
             metroPanel1.VerticalScrollbarHighlightOnWheel = false;
             metroPanel1.VerticalScrollbarSize = 10;
-            // splitContainer1
-            splitContainer1.Dock = DockStyle.Fill;
-            splitContainer1.IsSplitterFixed = true;
-            splitContainer1.Location = new Point(0, 0);
-            splitContainer1.Name = "splitContainer1";
-            splitContainer1.Orientation = Orientation.Horizontal;
-            splitContainer1.Panel1.Controls.Add(metroPanel3);
-            splitContainer1.Panel1.Controls.Add(metroPanel2);
-            splitContainer1.Panel2.Controls.Add(pb1);
-            splitContainer1.Panel2.Controls.Add(metroLabel3);
-            splitContainer1.Panel2.Controls.Add(dgvWords);
-            splitContainer1.Size = new Size(924, 468);
-            splitContainer1.SplitterDistance = 160;
-            splitContainer1.TabIndex = 3;
+            // splitWordsAndGrid
+            splitWordsAndGrid.Dock = DockStyle.Fill;
+            splitWordsAndGrid.IsSplitterFixed = true;
+            splitWordsAndGrid.Location = new Point(0, 0);
+            splitWordsAndGrid.Name = "splitWordsAndGrid";
+            splitWordsAndGrid.Orientation = Orientation.Horizontal;
+            splitWordsAndGrid.Panel1.Controls.Add(metroPanel3);
+            splitWordsAndGrid.Panel1.Controls.Add(metroPanel2);
+            splitWordsAndGrid.Panel2.Controls.Add(pbLoading);
+            splitWordsAndGrid.Panel2.Controls.Add(metroLabel3);
+            splitWordsAndGrid.Panel2.Controls.Add(dgvWords);
+            splitWordsAndGrid.Size = new Size(924, 468);
+            splitWordsAndGrid.SplitterDistance = 160;
+            splitWordsAndGrid.TabIndex = 3;
             // metroPanel3
             metroPanel3.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             metroPanel3.Controls.Add(mbtnEstimate);
@@ -576,16 +575,16 @@ namespace BaiduHelperV2.EstimationTool
             showbar_length.HeaderText = "估算检索量";
             showbar_length.Name = "showbar_length";
             showbar_length.ReadOnly = true;
-            // pb1
-            pb1.Anchor = AnchorStyles.None;
-            pb1.BackColor = Color.Transparent;
-            pb1.Image = (Image)resources.GetObject("pb1.Image");
-            pb1.Location = new Point(410, 138);
-            pb1.Name = "pb1";
-            pb1.Size = new Size(23, 18);
-            pb1.TabIndex = 148;
-            pb1.TabStop = false;
-            pb1.Visible = false;
+            // pbLoading
+            pbLoading.Anchor = AnchorStyles.None;
+            pbLoading.BackColor = Color.Transparent;
+            pbLoading.Image = (Image)resources.GetObject("pbLoading.Image");
+            pbLoading.Location = new Point(410, 138);
+            pbLoading.Name = "pbLoading";
+            pbLoading.Size = new Size(23, 18);
+            pbLoading.TabIndex = 148;
+            pbLoading.TabStop = false;
+            pbLoading.Visible = false;
             // EstimationTool
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -597,18 +596,18 @@ namespace BaiduHelperV2.EstimationTool
             Resizable = false;
             Text = "估算工具";
             metroPanel1.ResumeLayout(false);
-            splitContainer1.Panel1.ResumeLayout(false);
-            splitContainer1.Panel2.ResumeLayout(false);
-            splitContainer1.Panel2.PerformLayout();
-            ((ISupportInitialize)splitContainer1).EndInit();
-            splitContainer1.ResumeLayout(false);
+            splitWordsAndGrid.Panel1.ResumeLayout(false);
+            splitWordsAndGrid.Panel2.ResumeLayout(false);
+            splitWordsAndGrid.Panel2.PerformLayout();
+            ((ISupportInitialize)splitWordsAndGrid).EndInit();
+            splitWordsAndGrid.ResumeLayout(false);
             metroPanel3.ResumeLayout(false);
             metroPanel3.PerformLayout();
             ((ISupportInitialize)numClickMaxBid).EndInit();
             metroPanel2.ResumeLayout(false);
             metroPanel2.PerformLayout();
             ((ISupportInitialize)dgvWords).EndInit();
-            ((ISupportInitialize)pb1).EndInit();
+            ((ISupportInitialize)pbLoading).EndInit();
             ResumeLayout(false);
         }
     }
