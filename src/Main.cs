@@ -569,7 +569,7 @@ namespace BaiduHelperV2
             mtcMain.SelectTab("mtpSpite");
             // This opens the search-guard tab, then selects its defense-settings page by control
             // name.
-            _buc.mtp.SelectTab("mtpDefenseSet");
+            _buc.mtcBodyguard.SelectTab("mtpDefenseSet");
         }
 
         /// <summary>

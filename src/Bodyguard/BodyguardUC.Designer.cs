@@ -30,7 +30,7 @@ namespace BaiduHelperV2.Bodyguard
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.mtp = new MetroFramework.Controls.MetroTabControl();
+            this.mtcBodyguard = new MetroFramework.Controls.MetroTabControl();
             this.mtpDefenseSet = new MetroFramework.Controls.MetroTabPage();
             this.mlbNotice = new MetroFramework.Controls.MetroLabel();
             this.mbtnDefendSet = new MetroFramework.Controls.MetroButton();
@@ -43,23 +43,23 @@ namespace BaiduHelperV2.Bodyguard
             this.MonitorInfo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.mbtnRefresh = new MetroFramework.Controls.MetroButton();
             this.mlbLogCount = new MetroFramework.Controls.MetroLabel();
-            this.mtp.SuspendLayout();
+            this.mtcBodyguard.SuspendLayout();
             this.mtpDefenseSet.SuspendLayout();
             this.mtpMaliceLog.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvMaliceLog)).BeginInit();
             this.SuspendLayout();
             // 
-            // mtp
+            // mtcBodyguard
             // 
-            this.mtp.Controls.Add(this.mtpDefenseSet);
-            this.mtp.Controls.Add(this.mtpMaliceLog);
-            this.mtp.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.mtp.Location = new System.Drawing.Point(0, 0);
-            this.mtp.Name = "mtp";
-            this.mtp.SelectedIndex = 0;
-            this.mtp.Size = new System.Drawing.Size(1014, 552);
-            this.mtp.TabIndex = 0;
-            this.mtp.UseSelectable = true;
+            this.mtcBodyguard.Controls.Add(this.mtpDefenseSet);
+            this.mtcBodyguard.Controls.Add(this.mtpMaliceLog);
+            this.mtcBodyguard.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mtcBodyguard.Location = new System.Drawing.Point(0, 0);
+            this.mtcBodyguard.Name = "mtcBodyguard";
+            this.mtcBodyguard.SelectedIndex = 0;
+            this.mtcBodyguard.Size = new System.Drawing.Size(1014, 552);
+            this.mtcBodyguard.TabIndex = 0;
+            this.mtcBodyguard.UseSelectable = true;
             // 
             // mtpDefenseSet
             // 
@@ -209,10 +209,10 @@ namespace BaiduHelperV2.Bodyguard
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.mtp);
+            this.Controls.Add(this.mtcBodyguard);
             this.Name = "BodyguardUC";
             this.Size = new System.Drawing.Size(1014, 552);
-            this.mtp.ResumeLayout(false);
+            this.mtcBodyguard.ResumeLayout(false);
             this.mtpDefenseSet.ResumeLayout(false);
             this.mtpDefenseSet.PerformLayout();
             this.mtpMaliceLog.ResumeLayout(false);
@@ -224,7 +224,7 @@ namespace BaiduHelperV2.Bodyguard
 
         #endregion
 
-        public MetroFramework.Controls.MetroTabControl mtp;
+        public MetroFramework.Controls.MetroTabControl mtcBodyguard;
         private MetroFramework.Controls.MetroTabPage mtpDefenseSet;
         private MetroFramework.Controls.MetroLabel metroLabel1;
         private MetroFramework.Controls.MetroLabel mlbState;

@@ -48,17 +48,17 @@ namespace BaiduHelperV2.Bodyguard
             int userid = UserInfo.userid;
             new Thread(() =>
             {
-                SystemSetting ss = null;
+                SystemSetting setting = null;
                 List<MaliceLog> logs = new List<MaliceLog>();
                 try
                 {
-                    using (var t = TableAdapter<SystemSetting>.Open())
+                    using (var adapter = TableAdapter<SystemSetting>.Open())
                     {
-                        ss = t.Select().Where(Where.Equal("Userid", userid)).FirstOrDefault();
+                        setting = adapter.Select().Where(Where.Equal("Userid", userid)).FirstOrDefault();
                     }
-                    using (var t = TableAdapter<MaliceLog>.Open())
+                    using (var adapter = TableAdapter<MaliceLog>.Open())
                     {
-                        logs = t.Select().Where(Where.Equal("Userid", userid)).OrderBy(m => m.MonitorTime, true).ToList();
+                        logs = adapter.Select().Where(Where.Equal("Userid", userid)).OrderBy(m => m.MonitorTime, true).ToList();
                     }
                     // The jobs end each entry with a line break.
                     logs.ForEach(m => m.MonitorInfo = (m.MonitorInfo ?? "").Trim());
@@ -73,7 +73,7 @@ namespace BaiduHelperV2.Bodyguard
                     {
                         BeginInvoke(new InvokeHandler(() =>
                         {
-                            ShowDefendState(ss);
+                            ShowDefendState(setting);
                             dgvMaliceLog.DataSource = logs;
                             mlbLogCount.Text = string.Format(Resources.KeyWordCount, logs.Count);
                             mbtnRefresh.Enabled = true;
@@ -87,16 +87,16 @@ namespace BaiduHelperV2.Bodyguard
             }) { IsBackground = true }.Start();
         }
 
-        private void ShowDefendState(SystemSetting ss)
+        private void ShowDefendState(SystemSetting setting)
         {
-            bool on = ss != null && ss.IsMaliceClick == 1;
+            bool on = setting != null && setting.IsMaliceClick == 1;
             mlbState.Text = on ? "已开启" : "未开启";
             mlbState.ForeColor = on ? Color.Green : Color.Red;
-            mlbDetail.Text = ss == null
+            mlbDetail.Text = setting == null
                 ? "尚未设置防恶意点击。"
                 : string.Format("匹配模式：{0}　　恶点次数：{1} 次　　开启时间：{2} 分钟　　IP过滤：{3} 个　　邮件地址：{4}",
-                    string.IsNullOrEmpty(ss.Pattern) ? "精确" : ss.Pattern, ss.ClickCount, ss.Startdate,
-                    ss.IpFilter, string.IsNullOrEmpty(ss.RemindEmail) ? "无" : ss.RemindEmail);
+                    string.IsNullOrEmpty(setting.Pattern) ? "精确" : setting.Pattern, setting.ClickCount, setting.Startdate,
+                    setting.IpFilter, string.IsNullOrEmpty(setting.RemindEmail) ? "无" : setting.RemindEmail);
         }
     }
 }

@@ -31,16 +31,16 @@ namespace BaiduHelperV2.Cogradient
         private static readonly ILog Logger = LogManager.GetLogger(typeof(Cogradient));
         BaiduSpider bs = BaiduSpider.GetInstance();
         public static bool isFirstOpen = true;
-        private static BindingList<PlanInfo> lstpi = new BindingList<PlanInfo>();
-        BindingList<Monifolders> lstmf = new BindingList<Monifolders>();
+        private static BindingList<PlanInfo> plans = new BindingList<PlanInfo>();
+        BindingList<Monifolders> folders = new BindingList<Monifolders>();
         BaiduHelperService.BaiduHelperServiceClient bhsc = new BaiduHelperService.BaiduHelperServiceClient();
-        Childrennodes listnodes;
-        List<WordInfo> listwi = new List<WordInfo>();
-        List<WordInfo> listwis = new List<WordInfo>();
-        StringBuilder strList = new StringBuilder();
-        bool IsClose = true, bChecked;
-        bool ClossForm = true;
-        private Thread runThreads;
+        Childrennodes unitNodes;
+        List<WordInfo> planWords = new List<WordInfo>();
+        List<WordInfo> allWords = new List<WordInfo>();
+        StringBuilder checkedPlanIds = new StringBuilder();
+        bool confirmClose = true, bChecked;
+        bool promptOnlyWhileSyncing = true;
+        private Thread workThread;
         private readonly BaiduSpider _sb = BaiduSpider.GetInstance();
         private int i;
 
@@ -51,42 +51,42 @@ namespace BaiduHelperV2.Cogradient
         private MetroFramework.Controls.MetroProgressBar mpbCogradient;
         private MetroFramework.Controls.MetroButton mbtnStartCogradient;
         private MetroFramework.Controls.MetroButton mbtnClose;
-        private MetroFramework.Controls.MetroPanel metroPanel1;
+        private MetroFramework.Controls.MetroPanel mpnlOptions;
         private MetroFramework.Controls.MetroCheckBox mcbSkipThePause;
         private MetroFramework.Controls.MetroCheckBox mcbFolderAssociation;
         private MetroFramework.Controls.MetroCheckBox mcbFolder;
         private MetroFramework.Controls.MetroCheckBox mcbOriginality;
         private MetroFramework.Controls.MetroCheckBox mcbKeyWord;
         private MetroFramework.Controls.MetroCheckBox mcbIsSelectAll;
-        private System.Windows.Forms.PictureBox pb1;
-        private System.Windows.Forms.Label lbError;
+        private System.Windows.Forms.PictureBox pbLoading;
+        private System.Windows.Forms.Label lbNoPlans;
         private System.Windows.Forms.DataGridViewCheckBoxColumn ck;
         private System.Windows.Forms.DataGridViewTextBoxColumn PlanNumber;
         private System.Windows.Forms.DataGridViewTextBoxColumn ProgramName;
         private System.Windows.Forms.DataGridViewTextBoxColumn SynchronousState;
-        private System.Windows.Forms.CheckBox ck1;
+        private System.Windows.Forms.CheckBox ckAllPlans;
 
         public Cogradient()
         {
             InitializeComponent();
-            this.Load += new System.EventHandler(this.Cogradient_Load);
-            // runThreads is always set by SynchorPlan during Load, so it is assigned before the
+            this.Load += new EventHandler(this.Cogradient_Load);
+            // workThread is always set by SynchorPlan during Load, so it is assigned before the
             // form can close. Closing aborts whichever thread was started last, either the plan
             // load or the sync, while it runs (Start is disabled meanwhile); the sync's own close
             // at its end leaves it to finish.
-            FormClosed += (s, e) => { if (!mbtnStartCogradient.Enabled) runThreads.Abort(); };
-            this.mcbIsSelectAll.Click += new System.EventHandler(this.mcbIsSelectAll_Click);
-            this.mbtnStartCogradient.Click += new System.EventHandler(this.mbtnStartCogradient_Click);
-            this.mbtnClose.Click += new System.EventHandler(this.mbtnClose_Click);
-            this.mcbKeyWord.CheckedChanged += new System.EventHandler(this.mcbKeyWord_CheckedChanged);
-            this.mcbOriginality.CheckedChanged += new System.EventHandler(this.mcbKeyWord_CheckedChanged);
-            this.mcbFolder.CheckedChanged += new System.EventHandler(this.mcbKeyWord_CheckedChanged);
-            this.mcbFolderAssociation.CheckedChanged += new System.EventHandler(this.mcbKeyWord_CheckedChanged);
-            this.mcbSkipThePause.CheckedChanged += new System.EventHandler(this.mcbKeyWord_CheckedChanged);
+            FormClosed += (s, e) => { if (!mbtnStartCogradient.Enabled) workThread.Abort(); };
+            this.mcbIsSelectAll.Click += new EventHandler(this.mcbIsSelectAll_Click);
+            this.mbtnStartCogradient.Click += new EventHandler(this.mbtnStartCogradient_Click);
+            this.mbtnClose.Click += new EventHandler(this.mbtnClose_Click);
+            this.mcbKeyWord.CheckedChanged += new EventHandler(this.mcbOption_CheckedChanged);
+            this.mcbOriginality.CheckedChanged += new EventHandler(this.mcbOption_CheckedChanged);
+            this.mcbFolder.CheckedChanged += new EventHandler(this.mcbOption_CheckedChanged);
+            this.mcbFolderAssociation.CheckedChanged += new EventHandler(this.mcbOption_CheckedChanged);
+            this.mcbSkipThePause.CheckedChanged += new EventHandler(this.mcbOption_CheckedChanged);
             this.dgvCogradient.AutoGenerateColumns = false;
             dgvCogradient.Click += new EventHandler(dgvCogradient_Click);
             this.FormClosing += new FormClosingEventHandler(Cogradient_FormClosing);
-            this.ck1.Click += new EventHandler(ck1_Click);
+            this.ckAllPlans.Click += new EventHandler(ckAllPlans_Click);
             dgvCogradient.CellClick += new DataGridViewCellEventHandler(this.dgvCogradient_CellClick);
 
         }
@@ -97,23 +97,23 @@ namespace BaiduHelperV2.Cogradient
         /// <param name="e"></param>
         void Cogradient_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // IsClose false means the close comes from the error path and goes ahead without a
+            // confirmClose false means the close comes from the error path and goes ahead without a
             // prompt.
-            if (IsClose)
+            if (confirmClose)
             {
-                // With ClossForm true, as for the window's own close box, the prompt appears only
-                // while a sync is running, meaning the Start button is disabled. The Close button
-                // sets ClossForm to false, which always prompts.
-                if (ClossForm)
+                // With promptOnlyWhileSyncing true, as for the window's own close box, the prompt
+                // appears only while a sync is running, meaning the Start button is disabled. The
+                // Close button sets promptOnlyWhileSyncing to false, which always prompts.
+                if (promptOnlyWhileSyncing)
                 {
                     if (mbtnStartCogradient.Enabled == false)
                     {
-                        DialogResult message = MessageBox.Show(Resources.yesclose, Resources.Tips,
+                        DialogResult answer = MessageBox.Show(Resources.yesclose, Resources.Tips,
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                         // Cleared before the answer is checked, so a second closing event during
                         // an accepted close does not take the running-sync branch again.
-                        ClossForm = false;
-                        if (message == DialogResult.OK)
+                        promptOnlyWhileSyncing = false;
+                        if (answer == DialogResult.OK)
                         {
                             e.Cancel = false;
                         }
@@ -122,23 +122,23 @@ namespace BaiduHelperV2.Cogradient
                             e.Cancel = true;
                             // On cancel the flag is restored so the next close attempt is treated
                             // the same way.
-                            ClossForm = true;
+                            promptOnlyWhileSyncing = true;
                         }
                     }
                 }
                 else
                 {
-                    DialogResult message1 = MessageBox.Show(Resources.yesclose, Resources.Tips,
+                    DialogResult answer = MessageBox.Show(Resources.yesclose, Resources.Tips,
                   MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
-                    ClossForm = false;
-                    if (message1 == DialogResult.OK)
+                    promptOnlyWhileSyncing = false;
+                    if (answer == DialogResult.OK)
                     {
                         e.Cancel = false;
                     }
                     else
                     {
                         e.Cancel = true;
-                        ClossForm = true;
+                        promptOnlyWhileSyncing = true;
                     }
                 }
             }
@@ -154,7 +154,7 @@ namespace BaiduHelperV2.Cogradient
         {
             try
             {
-                if (this.metroPanel1.Enabled)
+                if (this.mpnlOptions.Enabled)
                 {
                     if (dgvCogradient.CurrentRow.Index > -1)
                     {
@@ -191,7 +191,7 @@ namespace BaiduHelperV2.Cogradient
         {
             // Setting the header box to checked matches CheckedAllDG, which checks every row once
             // the plans arrive.
-            ck1.Checked = true;
+            ckAllPlans.Checked = true;
             SynchorPlan();
         }
 
@@ -202,7 +202,7 @@ namespace BaiduHelperV2.Cogradient
         /// <param name="e"></param>
         private void mbtnClose_Click(object sender, EventArgs e)
         {
-            ClossForm = false;
+            promptOnlyWhileSyncing = false;
             this.Close();
         }
 
@@ -216,18 +216,18 @@ namespace BaiduHelperV2.Cogradient
             Cogradient.isFirstOpen = false;
             mbtnStartCogradient.Enabled = false;
             mbtnClose.Enabled = false;
-            this.metroPanel1.Enabled = false;
-            ck1.Enabled = false;
-            runThread();
+            this.mpnlOptions.Enabled = false;
+            ckAllPlans.Enabled = false;
+            StartSyncThread();
         }
         /// <summary>
         /// 线程执行
         /// </summary>
-        private void runThread()
+        private void StartSyncThread()
         {
             // The whole sync runs off the UI thread. Every control update goes through Invoke, and
             // any step that rethrows ends the run in the catch at the bottom.
-            runThreads = new Thread(() =>
+            workThread = new Thread(() =>
             {
                 try
                 {
@@ -235,13 +235,12 @@ namespace BaiduHelperV2.Cogradient
                     {
                         mlbCogradient.Text = Resources.AreDelete;
                     }));
-                    DirectSql sql = new DirectSql();
                     // VACUUM compacts the local database before the old rows for this user are
                     // deleted and reinserted.
-                    sql.Execute("VACUUM");
+                    new DirectSql().Execute("VACUUM");
                     // Nothing is deleted or fetched without a logged-in user id above 0. In that
                     // case the thread ends with the buttons still disabled.
-                    if (BaiduHelperV2.Common.UserInfo.userid > 0)
+                    if (UserInfo.userid > 0)
                     {
                         // Old rows are removed before any inserts, so each table holds only this
                         // run's data for the user. DeleteTable logs its own errors and does not
@@ -249,7 +248,7 @@ namespace BaiduHelperV2.Cogradient
                         DeleteTable();
                         Invoke(new InvokeHandler(delegate()
                         {
-                            lstpi.ToList().ForEach(x => { x.synchrostatic = Resources.synccenter; });
+                            plans.ToList().ForEach(x => { x.synchrostatic = Resources.synccenter; });
                             dgvCogradient.Refresh();
                             this.mpbCogradient.Maximum = 100;
                             // The progress bar runs from 0 to 100. The later steps check for 100
@@ -320,7 +319,7 @@ namespace BaiduHelperV2.Cogradient
                                     mpbCogradient.Value = 98;
                                 }
                             }
-                            lstpi.ToList().ForEach(x => { x.synchrostatic = Resources.syncComp; });
+                            plans.ToList().ForEach(x => { x.synchrostatic = Resources.syncComp; });
                             if (SmartPricingUc.wordAndJustList != null)
                             {
                                 SmartPricingUc.wordAndJustList.Clear();
@@ -350,8 +349,8 @@ namespace BaiduHelperV2.Cogradient
                             }
                             mbtnStartCogradient.Enabled = true;
                             mbtnClose.Enabled = true;
-                            this.metroPanel1.Enabled = true;
-                            ck1.Enabled = true;
+                            this.mpnlOptions.Enabled = true;
+                            ckAllPlans.Enabled = true;
                             dgvCogradient.Refresh();
                             mlbCogradient.Text = Resources.syncok;
                             // The account summary is pushed to the server only after a full run.
@@ -367,16 +366,16 @@ namespace BaiduHelperV2.Cogradient
                 catch (Exception ex)
                 {
                     // Errors rethrown by the Synchor methods land here.
-                    Logger.Error("runThread()", ex);
+                    Logger.Error("StartSyncThread()", ex);
                     
                     try
                     {
                         Invoke(new InvokeHandler(delegate()
                         {
                             MessageBox.Show(Resources.networkerror, Resources.Tips);
-                            // IsClose set to false makes FormClosing skip the confirmation prompt
+                            // confirmClose set to false makes FormClosing skip the confirmation prompt
                             // for this error close.
-                            IsClose = false;
+                            confirmClose = false;
                             this.Close();
                         }));
                     }
@@ -388,7 +387,7 @@ namespace BaiduHelperV2.Cogradient
                     }
                 }
             });
-            runThreads.Start();
+            workThread.Start();
         }
 
         public void UpdateUserManager()
@@ -411,22 +410,22 @@ namespace BaiduHelperV2.Cogradient
                         UserInfo.region = model.region;
                         UserInfo.userstate = info.data.listData[0].userstat;
                     }
-                    AccountInfo plan = _sb.GetUserInfo();
+                    AccountInfo account = _sb.GetUserInfo();
                     // The server update is sent only when the account has a user name.
-                    if (plan != null && !String.IsNullOrEmpty(plan.username))
+                    if (account != null && !String.IsNullOrEmpty(account.username))
                     {
-                        UserInfo.siteurl = plan.url;
+                        UserInfo.siteurl = account.url;
                         model.userid = UserInfo.userid;
-                        model.bdaccount = plan.username;
-                        model.siteurl = plan.url;
-                        model.phonenumber = plan.phone;
-                        model.Company = plan.companyname;
+                        model.bdaccount = account.username;
+                        model.siteurl = account.url;
+                        model.phonenumber = account.phone;
+                        model.Company = account.companyname;
                         model.Heat = model.Heat == null ? 0 : model.Heat++;
-                        BaiduHelperService.BaiduHelperServiceClient bhsc = new BaiduHelperService.BaiduHelperServiceClient();
+                        BaiduHelperService.BaiduHelperServiceClient client = new BaiduHelperService.BaiduHelperServiceClient();
                         string jsonString = JsonConvert.SerializeObject(model);
                         // The model is sent to the server as compressed JSON.
-                        bhsc.UpdateUserManagerM(Common.CommonString.CompressString(jsonString));
-                        bhsc.Close();
+                        client.UpdateUserManagerM(CommonString.CompressString(jsonString));
+                        client.Close();
                     }
                 }
             }
@@ -443,14 +442,14 @@ namespace BaiduHelperV2.Cogradient
         {
             try
             {
-                TiveIdeaModel ssusl = bs.GetTiveIdeaList();
+                TiveIdeaModel result = bs.GetTiveIdeaList();
                 List<Sublink> list = new List<Sublink>();
-                if (ssusl != null && ssusl.data != null && ssusl.data.listdata != null)
+                if (result != null && result.data != null && result.data.listdata != null)
                 {
                     // Up to five link slots are filled from content in order, and the missing ones
                     // become "". For example, content with 2 entries fills Title1/Url1 and
                     // Title2/Url2 and leaves slots 3 to 5 empty.
-                    list.AddRange(ssusl.data.listdata.Select(t => new { t, countent = t.content.Count }).Select((a) =>
+                    list.AddRange(result.data.listdata.Select(t => new { t, contentCount = t.content.Count }).Select((a) =>
                          new Sublink()
                          {
                              Planname = a.t.planname,
@@ -466,16 +465,16 @@ namespace BaiduHelperV2.Cogradient
                              Unitname = a.t.unitname,
                              Paysum = decimal.Parse(a.t.paysum),
                              Unitid = a.t.unitid,
-                             Title1 = a.countent >= 1 ? a.t.content[0].title : "",
-                             Title2 = a.countent >= 2 ? a.t.content[1].title : "",
-                             Title3 = a.countent >= 3 ? a.t.content[2].title : "",
-                             Title4 = a.countent >= 4 ? a.t.content[3].title : "",
-                             Title5 = a.countent >= 5 ? a.t.content[4].title : "",
-                             Url1 = a.countent >= 1 ? a.t.content[0].url : "",
-                             Url2 = a.countent >= 2 ? a.t.content[1].url : "",
-                             Url3 = a.countent >= 3 ? a.t.content[2].url : "",
-                             Url4 = a.countent >= 4 ? a.t.content[3].url : "",
-                             Url5 = a.countent >= 5 ? a.t.content[4].url : "",
+                             Title1 = a.contentCount >= 1 ? a.t.content[0].title : "",
+                             Title2 = a.contentCount >= 2 ? a.t.content[1].title : "",
+                             Title3 = a.contentCount >= 3 ? a.t.content[2].title : "",
+                             Title4 = a.contentCount >= 4 ? a.t.content[3].title : "",
+                             Title5 = a.contentCount >= 5 ? a.t.content[4].title : "",
+                             Url1 = a.contentCount >= 1 ? a.t.content[0].url : "",
+                             Url2 = a.contentCount >= 2 ? a.t.content[1].url : "",
+                             Url3 = a.contentCount >= 3 ? a.t.content[2].url : "",
+                             Url4 = a.contentCount >= 4 ? a.t.content[3].url : "",
+                             Url5 = a.contentCount >= 5 ? a.t.content[4].url : "",
                              Userid = UserInfo.userid
 
                          })
@@ -516,10 +515,10 @@ namespace BaiduHelperV2.Cogradient
                     if (this.mcbFolderAssociation.Checked)
                     {
                         FolderKeywordModel result;
-                        // lstmf is replaced only by SynchorMoniFolders when it returns folders.
+                        // folders is replaced only by SynchorMoniFolders when it returns folders.
                         // That is why folder words are synced after folders, and why only folders
                         // reporting at least one word are queried.
-                        foreach (Monifolders item in lstmf.Where(x => x.Moniwordcount > 0))
+                        foreach (Monifolders item in folders.Where(x => x.Moniwordcount > 0))
                         {
                             result = bs.GetListFolderWordInfo(item.Folderid);
                             List<Moniwords> list = new List<Moniwords>();
@@ -576,9 +575,9 @@ namespace BaiduHelperV2.Cogradient
                         }
                         if (list != null && list.Count > 0)
                         {
-                            // lstmf is updated only on a non-empty result, so an empty folder pull
+                            // folders is updated only on a non-empty result, so an empty folder pull
                             // leaves the previous folder list in place for the word step.
-                            lstmf = list.ToBindingList();
+                            folders = list.ToBindingList();
                             adapter.InsertBatch(list);
                         }
 
@@ -613,11 +612,11 @@ namespace BaiduHelperV2.Cogradient
                     {
                         // A comma is added only when the builder already has content, giving
                         // "id1,id2,id3". The builder is a field and is not cleared in this method.
-                        if (!String.IsNullOrEmpty(strList.ToString()))
+                        if (!String.IsNullOrEmpty(checkedPlanIds.ToString()))
                         {
-                            strList.Append(",");
+                            checkedPlanIds.Append(",");
                         }
-                        strList.Append(dgvCogradient.Rows[p].Cells["PlanNumber"].Value);
+                        checkedPlanIds.Append(dgvCogradient.Rows[p].Cells["PlanNumber"].Value);
                     }
                 }
                 // The adapter is opened even when keywords are unchecked. The checked plans are
@@ -629,20 +628,20 @@ namespace BaiduHelperV2.Cogradient
                         List<WordInfo> lstWord = bs.GetListWordInfoAll("", "", "");
                         // The one-call fetch of all words is used only when it returns between 1
                         // and 19999 rows. An empty or null result also falls back to the per-plan
-                        // path in GetSynchorWord, which reads the plans checked in the grid.
+                        // path in SynchorWordByPlan, which reads the plans checked in the grid.
                         if (lstWord != null && lstWord.Count > 0 && lstWord.Count < 20000)
                         {
                             lstWord.ForEach(x => { x.Userid = UserInfo.userid; x.Updatetime = DateTime.Now; });
                             adapter.InsertBatch(lstWord);
-                            listwis = lstWord;
+                            allWords = lstWord;
                         }
                         else
                         {
-                            GetSynchorWord(adapter);
+                            SynchorWordByPlan(adapter);
                         }
-                        // The upload runs whichever path filled listwis. Upload failures are
-                        // logged inside TheUploadServerWords and do not stop the sync.
-                        TheUploadServerWords(JsonConvert.SerializeObject(listwis));
+                        // The upload runs whichever path filled allWords. Upload failures are
+                        // logged inside UploadWordsToServer and do not stop the sync.
+                        UploadWordsToServer(JsonConvert.SerializeObject(allWords));
                     }
                 }
             }
@@ -658,11 +657,11 @@ namespace BaiduHelperV2.Cogradient
         ///  百度限制每次最多拉取20000条推广词
         /// </summary>
         /// <param name="adapter"></param>
-        private void GetSynchorWord(TableAdapter<WordInfo> adapter)
+        private void SynchorWordByPlan(TableAdapter<WordInfo> adapter)
         {
             try
             {
-                listwis.Clear();
+                allWords.Clear();
                 var chusertree = bs.GetListChildrennodesunit().data;
                 // The loop counter is the field i, not a local, and the Invoke delegates below
                 // read chusertree[i]. Invoke blocks until the delegate has run on the UI thread, so
@@ -671,7 +670,7 @@ namespace BaiduHelperV2.Cogradient
                 {
                     // Each of the comma-joined checked plan ids is matched whole. Plans whose id is
                     // not among them are marked as skipped in the else branch.
-                    if (strList.ToString().Split(',').Contains(chusertree[i].mtlId))
+                    if (checkedPlanIds.ToString().Split(',').Contains(chusertree[i].mtlId))
                     {
                         // mtlStat other than 0 is treated as paused. A paused plan is only marked
                         // as skipped when the skip checkbox is on; otherwise it is pulled like any
@@ -682,7 +681,7 @@ namespace BaiduHelperV2.Cogradient
 
                             Invoke(new InvokeHandler(delegate()
                             {
-                                lstpi.ToList().ForEach(x =>
+                                plans.ToList().ForEach(x =>
                                 {
                                     if (x.planid == chusertree[i].mtlId)
                                     {
@@ -701,24 +700,24 @@ namespace BaiduHelperV2.Cogradient
 
                                 try
                                 {
-                                    listnodes = bs.GetListChildrennodesunit(chusertree[i].mtlId);
-                                    if (listnodes != null && listnodes.data != null)
+                                    unitNodes = bs.GetListChildrennodesunit(chusertree[i].mtlId);
+                                    if (unitNodes != null && unitNodes.data != null)
                                     {
                                         // Units with no words are dropped first, so the sum below
                                         // counts only units that will be queried. For example,
                                         // three units with 8000, 9000 and 0 words keep two and
                                         // give count = 17000.
-                                        listnodes.data = listnodes.data.Where(x => x.subMtlCount > 0).ToList();
+                                        unitNodes.data = unitNodes.data.Where(x => x.subMtlCount > 0).ToList();
                                         var count = 0;
-                                        listnodes.data.ForEach(x => { count += x.subMtlCount; });
-                                        if (listnodes.data != null && listnodes.data.Count > 0 && count > 0)
+                                        unitNodes.data.ForEach(x => { count += x.subMtlCount; });
+                                        if (unitNodes.data != null && unitNodes.data.Count > 0 && count > 0)
                                         {
                                             //拉取该计划下的微单元
 
                                             //微单元下的拉取超过20000话
                                             if (count < 20000)
                                             {
-                                                listwi = bs.GetListWordInfoAll(chusertree[i].mtlId, "", "");
+                                                planWords = bs.GetListWordInfoAll(chusertree[i].mtlId, "", "");
                                                 Invoke(new InvokeHandler(delegate()
                                                 {
                                                     mlbCogradient.Text = string.Format(Resources.synckeywordplan, chusertree[i].mtlName);
@@ -726,12 +725,12 @@ namespace BaiduHelperV2.Cogradient
                                             }
                                             else
                                             {
-                                                // listwi is shared between plans, so it is emptied
+                                                // planWords is shared between plans, so it is emptied
                                                 // before the per-unit results are appended.
-                                                listwi.Clear();
+                                                planWords.Clear();
                                                 #region 根据微单元拉取20000条推广词
 
-                                                foreach (var item in listnodes.data)
+                                                foreach (var item in unitNodes.data)
                                                 {
                                                     Invoke(new InvokeHandler(delegate()
                                                     {
@@ -744,20 +743,20 @@ namespace BaiduHelperV2.Cogradient
                                                     List<WordInfo> wordinfolist = bs.GetListWordInfoAll("", item.mtlId, "");
                                                     if (wordinfolist != null)
                                                     {
-                                                        listwi.AddRange(wordinfolist);
+                                                        planWords.AddRange(wordinfolist);
                                                     }
                                                 }
                                                 #endregion
                                             }
                                             #region 保存推广词
-                                            if (listwi != null && listwi.Count > 0)
+                                            if (planWords != null && planWords.Count > 0)
                                             {
-                                                listwi.ForEach(x => { x.Userid = UserInfo.userid; x.Updatetime = DateTime.Now; });
-                                                adapter.InsertBatch(listwi);
-                                                // listwis gathers every plan's words. SynchorWord
+                                                planWords.ForEach(x => { x.Userid = UserInfo.userid; x.Updatetime = DateTime.Now; });
+                                                adapter.InsertBatch(planWords);
+                                                // allWords gathers every plan's words. SynchorWord
                                                 // uploads it to the server after this method
                                                 // returns.
-                                                listwis.AddRange(listwi);//汇总
+                                                allWords.AddRange(planWords);//汇总
                                             }
                                             #endregion
                                         }
@@ -768,7 +767,7 @@ namespace BaiduHelperV2.Cogradient
                                                 mpbCogradient.Value += 1;
                                             }
                                             // The row is matched on planid, as in the skip branches.
-                                            lstpi.Where(x => x.planid == chusertree[i].mtlId).ToList().ForEach(x => x.synchrostatic = Resources.syncComp);
+                                            plans.Where(x => x.planid == chusertree[i].mtlId).ToList().ForEach(x => x.synchrostatic = Resources.syncComp);
                                             dgvCogradient.Refresh();
                                         }));
                                     }
@@ -787,7 +786,7 @@ namespace BaiduHelperV2.Cogradient
                             // of 0, which is marked completed without fetching anything.
                             Invoke(new InvokeHandler(delegate()
                             {
-                                lstpi.Where(x => x.planid == chusertree[i].mtlId).ToList().ForEach(x => x.synchrostatic = Resources.syncComp);
+                                plans.Where(x => x.planid == chusertree[i].mtlId).ToList().ForEach(x => x.synchrostatic = Resources.syncComp);
                                 dgvCogradient.Refresh();
                             }));
                         }
@@ -796,7 +795,7 @@ namespace BaiduHelperV2.Cogradient
                     {
                         Invoke(new InvokeHandler(delegate()
                         {
-                            lstpi.ToList().ForEach(x =>
+                            plans.ToList().ForEach(x =>
                             {
                                 if (x.planid == chusertree[i].mtlId)
                                 {
@@ -819,8 +818,8 @@ namespace BaiduHelperV2.Cogradient
         /// <summary>
         /// 将推广词上传到服务器大数据库
         /// </summary>
-        /// <param name="tmp"></param>
-        private void TheUploadServerWords(string tmp)
+        /// <param name="json"></param>
+        private void UploadWordsToServer(string json)
         {
             // Errors here are logged only, so a failed upload does not end the local sync.
             try
@@ -828,8 +827,8 @@ namespace BaiduHelperV2.Cogradient
                 BaiduHelperService.ResultInfo info = new BaiduHelperService.ResultInfo();
                 // The server receives the table name encrypted, with the compressed JSON byte
                 // count and bytes.
-                info.FileName = Common.BdHelperEncrypt.EncryptDES("WordInfo".ToString());
-                byte[] data = CommonString.CompressString(tmp);
+                info.FileName = BdHelperEncrypt.EncryptDES("WordInfo");
+                byte[] data = CommonString.CompressString(json);
                 info.Length = data.Length;
                 info.FileByteStream = data;
                 bhsc.InsertWordsBatch(info.FileName, info.Length, info.FileByteStream);
@@ -859,7 +858,7 @@ namespace BaiduHelperV2.Cogradient
                         {
                             ideaList.ForEach(x => { x.Userid = UserInfo.userid; });
                             adapter.InsertBatch(ideaList);
-                            TheUploadServerIdea(JsonConvert.SerializeObject(ideaList));
+                            UploadIdeasToServer(JsonConvert.SerializeObject(ideaList));
                         }
                         Invoke(new InvokeHandler(delegate()
                         {
@@ -880,14 +879,14 @@ namespace BaiduHelperV2.Cogradient
         /// <summary>
         /// 将推广创意上传到服务器大数据库
         /// </summary>
-        /// <param name="tmp"></param>
-        private void TheUploadServerIdea(string tmp)
+        /// <param name="json"></param>
+        private void UploadIdeasToServer(string json)
         {
             try
             {
                 BaiduHelperService.ResultInfo info = new BaiduHelperService.ResultInfo();
-                info.FileName = Common.BdHelperEncrypt.EncryptDES("Ideainfo");
-                byte[] data = CommonString.CompressString(tmp);
+                info.FileName = BdHelperEncrypt.EncryptDES("Ideainfo");
+                byte[] data = CommonString.CompressString(json);
                 info.Length = data.Length;
                 info.FileByteStream = data;
                 bhsc.InsertIdeasBatch(info.FileName, info.Length, info.FileByteStream);
@@ -938,13 +937,13 @@ namespace BaiduHelperV2.Cogradient
         {
             // All inputs stay disabled while the plan list loads. They are re-enabled only when at
             // least one plan comes back.
-            pb1.Visible = true;
+            pbLoading.Visible = true;
             mbtnStartCogradient.Enabled = false;
             mbtnClose.Enabled = false;
-            this.metroPanel1.Enabled = false;
-            ck1.Enabled = false;
-            lbError.Visible = false;
-            runThreads = new Thread(() =>
+            this.mpnlOptions.Enabled = false;
+            ckAllPlans.Enabled = false;
+            lbNoPlans.Visible = false;
+            workThread = new Thread(() =>
             {
                 try
                 {
@@ -956,26 +955,26 @@ namespace BaiduHelperV2.Cogradient
                             if (planList.Count > 0)
                             {
                                 planList.ForEach(x => { x.userid = UserInfo.userid; });
-                                // lstpi is static, so it is shared by every instance of this
+                                // plans is static, so it is shared by every instance of this
                                 // dialog. It is replaced here with the freshly fetched plans.
-                                lstpi = planList.ToBindingList();
+                                plans = planList.ToBindingList();
                                 Invoke(new InvokeHandler(delegate()
                                 {
-                                    foreach (var p in lstpi)
+                                    foreach (var p in plans)
                                     {
                                         p.synchrostatic = "等待同步";
                                     }
 
                                     // The grid is bound only after each plan's status has been
                                     // set, so every row first shows the waiting text.
-                                    dgvCogradient.DataSource = lstpi;
+                                    dgvCogradient.DataSource = plans;
 
                                     CheckedAllDG();
-                                    pb1.Visible = false;
+                                    pbLoading.Visible = false;
                                     mbtnStartCogradient.Enabled = true;
                                     mbtnClose.Enabled = true;
-                                    this.metroPanel1.Enabled = true;
-                                    ck1.Enabled = true;
+                                    this.mpnlOptions.Enabled = true;
+                                    ckAllPlans.Enabled = true;
                                 }));
 
                                 //先删除计划表中的用户编号和本次的账号相同的所有的信息
@@ -983,9 +982,9 @@ namespace BaiduHelperV2.Cogradient
                                 adapter.InsertBatch(planList);
                                 Invoke(new InvokeHandler(delegate()
                                 {
-                                    SpreadCenter.PlanUc.listplan.Clear();
+                                    PlanUc.listplan.Clear();
                                     // The plan view is ordered by planstat.
-                                    planList.OrderBy(x => x.planstat).ToList().ForEach(c => { SpreadCenter.PlanUc.listplan.Add(c); });
+                                    planList.OrderBy(x => x.planstat).ToList().ForEach(c => { PlanUc.listplan.Add(c); });
                                 }));
                             }
                             else
@@ -994,10 +993,10 @@ namespace BaiduHelperV2.Cogradient
                                 // disabled.
                                 Invoke(new InvokeHandler(delegate()
                                 {
-                                    pb1.Visible = false;
-                                    lbError.Visible = true;
-                                    this.metroPanel1.Enabled = false;
-                                    ck1.Enabled = false;
+                                    pbLoading.Visible = false;
+                                    lbNoPlans.Visible = true;
+                                    this.mpnlOptions.Enabled = false;
+                                    ckAllPlans.Enabled = false;
                                     mbtnStartCogradient.Enabled = false;
                                 }));
                             }
@@ -1019,14 +1018,14 @@ namespace BaiduHelperV2.Cogradient
                     {
                         Invoke(new InvokeHandler(delegate()
                         {
-                            pb1.Visible = false;
+                            pbLoading.Visible = false;
                             mbtnClose.Enabled = true;
                             MessageBox.Show(Resources.networkerror, Resources.Tips);
                         }));
                     }
                 }
             });
-            runThreads.Start();
+            workThread.Start();
         }
         #region 事件
 
@@ -1052,7 +1051,7 @@ namespace BaiduHelperV2.Cogradient
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void mcbKeyWord_CheckedChanged(object sender, EventArgs e)
+        private void mcbOption_CheckedChanged(object sender, EventArgs e)
         {
             // The master box shows checked only when all five options are checked. Turning any one
             // off clears it.
@@ -1191,32 +1190,32 @@ namespace BaiduHelperV2.Cogradient
                     // after the click handler has toggled the row.
                     if (count == dgvCogradient.RowCount)
                     {
-                        ck1.Checked = true;
+                        ckAllPlans.Checked = true;
                     }
                     else
                     {
-                        ck1.Checked = false;
+                        ckAllPlans.Checked = false;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error("dgvUnit_CellClick", ex);
+                Logger.Error("dgvCogradient_CellClick", ex);
             }
         }
 
-        private void ck1_Click(object sender, EventArgs e)
+        private void ckAllPlans_Click(object sender, EventArgs e)
         {
             CheckAll(sender, dgvCogradient);
         }
 
-        private void dgvUnit_KeyPress(object sender, KeyPressEventArgs e)
+        private void dgvCogradient_KeyPress(object sender, KeyPressEventArgs e)
         {
             try
             {
                 // Space is handled like a click on the selected row. MultiSelect is off, so there
                 // is at most one selected row.
-                if (e.KeyChar == char.Parse(" "))
+                if (e.KeyChar == ' ')
                 {
                     DataGridViewCellEventArgs ce = new DataGridViewCellEventArgs(0, dgvCogradient.SelectedRows[0].Index);
                     dgvCogradient_CellClick(sender, ce);
@@ -1224,7 +1223,7 @@ namespace BaiduHelperV2.Cogradient
             }
             catch (Exception ex)
             {
-                Logger.Error("dgvUnit_KeyPress", ex);
+                Logger.Error("dgvCogradient_KeyPress", ex);
             }
         }
 
@@ -1253,19 +1252,19 @@ namespace BaiduHelperV2.Cogradient
             this.mpbCogradient = new MetroFramework.Controls.MetroProgressBar();
             this.mbtnStartCogradient = new MetroFramework.Controls.MetroButton();
             this.mbtnClose = new MetroFramework.Controls.MetroButton();
-            this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
+            this.mpnlOptions = new MetroFramework.Controls.MetroPanel();
             this.mcbSkipThePause = new MetroFramework.Controls.MetroCheckBox();
             this.mcbFolderAssociation = new MetroFramework.Controls.MetroCheckBox();
             this.mcbFolder = new MetroFramework.Controls.MetroCheckBox();
             this.mcbOriginality = new MetroFramework.Controls.MetroCheckBox();
             this.mcbKeyWord = new MetroFramework.Controls.MetroCheckBox();
             this.mcbIsSelectAll = new MetroFramework.Controls.MetroCheckBox();
-            this.pb1 = new System.Windows.Forms.PictureBox();
-            this.lbError = new System.Windows.Forms.Label();
-            this.ck1 = new System.Windows.Forms.CheckBox();
+            this.pbLoading = new System.Windows.Forms.PictureBox();
+            this.lbNoPlans = new System.Windows.Forms.Label();
+            this.ckAllPlans = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCogradient)).BeginInit();
-            this.metroPanel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).BeginInit();
+            this.mpnlOptions.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).BeginInit();
             this.SuspendLayout();
             // 
             // dgvCogradient
@@ -1398,24 +1397,24 @@ namespace BaiduHelperV2.Cogradient
             this.mbtnClose.Text = "关闭";
             this.mbtnClose.UseSelectable = true;
             // 
-            // metroPanel1
+            // mpnlOptions
             // 
-            this.metroPanel1.Controls.Add(this.mcbSkipThePause);
-            this.metroPanel1.Controls.Add(this.mcbFolderAssociation);
-            this.metroPanel1.Controls.Add(this.mcbFolder);
-            this.metroPanel1.Controls.Add(this.mcbOriginality);
-            this.metroPanel1.Controls.Add(this.mcbKeyWord);
-            this.metroPanel1.Controls.Add(this.mcbIsSelectAll);
-            this.metroPanel1.HorizontalScrollbarBarColor = true;
-            this.metroPanel1.HorizontalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.HorizontalScrollbarSize = 10;
-            this.metroPanel1.Location = new System.Drawing.Point(13, 393);
-            this.metroPanel1.Name = "metroPanel1";
-            this.metroPanel1.Size = new System.Drawing.Size(684, 34);
-            this.metroPanel1.TabIndex = 12;
-            this.metroPanel1.VerticalScrollbarBarColor = true;
-            this.metroPanel1.VerticalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.VerticalScrollbarSize = 10;
+            this.mpnlOptions.Controls.Add(this.mcbSkipThePause);
+            this.mpnlOptions.Controls.Add(this.mcbFolderAssociation);
+            this.mpnlOptions.Controls.Add(this.mcbFolder);
+            this.mpnlOptions.Controls.Add(this.mcbOriginality);
+            this.mpnlOptions.Controls.Add(this.mcbKeyWord);
+            this.mpnlOptions.Controls.Add(this.mcbIsSelectAll);
+            this.mpnlOptions.HorizontalScrollbarBarColor = true;
+            this.mpnlOptions.HorizontalScrollbarHighlightOnWheel = false;
+            this.mpnlOptions.HorizontalScrollbarSize = 10;
+            this.mpnlOptions.Location = new System.Drawing.Point(13, 393);
+            this.mpnlOptions.Name = "mpnlOptions";
+            this.mpnlOptions.Size = new System.Drawing.Size(684, 34);
+            this.mpnlOptions.TabIndex = 12;
+            this.mpnlOptions.VerticalScrollbarBarColor = true;
+            this.mpnlOptions.VerticalScrollbarHighlightOnWheel = false;
+            this.mpnlOptions.VerticalScrollbarSize = 10;
             // 
             // mcbSkipThePause
             // 
@@ -1495,40 +1494,40 @@ namespace BaiduHelperV2.Cogradient
             this.mcbIsSelectAll.Text = "全选/全不选";
             this.mcbIsSelectAll.UseSelectable = true;
             // 
-            // pb1
+            // pbLoading
             // 
-            this.pb1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.pb1.BackColor = System.Drawing.Color.Transparent;
-            this.pb1.Image = ((System.Drawing.Image)(resources.GetObject("pb1.Image")));
-            this.pb1.Location = new System.Drawing.Point(319, 180);
-            this.pb1.Name = "pb1";
-            this.pb1.Size = new System.Drawing.Size(23, 18);
-            this.pb1.TabIndex = 147;
-            this.pb1.TabStop = false;
-            this.pb1.Visible = false;
+            this.pbLoading.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pbLoading.BackColor = System.Drawing.Color.Transparent;
+            this.pbLoading.Image = ((System.Drawing.Image)(resources.GetObject("pbLoading.Image")));
+            this.pbLoading.Location = new System.Drawing.Point(319, 180);
+            this.pbLoading.Name = "pbLoading";
+            this.pbLoading.Size = new System.Drawing.Size(23, 18);
+            this.pbLoading.TabIndex = 147;
+            this.pbLoading.TabStop = false;
+            this.pbLoading.Visible = false;
             // 
-            // lbError
+            // lbNoPlans
             // 
-            this.lbError.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.lbError.AutoSize = true;
-            this.lbError.BackColor = System.Drawing.Color.White;
-            this.lbError.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lbError.ForeColor = System.Drawing.Color.FromArgb(5, 156, 220);
-            this.lbError.Location = new System.Drawing.Point(242, 201);
-            this.lbError.Name = "lbError";
-            this.lbError.Size = new System.Drawing.Size(192, 27);
-            this.lbError.TabIndex = 146;
-            this.lbError.Text = "暂无您所查询的计划";
-            this.lbError.Visible = false;
+            this.lbNoPlans.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.lbNoPlans.AutoSize = true;
+            this.lbNoPlans.BackColor = System.Drawing.Color.White;
+            this.lbNoPlans.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lbNoPlans.ForeColor = System.Drawing.Color.FromArgb(5, 156, 220);
+            this.lbNoPlans.Location = new System.Drawing.Point(242, 201);
+            this.lbNoPlans.Name = "lbNoPlans";
+            this.lbNoPlans.Size = new System.Drawing.Size(192, 27);
+            this.lbNoPlans.TabIndex = 146;
+            this.lbNoPlans.Text = "暂无您所查询的计划";
+            this.lbNoPlans.Visible = false;
             // 
-            // ck1
+            // ckAllPlans
             // 
-            this.ck1.AutoSize = true;
-            this.ck1.Location = new System.Drawing.Point(33, 59);
-            this.ck1.Name = "ck1";
-            this.ck1.Size = new System.Drawing.Size(15, 14);
-            this.ck1.TabIndex = 148;
-            this.ck1.UseVisualStyleBackColor = true;
+            this.ckAllPlans.AutoSize = true;
+            this.ckAllPlans.Location = new System.Drawing.Point(33, 59);
+            this.ckAllPlans.Name = "ckAllPlans";
+            this.ckAllPlans.Size = new System.Drawing.Size(15, 14);
+            this.ckAllPlans.TabIndex = 148;
+            this.ckAllPlans.UseVisualStyleBackColor = true;
             // 
             // Cogradient
             // 
@@ -1536,10 +1535,10 @@ namespace BaiduHelperV2.Cogradient
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.mbtnClose;
             this.ClientSize = new System.Drawing.Size(703, 548);
-            this.Controls.Add(this.ck1);
-            this.Controls.Add(this.pb1);
-            this.Controls.Add(this.lbError);
-            this.Controls.Add(this.metroPanel1);
+            this.Controls.Add(this.ckAllPlans);
+            this.Controls.Add(this.pbLoading);
+            this.Controls.Add(this.lbNoPlans);
+            this.Controls.Add(this.mpnlOptions);
             this.Controls.Add(this.mbtnClose);
             this.Controls.Add(this.mbtnStartCogradient);
             this.Controls.Add(this.mpbCogradient);
@@ -1553,9 +1552,9 @@ namespace BaiduHelperV2.Cogradient
             this.Resizable = false;
             this.Text = "百度信息同步";
             ((System.ComponentModel.ISupportInitialize)(this.dgvCogradient)).EndInit();
-            this.metroPanel1.ResumeLayout(false);
-            this.metroPanel1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).EndInit();
+            this.mpnlOptions.ResumeLayout(false);
+            this.mpnlOptions.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

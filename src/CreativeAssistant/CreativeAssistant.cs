@@ -57,9 +57,9 @@ namespace BaiduHelperV2.CreativeAssistant
                 List<string> words = new List<string>();
                 try
                 {
-                    using (var t = TableAdapter<WordInfo>.Open())
+                    using (var adapter = TableAdapter<WordInfo>.Open())
                     {
-                        words = t.Select().Where(Where.Equal("Userid", userid)).Select(w => w.showword)
+                        words = adapter.Select().Where(Where.Equal("Userid", userid)).Select(w => w.showword)
                             .Where(w => !string.IsNullOrEmpty(w)).Distinct().OrderBy(w => w).ToList();
                     }
                 }
@@ -121,9 +121,9 @@ namespace BaiduHelperV2.CreativeAssistant
                 return;
             }
             // The add form checks the lengths itself and lets them be fixed there.
-            using (var idea = new SpreadCenter.AddOrModIdea(mtxtTitle.Text.Trim(), mtxtDesc.Text.Replace("\r\n", "").Trim()))
+            using (var addForm = new SpreadCenter.AddOrModIdea(mtxtTitle.Text.Trim(), mtxtDesc.Text.Replace("\r\n", "").Trim()))
             {
-                idea.ShowDialog(this);
+                addForm.ShowDialog(this);
             }
         }
 

@@ -44,10 +44,10 @@ namespace BaiduHelperV2.PriceChart
                 List<KeyValuePair<string, string>> words = new List<KeyValuePair<string, string>>();
                 try
                 {
-                    using (var t = TableAdapter<WordInfo>.Open())
+                    using (var adapter = TableAdapter<WordInfo>.Open())
                     {
                         // A word can stand in several units, so the plan and unit tell them apart.
-                        words = t.Select().Where(Where.Equal("Userid", userid)).ToList()
+                        words = adapter.Select().Where(Where.Equal("Userid", userid)).ToList()
                             .OrderBy(w => w.showword)
                             .Select(w => new KeyValuePair<string, string>(w.winfoid, string.Format("{0}  [{1}-{2}]", w.showword, w.planname, w.unitname)))
                             .ToList();
@@ -92,9 +92,9 @@ namespace BaiduHelperV2.PriceChart
                 string winfoid = mcbKeyword.SelectedIndex < 0 ? null : Convert.ToString(mcbKeyword.SelectedValue);
                 if (!string.IsNullOrEmpty(winfoid))
                 {
-                    using (var t = TableAdapter<AdjustmentHistoryLog>.Open())
+                    using (var adapter = TableAdapter<AdjustmentHistoryLog>.Open())
                     {
-                        rows = t.Select().Where(Where.And(Where.Equal("winfoid", winfoid), Where.Equal("Userid", UserInfo.userid)))
+                        rows = adapter.Select().Where(Where.And(Where.Equal("winfoid", winfoid), Where.Equal("Userid", UserInfo.userid)))
                             .OrderBy(a => a.justtime).ToList();
                     }
                 }
@@ -144,7 +144,7 @@ namespace BaiduHelperV2.PriceChart
                 }
                 DateTime first = points[0].Key, last = points[points.Count - 1].Key;
                 double span = (last - first).TotalSeconds;
-                Func<int, PointF> at = i => new PointF(
+                Func<int, PointF> pointAt = i => new PointF(
                     area.Left + (float)(span > 0 ? (points[i].Key - first).TotalSeconds / span : (points.Count > 1 ? (double)i / (points.Count - 1) : 0.5)) * area.Width,
                     area.Bottom - (float)((points[i].Value - min) / (max - min)) * area.Height);
                 // Five levels on the bid axis, with their values.
@@ -160,7 +160,7 @@ namespace BaiduHelperV2.PriceChart
                 g.DrawString(end, font, Brushes.Black, area.Right - g.MeasureString(end, font).Width, area.Bottom + 6);
                 using (Pen line = new Pen(Color.SteelBlue, 2f))
                 {
-                    PointF[] pts = Enumerable.Range(0, points.Count).Select(at).ToArray();
+                    PointF[] pts = Enumerable.Range(0, points.Count).Select(pointAt).ToArray();
                     // A bid holds until the next change, so the line runs in steps.
                     List<PointF> steps = new List<PointF>();
                     for (int i = 0; i < pts.Length; i++)
