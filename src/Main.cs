@@ -1200,7 +1200,7 @@ namespace BaiduHelperV2
             // logout sets IsLoggingOut and Istp before Close, so OnFormClosing lets the close go
             // through without calling Environment.Exit.
             GC.Collect();
-            frmIntelligentCueing.HeatCable = true;
+            frmIntelligentCueing.CategoriesNeedLoading = true;
             this.IsLoggingOut = true;
             this.Istp = true;
             // The keep-alive timer is stopped before the token is cleared. Otherwise a tick could

@@ -102,7 +102,7 @@ namespace BaiduHelperV2.Tests
         public void SuggestionsThatFailedToLoadAreFetchedAgainByTheNextWindow()
         {
             Ui.EnsureLoggedIn();
-            frmIntelligentCueing.HeatCable = true;
+            frmIntelligentCueing.CategoriesNeedLoading = true;
             // The login has run out: the first window's four fetches are refused.
             UserInfo.Token = "expired";
             var first = UiThread.Show(() => new frmIntelligentCueing());

@@ -16,27 +16,27 @@ namespace BaiduHelperV2.Guard
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(AddGuard));
 
-        private Thread tr;
+        private Thread saveThread;
         readonly BaiduSpider _bs = BaiduSpider.GetInstance();
 
-        public static int count = 0;
+        public static int addedCount = 0;
 
         public AddGuard()
         {
             InitializeComponent();
             btnOK.Click += btnOK_Click;
             btnClose.Click += btnClose_Click;
-            count = 0;
+            addedCount = 0;
         }
 
         private void btnClose_Click(object sender, EventArgs e)
         { 
-            if (tr != null)
+            if (saveThread != null)
             {
                 // Only a thread still in the Running state is aborted before the dialog closes.
-                if (tr.ThreadState == System.Threading.ThreadState.Running)
+                if (saveThread.ThreadState == ThreadState.Running)
                 {
-                    tr.Abort();
+                    saveThread.Abort();
                 }
             } 
             Close();
@@ -49,9 +49,9 @@ namespace BaiduHelperV2.Guard
                 // Quotes are backslash-escaped for the request sent to the ad service; the local
                 // duplicate check and the saved row undo this, so the store keeps the name as
                 // typed.
-                string FolderName = txtFoldName.Text.Replace("\"", "\\\"");
+                string escapedName = txtFoldName.Text.Replace("\"", "\\\"");
 
-                if (string.IsNullOrEmpty(FolderName))
+                if (string.IsNullOrEmpty(escapedName))
                 {
                     return;
                 }
@@ -65,11 +65,11 @@ namespace BaiduHelperV2.Guard
                 // The store lookup and the service call run off the UI thread so the dialog stays
                 // responsive; every control change from here on has to go through Invoke. A click
                 // while they run is ignored.
-                if (tr != null && tr.IsAlive)
+                if (saveThread != null && saveThread.IsAlive)
                 {
                     return;
                 }
-                tr = new Thread(() =>
+                saveThread = new Thread(() =>
                 {
                     try
                     {
@@ -82,7 +82,7 @@ namespace BaiduHelperV2.Guard
                                     Where.And(new Where[]
                                   {
                                       Where.Equal("userid", UserInfo.userid),
-                                      Where.Equal("foldername",FolderName.Replace("\\\"", "\"")),
+                                      Where.Equal("foldername",escapedName.Replace("\\\"", "\"")),
                                   })).ToList();
 
                             // The same name under another user id is not a duplicate, because the
@@ -99,11 +99,9 @@ namespace BaiduHelperV2.Guard
                                                                  btnOK.Enabled = false;
                                                              }
                                                          }));
-                            var folderName = FolderName;
-
                             // The button is disabled only after the local check passes, so an
                             // early return for a duplicate leaves it as it was.
-                            DelSuccessModel backModel = (DelSuccessModel)_bs.AddMonifolder(folderName, "false", "");
+                            DelSuccessModel backModel = _bs.AddMonifolder(escapedName, "false", "");
                             if (backModel != null)
                             {
                                 if (backModel.status == "200")
@@ -117,7 +115,7 @@ namespace BaiduHelperV2.Guard
                                     {
                                         Clks = 0,
                                         Folderid = FolderId,
-                                        Foldername = FolderName.Replace("\\\"", "\""),
+                                        Foldername = escapedName.Replace("\\\"", "\""),
                                         Fstat = 0,
                                         Moniwordcount = 0,
                                         Paysum = 0,
@@ -128,7 +126,7 @@ namespace BaiduHelperV2.Guard
                                     // status 200, so a failed remote call never leaves a local
                                     // folder behind.
                                     tbMonitorFolders.CreateUpdate(model);
-                                    count++;
+                                    addedCount++;
                                     Invoke(new InvokeHandler(() =>
                                         {
                                             // The new folder is inserted at index 0 so it appears
@@ -159,7 +157,7 @@ namespace BaiduHelperV2.Guard
 
                         // Every non-success path ends here to restore the button text and
                         // re-enable it for another attempt.
-                        Enabledcontrol();
+                        RestoreOkButton();
 
                     }
                     catch (Exception exception)
@@ -168,11 +166,11 @@ namespace BaiduHelperV2.Guard
                         if (IsHandleCreated)
                         {
                             MessageBox.Show(Resources.addfoldererror, Resources.Tips);
-                            Enabledcontrol();
+                            RestoreOkButton();
                         }
                     }
                 });
-                tr.Start();
+                saveThread.Start();
 
             }
             catch (Exception ex)
@@ -181,7 +179,7 @@ namespace BaiduHelperV2.Guard
             }
         }
 
-        private void Enabledcontrol()
+        private void RestoreOkButton()
         {
             Invoke(new InvokeHandler(() =>
                                                          {

@@ -37,7 +37,7 @@ namespace BaiduHelperV2.Guard
         private DataGridViewTextBoxColumn clks;
         private DataGridViewTextBoxColumn paysum;
         private DataGridViewTextBoxColumn shows;
-        private PictureBox pb1;
+        private PictureBox pbLoading;
         private MetroLabel mlbCount;
 
         public ShowGuardWords(string _folderName, string _folderId)
@@ -61,14 +61,14 @@ namespace BaiduHelperV2.Guard
                 mlbCount.Text = string.Format(Resources.GuardKeyWord, dgvWords.Rows.Count);
                 // Shared with the worker thread and read again in its error handler to decide
                 // whether to show the empty-folder label.
-                var lists = new List<WordInfo>();
+                var words = new List<WordInfo>();
                 var thread = new Thread(() =>
                 {
                     try
                     {
                         Invoke(new InvokeHandler(() =>
                         {
-                            pb1.Visible = true;
+                            pbLoading.Visible = true;
                             dgvWords.DataSource = null;
                         }));
                         using (var moniTable = TableAdapter<Moniwords>.Open())
@@ -81,19 +81,19 @@ namespace BaiduHelperV2.Guard
                             {
                                 // One query per watched record, filtered by the same user id. A
                                 // winfoid listed twice in the folder yields its rows twice.
-                                foreach (var nikon in moniInfoList)
+                                foreach (var moniword in moniInfoList)
                                 {
-                                    lists.AddRange(
+                                    words.AddRange(
                                         table.Select()
                                             .Where(Where.And(Where.Equal("userid", UserInfo.userid),
-                                                Where.Equal("winfoid", nikon.Winfoid))).ToList());
+                                                Where.Equal("winfoid", moniword.Winfoid))).ToList());
                                 }
                             }
                             Invoke(new InvokeHandler(() =>
                             {
-                                pb1.Visible = false;
-                                if (lists.Count == 0) lbts.Visible = true;
-                                dgvWords.DataSource = lists;
+                                pbLoading.Visible = false;
+                                if (words.Count == 0) lbts.Visible = true;
+                                dgvWords.DataSource = words;
                                 mlbCount.Text = string.Format(Resources.GuardKeyWord, dgvWords.Rows.Count);
                             }));
                         }
@@ -108,8 +108,8 @@ namespace BaiduHelperV2.Guard
                         {
                             Invoke(new InvokeHandler(() =>
                             {
-                                pb1.Visible = false;
-                                if (lists.Count == 0) lbts.Visible = true;
+                                pbLoading.Visible = false;
+                                if (words.Count == 0) lbts.Visible = true;
                                 mlbCount.Text = string.Format(Resources.GuardKeyWord, dgvWords.Rows.Count);
                             }));
                         }
@@ -248,10 +248,10 @@ namespace BaiduHelperV2.Guard
             this.paysum = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.shows = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.lbts = new System.Windows.Forms.Label();
-            this.pb1 = new System.Windows.Forms.PictureBox();
+            this.pbLoading = new System.Windows.Forms.PictureBox();
             this.mlbCount = new MetroFramework.Controls.MetroLabel();
             ((System.ComponentModel.ISupportInitialize)(this.dgvWords)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).BeginInit();
             this.SuspendLayout();
             // 
             // dgvWords
@@ -383,16 +383,16 @@ namespace BaiduHelperV2.Guard
             this.lbts.Text = "该监控文件夹下暂无添加监控词";
             this.lbts.Visible = false;
             // 
-            // pb1
+            // pbLoading
             // 
-            this.pb1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.pb1.Image = ((System.Drawing.Image)(resources.GetObject("pb1.Image")));
-            this.pb1.Location = new System.Drawing.Point(404, 250);
-            this.pb1.Name = "pb1";
-            this.pb1.Size = new System.Drawing.Size(23, 18);
-            this.pb1.TabIndex = 141;
-            this.pb1.TabStop = false;
-            this.pb1.Visible = false;
+            this.pbLoading.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pbLoading.Image = ((System.Drawing.Image)(resources.GetObject("pbLoading.Image")));
+            this.pbLoading.Location = new System.Drawing.Point(404, 250);
+            this.pbLoading.Name = "pbLoading";
+            this.pbLoading.Size = new System.Drawing.Size(23, 18);
+            this.pbLoading.TabIndex = 141;
+            this.pbLoading.TabStop = false;
+            this.pbLoading.Visible = false;
             // 
             // mlbCount
             // 
@@ -409,7 +409,7 @@ namespace BaiduHelperV2.Guard
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(846, 525);
             this.Controls.Add(this.mlbCount);
-            this.Controls.Add(this.pb1);
+            this.Controls.Add(this.pbLoading);
             this.Controls.Add(this.lbts);
             this.Controls.Add(this.dgvWords);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -418,7 +418,7 @@ namespace BaiduHelperV2.Guard
             this.Resizable = false;
             this.Load += new System.EventHandler(this.ShowGuardWords_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvWords)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -19,13 +19,13 @@ namespace BaiduHelperV2.IntelligentCueing
     /// </summary>
     public class EditPlanAndUnit : MetroForm
     {
-        private readonly List<Data> lsitData;
+        private readonly List<Data> words;
 
         /// <summary>
         /// 构造函数
         /// </summary>
-        /// <param name="lsitData"></param>
-        public EditPlanAndUnit(List<Data> lsitData)
+        /// <param name="words"></param>
+        public EditPlanAndUnit(List<Data> words)
         {
             InitializeComponent();
             // Plans load when the form opens. The unit handler attached below is already in place
@@ -40,7 +40,7 @@ namespace BaiduHelperV2.IntelligentCueing
                         planTable.Select().Where(Where.Equal("userid",UserInfo.userid)).ToList();
                 }
             };
-            this.lsitData = lsitData;
+            this.words = words;
             mcbbPlan.SelectedIndexChanged += mcbbPlan_SelectedIndexChanged;
             mbtnCancel.Click += (s, e) =>
                 Close();
@@ -74,7 +74,7 @@ namespace BaiduHelperV2.IntelligentCueing
                 return;
             }
             // Every item gets the same plan and unit; an empty list just closes.
-            lsitData.ForEach(x =>
+            words.ForEach(x =>
             {
                 x.recmplanid = mcbbPlan.SelectedValue.ToString();
                 x.recmplanname = mcbbPlan.Text;

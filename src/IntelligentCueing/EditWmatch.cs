@@ -15,17 +15,17 @@ namespace BaiduHelperV2.IntelligentCueing
     /// </summary>
     public class EditWmatch : MetroForm
     {
-        private readonly List<Data> lsitData;
+        private readonly List<Data> words;
 
         /// <summary>
         /// 构造函数
         /// </summary>
-        /// <param name="lsitData"></param>
-        public EditWmatch(List<Data> lsitData)
+        /// <param name="words"></param>
+        public EditWmatch(List<Data> words)
         {
            
             InitializeComponent();
-            this.lsitData = lsitData;
+            this.words = words;
             mbtnOK.Click += mbtnOK_Click;
             mbtnCancel.Click += (s, e) =>Close();
         }
@@ -39,7 +39,7 @@ namespace BaiduHelperV2.IntelligentCueing
             }
             // Stores the chosen label text itself, not a numeric code such as 15, 31 or 63. An
             // empty list just closes.
-            lsitData.ForEach(x => x.recmwmatch = mcbbWmatch.Text);
+            words.ForEach(x => x.recmwmatch = mcbbWmatch.Text);
             Close();
         }
 

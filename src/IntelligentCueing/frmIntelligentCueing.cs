@@ -44,14 +44,14 @@ namespace BaiduHelperV2.IntelligentCueing
 		/// <summary>
 		/// True until one full four-category load has completed in this process.
 		/// </summary>
-		public static bool HeatCable = true;
+		public static bool CategoriesNeedLoading = true;
 
 		private Thread runThread;
 
 		/// <summary>
-		/// Number of ticked rows found by the last SelectWhere call.
+		/// Number of ticked rows found by the last CollectTickedRows call.
 		/// </summary>
-		private int EditBid;
+		private int selectedCount;
 
 		private bool isClose;
 
@@ -81,9 +81,9 @@ namespace BaiduHelperV2.IntelligentCueing
 
 		private MetroFramework.Controls.MetroButton mbtnClose;
 
-		private MetroFramework.Controls.MetroCheckBox ck1;
+		private MetroFramework.Controls.MetroCheckBox ckSelectAll;
 
-		private PictureBox pb1;
+		private PictureBox pbLoading;
 
 		public Label lbts;
 
@@ -103,7 +103,7 @@ namespace BaiduHelperV2.IntelligentCueing
 
 		private DataGridViewTextBoxColumn recmunitname;
 
-		private MetroFramework.Controls.MetroPanel metroPanel1;
+		private MetroFramework.Controls.MetroPanel mpnlSearch;
 
 		private MetroFramework.Controls.MetroTextBox mtxtWords;
 
@@ -125,7 +125,7 @@ namespace BaiduHelperV2.IntelligentCueing
 			this.mbtnEditBid.Click += new EventHandler(this.mbtnEditBid_Click);
 			this.dgvNikon.CellClick += new DataGridViewCellEventHandler(this.dgvNikon_CellClick);
 			this.mbtnAdd.Click += new EventHandler(this.mbtnAdd_Click);
-			this.ck1.Click += new EventHandler(this.ck1_Click);
+			this.ckSelectAll.Click += new EventHandler(this.ckSelectAll_Click);
 			this.mbtnEditMate.Click += new EventHandler(this.mbtnEditMate_Click);
 			this.mbtnEditPlanAndUnit.Click += new EventHandler(this.mbtnEditPlanAndUnit_Click);
 			this.mbtnClose.Click += delegate(object s, EventArgs e)
@@ -133,15 +133,15 @@ namespace BaiduHelperV2.IntelligentCueing
 				try
 				{
 					// The window is closed first, then any running preload is aborted.
-					base.Close();
+					this.Close();
 					if (this.runThread != null)
 					{
 						this.runThread.Abort();
 					}
 				}
-				catch (Exception p0)
+				catch (Exception ex)
 				{
-					this.Logger.Error(p0);
+					this.Logger.Error(ex);
 				}
 			};
 			this.FormClosing += new FormClosingEventHandler(this.frmIntelligentCueing_FormClosing);
@@ -160,8 +160,8 @@ namespace BaiduHelperV2.IntelligentCueing
 			try
 			{
 				List<Data> list = new List<Data>();
-				this.SelectWhere(list);
-				if (this.EditBid > 0)
+				this.CollectTickedRows(list);
+				if (this.selectedCount > 0)
 				{
 					EditPlanAndUnit editPlanAndUnit = new EditPlanAndUnit(list);
 					editPlanAndUnit.ShowDialog();
@@ -172,9 +172,9 @@ namespace BaiduHelperV2.IntelligentCueing
 					MessageBox.Show(Properties.Resources.SelectEditWords, Properties.Resources.Tips);
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -183,8 +183,8 @@ namespace BaiduHelperV2.IntelligentCueing
 			try
 			{
 				List<Data> list = new List<Data>();
-				this.SelectWhere(list);
-				if (this.EditBid > 0)
+				this.CollectTickedRows(list);
+				if (this.selectedCount > 0)
 				{
 					EditWmatch editWmatch = new EditWmatch(list);
 					editWmatch.ShowDialog();
@@ -195,28 +195,28 @@ namespace BaiduHelperV2.IntelligentCueing
 					MessageBox.Show(Properties.Resources.SelectEditWords, Properties.Resources.Tips);
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
 		private void mbtnAdd_Click(object sender, EventArgs e)
 		{
-			List<Error> lsitError = new List<Error>();
-			List<Data> lsitIsRemove = new List<Data>();
-			List<Data> lsitData = new List<Data>();
+			List<Error> errors = new List<Error>();
+			List<Data> rowsToRemove = new List<Data>();
+			List<Data> tickedRows = new List<Data>();
 			try
 			{
 				// Counts ticked rows by reading column 0 directly; a null cell value counts as
 				// unticked. Zero or more than 100 stops here, before the button is disabled.
-				int num = dgvNikon.Rows.OfType<DataGridViewRow>().Count((DataGridViewRow x) => x.Cells[0].Value != null && Convert.ToBoolean(x.Cells[0].Value.ToString()));
-				if (num == 0)
+				int tickedCount = dgvNikon.Rows.OfType<DataGridViewRow>().Count(x => x.Cells[0].Value != null && Convert.ToBoolean(x.Cells[0].Value.ToString()));
+				if (tickedCount == 0)
 				{
 					MessageBox.Show(Properties.Resources.notselectKeyword, Properties.Resources.Tips);
 					return;
 				}
-				if (num > 100)
+				if (tickedCount > 100)
 				{
 					MessageBox.Show(string.Format(Properties.Resources.selectMax, "关键词"), Properties.Resources.Tips, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -228,18 +228,18 @@ namespace BaiduHelperV2.IntelligentCueing
 				{
 					try
 					{
-						int num2 = 0;
+						int submittedCount = 0;
 						string type = "";
 						// The payload is a comma-joined run of JSON-like objects, one per ticked
 						// row. idx numbers them 0, 1, 2… in grid order, so three ticked rows end
-						// with num2 = 3.
+						// with submittedCount = 3.
 						StringBuilder stringBuilder = new StringBuilder();
 						for (int i = 0; i < dgvNikon.RowCount; i++)
 						{
 							if (Convert.ToBoolean(dgvNikon.Rows[i].Cells["ck"].Value))
 							{
 								Data data = (Data)dgvNikon.Rows[i].DataBoundItem;
-								lsitData.Add(data);
+								tickedRows.Add(data);
 								if (!string.IsNullOrEmpty(stringBuilder.ToString()))
 								{
 									stringBuilder.Append(",");
@@ -261,49 +261,45 @@ namespace BaiduHelperV2.IntelligentCueing
 								stringBuilder.Append("\",\"wordid\":\"");
 								stringBuilder.Append(data.wordid);
 								stringBuilder.Append("\",\"idx\":");
-								stringBuilder.Append(num2);
+								stringBuilder.Append(submittedCount);
 								stringBuilder.Append("}");
-								num2++;
+								submittedCount++;
 							}
 						}
 						// The tab text is read on the UI thread. It picks the request type: 501,
 						// 502, 504, 604 or 505. An unmatched text leaves type as the empty string.
-						base.Invoke(new InvokeHandler(delegate
+						this.Invoke(new InvokeHandler(delegate
 						{
-							string text = this.mtcIntelligentCueing.SelectedTab.Text;
-							if (text != null)
+							switch (this.mtcIntelligentCueing.SelectedTab.Text)
 							{
-								switch (text)
-								{
-								case "执搜词":
-									type = "501";
-									break;
-								case "潜力词":
-									type = "502";
-									break;
-								case "行业词":
-									type = "504";
-									break;
-								case "质优词":
-									type = "604";
-									break;
-								case "搜索关键词":
-									type = "505";
-									break;
-								}
+							case "执搜词":
+								type = "501";
+								break;
+							case "潜力词":
+								type = "502";
+								break;
+							case "行业词":
+								type = "504";
+								break;
+							case "质优词":
+								type = "604";
+								break;
+							case "搜索关键词":
+								type = "505";
+								break;
 							}
 						}));
 						AddBatchwords addBatchwords = bs.AddBatchwordsList(type, stringBuilder.ToString());
 						if (addBatchwords != null && addBatchwords.error != null)
 						{
-							lsitError = addBatchwords.error;
+							errors = addBatchwords.error;
 						}
 						// Both status 200 and 300 go on to save whatever words came back in data.
 						// Any other status, or a missing body, shows the failure message.
 						if (addBatchwords != null && addBatchwords.data != null && (addBatchwords.status == "200" || addBatchwords.status == "300"))
 						{
 							List<WordInfo> list = new List<WordInfo>();
-							foreach (data current in addBatchwords.data)
+							foreach (data addedWord in addBatchwords.data)
 							{
 								string Unitid = "";
 								string Unitname = "";
@@ -316,9 +312,9 @@ namespace BaiduHelperV2.IntelligentCueing
 								// Rows are matched by showword alone. If two ticked rows share a
 								// word, the last one supplies the plan, unit and match type, and
 								// both are queued for removal.
-								lsitData.ForEach(delegate(Data x)
+								tickedRows.ForEach(delegate(Data x)
 								{
-									if (x.showword == current.showword)
+									if (x.showword == addedWord.showword)
 									{
 										Unitid = x.recmunitid;
 										Unitname = x.recmunitname;
@@ -326,21 +322,21 @@ namespace BaiduHelperV2.IntelligentCueing
 										Planname = x.recmplanname;
 										Wmatchid = this.GetWmatchID(x.recmwmatch);
 										Wmatch = x.recmwmatch;
-										lsitIsRemove.Add(x);
+										rowsToRemove.Add(x);
 									}
 								});
 								WordInfo wordInfo = new WordInfo();
 								wordInfo.wmatch = Wmatchid;
-								wordInfo.showword = current.showword;
+								wordInfo.showword = addedWord.showword;
 								wordInfo.planname = Planname;
 								wordInfo.unitname = Unitname;
 								wordInfo.planid = Planid;
 								wordInfo.unitid = Unitid;
 								wordInfo.Userid = UserInfo.userid;
-								wordInfo.unitbid = (wordInfo.bid = current.bid);
+								wordInfo.unitbid = (wordInfo.bid = addedWord.bid);
 								wordInfo.wordstat = "5";
-								wordInfo.winfoid = current.winfoid;
-								wordInfo.wordid = current.wordid;
+								wordInfo.winfoid = addedWord.winfoid;
+								wordInfo.wordid = addedWord.wordid;
 								wordInfo.showqstat = "11";
 								wordInfo.clks = "0";
 								wordInfo.Updatetime = DateTime.Now;
@@ -358,36 +354,36 @@ namespace BaiduHelperV2.IntelligentCueing
 									{
 										wmatch = Wmatchid,
 										newwmatch = Wmatch,
-										showword = current.showword,
+										showword = addedWord.showword,
 										planname = Planname,
 										unitname = Unitname,
 										planid = Planid,
 										unitid = Unitid,
-										Userid = new int? (UserInfo.userid),
-										newbid = current.bid,
-										unitbid = current.bid,
-										bid = current.bid,
+										Userid = UserInfo.userid,
+										newbid = addedWord.bid,
+										unitbid = addedWord.bid,
+										bid = addedWord.bid,
 										wordstat = "5",
 										newwordstat = "审核中",
-										winfoid = current.winfoid,
-										wordid = current.wordid,
-										Updatetime = new DateTime?(DateTime.Now),
+										winfoid = addedWord.winfoid,
+										wordid = addedWord.wordid,
+										Updatetime = DateTime.Now,
 										showqstat = "11",
 										newshowqstat = "一绿星",
 										clks = "0"
 									});
 								}
 							}
-							using (TableAdapter<WordInfo> tableAdapter = TableAdapter<WordInfo>.Open(new object[0]))
+							using (TableAdapter<WordInfo> tableAdapter = TableAdapter<WordInfo>.Open())
 							{
 								if (list.Count > 0)
 								{
 									tableAdapter.InsertBatch(list);
 									Main._spu.LoadToolBoxData(true, false, false);
-									// num2 is the number of words submitted. Fewer saved rows than
+									// submittedCount is the number of words submitted. Fewer saved rows than
 									// that means a partial add, which shows the same message as a
 									// failure.
-									if (list.Count == num2)
+									if (list.Count == submittedCount)
 									{
 										MessageBox.Show(Properties.Resources.addWordSuccess, Properties.Resources.Tips);
 									}
@@ -402,17 +398,17 @@ namespace BaiduHelperV2.IntelligentCueing
 						{
 							MessageBox.Show(Properties.Resources.addWordFail1, Properties.Resources.Tips);
 						}
-						base.Invoke(new InvokeHandler(delegate
+						this.Invoke(new InvokeHandler(delegate
 						{
 							this.mbtnAdd.Enabled = true;
 						}));
 					}
-					catch (Exception p0)
+					catch (Exception ex)
 					{
-						this.Logger.Error(p0);
-						if (base.IsHandleCreated)
+						this.Logger.Error(ex);
+						if (this.IsHandleCreated)
 						{
-							base.Invoke(new InvokeHandler(delegate
+							this.Invoke(new InvokeHandler(delegate
 							{
 								this.mbtnAdd.Enabled = true;
 							}));
@@ -422,25 +418,19 @@ namespace BaiduHelperV2.IntelligentCueing
 					{
 						// Per-word errors are matched back to rows through the text after the
 						// first '=' in the message. A message with no '=' removes nothing.
-						if (lsitError.Count > 0)
+						if (errors.Count > 0)
 						{
 							string strShowword = "";
-							foreach (Error current2 in lsitError)
+							foreach (Error error in errors)
 							{
-								if (current2.message.Split(new char[]
+								if (error.message.Split('=').Length > 1)
 								{
-									'='
-								}).Length > 1)
-								{
-									strShowword = current2.message.Split(new char[]
-									{
-										'='
-									})[1];
-									lsitData.ForEach(delegate(Data x)
+									strShowword = error.message.Split('=')[1];
+									tickedRows.ForEach(delegate(Data x)
 									{
 										if (x.showword == strShowword)
 										{
-											lsitIsRemove.Add(x);
+											rowsToRemove.Add(x);
 										}
 									});
 								}
@@ -448,13 +438,13 @@ namespace BaiduHelperV2.IntelligentCueing
 						}
 						// Runs on every outcome. Both added rows and rows named in error messages
 						// leave the list.
-						this.RemoveBindingList(lsitIsRemove);
+						this.RemoveBindingList(rowsToRemove);
 					}
 				}).Start();
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -467,64 +457,56 @@ namespace BaiduHelperV2.IntelligentCueing
 			try
 			{
 				BindingList<Data> bdListData = new BindingList<Data>();
-				string text = this.mtcIntelligentCueing.SelectedTab.Text;
-				if (text != null)
+				switch (this.mtcIntelligentCueing.SelectedTab.Text)
 				{
-					switch (text)
-					{
-					case "执搜词":
-						bdListData = frmIntelligentCueing.bListHeatCable;
-						break;
-					case "潜力词":
-						bdListData = frmIntelligentCueing.bListPotential;
-						break;
-					case "行业词":
-						bdListData = frmIntelligentCueing.bListTrade;
-						break;
-					case "质优词":
-						bdListData = frmIntelligentCueing.bListQuality;
-						break;
-					case "搜索关键词":
-						bdListData = this.bListUserDefined;
-						break;
-					}
+				case "执搜词":
+					bdListData = frmIntelligentCueing.bListHeatCable;
+					break;
+				case "潜力词":
+					bdListData = frmIntelligentCueing.bListPotential;
+					break;
+				case "行业词":
+					bdListData = frmIntelligentCueing.bListTrade;
+					break;
+				case "质优词":
+					bdListData = frmIntelligentCueing.bListQuality;
+					break;
+				case "搜索关键词":
+					bdListData = this.bListUserDefined;
+					break;
 				}
 				foreach (Data item in listData)
 				{
-					base.Invoke(new InvokeHandler(delegate
+					this.Invoke(new InvokeHandler(delegate
 					{
 						bdListData.Remove(item);
 					}));
 				}
 				this.lbts.Visible = (bdListData.Count == 0);
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
 		/// <summary>
 		/// Turns the label shown in the grid back into the match-type ID sent to the server. It
-		/// must stay the inverse of GetWatch. Null or unknown labels become "15".
+		/// must stay the inverse of GetWmatchLabel. Null or unknown labels become "15".
 		/// </summary>
 		private string GetWmatchID(string wmatch)
 		{
-			string result;
-			if ((result = wmatch) != null)
+			if (wmatch == "广泛")
 			{
-				if (result == "广泛")
-				{
-					return "15";
-				}
-				if (result == "短语")
-				{
-					return "31";
-				}
-				if (result == "精确")
-				{
-					return "63";
-				}
+				return "15";
+			}
+			if (wmatch == "短语")
+			{
+				return "31";
+			}
+			if (wmatch == "精确")
+			{
+				return "63";
 			}
 			return "15";
 		}
@@ -533,23 +515,19 @@ namespace BaiduHelperV2.IntelligentCueing
 		/// Turns a server match-type ID into the label shown in the grid. Null or unknown IDs
 		/// become "广泛", which maps back to "15".
 		/// </summary>
-		private string GetWatch(string wmatchID)
+		private string GetWmatchLabel(string wmatchID)
 		{
-			string result;
-			if ((result = wmatchID) != null)
+			if (wmatchID == "15")
 			{
-				if (result == "15")
-				{
-					return "广泛";
-				}
-				if (result == "31")
-				{
-					return "短语";
-				}
-				if (result == "63")
-				{
-					return "精确";
-				}
+				return "广泛";
+			}
+			if (wmatchID == "31")
+			{
+				return "短语";
+			}
+			if (wmatchID == "63")
+			{
+				return "精确";
 			}
 			return "广泛";
 		}
@@ -559,8 +537,8 @@ namespace BaiduHelperV2.IntelligentCueing
 			try
 			{
 				List<Data> list = new List<Data>();
-				this.SelectWhere(list);
-				if (this.EditBid > 0)
+				this.CollectTickedRows(list);
+				if (this.selectedCount > 0)
 				{
 					SpreadCenter.BatchModifyThePrice batchModifyThePrice = new SpreadCenter.BatchModifyThePrice(list);
 					batchModifyThePrice.ShowDialog();
@@ -571,33 +549,33 @@ namespace BaiduHelperV2.IntelligentCueing
 					MessageBox.Show(Properties.Resources.SelectEditWords, Properties.Resources.Tips);
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
 		/// <summary>
-		/// Collects the ticked rows' bound items and leaves their count in EditBid. The edit
+		/// Collects the ticked rows' bound items and leaves their count in selectedCount. The edit
 		/// buttons open their dialog only when that count is above zero.
 		/// </summary>
-		private void SelectWhere(List<Data> lsitData)
+		private void CollectTickedRows(List<Data> tickedRows)
 		{
 			try
 			{
-				this.EditBid = 0;
+				this.selectedCount = 0;
 				for (int i = 0; i < this.dgvNikon.RowCount; i++)
 				{
 					if (Convert.ToBoolean(this.dgvNikon.Rows[i].Cells["ck"].Value))
 					{
-						this.EditBid++;
-						lsitData.Add((Data)this.dgvNikon.Rows[i].DataBoundItem);
+						this.selectedCount++;
+						tickedRows.Add((Data)this.dgvNikon.Rows[i].DataBoundItem);
 					}
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -618,26 +596,26 @@ namespace BaiduHelperV2.IntelligentCueing
 				}
 				else
 				{
-					this.pb1.Visible = true;
+					this.pbLoading.Visible = true;
 					this.lbts.Visible = false;
 					new Thread(delegate()
 					{
 						// Type 505 is the keyword-search request. Its results land only in this
 						// window's own list.
 						this.GetData("505", this.mtxtWords.Text.Trim(), this.bListUserDefined);
-						if (base.IsHandleCreated)
+						if (this.IsHandleCreated)
 						{
-							base.BeginInvoke(new ThreadStart(delegate()
+							this.BeginInvoke(new ThreadStart(delegate()
 							{
-								this.SelectedIndex();
+								this.BindSelectedTab();
 							}));
 						}
 					}).Start();
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -645,50 +623,46 @@ namespace BaiduHelperV2.IntelligentCueing
 		{
 			// The header tick box is reset because it must reflect the rows of the newly bound
 			// list.
-			this.ck1.Checked = false;
-			this.SelectedIndex();
+			this.ckSelectAll.Checked = false;
+			this.BindSelectedTab();
 		}
 
-		private void SelectedIndex()
+		private void BindSelectedTab()
 		{
 			try
 			{
-				string text = this.mtcIntelligentCueing.SelectedTab.Text;
-				if (text != null)
+				switch (this.mtcIntelligentCueing.SelectedTab.Text)
 				{
-					switch (text)
-					{
-					case "执搜词":
-						this.BondingDGV(frmIntelligentCueing.bListHeatCable);
-						this.metroPanel1.Visible = false;
-						break;
-					case "潜力词":
-						this.BondingDGV(frmIntelligentCueing.bListPotential);
-						this.metroPanel1.Visible = false;
-						break;
-					case "行业词":
-						this.BondingDGV(frmIntelligentCueing.bListTrade);
-						this.metroPanel1.Visible = false;
-						break;
-					case "质优词":
-						this.BondingDGV(frmIntelligentCueing.bListQuality);
-						this.metroPanel1.Visible = false;
-						break;
-					case "搜索关键词":
-						this.BondingDGV(this.bListUserDefined);
-						this.pb1.Visible = false;
-						this.metroPanel1.Visible = true;
-						break;
-					}
+				case "执搜词":
+					this.BondingDGV(frmIntelligentCueing.bListHeatCable);
+					this.mpnlSearch.Visible = false;
+					break;
+				case "潜力词":
+					this.BondingDGV(frmIntelligentCueing.bListPotential);
+					this.mpnlSearch.Visible = false;
+					break;
+				case "行业词":
+					this.BondingDGV(frmIntelligentCueing.bListTrade);
+					this.mpnlSearch.Visible = false;
+					break;
+				case "质优词":
+					this.BondingDGV(frmIntelligentCueing.bListQuality);
+					this.mpnlSearch.Visible = false;
+					break;
+				case "搜索关键词":
+					this.BondingDGV(this.bListUserDefined);
+					this.pbLoading.Visible = false;
+					this.mpnlSearch.Visible = true;
+					break;
 				}
 				// Runs after every branch, so the loading image is hidden even for unmatched tab
 				// text. The empty-list label follows the bound row count.
-				this.pb1.Visible = false;
+				this.pbLoading.Visible = false;
 				this.lbts.Visible = (this.dgvNikon.RowCount == 0);
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -697,17 +671,17 @@ namespace BaiduHelperV2.IntelligentCueing
 			try
 			{
 				// The four category lists are static. After the first full load in the process,
-				// HeatCable is false, and a new window binds the cached lists instead of fetching
-				// them again.
-				if (!frmIntelligentCueing.HeatCable)
+				// CategoriesNeedLoading is false, and a new window binds the cached lists instead of
+				// fetching them again.
+				if (!frmIntelligentCueing.CategoriesNeedLoading)
 				{
-					this.SelectedIndex();
+					this.BindSelectedTab();
 				}
 				this.BondingData();
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -720,9 +694,9 @@ namespace BaiduHelperV2.IntelligentCueing
 		{
 			try
 			{
-				if (frmIntelligentCueing.HeatCable)
+				if (frmIntelligentCueing.CategoriesNeedLoading)
 				{
-					this.pb1.Visible = true;
+					this.pbLoading.Visible = true;
 					this.runThread = new Thread(delegate()
 					{
 						bool loaded = this.GetData("501", "", frmIntelligentCueing.bListHeatCable);
@@ -734,23 +708,23 @@ namespace BaiduHelperV2.IntelligentCueing
 						// next window fetches again.
 						if (loaded)
 						{
-							frmIntelligentCueing.HeatCable = false;
+							frmIntelligentCueing.CategoriesNeedLoading = false;
 						}
-						if (base.IsHandleCreated)
+						if (this.IsHandleCreated)
 						{
-							base.BeginInvoke(new InvokeHandler(delegate
+							this.BeginInvoke(new InvokeHandler(delegate
 							{
-								this.pb1.Visible = false;
-								this.SelectedIndex();
+								this.pbLoading.Visible = false;
+								this.BindSelectedTab();
 							}));
 						}
 					});
 					this.runThread.Start();
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -767,7 +741,7 @@ namespace BaiduHelperV2.IntelligentCueing
 				// going away.
 				if (!this.isClose)
 				{
-					base.BeginInvoke(new ThreadStart(delegate()
+					this.BeginInvoke(new ThreadStart(delegate()
 					{
 						bListData.Clear();
 					}));
@@ -780,8 +754,8 @@ namespace BaiduHelperV2.IntelligentCueing
 						Data modelData = current.data;
 						// The server sends match-type IDs. They are stored as labels for display,
 						// and GetWmatchID converts them back when adding.
-						modelData.recmwmatch = this.GetWatch(modelData.recmwmatch);
-						base.BeginInvoke(new ThreadStart(delegate()
+						modelData.recmwmatch = this.GetWmatchLabel(modelData.recmwmatch);
+						this.BeginInvoke(new ThreadStart(delegate()
 						{
 							bListData.Add(modelData);
 						}));
@@ -789,9 +763,9 @@ namespace BaiduHelperV2.IntelligentCueing
 				}
 				return niKonList != null && niKonList.status == "200" && !this.isClose;
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 				return false;
 			}
 		}
@@ -806,9 +780,9 @@ namespace BaiduHelperV2.IntelligentCueing
 				}
 				dgv.EndEdit();
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error(p0);
+				this.Logger.Error(ex);
 			}
 		}
 
@@ -821,33 +795,33 @@ namespace BaiduHelperV2.IntelligentCueing
 					// The grid is read-only, so ticking is done here by flipping column 0 in code.
 					// Clicking any cell of a row toggles that row.
 					this.dgvNikon.CurrentRow.Cells[0].Value = !Convert.ToBoolean(this.dgvNikon.CurrentRow.Cells[0].Value);
-					int num = 0;
+					int tickedCount = 0;
 					for (int i = 0; i < this.dgvNikon.RowCount; i++)
 					{
 						if (Convert.ToBoolean(this.dgvNikon.Rows[i].Cells["ck"].Value))
 						{
-							num++;
+							tickedCount++;
 						}
 					}
 					// Keeps the header tick box in step with the rows: checked only when every row
 					// is ticked.
-					if (num == this.dgvNikon.RowCount)
+					if (tickedCount == this.dgvNikon.RowCount)
 					{
-						this.ck1.Checked = true;
+						this.ckSelectAll.Checked = true;
 					}
 					else
 					{
-						this.ck1.Checked = false;
+						this.ckSelectAll.Checked = false;
 					}
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error("dgvUnit_CellClick", p0);
+				this.Logger.Error("dgvNikon_CellClick", ex);
 			}
 		}
 
-		private void ck1_Click(object sender, EventArgs e)
+		private void ckSelectAll_Click(object sender, EventArgs e)
 		{
 			this.CheckAll(sender, this.dgvNikon);
 		}
@@ -860,13 +834,12 @@ namespace BaiduHelperV2.IntelligentCueing
 				{
 					// Space toggles the selected row through the same path as a click. The grid
 					// allows a single full-row selection, so index 0 is that row.
-					DataGridViewCellEventArgs e2 = new DataGridViewCellEventArgs(0, this.dgvNikon.SelectedRows[0].Index);
-					this.dgvNikon_CellClick(sender, e2);
+					this.dgvNikon_CellClick(sender, new DataGridViewCellEventArgs(0, this.dgvNikon.SelectedRows[0].Index));
 				}
 			}
-			catch (Exception p0)
+			catch (Exception ex)
 			{
-				this.Logger.Error("dgvUnit_KeyPress", p0);
+				this.Logger.Error("dgvNikon_KeyPress", ex);
 			}
 		}
 
@@ -889,7 +862,7 @@ namespace BaiduHelperV2.IntelligentCueing
 			DataGridViewCellStyle dataGridViewCellStyle6 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle7 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle8 = new DataGridViewCellStyle();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmIntelligentCueing));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(frmIntelligentCueing));
 			this.mtcIntelligentCueing = new MetroFramework.Controls.MetroTabControl();
 			this.metroTabPage1 = new MetroFramework.Controls.MetroTabPage();
 			this.metroTabPage2 = new MetroFramework.Controls.MetroTabPage();
@@ -910,17 +883,17 @@ namespace BaiduHelperV2.IntelligentCueing
 			this.mbtnEditMate = new MetroFramework.Controls.MetroButton();
 			this.mbtnEditPlanAndUnit = new MetroFramework.Controls.MetroButton();
 			this.mbtnClose = new MetroFramework.Controls.MetroButton();
-			this.ck1 = new MetroFramework.Controls.MetroCheckBox();
-			this.pb1 = new PictureBox();
+			this.ckSelectAll = new MetroFramework.Controls.MetroCheckBox();
+			this.pbLoading = new PictureBox();
 			this.lbts = new Label();
-			this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
+			this.mpnlSearch = new MetroFramework.Controls.MetroPanel();
 			this.mtxtWords = new MetroFramework.Controls.MetroTextBox();
 			this.mbtnSelect = new MetroFramework.Controls.MetroButton();
 			this.mtcIntelligentCueing.SuspendLayout();
 			((ISupportInitialize)this.dgvNikon).BeginInit();
-			((ISupportInitialize)this.pb1).BeginInit();
-			this.metroPanel1.SuspendLayout();
-			base.SuspendLayout();
+			((ISupportInitialize)this.pbLoading).BeginInit();
+			this.mpnlSearch.SuspendLayout();
+			this.SuspendLayout();
 			this.mtcIntelligentCueing.Controls.Add(this.metroTabPage1);
 			this.mtcIntelligentCueing.Controls.Add(this.metroTabPage2);
 			this.mtcIntelligentCueing.Controls.Add(this.metroTabPage3);
@@ -1103,22 +1076,22 @@ namespace BaiduHelperV2.IntelligentCueing
 			this.mbtnClose.TabIndex = 8;
 			this.mbtnClose.Text = "关闭";
 			this.mbtnClose.UseSelectable = true;
-			this.ck1.AutoSize = true;
-			this.ck1.Location = new Point(23, 126);
-			this.ck1.Name = "ck1";
-			this.ck1.Size = new Size(26, 15);
-			this.ck1.TabIndex = 9;
-			this.ck1.Text = " ";
-			this.ck1.UseSelectable = true;
-			this.pb1.Anchor = AnchorStyles.None;
-			this.pb1.BackColor = Color.Transparent;
-			this.pb1.Image = (Image)componentResourceManager.GetObject("pb1.Image");
-			this.pb1.Location = new Point(413, 240);
-			this.pb1.Name = "pb1";
-			this.pb1.Size = new Size(23, 18);
-			this.pb1.TabIndex = 148;
-			this.pb1.TabStop = false;
-			this.pb1.Visible = false;
+			this.ckSelectAll.AutoSize = true;
+			this.ckSelectAll.Location = new Point(23, 126);
+			this.ckSelectAll.Name = "ckSelectAll";
+			this.ckSelectAll.Size = new Size(26, 15);
+			this.ckSelectAll.TabIndex = 9;
+			this.ckSelectAll.Text = " ";
+			this.ckSelectAll.UseSelectable = true;
+			this.pbLoading.Anchor = AnchorStyles.None;
+			this.pbLoading.BackColor = Color.Transparent;
+			this.pbLoading.Image = (Image)resources.GetObject("pbLoading.Image");
+			this.pbLoading.Location = new Point(413, 240);
+			this.pbLoading.Name = "pbLoading";
+			this.pbLoading.Size = new Size(23, 18);
+			this.pbLoading.TabIndex = 148;
+			this.pbLoading.TabStop = false;
+			this.pbLoading.Visible = false;
 			this.lbts.Anchor = AnchorStyles.None;
 			this.lbts.AutoSize = true;
 			this.lbts.BackColor = Color.White;
@@ -1130,19 +1103,19 @@ namespace BaiduHelperV2.IntelligentCueing
 			this.lbts.TabIndex = 147;
 			this.lbts.Text = "暂无关键词";
 			this.lbts.Visible = false;
-			this.metroPanel1.Controls.Add(this.mtxtWords);
-			this.metroPanel1.Controls.Add(this.mbtnSelect);
-			this.metroPanel1.HorizontalScrollbarBarColor = true;
-			this.metroPanel1.HorizontalScrollbarHighlightOnWheel = false;
-			this.metroPanel1.HorizontalScrollbarSize = 10;
-			this.metroPanel1.Location = new Point(531, 92);
-			this.metroPanel1.Name = "metroPanel1";
-			this.metroPanel1.Size = new Size(322, 31);
-			this.metroPanel1.TabIndex = 151;
-			this.metroPanel1.VerticalScrollbarBarColor = true;
-			this.metroPanel1.VerticalScrollbarHighlightOnWheel = false;
-			this.metroPanel1.VerticalScrollbarSize = 10;
-			this.metroPanel1.Visible = false;
+			this.mpnlSearch.Controls.Add(this.mtxtWords);
+			this.mpnlSearch.Controls.Add(this.mbtnSelect);
+			this.mpnlSearch.HorizontalScrollbarBarColor = true;
+			this.mpnlSearch.HorizontalScrollbarHighlightOnWheel = false;
+			this.mpnlSearch.HorizontalScrollbarSize = 10;
+			this.mpnlSearch.Location = new Point(531, 92);
+			this.mpnlSearch.Name = "mpnlSearch";
+			this.mpnlSearch.Size = new Size(322, 31);
+			this.mpnlSearch.TabIndex = 151;
+			this.mpnlSearch.VerticalScrollbarBarColor = true;
+			this.mpnlSearch.VerticalScrollbarHighlightOnWheel = false;
+			this.mpnlSearch.VerticalScrollbarSize = 10;
+			this.mpnlSearch.Visible = false;
 			this.mtxtWords.Location = new Point(3, 3);
 			this.mtxtWords.MaxLength = 32767;
 			this.mtxtWords.Name = "mtxtWords";
@@ -1159,32 +1132,32 @@ namespace BaiduHelperV2.IntelligentCueing
 			this.mbtnSelect.TabIndex = 152;
 			this.mbtnSelect.Text = "搜索";
 			this.mbtnSelect.UseSelectable = true;
-			base.AutoScaleDimensions = new SizeF(6f, 12f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.CancelButton = this.mbtnClose;
-			base.ClientSize = new Size(858, 447);
-			base.Controls.Add(this.metroPanel1);
-			base.Controls.Add(this.pb1);
-			base.Controls.Add(this.lbts);
-			base.Controls.Add(this.ck1);
-			base.Controls.Add(this.mbtnAdd);
-			base.Controls.Add(this.mbtnClose);
-			base.Controls.Add(this.mbtnEditPlanAndUnit);
-			base.Controls.Add(this.mbtnEditMate);
-			base.Controls.Add(this.mbtnEditBid);
-			base.Controls.Add(this.dgvNikon);
-			base.Controls.Add(this.mtcIntelligentCueing);
-			base.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
-			base.MaximizeBox = false;
-			base.Name = "frmIntelligentCueing";
-			base.Resizable = false;
+			this.AutoScaleDimensions = new SizeF(6f, 12f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.CancelButton = this.mbtnClose;
+			this.ClientSize = new Size(858, 447);
+			this.Controls.Add(this.mpnlSearch);
+			this.Controls.Add(this.pbLoading);
+			this.Controls.Add(this.lbts);
+			this.Controls.Add(this.ckSelectAll);
+			this.Controls.Add(this.mbtnAdd);
+			this.Controls.Add(this.mbtnClose);
+			this.Controls.Add(this.mbtnEditPlanAndUnit);
+			this.Controls.Add(this.mbtnEditMate);
+			this.Controls.Add(this.mbtnEditBid);
+			this.Controls.Add(this.dgvNikon);
+			this.Controls.Add(this.mtcIntelligentCueing);
+			this.Icon = (Icon)resources.GetObject("$this.Icon");
+			this.MaximizeBox = false;
+			this.Name = "frmIntelligentCueing";
+			this.Resizable = false;
 			this.Text = "智能提词";
 			this.mtcIntelligentCueing.ResumeLayout(false);
 			((ISupportInitialize)this.dgvNikon).EndInit();
-			((ISupportInitialize)this.pb1).EndInit();
-			this.metroPanel1.ResumeLayout(false);
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			((ISupportInitialize)this.pbLoading).EndInit();
+			this.mpnlSearch.ResumeLayout(false);
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }

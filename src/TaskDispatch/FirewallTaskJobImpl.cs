@@ -18,10 +18,10 @@ namespace BaiduHelperV2.TaskDispatch
 {
     public class FirewallTaskJobImpl : IJob
     {
-        StringBuilder sbword = new StringBuilder();
+        StringBuilder pausedWords = new StringBuilder();
         private static readonly ILog Logs = LogManager.GetLogger(typeof(FirewallTaskJobImpl));
         private readonly BaiduSpider _bs = BaiduSpider.GetInstance();
-        List<StatisticalCollectDecimalsModel> lst;
+        List<StatisticalCollectDecimalsModel> slotRatios;
 
         public async Task Execute(IJobExecutionContext context)
         {
@@ -42,10 +42,10 @@ namespace BaiduHelperV2.TaskDispatch
 
         void GetKeywordPercentage()
         {
-            sbword.Clear();
-            StringBuilder sbstr = new StringBuilder();
-            StringBuilder succsbstr = new StringBuilder();
-            sbstr.Append("select A.Sid,A.KeyName");
+            pausedWords.Clear();
+            StringBuilder sql = new StringBuilder();
+            StringBuilder idsToPause = new StringBuilder();
+            sql.Append("select A.Sid,A.KeyName");
             int sd = 0;
             // The slot just ended; at midnight, the day's first slot (columns run SD1 to SD96).
             if ((DateTime.Now.Hour * 60 + DateTime.Now.Minute) % 15 == 0 && DateTime.Now.Hour * 60 + DateTime.Now.Minute > 0)
@@ -57,49 +57,49 @@ namespace BaiduHelperV2.TaskDispatch
             {
                 sd = (DateTime.Now.Hour * 60 + DateTime.Now.Minute) / 15 + 1;
             }
-            if (!string.IsNullOrEmpty(sbstr.ToString()))
+            if (!string.IsNullOrEmpty(sql.ToString()))
             {
-                sbstr.Append(",");
+                sql.Append(",");
             }
-            sbstr.Append("cast(A.SD" + sd + " as float)/case when B.SD" + sd + " IS NULL then cast(1 as float) when B.SD" + sd + "=0 then cast(1 as float) else B.SD" + sd + " end  SD" + sd + "");
-            sbstr.Append("  from(select * from StatisticalCollect_" + UserInfo.userid + " where Dates=SUBSTRING(CONVERT(varchar,GETDATE(),120),0,11))A left join (select * from StatisticalCollect_" + UserInfo.userid + " where Dates=SUBSTRING(CONVERT(varchar,DATEADD(DAY,-1,GETDATE()),120),0,11))B on A.KeyName=B.KeyName");
-            byte[] zipresult = CommonString.CompressString(BdHelperEncrypt.EncryptDES(sbstr.ToString()));
+            sql.Append("cast(A.SD" + sd + " as float)/case when B.SD" + sd + " IS NULL then cast(1 as float) when B.SD" + sd + "=0 then cast(1 as float) else B.SD" + sd + " end  SD" + sd + "");
+            sql.Append("  from(select * from StatisticalCollect_" + UserInfo.userid + " where Dates=SUBSTRING(CONVERT(varchar,GETDATE(),120),0,11))A left join (select * from StatisticalCollect_" + UserInfo.userid + " where Dates=SUBSTRING(CONVERT(varchar,DATEADD(DAY,-1,GETDATE()),120),0,11))B on A.KeyName=B.KeyName");
+            byte[] zipresult = CommonString.CompressString(BdHelperEncrypt.EncryptDES(sql.ToString()));
             var client = new ZGFirewallServiceClient();
             byte[] result = client.SelStatisticalCollectDecimals(zipresult);
             string str = CommonString.ExtractString(result);
-            lst = JsonConvert.DeserializeObject(str, typeof(List<StatisticalCollectDecimalsModel>)) as List<StatisticalCollectDecimalsModel>;
+            slotRatios = JsonConvert.DeserializeObject(str, typeof(List<StatisticalCollectDecimalsModel>)) as List<StatisticalCollectDecimalsModel>;
             client.Close();
-            if (lst!=null)
+            if (slotRatios!=null)
             {
                 if (OpenKeywordImpl.Listsk==null)
                 {
                     OpenKeywordImpl.Listsk = new List<AddedKeyword>();
                 }
-                foreach (var item in lst)
+                foreach (var item in slotRatios)
                 {
                     float sdvalue = GetSDValue(item.KeyName, sd);
                    
                     if (sdvalue > UserInfo.ClickCount)
                     {
-                        if (!string.IsNullOrEmpty(succsbstr.ToString()))
+                        if (!string.IsNullOrEmpty(idsToPause.ToString()))
                         {
-                            succsbstr.Append(",");
+                            idsToPause.Append(",");
                         }
-                        succsbstr.Append(ReturnStr(item.KeyName));
+                        idsToPause.Append(CollectWordsToPause(item.KeyName));
                     }
 
                 }
                 
             }
-            if (!string.IsNullOrEmpty(succsbstr.ToString()))
+            if (!string.IsNullOrEmpty(idsToPause.ToString()))
             {
-                _bs.MODKeywordSuccess(succsbstr.ToString(), "1", "", "", "");
+                _bs.MODKeywordSuccess(idsToPause.ToString(), "1", "", "", "");
                 using (var tableAdapte = TableAdapter<MaliceLog>.Open())
                 {
                     tableAdapte.CreateUpdate(new MaliceLog()
                     {
                         MonitorTime = DateTime.Now,
-                        MonitorInfo = string.Format("{0}这几个关键词点击出现异常，此次我们将为您下架此关键词\r\n", sbword),
+                        MonitorInfo = string.Format("{0}这几个关键词点击出现异常，此次我们将为您下架此关键词\r\n", pausedWords),
                         Userid=UserInfo.userid
                     });
                 }
@@ -116,13 +116,13 @@ namespace BaiduHelperV2.TaskDispatch
 
         }
 
-        StringBuilder ReturnStr(string KeyName)
+        StringBuilder CollectWordsToPause(string keyName)
         {
-            StringBuilder sbstr = new StringBuilder();
-            List<WordInfo> model = SysM(KeyName);
-            if (model != null && model.Count > 0)
+            StringBuilder quotedIds = new StringBuilder();
+            List<WordInfo> words = FindWords(keyName);
+            if (words != null && words.Count > 0)
             {
-                foreach (var item in model)
+                foreach (var item in words)
                 {
                     if (OpenKeywordImpl.Listsk.FirstOrDefault(x => x.Keywordid == item.winfoid) == null)
                     {
@@ -132,33 +132,33 @@ namespace BaiduHelperV2.TaskDispatch
                             StartDate = DateTime.Now.AddMinutes(UserInfo.Startdate),
                             ShowWord = item.showword
                         });
-                        if (!string.IsNullOrEmpty(sbstr.ToString()))
+                        if (!string.IsNullOrEmpty(quotedIds.ToString()))
                         {
-                            sbstr.Append(",");
+                            quotedIds.Append(",");
                         }
-                        sbstr.Append("\"" + item.winfoid + "\"");
-                        if (!string.IsNullOrEmpty(sbword.ToString()))
+                        quotedIds.Append("\"" + item.winfoid + "\"");
+                        if (!string.IsNullOrEmpty(pausedWords.ToString()))
                         {
-                            sbword.Append(",");
+                            pausedWords.Append(",");
                         }
-                        sbword.Append(item.showword);
+                        pausedWords.Append(item.showword);
                     }
                 }
             }
-            return sbstr;
+            return quotedIds;
         }
 
-        List<WordInfo> SysM(string KeyName)
+        List<WordInfo> FindWords(string keyName)
         {
             using (var tableAdapt = TableAdapter<WordInfo>.Open())
             {
                 if (UserInfo.Pattern == "精确")
                 {
-                    return tableAdapt.Select().Where(Where.Equal("showword", KeyName)).ToList();
+                    return tableAdapt.Select().Where(Where.Equal("showword", keyName)).ToList();
                 }
                 else
                 {
-                    return tableAdapt.Select().Where(Where.Like("showword", "%" + KeyName + "%")).ToList();
+                    return tableAdapt.Select().Where(Where.Like("showword", "%" + keyName + "%")).ToList();
                 }
             }
         }
@@ -167,9 +167,9 @@ namespace BaiduHelperV2.TaskDispatch
         float GetSDValue(string keyname,int sd)
         {
             float value = 0;
-            if (lst!=null && lst.Count > 0)
+            if (slotRatios!=null && slotRatios.Count > 0)
             {
-                lst.ForEach(x => { if (x.KeyName == keyname) { value = SwitchSD(x,sd); } });
+                slotRatios.ForEach(x => { if (x.KeyName == keyname) { value = SwitchSD(x,sd); } });
             }
             return value;
         }

@@ -17,8 +17,8 @@ namespace BaiduHelperV2.TaskDispatch
 {
     public class IpFilterImpl : IJob
     {
-        List<string> _listifr = new List<string>();
-        StringBuilder sb = new StringBuilder();
+        List<string> knownIps = new List<string>();
+        StringBuilder ipList = new StringBuilder();
 
         private static readonly ILog Logs = LogManager.GetLogger(typeof(IpFilterImpl));
         private readonly BaiduSpider _bs = BaiduSpider.GetInstance();
@@ -30,65 +30,65 @@ namespace BaiduHelperV2.TaskDispatch
                 if (UserInfo.IpFilter > 0)
                 {
                     var client = new ZGFirewallServiceClient();
-                    byte[] ddsResult = client.GetIPCollectLst(BdHelperEncrypt.EncryptDES(UserInfo.userid.ToString()),
+                    byte[] response = client.GetIPCollectLst(BdHelperEncrypt.EncryptDES(UserInfo.userid.ToString()),
                         BdHelperEncrypt.EncryptDES(DateTime.Now.ToString("yyyy-MM-dd")), BdHelperEncrypt.EncryptDES("counts>" + UserInfo.IpFilter));
                     client.Close();
-                    var sResult = CommonString.ExtractString(ddsResult);
-                    List<IPCollectModel> lstIPCollect = JsonConvert.DeserializeObject(sResult, typeof(List<IPCollectModel>)) as List<IPCollectModel>;
+                    var json = CommonString.ExtractString(response);
+                    List<IPCollectModel> lstIPCollect = JsonConvert.DeserializeObject(json, typeof(List<IPCollectModel>)) as List<IPCollectModel>;
 
                     if (lstIPCollect != null && lstIPCollect.Count > 0)
                     {
-                        _listifr.Clear();
-                        List<string> liststr = new List<string>();
+                        knownIps.Clear();
+                        List<string> newIps = new List<string>();
                         lstIPCollect.ForEach(x => {
-                            liststr.Add(x.Ip);
+                            newIps.Add(x.Ip);
                         });
                         //从数据库查找数据进行匹配
                         using (var tableAdapter = TableAdapter<IpFilterRecord>.Open())
                         {
-                           var lsifr = tableAdapter.Select().Where(Where.Equal("userid", UserInfo.userid)).ToList();
-                            if (lsifr!=null&& lsifr.Count > 0)
+                           var records = tableAdapter.Select().Where(Where.Equal("userid", UserInfo.userid)).ToList();
+                            if (records!=null&& records.Count > 0)
                             {
-                                foreach ( var item in lsifr)
+                                foreach ( var item in records)
                                 {
-                                    foreach (string ls in liststr.Where(ls=>item.Ip==ls))
+                                    foreach (string ip in newIps.Where(ip=>item.Ip==ip))
                                     {
-                                        _listifr.Add(ls);
+                                        knownIps.Add(ip);
                                     }
                                 }
                             }
                             //去掉重复的IP地址
-                           _listifr = _listifr.Distinct().ToList<string>();
-                            _listifr.ForEach(x => { liststr.Remove(x); });
-                            if (liststr.Count>0)
+                           knownIps = knownIps.Distinct().ToList();
+                            knownIps.ForEach(x => { newIps.Remove(x); });
+                            if (newIps.Count>0)
                             {
-                                sb.Clear();
-                                foreach (var item in liststr)
+                                ipList.Clear();
+                                foreach (var item in newIps)
                                 {                                    
-                                    lsifr.Insert(lsifr.Count,new IpFilterRecord { Userid=UserInfo.userid, Ip=item, CreateTime=DateTime.Now });
+                                    records.Insert(records.Count,new IpFilterRecord { Userid=UserInfo.userid, Ip=item, CreateTime=DateTime.Now });
                                 }
 
-                                if (lsifr.Count>30)
+                                if (records.Count>30)
                                 {
-                                    lsifr.RemoveRange(0, lsifr.Count-30);
+                                    records.RemoveRange(0, records.Count-30);
                                 }
                                 tableAdapter.Delete(Where.Equal("userid", UserInfo.userid));
-                                foreach (var item in lsifr)
+                                foreach (var item in records)
                                 {
                                     tableAdapter.CreateUpdate(new IpFilterRecord { Userid = UserInfo.userid, CreateTime =DateTime.Now,Ip=item.Ip });
-                                    if (!string.IsNullOrEmpty(sb.ToString()))
+                                    if (!string.IsNullOrEmpty(ipList.ToString()))
                                     {
-                                        sb.Append(',');
+                                        ipList.Append(',');
                                     }
-                                    sb.Append(item.Ip);
+                                    ipList.Append(item.Ip);
                                 }
-                                _bs.SetIpFilter(sb.ToString());
-                                using (TableAdapter<MaliceLog> tableAdapte = TableAdapter<MaliceLog>.Open())
+                                _bs.SetIpFilter(ipList.ToString());
+                                using (TableAdapter<MaliceLog> logTable = TableAdapter<MaliceLog>.Open())
                                 {
-                                    tableAdapte.CreateUpdate(new MaliceLog()
+                                    logTable.CreateUpdate(new MaliceLog()
                                     {
                                         MonitorTime = DateTime.Now,
-                                        MonitorInfo = string.Format("将{0}这些IP加入到IP过滤\r\n", sb),
+                                        MonitorInfo = string.Format("将{0}这些IP加入到IP过滤\r\n", ipList),
                                         Userid = UserInfo.userid
                                     });
                                 }

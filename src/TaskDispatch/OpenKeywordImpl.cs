@@ -14,7 +14,7 @@ namespace BaiduHelperV2.TaskDispatch
 {
     public class OpenKeywordImpl : IJob
     {
-        StringBuilder _sbword = new StringBuilder();
+        StringBuilder reopenedWords = new StringBuilder();
 
         private static readonly ILog Logs = LogManager.GetLogger(typeof(OpenKeywordImpl));
         private readonly BaiduSpider _bs = BaiduSpider.GetInstance();
@@ -27,49 +27,48 @@ namespace BaiduHelperV2.TaskDispatch
             {
                 if (Listsk != null)
                 {
-                    _sbword.Clear();
-                    StringBuilder sbstr = new StringBuilder();
-                    var ssklistsk = Listsk.Where(x => x.StartDate < DateTime.Now).ToList();
-                    if (ssklistsk.Count > 0)
+                    reopenedWords.Clear();
+                    StringBuilder quotedIds = new StringBuilder();
+                    var dueKeywords = Listsk.Where(x => x.StartDate < DateTime.Now).ToList();
+                    if (dueKeywords.Count > 0)
                     {
-                        foreach (var item in ssklistsk)
+                        foreach (var item in dueKeywords)
                         {
-                            if (!string.IsNullOrEmpty(sbstr.ToString()))
+                            if (!string.IsNullOrEmpty(quotedIds.ToString()))
                             {
-                                sbstr.Append(",");
+                                quotedIds.Append(",");
                             }
-                            sbstr.Append("\"" + item.Keywordid + "\"");
-                            if (!string.IsNullOrEmpty(_sbword.ToString()))
+                            quotedIds.Append("\"" + item.Keywordid + "\"");
+                            if (!string.IsNullOrEmpty(reopenedWords.ToString()))
                             {
-                                _sbword.Append(",");
+                                reopenedWords.Append(",");
                             }
-                            _sbword.Append(item.ShowWord);
+                            reopenedWords.Append(item.ShowWord);
                         }
                     }
-                    if (!string.IsNullOrEmpty(sbstr.ToString()))
+                    if (!string.IsNullOrEmpty(quotedIds.ToString()))
                     {
-                        _bs.MODKeywordSuccess(sbstr.ToString(), "0", "", "", "");
-                        string[] strz = sbstr.ToString().Split(',');
-                        using (var tableAdapte = TableAdapter<MaliceLog>.Open())
+                        _bs.MODKeywordSuccess(quotedIds.ToString(), "0", "", "", "");
+                        string[] ids = quotedIds.ToString().Split(',');
+                        using (var logTable = TableAdapter<MaliceLog>.Open())
                         {
-                            tableAdapte.CreateUpdate(new MaliceLog()
+                            logTable.CreateUpdate(new MaliceLog()
                             {
                                 MonitorTime = DateTime.Now,
-                                MonitorInfo = string.Format("上架{0}这几个关键词\r\n", _sbword),
+                                MonitorInfo = string.Format("上架{0}这几个关键词\r\n", reopenedWords),
                                 Userid = UserInfo.userid
 
                             });
                         }
-                        foreach (var item in strz)
+                        foreach (var item in ids)
                         {
                             Listsk.RemoveAll(x => x.Keywordid == item.Replace("\"", "").Trim());
                         }
-                        if (strz.Length > 0)
+                        if (ids.Length > 0)
                         {
-                            using (var tableAdapt = TableAdapter<AddedKeyword>.Open())
+                            using (var addedTable = TableAdapter<AddedKeyword>.Open())
                             {
-                                List<string> ls = strz.ToList().ToList();
-                                ls.ForEach(x => { tableAdapt.Delete(Where.Equal("Keywordid", x.Replace("\"", "").Trim())); }); ;
+                                ids.ToList().ForEach(x => { addedTable.Delete(Where.Equal("Keywordid", x.Replace("\"", "").Trim())); });
                             }
                         }
                     }
