@@ -24,8 +24,8 @@ namespace BaiduHelperV2.SpreadCenter
             this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
             this.mtxtKeywords = new MetroFramework.Controls.MetroTextBox();
             this.lbCount = new System.Windows.Forms.Label();
-            this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
-            this.metroPanel1.SuspendLayout();
+            this.mpnlInput = new MetroFramework.Controls.MetroPanel();
+            this.mpnlInput.SuspendLayout();
             this.SuspendLayout();
             // 
             // cbplan
@@ -39,7 +39,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.cbplan.TabIndex = 1;
             this.cbplan.UseSelectable = true;
             this.cbplan.SelectionChangeCommitted += new System.EventHandler(this.cbplan_SelectionChangeCommitted);
-            this.cbplan.TextChanged += new System.EventHandler(this.txtKeyword_TextChanged);
+            this.cbplan.TextChanged += new System.EventHandler(this.Inputs_TextChanged);
             // 
             // cbunit
             // 
@@ -51,7 +51,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.cbunit.Size = new System.Drawing.Size(369, 29);
             this.cbunit.TabIndex = 2;
             this.cbunit.UseSelectable = true;
-            this.cbunit.TextChanged += new System.EventHandler(this.txtKeyword_TextChanged);
+            this.cbunit.TextChanged += new System.EventHandler(this.Inputs_TextChanged);
             // 
             // btnOK
             // 
@@ -86,7 +86,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.mtxtKeywords.Size = new System.Drawing.Size(369, 231);
             this.mtxtKeywords.TabIndex = 5;
             this.mtxtKeywords.UseSelectable = true;
-            this.mtxtKeywords.TextChanged += new System.EventHandler(this.txtKeyword_TextChanged);
+            this.mtxtKeywords.TextChanged += new System.EventHandler(this.Inputs_TextChanged);
             // 
             // lbCount
             // 
@@ -97,29 +97,29 @@ namespace BaiduHelperV2.SpreadCenter
             this.lbCount.TabIndex = 6;
             this.lbCount.Text = "0/100";
             // 
-            // metroPanel1
+            // mpnlInput
             // 
-            this.metroPanel1.Controls.Add(this.mtxtKeywords);
-            this.metroPanel1.Controls.Add(this.btnOK);
-            this.metroPanel1.Controls.Add(this.cbplan);
-            this.metroPanel1.Controls.Add(this.cbunit);
-            this.metroPanel1.HorizontalScrollbarBarColor = true;
-            this.metroPanel1.HorizontalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.HorizontalScrollbarSize = 10;
-            this.metroPanel1.Location = new System.Drawing.Point(6, 98);
-            this.metroPanel1.Name = "metroPanel1";
-            this.metroPanel1.Size = new System.Drawing.Size(400, 353);
-            this.metroPanel1.TabIndex = 7;
-            this.metroPanel1.VerticalScrollbarBarColor = true;
-            this.metroPanel1.VerticalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.VerticalScrollbarSize = 10;
+            this.mpnlInput.Controls.Add(this.mtxtKeywords);
+            this.mpnlInput.Controls.Add(this.btnOK);
+            this.mpnlInput.Controls.Add(this.cbplan);
+            this.mpnlInput.Controls.Add(this.cbunit);
+            this.mpnlInput.HorizontalScrollbarBarColor = true;
+            this.mpnlInput.HorizontalScrollbarHighlightOnWheel = false;
+            this.mpnlInput.HorizontalScrollbarSize = 10;
+            this.mpnlInput.Location = new System.Drawing.Point(6, 98);
+            this.mpnlInput.Name = "mpnlInput";
+            this.mpnlInput.Size = new System.Drawing.Size(400, 353);
+            this.mpnlInput.TabIndex = 7;
+            this.mpnlInput.VerticalScrollbarBarColor = true;
+            this.mpnlInput.VerticalScrollbarHighlightOnWheel = false;
+            this.mpnlInput.VerticalScrollbarSize = 10;
             // 
             // AddKeyword
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(415, 474);
-            this.Controls.Add(this.metroPanel1);
+            this.Controls.Add(this.mpnlInput);
             this.Controls.Add(this.lbCount);
             this.Controls.Add(this.metroLabel1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -128,7 +128,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.Name = "AddKeyword";
             this.Resizable = false;
             this.Text = "添加关键词";
-            this.metroPanel1.ResumeLayout(false);
+            this.mpnlInput.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -141,6 +141,6 @@ namespace BaiduHelperV2.SpreadCenter
         private MetroFramework.Controls.MetroLabel metroLabel1;
         private MetroFramework.Controls.MetroTextBox mtxtKeywords;
         private System.Windows.Forms.Label lbCount;
-        private MetroFramework.Controls.MetroPanel metroPanel1;
+        private MetroFramework.Controls.MetroPanel mpnlInput;
     }
 }

@@ -20,8 +20,8 @@ namespace BaiduHelperV2.SpreadCenter
         private static readonly ILog Logger = LogManager.GetLogger(typeof(AddKeyword));
         private SmartPricingUc spu;
         BaiduSpider spider = BaiduSpider.GetInstance();
-        int countkey;
-        private Thread tr;  
+        int keywordCount;
+        private Thread addThread;  
         public AddKeyword(SmartPricingUc _spu)
         {
             InitializeComponent();
@@ -104,21 +104,21 @@ namespace BaiduHelperV2.SpreadCenter
                         return;
                     }
                 }
-                // countkey is refreshed by CountKeyWord on each text change. It counts lines that
+                // keywordCount is refreshed by CountKeyWord on each text change. It counts lines that
                 // are not empty after the "\r" characters are removed, so 100 is still allowed and
                 // 101 is refused.
-                if (countkey > 100)
+                if (keywordCount > 100)
                 {
                     MessageBox.Show(Properties.Resources.keywordmax, Properties.Resources.Tips);
                     return;
                 }
                 // The panel stays disabled while the worker runs. Every exit path below re-enables
                 // it through Invoke before returning or closing.
-                this.metroPanel1.Enabled = false;
-                List<WordInfo> _wordList = new List<WordInfo>();
+                this.mpnlInput.Enabled = false;
+                List<WordInfo> addedWords = new List<WordInfo>();
                 // The network call and the database insert run off the UI thread. All control
                 // reads and list changes that follow go through Invoke.
-                tr = new Thread(() =>
+                addThread = new Thread(() =>
                 {
                     try
                     {
@@ -129,16 +129,16 @@ namespace BaiduHelperV2.SpreadCenter
                         string[] keyWordList = mtxtKeywords.Text.Trim().Replace("\r", "").Replace("\"","\\\"").Split('\n');
                         // Builds an object keyed by the original line index, e.g. lines "x","y"
                         // give {"0":"x","1":"y"}. The closing brace is written only by the final
-                        // line, so if the last line is blank, m is sent without "}" and ends with
+                        // line, so if the last line is blank, keywordsJson is sent without "}" and ends with
                         // a trailing comma.
-                        string m = "{";
+                        string keywordsJson = "{";
                         for (int i = 0; i < keyWordList.Length; i++)
                         {
                             if (keyWordList[i].Trim() == "")
                             {
                                 this.Invoke(new InvokeHandler(() =>
                                 {
-                                    this.metroPanel1.Enabled = true;
+                                    this.mpnlInput.Enabled = true;
                                 }));
                                 continue;
                             }
@@ -152,7 +152,7 @@ namespace BaiduHelperV2.SpreadCenter
                                 // form.
                                 if (Encoding.Default.GetBytes(keyWordList[i]).Length <= 40)
                                 {
-                                    m += string.Format("\"{0}\":\"{1}\"", i, keyWordList[i]) + ",";
+                                    keywordsJson += string.Format("\"{0}\":\"{1}\"", i, keyWordList[i]) + ",";
                                 }
                                 else
                                 {
@@ -161,7 +161,7 @@ namespace BaiduHelperV2.SpreadCenter
                                     MessageBox.Show(string.Format(Properties.Resources.keyWordLength, keyWordList[i]), Properties.Resources.Tips);
                                     this.Invoke(new InvokeHandler(() =>
                                     {
-                                        this.metroPanel1.Enabled = true;
+                                        this.mpnlInput.Enabled = true;
                                     }));
                                     return;
                                 }
@@ -170,45 +170,45 @@ namespace BaiduHelperV2.SpreadCenter
                             {
                                 if (Encoding.Default.GetBytes(keyWordList[i]).Length <= 40)
                                 {
-                                    m += string.Format("\"{0}\":\"{1}\"", i, keyWordList[i]) + "}";
+                                    keywordsJson += string.Format("\"{0}\":\"{1}\"", i, keyWordList[i]) + "}";
                                 }
                                 else
                                 {
                                     MessageBox.Show(string.Format(Properties.Resources.keyWordLength, keyWordList[i]), Properties.Resources.Tips);
                                     this.Invoke(new InvokeHandler(() =>
                                     {
-                                        this.metroPanel1.Enabled = true;
+                                        this.mpnlInput.Enabled = true;
                                     }));
                                     return;
                                 }
                             }
                             // The forbidden-character check runs after the keyword has already
-                            // been appended to m. That does no harm only because any failure
+                            // been appended to keywordsJson. That does no harm only because any failure
                             // returns before the request is sent.
-                            if (!special(keyWordList[i]))
+                            if (!HasNoForbiddenChar(keyWordList[i]))
                             {
                                 MessageBox.Show(string.Format(Properties.Resources.haveSpecial, keyWordList[i]), Properties.Resources.Tips);
                                 this.Invoke(new InvokeHandler(() =>
                                 {
-                                    this.metroPanel1.Enabled = true;
+                                    this.mpnlInput.Enabled = true;
                                 }));
                                 return;
                             }
                         }
 
-                        AddKeyWorkModel addKeyWork = spider.AddKeyword(planid, unitid, m);
+                        AddKeyWorkModel reply = spider.AddKeyword(planid, unitid, keywordsJson);
                         // If the service returns nothing, or an empty data set, none of the
                         // keywords are stored.
-                        if (addKeyWork == null || (addKeyWork != null && addKeyWork.data.Count() == 0))
+                        if (reply == null || (reply != null && reply.data.Count() == 0))
                         {
                             MessageBox.Show(Properties.Resources.addWordFail, Properties.Resources.Tips);
                             this.Invoke(new InvokeHandler(() =>
                             {
-                                this.metroPanel1.Enabled = true;
+                                this.mpnlInput.Enabled = true;
                             }));
                             return;
                         }
-                        foreach (var item in addKeyWork.data)
+                        foreach (var item in reply.data)
                         {
                             // Keywords the service returns that already exist for this unit are
                             // skipped, which prevents duplicate local rows.
@@ -216,32 +216,32 @@ namespace BaiduHelperV2.SpreadCenter
                             {
                                 this.Invoke(new InvokeHandler(() =>
                                 {
-                                    this.metroPanel1.Enabled = true;
+                                    this.mpnlInput.Enabled = true;
                                 }));
                                 continue;
                             }
                             this.Invoke(new InvokeHandler(() =>
                             {
                                 UnitInfo unitInfo = (UnitInfo)this.cbunit.SelectedItem;
-                                WordInfo w = new WordInfo();
-                                w.wmatch = "15";
+                                WordInfo word = new WordInfo();
+                                word.wmatch = "15";
                                 // Reverses the quote escaping done before sending, then removes
                                 // all quotes, so the stored showword has no quote characters.
-                                w.showword = item.showword.Replace("\\\"", "\"").Replace("\"", "");
-                                w.planname = cbplan.Text;
-                                w.unitname = cbunit.Text;
-                                w.planid = cbplan.SelectedValue.ToString();
-                                w.unitid = cbunit.SelectedValue.ToString();
-                                w.Userid = UserInfo.userid;
-                                w.unitbid = w.bid = unitInfo.unitbid.ToString();
-                                w.wordstat = "5";
-                                w.winfoid = item.winfoid;
-                                w.wordid = item.wordid;
-                                w.showqstat = "11";
-                                w.clks = "0";
-                                w.Updatetime = DateTime.Now;
-                                _wordList.Add(w);
-                                SmartPricingUc.wordList.Add(w);
+                                word.showword = item.showword.Replace("\\\"", "\"").Replace("\"", "");
+                                word.planname = cbplan.Text;
+                                word.unitname = cbunit.Text;
+                                word.planid = cbplan.SelectedValue.ToString();
+                                word.unitid = cbunit.SelectedValue.ToString();
+                                word.Userid = UserInfo.userid;
+                                word.unitbid = word.bid = unitInfo.unitbid.ToString();
+                                word.wordstat = "5";
+                                word.winfoid = item.winfoid;
+                                word.wordid = item.wordid;
+                                word.showqstat = "11";
+                                word.clks = "0";
+                                word.Updatetime = DateTime.Now;
+                                addedWords.Add(word);
+                                SmartPricingUc.wordList.Add(word);
                                 WordAndJustment waj = new WordAndJustment();
                                 waj.wmatch = "15";
                                 waj.newwmatch = "广泛";
@@ -272,11 +272,11 @@ namespace BaiduHelperV2.SpreadCenter
                             }));
 
                         }
-                        if (_wordList.Count > 0)
+                        if (addedWords.Count > 0)
                         {
                             using (TableAdapter<WordInfo> ta = TableAdapter<WordInfo>.Open())
                             {
-                                ta.InsertBatch(_wordList);
+                                ta.InsertBatch(addedWords);
                                 // Refreshes the pricing view only after the batch insert has
                                 // finished.
                                 spu.LoadToolBoxData(true, false, false);
@@ -284,7 +284,7 @@ namespace BaiduHelperV2.SpreadCenter
                             // The count is compared with every line, including blank lines and
                             // duplicates that were skipped, so either of these produces the
                             // partial-failure message.
-                            if (_wordList.Count == keyWordList.Count())
+                            if (addedWords.Count == keyWordList.Count())
                             {
                                 MessageBox.Show(Properties.Resources.addWordSuccess, Properties.Resources.Tips);
                             }
@@ -299,7 +299,7 @@ namespace BaiduHelperV2.SpreadCenter
                         {                            
                             this.Invoke(new InvokeHandler(() =>
                             {
-                                this.metroPanel1.Enabled = true; ;
+                                this.mpnlInput.Enabled = true;
                                 this.Close();
                             }));
                         }
@@ -312,13 +312,13 @@ namespace BaiduHelperV2.SpreadCenter
                         {
                             this.Invoke(new InvokeHandler(() =>
                             {
-                                this.metroPanel1.Enabled = true;
+                                this.mpnlInput.Enabled = true;
                             }));
                         }
                         MessageBox.Show(Properties.Resources.addWordFail, Properties.Resources.Tips);
                     }
                 });
-                tr.Start();
+                addThread.Start();
             }
             catch (Exception ex)
             {
@@ -331,7 +331,7 @@ namespace BaiduHelperV2.SpreadCenter
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void txtKeyword_TextChanged(object sender, EventArgs e)
+        private void Inputs_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -349,7 +349,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             catch (Exception ex)
             {
-                Logger.Error("txtKeyword_TextChanged", ex);
+                Logger.Error("Inputs_TextChanged", ex);
             }
         }
 
@@ -379,13 +379,12 @@ namespace BaiduHelperV2.SpreadCenter
         #region 统计关键词
         private void CountKeyWord()
         {
-            string value = mtxtKeywords.Text.Trim();
-            string[] keyWordListAll = value.Replace("\r", "").Split('\n');
-            countkey = (from x in keyWordListAll where !string.IsNullOrEmpty(x) select x).Count();
+            string[] keyWordListAll = mtxtKeywords.Text.Trim().Replace("\r", "").Split('\n');
+            keywordCount = (from x in keyWordListAll where !string.IsNullOrEmpty(x) select x).Count();
 
             // Reads the label's own text, not the count. Because the label starts as "0/100" and
-            // is never blank afterward, countkey is always the value shown.
-            lbCount.Text = lbCount.Text.Trim() == "" ? "0/100" : countkey + "/100";
+            // is never blank afterward, keywordCount is always the value shown.
+            lbCount.Text = lbCount.Text.Trim() == "" ? "0/100" : keywordCount + "/100";
         }
         #endregion
         #region 监测是否包含禁用字符
@@ -394,14 +393,14 @@ namespace BaiduHelperV2.SpreadCenter
         /// </summary>
         /// <param name="keyWord"></param>
         /// <returns></returns>
-        private bool special(string keyWord)
+        private bool HasNoForbiddenChar(string keyWord)
         {
             // Includes the full-width '！' and '￥' as well as the ASCII symbols. The method returns
             // true when none of these characters are present.
-            char[] ask = new char[] { '~', '`', '!', '！', '@', '#', '￥', '&', '^', '$' };
-            for (int i = 0; i < ask.Length; i++)
+            char[] forbiddenChars = new char[] { '~', '`', '!', '！', '@', '#', '￥', '&', '^', '$' };
+            for (int i = 0; i < forbiddenChars.Length; i++)
             {
-                if (keyWord.Contains(ask[i]))
+                if (keyWord.Contains(forbiddenChars[i]))
                 {
                     return false;
                 }

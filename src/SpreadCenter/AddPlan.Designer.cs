@@ -19,7 +19,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.txtplanname = new MetroFramework.Controls.MetroTextBox();
             this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
             this.spOptimization = new MetroFramework.Controls.MetroRadioButton();
-            this.spSpell = new MetroFramework.Controls.MetroRadioButton();
+            this.spRotate = new MetroFramework.Controls.MetroRadioButton();
             this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
             this.wregion = new MetroFramework.Controls.MetroRadioButton();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
@@ -66,15 +66,15 @@ namespace BaiduHelperV2.SpreadCenter
             this.spOptimization.Text = "优选";
             this.spOptimization.UseSelectable = true;
             // 
-            // spSpell
+            // spRotate
             // 
-            this.spSpell.AutoSize = true;
-            this.spSpell.Location = new System.Drawing.Point(124, 10);
-            this.spSpell.Name = "spSpell";
-            this.spSpell.Size = new System.Drawing.Size(47, 15);
-            this.spSpell.TabIndex = 3;
-            this.spSpell.Text = "轮替";
-            this.spSpell.UseSelectable = true;
+            this.spRotate.AutoSize = true;
+            this.spRotate.Location = new System.Drawing.Point(124, 10);
+            this.spRotate.Name = "spRotate";
+            this.spRotate.Size = new System.Drawing.Size(47, 15);
+            this.spRotate.TabIndex = 3;
+            this.spRotate.Text = "轮替";
+            this.spRotate.UseSelectable = true;
             // 
             // metroLabel2
             // 
@@ -100,7 +100,7 @@ namespace BaiduHelperV2.SpreadCenter
             // metroPanel1
             // 
             this.metroPanel1.Controls.Add(this.spOptimization);
-            this.metroPanel1.Controls.Add(this.spSpell);
+            this.metroPanel1.Controls.Add(this.spRotate);
             this.metroPanel1.HorizontalScrollbarBarColor = true;
             this.metroPanel1.HorizontalScrollbarHighlightOnWheel = false;
             this.metroPanel1.HorizontalScrollbarSize = 10;
@@ -209,7 +209,7 @@ namespace BaiduHelperV2.SpreadCenter
         private MetroFramework.Controls.MetroTextBox txtplanname;
         private MetroFramework.Controls.MetroLabel metroLabel1;
         private MetroFramework.Controls.MetroRadioButton spOptimization;
-        private MetroFramework.Controls.MetroRadioButton spSpell;
+        private MetroFramework.Controls.MetroRadioButton spRotate;
         private MetroFramework.Controls.MetroLabel metroLabel2;
         private MetroFramework.Controls.MetroRadioButton wregion;
         private MetroFramework.Controls.MetroPanel metroPanel1;

@@ -23,7 +23,7 @@ namespace BaiduHelperV2.SpreadCenter
         /// </summary>
         public static int count = 0;
 
-        Thread tr;
+        Thread addThread;
         public AddPlan()
         {
             count = 0;
@@ -76,7 +76,7 @@ namespace BaiduHelperV2.SpreadCenter
                 {
                     showWay = "1";
                 }
-                else if (spSpell.Checked)
+                else if (spRotate.Checked)
                 {
                     showWay = "2";
                 }
@@ -93,7 +93,7 @@ namespace BaiduHelperV2.SpreadCenter
                 // The service call runs off the UI thread. Every control change goes through
                 // Invoke, and both buttons are off while the call is pending so it cannot be sent
                 // twice.
-                tr = new Thread(delegate()
+                addThread = new Thread(delegate()
                 {
                     try
                     {
@@ -103,11 +103,11 @@ namespace BaiduHelperV2.SpreadCenter
                             btnClose.Enabled = false;
                         }));
 
-                        var rrr = _bs.AddPlan(planName, price, showWay, "", "1", "");
+                        var reply = _bs.AddPlan(planName, price, showWay, "", "1", "");
 
                         // On "200", data carries the new plan id. Any other status, or a null
                         // result, leaves the dialog open.
-                        if (rrr != null && rrr.status == "200")
+                        if (reply != null && reply.status == "200")
                         {
                             using (TableAdapter<PlanInfo> tbplan = TableAdapter<PlanInfo>.Open())
                             {
@@ -118,7 +118,7 @@ namespace BaiduHelperV2.SpreadCenter
                                     planname = planName.Replace("\\\"", "\""),
                                     showprob = showWay,
                                     userid = UserInfo.userid,
-                                    planid = rrr.data.ToString(),
+                                    planid = reply.data.ToString(),
                                     allipblackcnt = 0,
                                     avgprice = 0M,
                                     clkrate = "0",
@@ -153,7 +153,7 @@ namespace BaiduHelperV2.SpreadCenter
                             }
                             return;
                         }
-                        else if (rrr != null && rrr.status == "400")
+                        else if (reply != null && reply.status == "400")
                         {
                             MessageBox.Show(string.Format(Properties.Resources.backgroundHave, "计划"), Properties.Resources.Tips);
                         }
@@ -186,7 +186,7 @@ namespace BaiduHelperV2.SpreadCenter
 
 
                 });
-                tr.Start();
+                addThread.Start();
             }
             catch (Exception ex)
             {

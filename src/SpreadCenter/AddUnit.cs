@@ -7,7 +7,6 @@ using BaiduHelperV2.Spider;
 using MetroFramework.Controls;
 using BdCore.Core;
 using System.Threading;
-using System.Globalization;
 using BdCore.Model;
 using BdCore;
 
@@ -17,7 +16,7 @@ namespace BaiduHelperV2.SpreadCenter
     {
         private readonly BaiduSpider _bs = BaiduSpider.GetInstance();
         private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(typeof(AddUnit));
-        Thread tr;
+        Thread addThread;
         public AddUnit()
         {
             InitializeComponent();
@@ -45,9 +44,9 @@ namespace BaiduHelperV2.SpreadCenter
                 }
                 // cbplan binds ValueMember to planid and DisplayMember to planname, so
                 // SelectedValue is the plan id and cbplan.Text is its name.
-                string seletcPlanId = cbplan.SelectedValue.ToString();
+                string selectedPlanId = cbplan.SelectedValue.ToString();
                 //出价
-                string price = txtunitbid.Text.ToString(CultureInfo.InvariantCulture);
+                string price = txtunitbid.Text;
 
                 if (string.IsNullOrEmpty(txtunitName.Text))
                 {
@@ -63,11 +62,9 @@ namespace BaiduHelperV2.SpreadCenter
                 }
 
                 //判断是否已经存在限定相同的单元名称
-                var units = UnitShow.listunit;
-
                 // Compared against the in-memory list for the same plan only, using the trimmed
                 // name.
-                if (units.Where(x => x.unitname == txtunitName.Text.Trim() && x.planid == cbplan.SelectedValue.ToString()).Count() > 0)
+                if (UnitShow.listunit.Where(x => x.unitname == txtunitName.Text.Trim() && x.planid == cbplan.SelectedValue.ToString()).Count() > 0)
                 {
                     MessageBox.Show(Properties.Resources.IsHaveUnitName, Properties.Resources.Tips);
                     return;
@@ -98,22 +95,22 @@ namespace BaiduHelperV2.SpreadCenter
                 // outlives this dialog when it is closed before the reply comes.
                 Control ui = new Control();
                 ui.CreateControl();
-                tr = new Thread(delegate()
+                addThread = new Thread(delegate()
                 {
                     try
                     {
 
-                        var rrr=  _bs.AddUnit(seletcPlanId, unitName, price);
-                        if (rrr != null && rrr.status == "200" && rrr.data != null)
+                        var reply=  _bs.AddUnit(selectedPlanId, unitName, price);
+                        if (reply != null && reply.status == "200" && reply.data != null)
                         {
                             // Takes the second comma-separated field of data, the text between its
                             // first and second colon, and drops its last three characters. For
                             // example, a field "a: 123abc" yields "123". A missing field or a
                             // piece shorter than three characters throws, and the catch below logs
                             // it.
-                            string mm = rrr.data.ToString().Split(',')[1].Trim();
-                            string pp = mm.Split(':')[1].Trim();
-                            string ww = pp.Substring(0, pp.Length - 3);
+                            string secondField = reply.data.ToString().Split(',')[1].Trim();
+                            string idPart = secondField.Split(':')[1].Trim();
+                            string unitId = idPart.Substring(0, idPart.Length - 3);
 
                             using (var table = TableAdapter<UnitInfo>.Open())
                             {                             
@@ -130,12 +127,12 @@ namespace BaiduHelperV2.SpreadCenter
                                     pausestat=0,
                                     paysum=0M,
                                     phonetrans="0",
-                                    planid=seletcPlanId,
+                                    planid=selectedPlanId,
                                     trans="0",
                                     unitstat=0,
                                     shows="0",
                                     unitbid=decimal.Parse(price),
-                                    unitid=ww,
+                                    unitid=unitId,
                                     userid=UserInfo.userid
                                 };
                                 table.CreateUpdate(uif);
@@ -155,7 +152,7 @@ namespace BaiduHelperV2.SpreadCenter
                             }
                             return;
                         }
-                        else if (rrr != null && rrr.status == "400" && rrr.errorCode.ToString().Contains("unitname is exist"))
+                        else if (reply != null && reply.status == "400" && reply.errorCode.ToString().Contains("unitname is exist"))
                         {
                             MessageBox.Show(string.Format(Properties.Resources.backgroundHave, "单元"), Properties.Resources.Tips);
                         }
@@ -168,11 +165,10 @@ namespace BaiduHelperV2.SpreadCenter
                         // Runs after the messages above, so code 411 shows a second message.
                         // Quotes and line breaks are removed, then the value after the first colon
                         // of the first field is compared.
-                        if (rrr != null && rrr.errorCode != null)
+                        if (reply != null && reply.errorCode != null)
                         {
-                            string[] ksd = rrr.errorCode.ToString().Replace("\r\n", "").Replace("\"", "").Split(',');
-                            string ed = ksd[0];
-                            if (ed.Split(':')[1].Trim() == "411")
+                            string[] errorFields = reply.errorCode.ToString().Replace("\r\n", "").Replace("\"", "").Split(',');
+                            if (errorFields[0].Split(':')[1].Trim() == "411")
                             {
                                 MessageBox.Show(Properties.Resources.dataErrorIdea, Properties.Resources.Tips);
                             }
@@ -203,7 +199,7 @@ namespace BaiduHelperV2.SpreadCenter
                     }
                 });
 
-                tr.Start();
+                addThread.Start();
             }
             catch (Exception ex)
             {

@@ -32,7 +32,7 @@ namespace BaiduHelperV2.SpreadCenter
             mbtnAdd.Click += mbtnAdd_Click;
             mbtnDelete.Click += mbtnDelete_Click;
             dgvAdditionalCreative.CellClick += dgvAdditionalCreative_CellClick;
-            ck1.Click += ck1_Click;
+            ckSelectAll.Click += ckSelectAll_Click;
             dgvAdditionalCreative.CellFormatting += dgvAdditionalCreative_CellFormatting;
             dgvAdditionalCreative.KeyPress += dgvAdditionalCreative_KeyPress;
             dgvAdditionalCreative.CellDoubleClick += dgvAdditionalCreative_CellDoubleClick;
@@ -49,7 +49,7 @@ namespace BaiduHelperV2.SpreadCenter
                 // A row index of -1 is the header row, which has no bound item to edit.
                 if (e.RowIndex != -1)
                 {
-                    TheEditingMethod(e.RowIndex);
+                    EditRow(e.RowIndex);
                 }
             }
             catch (Exception ex)
@@ -125,7 +125,7 @@ namespace BaiduHelperV2.SpreadCenter
                         .OrderBy(x => x.Stat)
                         .ToList()
                         .ToBindingList();
-                    GetBondingDGV();
+                    BindGrid();
                 }
             }
             catch (Exception ex)
@@ -134,7 +134,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
         }
 
-        private void GetBondingDGV()
+        private void BindGrid()
         {
             // AutoGenerateColumns is turned off before DataSource is set, so only the designer
             // columns appear. Columns 0–3 (checkbox, plan name, unit name, status) stay in view
@@ -186,8 +186,8 @@ namespace BaiduHelperV2.SpreadCenter
                     return;
                 }
                 MessageBoxIcon icon = count >=50? MessageBoxIcon.Warning : MessageBoxIcon.Question;
-                string conProp = count >= 50 ? Properties.Resources.warning : Properties.Resources.Tips;
-                DialogResult dr = MessageBox.Show(string.Format(Properties.Resources.yesdelselect, count), conProp,
+                string caption = count >= 50 ? Properties.Resources.warning : Properties.Resources.Tips;
+                DialogResult dr = MessageBox.Show(string.Format(Properties.Resources.yesdelselect, count), caption,
                     MessageBoxButtons.YesNo, icon);
                 if (dr == DialogResult.Yes)
                 {
@@ -288,7 +288,7 @@ namespace BaiduHelperV2.SpreadCenter
                         // content fills at most five title/url slots; slots it does not reach get
                         // an empty string. For example, three content entries fill Title1–Title3
                         // and Url1–Url3, and Title4/Url4 and Title5/Url5 stay empty.
-                        skList.AddRange(tidm.data.listdata.Select(t => new { t, countent = t.content.Count }).Select(a => new Sublink
+                        skList.AddRange(tidm.data.listdata.Select(t => new { t, linkCount = t.content.Count }).Select(a => new Sublink
                         {
                             Planname = a.t.planname,
                             Planid = a.t.planid,
@@ -303,16 +303,16 @@ namespace BaiduHelperV2.SpreadCenter
                             Unitname = a.t.unitname,
                             Paysum = decimal.Parse(a.t.paysum),
                             Unitid = a.t.unitid,
-                            Title1 = a.countent >= 1 ? a.t.content[0].title : "",
-                            Title2 = a.countent >= 2 ? a.t.content[1].title : "",
-                            Title3 = a.countent >= 3 ? a.t.content[2].title : "",
-                            Title4 = a.countent >= 4 ? a.t.content[3].title : "",
-                            Title5 = a.countent >= 5 ? a.t.content[4].title : "",
-                            Url1 = a.countent >= 1 ? a.t.content[0].url : "",
-                            Url2 = a.countent >= 2 ? a.t.content[1].url : "",
-                            Url3 = a.countent >= 3 ? a.t.content[2].url : "",
-                            Url4 = a.countent >= 4 ? a.t.content[3].url : "",
-                            Url5 = a.countent >= 5 ? a.t.content[4].url : "",
+                            Title1 = a.linkCount >= 1 ? a.t.content[0].title : "",
+                            Title2 = a.linkCount >= 2 ? a.t.content[1].title : "",
+                            Title3 = a.linkCount >= 3 ? a.t.content[2].title : "",
+                            Title4 = a.linkCount >= 4 ? a.t.content[3].title : "",
+                            Title5 = a.linkCount >= 5 ? a.t.content[4].title : "",
+                            Url1 = a.linkCount >= 1 ? a.t.content[0].url : "",
+                            Url2 = a.linkCount >= 2 ? a.t.content[1].url : "",
+                            Url3 = a.linkCount >= 3 ? a.t.content[2].url : "",
+                            Url4 = a.linkCount >= 4 ? a.t.content[3].url : "",
+                            Url5 = a.linkCount >= 5 ? a.t.content[4].url : "",
                             Userid = UserInfo.userid
                         }));
                     }
@@ -385,7 +385,7 @@ namespace BaiduHelperV2.SpreadCenter
                         {
                             if (Convert.ToBoolean(dgvAdditionalCreative.Rows[i].Cells["ck"].Value))
                             {
-                                TheEditingMethod(i);
+                                EditRow(i);
                                 break;
                             }
                         }
@@ -404,14 +404,13 @@ namespace BaiduHelperV2.SpreadCenter
         /// <summary>
         /// 编辑附加创意具体
         /// </summary>
-        /// <param name="i">行索引</param>
-        private void TheEditingMethod(int i)
+        /// <param name="rowIndex">行索引</param>
+        private void EditRow(int rowIndex)
         {
             // The dialog receives the row's bound Sublink itself. The add path passes null
             // instead.
-            Sublink model = new Sublink();
-            model = (Sublink)dgvAdditionalCreative.Rows[i].DataBoundItem;
-            AddOrModAppendIdea frm = new AddOrModAppendIdea(model);
+            var sublink = (Sublink)dgvAdditionalCreative.Rows[rowIndex].DataBoundItem;
+            AddOrModAppendIdea frm = new AddOrModAppendIdea(sublink);
             frm.ShowDialog();
             mlabCount.Text = string.Format(Properties.Resources.AdditideaCount, listsublink.Count);
         }
@@ -440,8 +439,8 @@ namespace BaiduHelperV2.SpreadCenter
                         }));
                         int count = 0;
                         model = new Sublink();
-                        StringBuilder enablestr = new StringBuilder();
-                        StringBuilder pausestr = new StringBuilder();
+                        StringBuilder runningIds = new StringBuilder();
+                        StringBuilder pausedIds = new StringBuilder();
                         for (int i = 0; i < dgvAdditionalCreative.RowCount; i++)
                         {
                             if (Convert.ToBoolean(dgvAdditionalCreative.Rows[i].Cells["ck"].Value))
@@ -454,19 +453,19 @@ namespace BaiduHelperV2.SpreadCenter
                                 // neither request.
                                 if (Convert.ToInt32(dgvAdditionalCreative.Rows[i].Cells["pausestat"].Value) == 0)
                                 {
-                                    if (!string.IsNullOrEmpty(enablestr.ToString()))
+                                    if (!string.IsNullOrEmpty(runningIds.ToString()))
                                     {
-                                        enablestr.Append(",");
+                                        runningIds.Append(",");
                                     }
-                                    enablestr.Append(creativeid);
+                                    runningIds.Append(creativeid);
                                 }
                                 else if (Convert.ToInt32(dgvAdditionalCreative.Rows[i].Cells["pausestat"].Value) == 1)
                                 {
-                                    if (!string.IsNullOrEmpty(pausestr.ToString()))
+                                    if (!string.IsNullOrEmpty(pausedIds.ToString()))
                                     {
-                                        pausestr.Append(",");
+                                        pausedIds.Append(",");
                                     }
-                                    pausestr.Append(creativeid);
+                                    pausedIds.Append(creativeid);
                                 }
                                 model = (Sublink)dgvAdditionalCreative.Rows[i].DataBoundItem;
                                 skList.Add(model);
@@ -474,10 +473,9 @@ namespace BaiduHelperV2.SpreadCenter
                         }
                         if (count > 0)
                         {
-                            DialogResult dr;
                             // Cancel only re-enables the buttons. Nothing is sent and the checked rows
                             // keep their state.
-                            dr = MessageBox.Show(Properties.Resources.yesselectupdate, Properties.Resources.Tips, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                            DialogResult dr = MessageBox.Show(Properties.Resources.yesselectupdate, Properties.Resources.Tips, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                             if (dr == DialogResult.Cancel)
                             {
                                 this.Invoke((InvokeHandler)(() =>
@@ -489,19 +487,19 @@ namespace BaiduHelperV2.SpreadCenter
                                 }));
                                 return;
                             }
-                            var tidm = new TiveIdeaDataModel();
+                            TiveIdeaDataModel tidm;
                             var err = false;
-                            // The enable request is sent before the pause request, and err is carried
-                            // from the first call into the second. A null reply from either call
-                            // triggers the resync below.
-                            if (!string.IsNullOrEmpty(enablestr.ToString()))
+                            // The running rows' pause request is sent before the paused rows' enable
+                            // request, and err is carried from the first call into the second. A null
+                            // reply from either call triggers the resync below.
+                            if (!string.IsNullOrEmpty(runningIds.ToString()))
                             {
-                                tidm = bs.ModTiveIdeaStatus(enablestr.ToString(), "1");
+                                tidm = bs.ModTiveIdeaStatus(runningIds.ToString(), "1");
                                 err = ChangeState(tidm, err, 1);
                             }
-                            if (!string.IsNullOrEmpty(pausestr.ToString()))
+                            if (!string.IsNullOrEmpty(pausedIds.ToString()))
                             {
-                                tidm = bs.ModTiveIdeaStatus(pausestr.ToString(), "0");
+                                tidm = bs.ModTiveIdeaStatus(pausedIds.ToString(), "0");
                                 err = ChangeState(tidm, err, 0);
                             }
                             this.Invoke((InvokeHandler)(() =>
@@ -636,20 +634,20 @@ namespace BaiduHelperV2.SpreadCenter
                     }
                     if (count == dgvAdditionalCreative.RowCount)
                     {
-                        ck1.Checked = true;
+                        ckSelectAll.Checked = true;
                     }
                     else
                     {
-                        ck1.Checked = false;
+                        ckSelectAll.Checked = false;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error("dgvUnit_CellClick", ex);
+                Logger.Error("dgvAdditionalCreative_CellClick", ex);
             }
         }
-        private void ck1_Click(object sender, EventArgs e)
+        private void ckSelectAll_Click(object sender, EventArgs e)
         {
             CheckAll(sender, dgvAdditionalCreative);
         }
@@ -668,7 +666,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             catch (Exception ex)
             {
-                Logger.Error("dgvUnit_KeyPress", ex);
+                Logger.Error("dgvAdditionalCreative_KeyPress", ex);
             }
         }
 
@@ -677,7 +675,7 @@ namespace BaiduHelperV2.SpreadCenter
         private MetroButton mbtnDelete;
         private MetroButton mbtnAdd;
         private MetroButton mbtnEdit;
-        private CheckBox ck1;
+        private CheckBox ckSelectAll;
         private MetroButton mbtnIsEnable;
         public DataGridView dgvAdditionalCreative;
         public MetroLabel mlabCount;
@@ -751,7 +749,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.mbtnEdit = new MetroButton();
             this.mbtnIsEnable = new MetroButton();
             this.lbts = new Label();
-            this.ck1 = new CheckBox();
+            this.ckSelectAll = new CheckBox();
             this.dgvAdditionalCreative = new DataGridView();
             this.ck = new DataGridViewCheckBoxColumn();
             this.planname = new DataGridViewTextBoxColumn();
@@ -798,7 +796,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.splitContainer1.Panel1.Controls.Add(this.mbtnEdit);
             this.splitContainer1.Panel1.Controls.Add(this.mbtnIsEnable);
             this.splitContainer1.Panel2.Controls.Add(this.lbts);
-            this.splitContainer1.Panel2.Controls.Add(this.ck1);
+            this.splitContainer1.Panel2.Controls.Add(this.ckSelectAll);
             this.splitContainer1.Panel2.Controls.Add(this.dgvAdditionalCreative);
             this.splitContainer1.Size = new Size(1014, 552);
             this.splitContainer1.SplitterDistance = 70;
@@ -866,15 +864,15 @@ namespace BaiduHelperV2.SpreadCenter
             this.lbts.Text = "暂无您的附加创意信息";
             this.lbts.Visible = false;
             // 
-            // ck1
+            // ckSelectAll
             // 
-            this.ck1.AutoSize = true;
-            this.ck1.BackColor = Color.Transparent;
-            this.ck1.Location = new Point(20, 6);
-            this.ck1.Name = "ck1";
-            this.ck1.Size = new Size(15, 14);
-            this.ck1.TabIndex = 1;
-            this.ck1.UseVisualStyleBackColor = false;
+            this.ckSelectAll.AutoSize = true;
+            this.ckSelectAll.BackColor = Color.Transparent;
+            this.ckSelectAll.Location = new Point(20, 6);
+            this.ckSelectAll.Name = "ckSelectAll";
+            this.ckSelectAll.Size = new Size(15, 14);
+            this.ckSelectAll.TabIndex = 1;
+            this.ckSelectAll.UseVisualStyleBackColor = false;
             // 
             // dgvAdditionalCreative
             // 
