@@ -22,21 +22,21 @@ namespace BaiduHelperV2.SpreadCenter
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddOrModAppendIdea));
             this.cbplan = new MetroFramework.Controls.MetroComboBox();
             this.cbunit = new MetroFramework.Controls.MetroComboBox();
-            this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
+            this.mlbLink1 = new MetroFramework.Controls.MetroLabel();
             this.chainsName1 = new MetroFramework.Controls.MetroTextBox();
             this.chainsURL1 = new MetroFramework.Controls.MetroTextBox();
             this.chainsURL2 = new MetroFramework.Controls.MetroTextBox();
             this.chainsName2 = new MetroFramework.Controls.MetroTextBox();
-            this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
+            this.mlbLink2 = new MetroFramework.Controls.MetroLabel();
             this.chainsURL3 = new MetroFramework.Controls.MetroTextBox();
             this.chainsName3 = new MetroFramework.Controls.MetroTextBox();
-            this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
+            this.mlbLink3 = new MetroFramework.Controls.MetroLabel();
             this.chainsURL4 = new MetroFramework.Controls.MetroTextBox();
             this.chainsName4 = new MetroFramework.Controls.MetroTextBox();
-            this.metroLabel4 = new MetroFramework.Controls.MetroLabel();
+            this.mlbLink4 = new MetroFramework.Controls.MetroLabel();
             this.chainsURL5 = new MetroFramework.Controls.MetroTextBox();
             this.chainsName5 = new MetroFramework.Controls.MetroTextBox();
-            this.metroLabel5 = new MetroFramework.Controls.MetroLabel();
+            this.mlbLink5 = new MetroFramework.Controls.MetroLabel();
             this.btnOK = new MetroFramework.Controls.MetroButton();
             this.SuspendLayout();
             // 
@@ -70,14 +70,14 @@ namespace BaiduHelperV2.SpreadCenter
             this.cbunit.TabIndex = 1;
             this.cbunit.UseSelectable = true;
             // 
-            // metroLabel1
+            // mlbLink1
             // 
-            this.metroLabel1.AutoSize = true;
-            this.metroLabel1.Location = new System.Drawing.Point(23, 139);
-            this.metroLabel1.Name = "metroLabel1";
-            this.metroLabel1.Size = new System.Drawing.Size(54, 19);
-            this.metroLabel1.TabIndex = 2;
-            this.metroLabel1.Text = "子链一:";
+            this.mlbLink1.AutoSize = true;
+            this.mlbLink1.Location = new System.Drawing.Point(23, 139);
+            this.mlbLink1.Name = "mlbLink1";
+            this.mlbLink1.Size = new System.Drawing.Size(54, 19);
+            this.mlbLink1.TabIndex = 2;
+            this.mlbLink1.Text = "子链一:";
             // 
             // chainsName1
             // 
@@ -135,14 +135,14 @@ namespace BaiduHelperV2.SpreadCenter
             this.chainsName2.TabIndex = 6;
             this.chainsName2.UseSelectable = true;
             // 
-            // metroLabel2
+            // mlbLink2
             // 
-            this.metroLabel2.AutoSize = true;
-            this.metroLabel2.Location = new System.Drawing.Point(23, 221);
-            this.metroLabel2.Name = "metroLabel2";
-            this.metroLabel2.Size = new System.Drawing.Size(54, 19);
-            this.metroLabel2.TabIndex = 5;
-            this.metroLabel2.Text = "子链二:";
+            this.mlbLink2.AutoSize = true;
+            this.mlbLink2.Location = new System.Drawing.Point(23, 221);
+            this.mlbLink2.Name = "mlbLink2";
+            this.mlbLink2.Size = new System.Drawing.Size(54, 19);
+            this.mlbLink2.TabIndex = 5;
+            this.mlbLink2.Text = "子链二:";
             // 
             // chainsURL3
             // 
@@ -172,14 +172,14 @@ namespace BaiduHelperV2.SpreadCenter
             this.chainsName3.TabIndex = 9;
             this.chainsName3.UseSelectable = true;
             // 
-            // metroLabel3
+            // mlbLink3
             // 
-            this.metroLabel3.AutoSize = true;
-            this.metroLabel3.Location = new System.Drawing.Point(23, 306);
-            this.metroLabel3.Name = "metroLabel3";
-            this.metroLabel3.Size = new System.Drawing.Size(54, 19);
-            this.metroLabel3.TabIndex = 8;
-            this.metroLabel3.Text = "子链三:";
+            this.mlbLink3.AutoSize = true;
+            this.mlbLink3.Location = new System.Drawing.Point(23, 306);
+            this.mlbLink3.Name = "mlbLink3";
+            this.mlbLink3.Size = new System.Drawing.Size(54, 19);
+            this.mlbLink3.TabIndex = 8;
+            this.mlbLink3.Text = "子链三:";
             // 
             // chainsURL4
             // 
@@ -209,14 +209,14 @@ namespace BaiduHelperV2.SpreadCenter
             this.chainsName4.TabIndex = 12;
             this.chainsName4.UseSelectable = true;
             // 
-            // metroLabel4
+            // mlbLink4
             // 
-            this.metroLabel4.AutoSize = true;
-            this.metroLabel4.Location = new System.Drawing.Point(23, 388);
-            this.metroLabel4.Name = "metroLabel4";
-            this.metroLabel4.Size = new System.Drawing.Size(54, 19);
-            this.metroLabel4.TabIndex = 11;
-            this.metroLabel4.Text = "子链四:";
+            this.mlbLink4.AutoSize = true;
+            this.mlbLink4.Location = new System.Drawing.Point(23, 388);
+            this.mlbLink4.Name = "mlbLink4";
+            this.mlbLink4.Size = new System.Drawing.Size(54, 19);
+            this.mlbLink4.TabIndex = 11;
+            this.mlbLink4.Text = "子链四:";
             // 
             // chainsURL5
             // 
@@ -246,14 +246,14 @@ namespace BaiduHelperV2.SpreadCenter
             this.chainsName5.TabIndex = 15;
             this.chainsName5.UseSelectable = true;
             // 
-            // metroLabel5
+            // mlbLink5
             // 
-            this.metroLabel5.AutoSize = true;
-            this.metroLabel5.Location = new System.Drawing.Point(23, 469);
-            this.metroLabel5.Name = "metroLabel5";
-            this.metroLabel5.Size = new System.Drawing.Size(54, 19);
-            this.metroLabel5.TabIndex = 14;
-            this.metroLabel5.Text = "子链五:";
+            this.mlbLink5.AutoSize = true;
+            this.mlbLink5.Location = new System.Drawing.Point(23, 469);
+            this.mlbLink5.Name = "mlbLink5";
+            this.mlbLink5.Size = new System.Drawing.Size(54, 19);
+            this.mlbLink5.TabIndex = 14;
+            this.mlbLink5.Text = "子链五:";
             // 
             // btnOK
             // 
@@ -272,19 +272,19 @@ namespace BaiduHelperV2.SpreadCenter
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.chainsURL5);
             this.Controls.Add(this.chainsName5);
-            this.Controls.Add(this.metroLabel5);
+            this.Controls.Add(this.mlbLink5);
             this.Controls.Add(this.chainsURL4);
             this.Controls.Add(this.chainsName4);
-            this.Controls.Add(this.metroLabel4);
+            this.Controls.Add(this.mlbLink4);
             this.Controls.Add(this.chainsURL3);
             this.Controls.Add(this.chainsName3);
-            this.Controls.Add(this.metroLabel3);
+            this.Controls.Add(this.mlbLink3);
             this.Controls.Add(this.chainsURL2);
             this.Controls.Add(this.chainsName2);
-            this.Controls.Add(this.metroLabel2);
+            this.Controls.Add(this.mlbLink2);
             this.Controls.Add(this.chainsURL1);
             this.Controls.Add(this.chainsName1);
-            this.Controls.Add(this.metroLabel1);
+            this.Controls.Add(this.mlbLink1);
             this.Controls.Add(this.cbunit);
             this.Controls.Add(this.cbplan);
             this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
@@ -299,21 +299,21 @@ namespace BaiduHelperV2.SpreadCenter
 
         private MetroFramework.Controls.MetroComboBox cbplan;
         private MetroFramework.Controls.MetroComboBox cbunit;
-        private MetroFramework.Controls.MetroLabel metroLabel1;
+        private MetroFramework.Controls.MetroLabel mlbLink1;
         private MetroFramework.Controls.MetroTextBox chainsName1;
         private MetroFramework.Controls.MetroTextBox chainsURL1;
         private MetroFramework.Controls.MetroTextBox chainsURL2;
         private MetroFramework.Controls.MetroTextBox chainsName2;
-        private MetroFramework.Controls.MetroLabel metroLabel2;
+        private MetroFramework.Controls.MetroLabel mlbLink2;
         private MetroFramework.Controls.MetroTextBox chainsURL3;
         private MetroFramework.Controls.MetroTextBox chainsName3;
-        private MetroFramework.Controls.MetroLabel metroLabel3;
+        private MetroFramework.Controls.MetroLabel mlbLink3;
         private MetroFramework.Controls.MetroTextBox chainsURL4;
         private MetroFramework.Controls.MetroTextBox chainsName4;
-        private MetroFramework.Controls.MetroLabel metroLabel4;
+        private MetroFramework.Controls.MetroLabel mlbLink4;
         private MetroFramework.Controls.MetroTextBox chainsURL5;
         private MetroFramework.Controls.MetroTextBox chainsName5;
-        private MetroFramework.Controls.MetroLabel metroLabel5;
+        private MetroFramework.Controls.MetroLabel mlbLink5;
         private MetroFramework.Controls.MetroButton btnOK;
     }
 }

@@ -22,9 +22,9 @@ namespace BaiduHelperV2.SpreadCenter
         private static readonly ILog Logger = LogManager.GetLogger(typeof(AddOrModAppendIdea));
 
         BaiduSpider bs = BaiduSpider.GetInstance();
-        private Sublink sk = null;
+        private Sublink editedSublink = null;
         AdditionalCreativeUC acuc = new AdditionalCreativeUC();
-        System.Threading.Thread tr;
+        System.Threading.Thread saveThread;
         /// <summary>
         /// Set by FormClosing. The worker threads read it to skip or redirect UI updates once the
         /// user has closed the window.
@@ -33,16 +33,16 @@ namespace BaiduHelperV2.SpreadCenter
         /// <summary>
         /// 构造函数
         /// </summary>
-        public AddOrModAppendIdea(Sublink _sk)
+        public AddOrModAppendIdea(Sublink sublink)
         {
             InitializeComponent();
-            sk = _sk;
+            editedSublink = sublink;
             btnOK.Click += new EventHandler(btnOK_Click);
             // Plans are bound before the change handler is attached. That first bind loads units
-            // itself through BondingCbUnit instead of through the event.
-            BondingCbplan();
+            // itself through BindUnits instead of through the event.
+            BindPlans();
             cbplan.SelectedValueChanged += new EventHandler(cbplan_SelectedValueChanged);
-            if (sk != null)
+            if (editedSublink != null)
             {
                 //修改
                 this.Text = "编辑蹊跷子链";
@@ -50,20 +50,20 @@ namespace BaiduHelperV2.SpreadCenter
                 // This assignment fires cbplan_SelectedValueChanged, which rebinds the unit list.
                 // The unit must therefore be selected after the plan, or the rebind would discard
                 // it.
-                cbplan.SelectedValue = sk.Planid;
-                cbunit.SelectedValue = sk.Unitid;
-                chainsName1.Text = sk.Title1;
-                chainsURL1.Text = sk.Url1;
-                chainsName2.Text = sk.Title2;
-                chainsURL2.Text = sk.Url2;
-                chainsName3.Text = sk.Title3;
-                chainsURL3.Text = sk.Url3;
-                chainsName4.Text = sk.Title4;
-                chainsURL4.Text = sk.Url4;
-                chainsName5.Text = sk.Title5;
-                chainsURL5.Text = sk.Url5;
+                cbplan.SelectedValue = editedSublink.Planid;
+                cbunit.SelectedValue = editedSublink.Unitid;
+                chainsName1.Text = editedSublink.Title1;
+                chainsURL1.Text = editedSublink.Url1;
+                chainsName2.Text = editedSublink.Title2;
+                chainsURL2.Text = editedSublink.Url2;
+                chainsName3.Text = editedSublink.Title3;
+                chainsURL3.Text = editedSublink.Url3;
+                chainsName4.Text = editedSublink.Title4;
+                chainsURL4.Text = editedSublink.Url4;
+                chainsName5.Text = editedSublink.Title5;
+                chainsURL5.Text = editedSublink.Url5;
                 // Plan and unit are locked in edit mode because the update is sent for the
-                // existing creative id, sk.Creativeid.
+                // existing creative id, editedSublink.Creativeid.
                 cbplan.Enabled = false;
                 cbunit.Enabled = false;
             }
@@ -89,7 +89,7 @@ namespace BaiduHelperV2.SpreadCenter
         {
             try
             {
-                BondingCbUnit();
+                BindUnits();
             }
             catch (Exception ex)
             {
@@ -99,7 +99,7 @@ namespace BaiduHelperV2.SpreadCenter
         /// <summary>
         /// 为计划Cbox绑定数据源
         /// </summary>
-        private void BondingCbplan()
+        private void BindPlans()
         {
             try
             {
@@ -108,23 +108,23 @@ namespace BaiduHelperV2.SpreadCenter
                     cbplan.ValueMember = "planid";
                     cbplan.DataSource = ta.Select().Where(Where.Equal("userid", Common.UserInfo.userid)).ToList();
                 }
-                BondingCbUnit();
+                BindUnits();
             }
             catch (Exception ex)
             {
-                Logger.Error("BondingCbplan", ex);
+                Logger.Error("BindPlans", ex);
             }
         }
         /// <summary>
         /// 为单元绑定数据源
         /// </summary>
-        private void BondingCbUnit()
+        private void BindUnits()
         {
             try
             {
                 // In edit mode the unit list is filtered only by user and plan, so the unit
                 // already holding this group stays selectable.
-                if (sk != null)
+                if (editedSublink != null)
                 {
                     using (TableAdapter<UnitInfo> ta = TableAdapter<UnitInfo>.Open())
                     {
@@ -150,15 +150,15 @@ namespace BaiduHelperV2.SpreadCenter
                     // in add mode each unit can carry at most one group. Both ids passed the
                     // integer check above before being formatted into the SQL text.
                     sb.AppendFormat("select * from unitinfo where userid = {0} and planid ={1} and unitid not in (select unitid from Sublink  where userid = {2})", userid, planid, userid);
-                    DataTable dtcount = sql.ExecuteDataTable(sb.ToString(), null);
+                    DataTable units = sql.ExecuteDataTable(sb.ToString(), null);
                     cbunit.ValueMember = "unitid";
-                    cbunit.DataSource = dtcount;
+                    cbunit.DataSource = units;
                     btnOK.Enabled = cbunit.DataSource != null;
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error("BondingCbUnit", ex);
+                Logger.Error("BindUnits", ex);
             }
         }
         /// <summary>
@@ -171,11 +171,11 @@ namespace BaiduHelperV2.SpreadCenter
             try
             {
                 //清空label
-                metroLabel1.Text = "子链一:";
-                metroLabel2.Text = "子链二:";
-                metroLabel3.Text = "子链三:";
-                metroLabel4.Text = "子链四:";
-                metroLabel5.Text = "子链五:";
+                mlbLink1.Text = "子链一:";
+                mlbLink2.Text = "子链二:";
+                mlbLink3.Text = "子链三:";
+                mlbLink4.Text = "子链四:";
+                mlbLink5.Text = "子链五:";
                 if (cbplan.SelectedValue == null)
                 {
                     return;
@@ -192,19 +192,18 @@ namespace BaiduHelperV2.SpreadCenter
                     return;
                 }
                 //验证字节长度
-                int bite;
                 // Byte counts come from the system ANSI code page, not from character counts. On a
                 // GBK system each Chinese character counts 2 bytes and each ASCII character counts
                 // 1, so 8 Chinese characters make 16. The text is untrimmed here, so spaces count.
-                bite = System.Text.Encoding.Default.GetBytes(chainsName1.Text).Length;
-                bite += System.Text.Encoding.Default.GetBytes(chainsName2.Text).Length;
-                bite += System.Text.Encoding.Default.GetBytes(chainsName3.Text).Length;
-                bite += System.Text.Encoding.Default.GetBytes(chainsName4.Text).Length;
-                bite += System.Text.Encoding.Default.GetBytes(chainsName5.Text).Length;
+                int titleBytes = Encoding.Default.GetBytes(chainsName1.Text).Length;
+                titleBytes += Encoding.Default.GetBytes(chainsName2.Text).Length;
+                titleBytes += Encoding.Default.GetBytes(chainsName3.Text).Length;
+                titleBytes += Encoding.Default.GetBytes(chainsName4.Text).Length;
+                titleBytes += Encoding.Default.GetBytes(chainsName5.Text).Length;
                 // Values are captured here on the UI thread so the worker thread below never reads
                 // the text boxes. Titles get their double quotes backslash-escaped for the request
                 // body, and URLs are lower-cased and trimmed.
-                var url = new {
+                var input = new {
                     planid = cbplan.SelectedValue.ToString(),
                     unitid = cbunit.SelectedValue.ToString(),
                     title1 = chainsName1.Text.Trim().Replace("\"", "\\\""),
@@ -222,54 +221,54 @@ namespace BaiduHelperV2.SpreadCenter
                 };
                 // The five titles together may take at most 56 bytes. For example, four titles of
                 // 14 bytes each make exactly 56 and pass, and one more byte fails.
-                if (bite>56)
+                if (titleBytes>56)
                 {
-                    MessageBox.Show(String.Format(Resources.NameTotalLength,bite), Resources.Tips);
+                    MessageBox.Show(String.Format(Resources.NameTotalLength,titleBytes), Resources.Tips);
                     return;
                 }
 
 
                 // The checks run in this order and stop at the first failure, so the user sees one
                 // message per click.
-                if (!CheckCountFull())
+                if (!CheckPairsFilled())
                 {
                     return;
                 }
-                if (!UrlCheck())
+                if (!CheckUrlFormats())
                 {
                     return;
                 }
-                if (!UrlChecking())
+                if (!CheckUrlsOnSite())
                 {
                     return;
                 }
-                if (!identical())
+                if (!TitlesDistinct())
                 {
                      return;
                 }
                 // Each title may take at most 16 bytes. The name boxes cap input at 16 characters,
                 // but Chinese text can still exceed 16 bytes.
-                if (!check())
+                if (!CheckTitleLengths())
                 {
                     return;
                 }
-                if (sk == null)
+                if (editedSublink == null)
                 {
 
                     // A new group starts with zeroed statistics and Stat 5. Plan and unit ids are
                     // assigned after the initializer.
                     Sublink sbk = new Sublink
                     {
-                        Title1 = url.title1,
-                        Title2 = url.title2,
-                        Title3 = url.title3,
-                        Title4 = url.title4,
-                        Title5 = url.title5,
-                        Url1 = url.url1,
-                        Url2 = url.url2,
-                        Url3 = url.url3,
-                        Url4 = url.url4,
-                        Url5 = url.url5,
+                        Title1 = input.title1,
+                        Title2 = input.title2,
+                        Title3 = input.title3,
+                        Title4 = input.title4,
+                        Title5 = input.title5,
+                        Url1 = input.url1,
+                        Url2 = input.url2,
+                        Url3 = input.url3,
+                        Url4 = input.url4,
+                        Url5 = input.url5,
                         Avgprice = 0,
                         Clks = 0,
                         Showpay = 0,
@@ -277,24 +276,24 @@ namespace BaiduHelperV2.SpreadCenter
                         Paysum = 0,
                         Clkrate = 0,
                         Pausestat = 0,
-                        Planname = url.planname,
-                        Unitname = url.unitname,
+                        Planname = input.planname,
+                        Unitname = input.unitname,
                         Stat = 5,
                         Userid = Common.UserInfo.userid,
                     };
                     
-                    sbk.Planid = url.planid;
-                    sbk.Unitid = url.unitid;
+                    sbk.Planid = input.planid;
+                    sbk.Unitid = input.unitid;
                     // Fewer than three complete name and URL pairs aborts here, before any thread
                     // starts.
-                    var list = CheckCountOK();
+                    var list = CompleteLinks();
                     if (list == null)
                     {
                         return;
                     }
 
                     //当第三方窗体点保存时,结束后关闭窗体
-                    tr = new System.Threading.Thread(delegate()
+                    saveThread = new System.Threading.Thread(delegate()
                     {
                         
                         try
@@ -309,40 +308,40 @@ namespace BaiduHelperV2.SpreadCenter
                                         btnOK.Text = "保存中";
                                     }));
                                 }
-                                string tmp = "";
+                                string linksJson = "";
                                 list.ForEach(x =>
                                 {
-                                    if (tmp != "")
+                                    if (linksJson != "")
                                     {
-                                        tmp += ",";
+                                        linksJson += ",";
                                     }
                                     // One JSON object per filled pair, for example
                                     // {"title":"...","url":"...","index":0}, joined with commas.
                                     // The title is percent-encoded after its quotes were
                                     // backslash-escaped. The URL is inserted as typed,
                                     // lower-cased.
-                                    tmp += "{\"title\":\"" + Uri.EscapeDataString(x.title) + "\",\"url\":\"" + x.url.ToLower().Trim() + "\",\"index\":" + x.index + "}";
+                                    linksJson += "{\"title\":\"" + Uri.EscapeDataString(x.title) + "\",\"url\":\"" + x.url.ToLower().Trim() + "\",\"index\":" + x.index + "}";
                                 });
-                                DelSuccessModel dsm = bs.AddTiveIdea(sbk.Planid, sbk.Unitid, tmp);
+                                DelSuccessModel dsm = bs.AddTiveIdea(sbk.Planid, sbk.Unitid, linksJson);
                                 if (dsm != null)
                                 {
                                     if (dsm.status == "200" && dsm.data != null)
                                     {
-                                        string tmpVar = dsm.data.ToString();
+                                        string replyData = dsm.data.ToString();
                                         // The creative id is taken as the text after the first
                                         // colon of the returned data, with closing braces
                                         // stripped. For example, "{ id: 42 }" gives "42".
-                                        string tr = tmpVar.Split(':')[1].Trim();
-                                        string crearttmpVar = tr.Replace("}", "").Trim();
+                                        string idPart = replyData.Split(':')[1].Trim();
+                                        string creativeId = idPart.Replace("}", "").Trim();
                                         // The backslash escaping added for the request is undone
                                         // so the local row and the list hold the title as the user
                                         // typed it.
-                                        sbk.Title1 = url.title1.Replace("\\\"", "\"");
-                                        sbk.Title2 = url.title2.Replace("\\\"", "\"");
-                                        sbk.Title3 = url.title3.Replace("\\\"", "\"");
-                                        sbk.Title4 = url.title4.Replace("\\\"", "\"");
-                                        sbk.Title5 = url.title5.Replace("\\\"", "\"");
-                                        sbk.Creativeid = crearttmpVar;
+                                        sbk.Title1 = input.title1.Replace("\\\"", "\"");
+                                        sbk.Title2 = input.title2.Replace("\\\"", "\"");
+                                        sbk.Title3 = input.title3.Replace("\\\"", "\"");
+                                        sbk.Title4 = input.title4.Replace("\\\"", "\"");
+                                        sbk.Title5 = input.title5.Replace("\\\"", "\"");
+                                        sbk.Creativeid = creativeId;
                                         ta.CreateUpdate(sbk);
                                         this.Invoke(new InvokeHandler(delegate()
                                         {
@@ -353,16 +352,15 @@ namespace BaiduHelperV2.SpreadCenter
 
                                     else if (!String.IsNullOrEmpty(Convert.ToString(dsm.errorCode)) && dsm.status == "400")
                                     {
-                                        InvokeHandler ihtishi = null;
                                         // The error text is split at the "detail" object and at
                                         // "]". str[1] holds the per-link messages, and str[0]
                                         // holds the header fields checked below.
                                         string[] str = dsm.errorCode.ToString().Split(new string[] { "\"detail\": {", "]" }, StringSplitOptions.RemoveEmptyEntries);
                                         if (str.Length > 1)
                                         {
-                                            this.Invoke(ihtishi = new InvokeHandler(delegate()
+                                            this.Invoke(new InvokeHandler(delegate()
                                               {
-                                                  ReturnError(str[1].Replace("\r\n", "").Replace("\"", "").Replace("{", "").Replace("}", "").Split(','));
+                                                  ShowLinkErrors(str[1].Replace("\r\n", "").Replace("\"", "").Replace("{", "").Replace("}", "").Split(','));
                                                   // A null in the second header field is taken here to
                                                   // mean that the unit already has a group.
                                                   if (str[0].Replace("\r\n", "").Replace("\"", "").Replace("{", "").Replace("}", "").Split(',')[1].Contains("null"))
@@ -424,24 +422,24 @@ namespace BaiduHelperV2.SpreadCenter
                         }
 
                     });
-                    tr.Start();
+                    saveThread.Start();
                 }
                 else
                 {
                     // Unit id "0" is treated as no unit attached, and saving is refused.
-                    if (sk.Unitid == "0")
+                    if (editedSublink.Unitid == "0")
                     {
                         //Err没有获取到推广单元
                         MessageBox.Show(Resources.selectunit, Resources.Tips);
                         return;
                     }
-                    var list = CheckCountOK();
+                    var list = CompleteLinks();
                     if (list == null)
                     {
                         return;
                     }
                    
-                    tr = new System.Threading.Thread(delegate()
+                    saveThread = new System.Threading.Thread(delegate()
                     {
                         
                         try
@@ -456,16 +454,16 @@ namespace BaiduHelperV2.SpreadCenter
                                         btnOK.Text = "保存中";
                                     }));
                                 }
-                                string tmp = "";
+                                string linksJson = "";
                                 list.ForEach(x =>
                                 {
-                                    if (tmp != "")
+                                    if (linksJson != "")
                                     {
-                                        tmp += ",";
+                                        linksJson += ",";
                                     }
-                                    tmp += "{\"title\":\"" + Uri.EscapeDataString(x.title) + "\",\"url\":\"" + x.url.ToLower().Trim() + "\",\"index\":" + x.index + "}";
+                                    linksJson += "{\"title\":\"" + Uri.EscapeDataString(x.title) + "\",\"url\":\"" + x.url.ToLower().Trim() + "\",\"index\":" + x.index + "}";
                                 });
-                                DelSuccessModel dsm = bs.ModTiveIdea(url.planid, url.unitid, tmp, sk.Creativeid);
+                                DelSuccessModel dsm = bs.ModTiveIdea(input.planid, input.unitid, linksJson, editedSublink.Creativeid);
                                 if (dsm != null)
                                 {
                                     if (dsm.errorCode!=null)
@@ -474,20 +472,20 @@ namespace BaiduHelperV2.SpreadCenter
                                         // Code "3" means the group no longer matches on the
                                         // server, so the local row is deleted and the entry is
                                         // removed from the shared list.
-                                        var te = dsm.errorCode.ToString().Split(',')[0];
-                                        var tr = te.Split(':')[1].Trim();
+                                        var firstField = dsm.errorCode.ToString().Split(',')[0];
+                                        var errorCode = firstField.Split(':')[1].Trim();
 
-                                        if (tr == "3")
+                                        if (errorCode == "3")
                                         {
                                             //url不匹配 重新新增
                                             MessageBox.Show(Resources.notHaveAdditionIdea,Resources.Tips);
-                                            ta.Delete(Where.Equal("creativeid",sk.Creativeid));
+                                            ta.Delete(Where.Equal("creativeid",editedSublink.Creativeid));
                                             this.Invoke(new InvokeHandler(delegate()
                                             {
                                                 // Removal from the shared list is allowed before
                                                 // Remove is called.
                                                 AdditionalCreativeUC.listsublink.AllowRemove = true;
-                                                AdditionalCreativeUC.listsublink.Remove(sk);
+                                                AdditionalCreativeUC.listsublink.Remove(editedSublink);
                                                 this.Close();
                                             }));
 
@@ -500,21 +498,21 @@ namespace BaiduHelperV2.SpreadCenter
                                         // The edited row is updated only after the server returns
                                         // 200 with data. Titles are unescaped as in the add
                                         // branch.
-                                        sk.Planid = url.planid;
-                                        sk.Unitid = url.unitid;
-                                        sk.Title1 = url.title1.Replace("\\\"", "\"");
-                                        sk.Url1 = url.url1;
-                                        sk.Title2 = url.title2.Replace("\\\"", "\"");
-                                        sk.Url2 = url.url2;
-                                        sk.Title3 = url.title3.Replace("\\\"", "\"");
-                                        sk.Url3 = url.url3;
-                                        sk.Title4 = url.title4.Replace("\\\"", "\"");
-                                        sk.Url4 = url.url4;
-                                        sk.Title5 = url.title5.Replace("\\\"", "\"");
-                                        sk.Url5 = url.url5;
-                                        sk.Planname = url.planname;
-                                        sk.Unitname = url.unitname;
-                                        ta.CreateUpdate(sk);
+                                        editedSublink.Planid = input.planid;
+                                        editedSublink.Unitid = input.unitid;
+                                        editedSublink.Title1 = input.title1.Replace("\\\"", "\"");
+                                        editedSublink.Url1 = input.url1;
+                                        editedSublink.Title2 = input.title2.Replace("\\\"", "\"");
+                                        editedSublink.Url2 = input.url2;
+                                        editedSublink.Title3 = input.title3.Replace("\\\"", "\"");
+                                        editedSublink.Url3 = input.url3;
+                                        editedSublink.Title4 = input.title4.Replace("\\\"", "\"");
+                                        editedSublink.Url4 = input.url4;
+                                        editedSublink.Title5 = input.title5.Replace("\\\"", "\"");
+                                        editedSublink.Url5 = input.url5;
+                                        editedSublink.Planname = input.planname;
+                                        editedSublink.Unitname = input.unitname;
+                                        ta.CreateUpdate(editedSublink);
                                         this.Invoke(new InvokeHandler(delegate()
                                         {
                                             this.Close();
@@ -528,7 +526,7 @@ namespace BaiduHelperV2.SpreadCenter
                                             string[] str = dsm.errorCode.ToString().Split(new string[] { "\"detail\": {", "]" }, StringSplitOptions.RemoveEmptyEntries);
                                             if (str.Length > 1)
                                             {
-                                                ReturnError(str[1].Replace("\r\n", "").Replace("\"", "").Replace("{", "").Replace("}", "").Split(','));
+                                                ShowLinkErrors(str[1].Replace("\r\n", "").Replace("\"", "").Replace("{", "").Replace("}", "").Split(','));
                                                 // An extra message is shown when the error text
                                                 // contains the URL-rule resource string.
                                                 if (dsm.errorCode.ToString().Contains(Resources.urlNoRight))
@@ -570,7 +568,7 @@ namespace BaiduHelperV2.SpreadCenter
                         }
 
                     });
-                    tr.Start();
+                    saveThread.Start();
                 }
             }
             catch (Exception ex)
@@ -581,33 +579,33 @@ namespace BaiduHelperV2.SpreadCenter
         /// <summary>
         /// /返回负责人错误信息
         /// </summary>
-        /// <param name="str"></param>
-        void ReturnError(string[] str)
+        /// <param name="errors"></param>
+        void ShowLinkErrors(string[] errors)
         {
             // Each item looks like key:message. A key ending in 0 to 4 maps to links one to five,
             // matching the index sent in the request. The text after the first colon is shown, and
             // later colons are dropped.
-            foreach (string i in str)
+            foreach (string error in errors)
             {
-                if (i.Split(':')[0].Replace("\"", "").EndsWith("0"))
+                if (error.Split(':')[0].Replace("\"", "").EndsWith("0"))
                 {
-                    metroLabel1.Text = "子链一: " + i.Split(':')[1];
+                    mlbLink1.Text = "子链一: " + error.Split(':')[1];
                 }
-                if (i.Split(':')[0].Replace("\"", "").EndsWith("1"))
+                if (error.Split(':')[0].Replace("\"", "").EndsWith("1"))
                 {
-                    metroLabel2.Text = "子链二: " + i.Split(':')[1];
+                    mlbLink2.Text = "子链二: " + error.Split(':')[1];
                 }
-                if (i.Split(':')[0].Replace("\"", "").EndsWith("2"))
+                if (error.Split(':')[0].Replace("\"", "").EndsWith("2"))
                 {
-                    metroLabel3.Text = "子链三: " + i.Split(':')[1];
+                    mlbLink3.Text = "子链三: " + error.Split(':')[1];
                 }
-                if (i.Split(':')[0].Replace("\"", "").EndsWith("3"))
+                if (error.Split(':')[0].Replace("\"", "").EndsWith("3"))
                 {
-                    metroLabel4.Text = "子链四: " + i.Split(':')[1];
+                    mlbLink4.Text = "子链四: " + error.Split(':')[1];
                 }
-                if (i.Split(':')[0].Replace("\"", "").EndsWith("4"))
+                if (error.Split(':')[0].Replace("\"", "").EndsWith("4"))
                 {
-                    metroLabel5.Text = "子链五: " + i.Split(':')[1];
+                    mlbLink5.Text = "子链五: " + error.Split(':')[1];
                 }
             }
         }
@@ -615,7 +613,7 @@ namespace BaiduHelperV2.SpreadCenter
         /// 检查数量是否正常 当Name有值URL无值  Name无值 URL有值 返回false
         /// </summary>
         /// <returns></returns>
-        bool CheckCountFull()
+        bool CheckPairsFilled()
         {
             bool flag = true;
             // The comparison uses raw, untrimmed text, so a name made only of spaces counts as
@@ -667,28 +665,28 @@ namespace BaiduHelperV2.SpreadCenter
             return flag;
         }
 
-        public bool check()
+        public bool CheckTitleLengths()
         {
-            bool erro = true;
-            if (System.Text.Encoding.Default.GetBytes(chainsName1.Text).Length > 16)
-            { erro = false; }
-            else if (System.Text.Encoding.Default.GetBytes(chainsName2.Text).Length > 16)
-            { erro = false; }
-            else if (System.Text.Encoding.Default.GetBytes(chainsName3.Text).Length > 16)
-            { erro = false; }
-            else if (System.Text.Encoding.Default.GetBytes(chainsName4.Text).Length > 16)
-            { erro = false; }
-            else if (System.Text.Encoding.Default.GetBytes(chainsName5.Text).Length > 16)
-            { erro = false; }
+            bool ok = true;
+            if (Encoding.Default.GetBytes(chainsName1.Text).Length > 16)
+            { ok = false; }
+            else if (Encoding.Default.GetBytes(chainsName2.Text).Length > 16)
+            { ok = false; }
+            else if (Encoding.Default.GetBytes(chainsName3.Text).Length > 16)
+            { ok = false; }
+            else if (Encoding.Default.GetBytes(chainsName4.Text).Length > 16)
+            { ok = false; }
+            else if (Encoding.Default.GetBytes(chainsName5.Text).Length > 16)
+            { ok = false; }
 
-            if (!erro)
+            if (!ok)
             {
                 MessageBox.Show(Resources.titleCountToLong, Resources.Tips);
-                return erro;
+                return ok;
             }
-            return erro;
+            return ok;
         }
-        class TemPKS
+        class LinkEntry
         {
             public string title { get; set; }
             public string url { get; set; }
@@ -700,12 +698,12 @@ namespace BaiduHelperV2.SpreadCenter
         /// 4 give indices 0, 2 and 3. Returns null with a message when fewer than three rows are
         /// complete.
         /// </summary>
-        List<TemPKS> CheckCountOK()
+        List<LinkEntry> CompleteLinks()
         {
-            var list = new List<TemPKS>();
+            var list = new List<LinkEntry>();
             if (!String.IsNullOrEmpty(chainsURL1.Text.Trim()) && !String.IsNullOrEmpty(chainsName1.Text.Trim()))
             {
-                list.Add(new TemPKS()
+                list.Add(new LinkEntry()
                 {
                     title = chainsName1.Text.Trim().Replace("\"", "\\\""),
                     url = chainsURL1.Text.Trim(),
@@ -714,7 +712,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             if (!String.IsNullOrEmpty(chainsURL2.Text.Trim()) && !String.IsNullOrEmpty(chainsName2.Text.Trim()))
             {
-                list.Add(new TemPKS()
+                list.Add(new LinkEntry()
                 {
                     title = chainsName2.Text.Trim().Replace("\"", "\\\""),
                     url = chainsURL2.Text.Trim(),
@@ -723,7 +721,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             if (!String.IsNullOrEmpty(chainsURL3.Text.Trim()) && !String.IsNullOrEmpty(chainsName3.Text.Trim()))
             {
-                list.Add(new TemPKS()
+                list.Add(new LinkEntry()
                 {
                     title = chainsName3.Text.Trim().Replace("\"", "\\\""),
                     url = chainsURL3.Text.Trim(),
@@ -732,7 +730,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             if (!String.IsNullOrEmpty(chainsURL4.Text.Trim()) && !String.IsNullOrEmpty(chainsName4.Text.Trim()))
             {
-                list.Add(new TemPKS()
+                list.Add(new LinkEntry()
                 {
                     title = chainsName4.Text.Trim().Replace("\"", "\\\""),
                     url = chainsURL4.Text.Trim(),
@@ -741,7 +739,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             if (!String.IsNullOrEmpty(chainsURL5.Text.Trim()) && !String.IsNullOrEmpty(chainsName5.Text.Trim()))
             {
-                list.Add(new TemPKS()
+                list.Add(new LinkEntry()
                 {
                     title = chainsName5.Text.Trim().Replace("\"", "\\\""),
                     url = chainsURL5.Text.Trim(),
@@ -765,30 +763,28 @@ namespace BaiduHelperV2.SpreadCenter
         {
             if (!string.IsNullOrEmpty(url))
             {
-                string newUrl = "";
                 url = url.Substring(0, url.IndexOf("/") == -1 ? url.Length : url.IndexOf("/"));
-                var count = url.LastIndexOf(".");
-                if (count == -1)
+                var lastDot = url.LastIndexOf(".");
+                if (lastDot == -1)
                 {
                     return "";
                 }
-                var lat = 0;
-                // lat walks forward over the dots that come before the last one, ending on the
-                // second-to-last dot. If the host has only one dot, lat stays 0 and the whole host
+                var cut = 0;
+                // cut walks forward over the dots that come before the last one, ending on the
+                // second-to-last dot. If the host has only one dot, cut stays 0 and the whole host
                 // is kept.
                 for (int i = 0; i < url.Length; i++)
                 {
-                    if (lat != -1 && lat < count)
+                    if (cut != -1 && cut < lastDot)
                     {
-                        var cur = 0;
-                        cur = url.IndexOf(".", lat + 1, StringComparison.Ordinal);
-                        if (cur < count)
+                        var nextDot = url.IndexOf(".", cut + 1, StringComparison.Ordinal);
+                        if (nextDot < lastDot)
                         {
-                            lat = cur;
+                            cut = nextDot;
                         }
                     }
                 }
-                newUrl = lat == 0 ? url.Substring(lat) : url.Substring(lat + 1);
+                string newUrl = cut == 0 ? url.Substring(cut) : url.Substring(cut + 1);
                 return newUrl;
             }
             return url;
@@ -827,7 +823,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             return flag;
         }
-        private bool UrlChecking()
+        private bool CheckUrlsOnSite()
         {
             if (!String.IsNullOrEmpty(chainsURL1.Text) && !(String.IsNullOrEmpty(Common.UserInfo.siteurl)) && !IsUserInfoUrl(chainsURL1.Text.ToLower().Trim().Replace("http://", "")))
             {
@@ -856,10 +852,10 @@ namespace BaiduHelperV2.SpreadCenter
             }
             return true;
         }
-        private bool UrlCheck()
+        private bool CheckUrlFormats()
         {
             // Empty fields are skipped here. Pairing of names and URLs was already enforced by
-            // CheckCountFull.
+            // CheckPairsFilled.
             if (!String.IsNullOrEmpty(chainsURL1.Text) && !IsUrl(chainsURL1.Text))
             {
                 MessageBox.Show(String.Format(Resources.rightUrl, "1"),
@@ -896,33 +892,33 @@ namespace BaiduHelperV2.SpreadCenter
         /// 检查新增子链不能为相同名字
         /// </summary>
         /// <returns></returns>
-        bool identical()
+        bool TitlesDistinct()
         {
             // Duplicates are checked on trimmed, case-sensitive titles. Blank titles are ignored.
-            var lw = new List<string>();
+            var titles = new List<string>();
             if (!String.IsNullOrEmpty(chainsName1.Text.Trim()))
             {
-                lw.Add(chainsName1.Text.Trim());
+                titles.Add(chainsName1.Text.Trim());
             }
             if (!String.IsNullOrEmpty(chainsName2.Text.Trim()))
             {
-                lw.Add(chainsName2.Text.Trim());
+                titles.Add(chainsName2.Text.Trim());
             }
             if (!String.IsNullOrEmpty(chainsName3.Text.Trim()))
             {
-                lw.Add(chainsName3.Text.Trim());
+                titles.Add(chainsName3.Text.Trim());
             }
             if (!String.IsNullOrEmpty(chainsName4.Text.Trim()))
             {
-                lw.Add(chainsName4.Text.Trim());
+                titles.Add(chainsName4.Text.Trim());
             }
             if (!String.IsNullOrEmpty(chainsName5.Text.Trim()))
             {
-                lw.Add(chainsName5.Text.Trim());
+                titles.Add(chainsName5.Text.Trim());
             }
 
-            var list = lw.Distinct().ToList();
-            if ((lw.Count - list.Count) > 0)
+            var list = titles.Distinct().ToList();
+            if ((titles.Count - list.Count) > 0)
             {
                 MessageBox.Show(Resources.nameIdentical, Resources.Tips);
                 return false;
@@ -957,7 +953,7 @@ namespace BaiduHelperV2.SpreadCenter
                                 // the unused title and URL slots. Numeric fields are parsed from
                                 // strings, and a bad value throws and is logged below.
                                 skList.AddRange(from t in tivemodel.data.listdata
-                                                select new { t, countent = t.content.Count } into a
+                                                select new { t, linkCount = t.content.Count } into a
                                                 select new Sublink()
                                                 {
                                                     Planname = a.t.planname,
@@ -973,22 +969,22 @@ namespace BaiduHelperV2.SpreadCenter
                                                     Unitname = a.t.unitname,
                                                     Paysum = decimal.Parse(a.t.paysum),
                                                     Unitid = a.t.unitid,
-                                                    Title1 = a.countent >= 1 ? a.t.content[0].title : "",
-                                                    Title2 = a.countent >= 2 ? a.t.content[1].title : "",
-                                                    Title3 = a.countent >= 3 ? a.t.content[2].title : "",
-                                                    Title4 = a.countent >= 4 ? a.t.content[3].title : "",
-                                                    Title5 = a.countent >= 5 ? a.t.content[4].title : "",
-                                                    Url1 = a.countent >= 1 ? a.t.content[0].url : "",
-                                                    Url2 = a.countent >= 2 ? a.t.content[1].url : "",
-                                                    Url3 = a.countent >= 3 ? a.t.content[2].url : "",
-                                                    Url4 = a.countent >= 4 ? a.t.content[3].url : "",
-                                                    Url5 = a.countent >= 5 ? a.t.content[4].url : "",
+                                                    Title1 = a.linkCount >= 1 ? a.t.content[0].title : "",
+                                                    Title2 = a.linkCount >= 2 ? a.t.content[1].title : "",
+                                                    Title3 = a.linkCount >= 3 ? a.t.content[2].title : "",
+                                                    Title4 = a.linkCount >= 4 ? a.t.content[3].title : "",
+                                                    Title5 = a.linkCount >= 5 ? a.t.content[4].title : "",
+                                                    Url1 = a.linkCount >= 1 ? a.t.content[0].url : "",
+                                                    Url2 = a.linkCount >= 2 ? a.t.content[1].url : "",
+                                                    Url3 = a.linkCount >= 3 ? a.t.content[2].url : "",
+                                                    Url4 = a.linkCount >= 4 ? a.t.content[3].url : "",
+                                                    Url5 = a.linkCount >= 5 ? a.t.content[4].url : "",
                                                     Userid = Common.UserInfo.userid,
                                                 });
                             }
                         }
                     }
-                    this.Invoke(new BaiduHelperV2.InvokeHandler(() =>
+                    this.Invoke(new InvokeHandler(() =>
                     {
                         AdditionalCreativeUC.listsublink.Clear();
                     }));

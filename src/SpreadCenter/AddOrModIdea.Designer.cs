@@ -22,24 +22,24 @@ namespace BaiduHelperV2.SpreadCenter
             this.txtideatitle = new MetroFramework.Controls.MetroTextBox();
             this.txtideadesc1 = new MetroFramework.Controls.MetroTextBox();
             this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
-            this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
-            this.metroLabel4 = new MetroFramework.Controls.MetroLabel();
+            this.mlbDesc1Wildcard = new MetroFramework.Controls.MetroLabel();
+            this.mlbDesc2Wildcard = new MetroFramework.Controls.MetroLabel();
             this.txtideadesc2 = new MetroFramework.Controls.MetroTextBox();
             this.metroLabel5 = new MetroFramework.Controls.MetroLabel();
             this.txturl = new MetroFramework.Controls.MetroTextBox();
-            this.txtshadow_url = new MetroFramework.Controls.MetroTextBox();
+            this.txtshowurl = new MetroFramework.Controls.MetroTextBox();
             this.txtmiurl = new MetroFramework.Controls.MetroTextBox();
             this.txtmshowurl = new MetroFramework.Controls.MetroTextBox();
             this.btnOK = new MetroFramework.Controls.MetroButton();
             this.lbTsTitle = new System.Windows.Forms.Label();
             this.lbTsDesc1 = new System.Windows.Forms.Label();
             this.lbTsUrl = new System.Windows.Forms.Label();
-            this.mlbTitle = new MetroFramework.Controls.MetroLabel();
+            this.mlbTitleWildcard = new MetroFramework.Controls.MetroLabel();
             this.lbsurl = new System.Windows.Forms.Label();
             this.lbmurl = new System.Windows.Forms.Label();
             this.lbmsurl = new System.Windows.Forms.Label();
-            this.lbCount = new MetroFramework.Controls.MetroLabel();
-            this.lbCount2 = new MetroFramework.Controls.MetroLabel();
+            this.lbDesc1Count = new MetroFramework.Controls.MetroLabel();
+            this.lbDesc2Count = new MetroFramework.Controls.MetroLabel();
             this.lbTitleCount = new MetroFramework.Controls.MetroLabel();
             this.lbTsDesc2 = new System.Windows.Forms.Label();
             this.SuspendLayout();
@@ -97,7 +97,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.txtideatitle.TabIndex = 1;
             this.txtideatitle.UseSelectable = true;
             this.txtideatitle.TextChanged += new System.EventHandler(this.txtideatitle_TextChanged);
-            this.txtideatitle.Enter += new System.EventHandler(this.txtideatitle_Enter_1);
+            this.txtideatitle.Enter += new System.EventHandler(this.txtideatitle_Enter);
             // 
             // txtideadesc1
             // 
@@ -123,27 +123,27 @@ namespace BaiduHelperV2.SpreadCenter
             this.metroLabel2.TabIndex = 4;
             this.metroLabel2.Text = "创意描述1：";
             // 
-            // metroLabel3
+            // mlbDesc1Wildcard
             // 
-            this.metroLabel3.AutoSize = true;
-            this.metroLabel3.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.metroLabel3.Location = new System.Drawing.Point(330, 256);
-            this.metroLabel3.Name = "metroLabel3";
-            this.metroLabel3.Size = new System.Drawing.Size(59, 19);
-            this.metroLabel3.TabIndex = 63;
-            this.metroLabel3.Text = "通配符{}";
-            this.metroLabel3.Click += new System.EventHandler(this.metroLabel3_Click);
+            this.mlbDesc1Wildcard.AutoSize = true;
+            this.mlbDesc1Wildcard.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.mlbDesc1Wildcard.Location = new System.Drawing.Point(330, 256);
+            this.mlbDesc1Wildcard.Name = "mlbDesc1Wildcard";
+            this.mlbDesc1Wildcard.Size = new System.Drawing.Size(59, 19);
+            this.mlbDesc1Wildcard.TabIndex = 63;
+            this.mlbDesc1Wildcard.Text = "通配符{}";
+            this.mlbDesc1Wildcard.Click += new System.EventHandler(this.mlbDesc1Wildcard_Click);
             // 
-            // metroLabel4
+            // mlbDesc2Wildcard
             // 
-            this.metroLabel4.AutoSize = true;
-            this.metroLabel4.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.metroLabel4.Location = new System.Drawing.Point(327, 354);
-            this.metroLabel4.Name = "metroLabel4";
-            this.metroLabel4.Size = new System.Drawing.Size(59, 19);
-            this.metroLabel4.TabIndex = 92;
-            this.metroLabel4.Text = "通配符{}";
-            this.metroLabel4.Click += new System.EventHandler(this.metroLabel4_Click);
+            this.mlbDesc2Wildcard.AutoSize = true;
+            this.mlbDesc2Wildcard.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.mlbDesc2Wildcard.Location = new System.Drawing.Point(327, 354);
+            this.mlbDesc2Wildcard.Name = "mlbDesc2Wildcard";
+            this.mlbDesc2Wildcard.Size = new System.Drawing.Size(59, 19);
+            this.mlbDesc2Wildcard.TabIndex = 92;
+            this.mlbDesc2Wildcard.Text = "通配符{}";
+            this.mlbDesc2Wildcard.Click += new System.EventHandler(this.mlbDesc2Wildcard_Click);
             // 
             // txtideadesc2
             // 
@@ -183,19 +183,19 @@ namespace BaiduHelperV2.SpreadCenter
             this.txturl.UseSelectable = true;
             this.txturl.Enter += new System.EventHandler(this.txturl_Enter);
             // 
-            // txtshadow_url
+            // txtshowurl
             // 
-            this.txtshadow_url.Location = new System.Drawing.Point(23, 442);
-            this.txtshadow_url.MaxLength = 32767;
-            this.txtshadow_url.Name = "txtshadow_url";
-            this.txtshadow_url.PasswordChar = '\0';
-            this.txtshadow_url.PromptText = "请输入默认显示URL";
-            this.txtshadow_url.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            this.txtshadow_url.SelectedText = "";
-            this.txtshadow_url.Size = new System.Drawing.Size(362, 23);
-            this.txtshadow_url.TabIndex = 5;
-            this.txtshadow_url.UseSelectable = true;
-            this.txtshadow_url.Enter += new System.EventHandler(this.txtshadow_url_Enter);
+            this.txtshowurl.Location = new System.Drawing.Point(23, 442);
+            this.txtshowurl.MaxLength = 32767;
+            this.txtshowurl.Name = "txtshowurl";
+            this.txtshowurl.PasswordChar = '\0';
+            this.txtshowurl.PromptText = "请输入默认显示URL";
+            this.txtshowurl.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.txtshowurl.SelectedText = "";
+            this.txtshowurl.Size = new System.Drawing.Size(362, 23);
+            this.txtshowurl.TabIndex = 5;
+            this.txtshowurl.UseSelectable = true;
+            this.txtshowurl.Enter += new System.EventHandler(this.txtshowurl_Enter);
             // 
             // txtmiurl
             // 
@@ -264,16 +264,16 @@ namespace BaiduHelperV2.SpreadCenter
             this.lbTsUrl.TabIndex = 16;
             this.lbTsUrl.Visible = false;
             // 
-            // mlbTitle
+            // mlbTitleWildcard
             // 
-            this.mlbTitle.AutoSize = true;
-            this.mlbTitle.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.mlbTitle.Location = new System.Drawing.Point(331, 158);
-            this.mlbTitle.Name = "mlbTitle";
-            this.mlbTitle.Size = new System.Drawing.Size(59, 19);
-            this.mlbTitle.TabIndex = 62;
-            this.mlbTitle.Text = "通配符{}";
-            this.mlbTitle.Click += new System.EventHandler(this.mlbTitle_Click_1);
+            this.mlbTitleWildcard.AutoSize = true;
+            this.mlbTitleWildcard.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.mlbTitleWildcard.Location = new System.Drawing.Point(331, 158);
+            this.mlbTitleWildcard.Name = "mlbTitleWildcard";
+            this.mlbTitleWildcard.Size = new System.Drawing.Size(59, 19);
+            this.mlbTitleWildcard.TabIndex = 62;
+            this.mlbTitleWildcard.Text = "通配符{}";
+            this.mlbTitleWildcard.Click += new System.EventHandler(this.mlbTitleWildcard_Click);
             // 
             // lbsurl
             // 
@@ -305,27 +305,27 @@ namespace BaiduHelperV2.SpreadCenter
             this.lbmsurl.TabIndex = 16;
             this.lbmsurl.Visible = false;
             // 
-            // lbCount
+            // lbDesc1Count
             // 
-            this.lbCount.AutoSize = true;
-            this.lbCount.Cursor = System.Windows.Forms.Cursors.Default;
-            this.lbCount.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
-            this.lbCount.Location = new System.Drawing.Point(337, 204);
-            this.lbCount.Name = "lbCount";
-            this.lbCount.Size = new System.Drawing.Size(43, 19);
-            this.lbCount.TabIndex = 17;
-            this.lbCount.Text = "0 / 80";
+            this.lbDesc1Count.AutoSize = true;
+            this.lbDesc1Count.Cursor = System.Windows.Forms.Cursors.Default;
+            this.lbDesc1Count.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.lbDesc1Count.Location = new System.Drawing.Point(337, 204);
+            this.lbDesc1Count.Name = "lbDesc1Count";
+            this.lbDesc1Count.Size = new System.Drawing.Size(43, 19);
+            this.lbDesc1Count.TabIndex = 17;
+            this.lbDesc1Count.Text = "0 / 80";
             // 
-            // lbCount2
+            // lbDesc2Count
             // 
-            this.lbCount2.AutoSize = true;
-            this.lbCount2.Cursor = System.Windows.Forms.Cursors.Default;
-            this.lbCount2.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
-            this.lbCount2.Location = new System.Drawing.Point(335, 300);
-            this.lbCount2.Name = "lbCount2";
-            this.lbCount2.Size = new System.Drawing.Size(43, 19);
-            this.lbCount2.TabIndex = 18;
-            this.lbCount2.Text = "0 / 80";
+            this.lbDesc2Count.AutoSize = true;
+            this.lbDesc2Count.Cursor = System.Windows.Forms.Cursors.Default;
+            this.lbDesc2Count.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.lbDesc2Count.Location = new System.Drawing.Point(335, 300);
+            this.lbDesc2Count.Name = "lbDesc2Count";
+            this.lbDesc2Count.Size = new System.Drawing.Size(43, 19);
+            this.lbDesc2Count.TabIndex = 18;
+            this.lbDesc2Count.Text = "0 / 80";
             // 
             // lbTitleCount
             // 
@@ -354,8 +354,8 @@ namespace BaiduHelperV2.SpreadCenter
             this.ClientSize = new System.Drawing.Size(415, 605);
             this.Controls.Add(this.lbTsDesc2);
             this.Controls.Add(this.lbTitleCount);
-            this.Controls.Add(this.lbCount2);
-            this.Controls.Add(this.lbCount);
+            this.Controls.Add(this.lbDesc2Count);
+            this.Controls.Add(this.lbDesc1Count);
             this.Controls.Add(this.lbmsurl);
             this.Controls.Add(this.lbmurl);
             this.Controls.Add(this.lbsurl);
@@ -365,13 +365,13 @@ namespace BaiduHelperV2.SpreadCenter
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.txtmshowurl);
             this.Controls.Add(this.txtmiurl);
-            this.Controls.Add(this.txtshadow_url);
+            this.Controls.Add(this.txtshowurl);
             this.Controls.Add(this.txturl);
-            this.Controls.Add(this.metroLabel4);
+            this.Controls.Add(this.mlbDesc2Wildcard);
             this.Controls.Add(this.txtideadesc2);
             this.Controls.Add(this.metroLabel5);
-            this.Controls.Add(this.mlbTitle);
-            this.Controls.Add(this.metroLabel3);
+            this.Controls.Add(this.mlbTitleWildcard);
+            this.Controls.Add(this.mlbDesc1Wildcard);
             this.Controls.Add(this.txtideadesc1);
             this.Controls.Add(this.metroLabel2);
             this.Controls.Add(this.txtideatitle);
@@ -395,24 +395,24 @@ namespace BaiduHelperV2.SpreadCenter
         private MetroFramework.Controls.MetroTextBox txtideatitle;
         private MetroFramework.Controls.MetroTextBox txtideadesc1;
         private MetroFramework.Controls.MetroLabel metroLabel2;
-        private MetroFramework.Controls.MetroLabel metroLabel3;
-        private MetroFramework.Controls.MetroLabel metroLabel4;
+        private MetroFramework.Controls.MetroLabel mlbDesc1Wildcard;
+        private MetroFramework.Controls.MetroLabel mlbDesc2Wildcard;
         private MetroFramework.Controls.MetroTextBox txtideadesc2;
         private MetroFramework.Controls.MetroLabel metroLabel5;
         private MetroFramework.Controls.MetroTextBox txturl;
-        private MetroFramework.Controls.MetroTextBox txtshadow_url;
+        private MetroFramework.Controls.MetroTextBox txtshowurl;
         private MetroFramework.Controls.MetroTextBox txtmiurl;
         private MetroFramework.Controls.MetroTextBox txtmshowurl;
         private MetroFramework.Controls.MetroButton btnOK;
         private System.Windows.Forms.Label lbTsTitle;
         private System.Windows.Forms.Label lbTsDesc1;
         private System.Windows.Forms.Label lbTsUrl;
-        private MetroFramework.Controls.MetroLabel mlbTitle;
+        private MetroFramework.Controls.MetroLabel mlbTitleWildcard;
         private System.Windows.Forms.Label lbsurl;
         private System.Windows.Forms.Label lbmurl;
         private System.Windows.Forms.Label lbmsurl;
-        private MetroFramework.Controls.MetroLabel lbCount;
-        private MetroFramework.Controls.MetroLabel lbCount2;
+        private MetroFramework.Controls.MetroLabel lbDesc1Count;
+        private MetroFramework.Controls.MetroLabel lbDesc2Count;
         private MetroFramework.Controls.MetroLabel lbTitleCount;
         private System.Windows.Forms.Label lbTsDesc2;
     }

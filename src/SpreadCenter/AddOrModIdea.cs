@@ -20,12 +20,12 @@ namespace BaiduHelperV2.SpreadCenter
         private IdeaInfo idea;
 
         /// <summary>
-        /// coun is reset to 0 on each open and each attempt, and raised by one only after the
+        /// savedCount is reset to 0 on each open and each attempt, and raised by one only after the
         /// service accepts the creative.
         /// </summary>
-        public static int coun = 0;
+        public static int savedCount = 0;
 
-        private System.Threading.Thread tr;
+        private System.Threading.Thread saveThread;
         /// <summary>
         /// isClose is set when the form starts closing. The worker thread tests it before calling
         /// Invoke on the form.
@@ -37,12 +37,12 @@ namespace BaiduHelperV2.SpreadCenter
         /// </summary>
         public AddOrModIdea()
         {
-            coun = 0;
+            savedCount = 0;
             InitializeComponent();
 
             btnOK.Click += new EventHandler(btnOK_Click);
             txturl.Text = UserInfo.siteurl;
-            txtshadow_url.Text = UserInfo.siteurl;
+            txtshowurl.Text = UserInfo.siteurl;
             this.FormClosing += AddOrModIdea_FormClosing;
             isClose = false;
         }
@@ -62,7 +62,7 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (e.KeyChar == 8)
+                    if (e.KeyChar == (char)Keys.Back)
                     {
                         e.Handled = false;
                         return;
@@ -99,7 +99,7 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (int.Parse(lbCount.Text.Split('/')[0]) > 80)
+                    if (int.Parse(lbDesc1Count.Text.Split('/')[0]) > 80)
                     {
                         txtideadesc1.Text = txtideadesc1.Text.Substring(0, txtideadesc1.Text.Length - 1);
                     }
@@ -114,14 +114,14 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (e.KeyChar == 8)
+                    if (e.KeyChar == (char)Keys.Back)
                     {
                         e.Handled = false;
                         return;
                     }
                     // Descriptions are capped at 80 bytes, using the same counter scheme as the
                     // title.
-                    if (int.Parse(lbCount.Text.Split('/')[0]) > 79)
+                    if (int.Parse(lbDesc1Count.Text.Split('/')[0]) > 79)
                     {
                         e.Handled = true;
                     }
@@ -135,7 +135,7 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (int.Parse(lbCount2.Text.Split('/')[0]) > 80)
+                    if (int.Parse(lbDesc2Count.Text.Split('/')[0]) > 80)
                     {
                         txtideadesc2.Text = txtideadesc2.Text.Substring(0, txtideadesc2.Text.Length - 1);
                     }
@@ -149,12 +149,12 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (e.KeyChar == 8)
+                    if (e.KeyChar == (char)Keys.Back)
                     {
                         e.Handled = false;
                         return;
                     }
-                    if (int.Parse(lbCount2.Text.Split('/')[0]) > 79)
+                    if (int.Parse(lbDesc2Count.Text.Split('/')[0]) > 79)
                         e.Handled = true;
                 }
                 catch (Exception ex)
@@ -177,7 +177,7 @@ namespace BaiduHelperV2.SpreadCenter
         /// </summary>
         private void txtideadesc1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 btnOK_Click(sender, e);
             }
@@ -190,18 +190,18 @@ namespace BaiduHelperV2.SpreadCenter
         public AddOrModIdea(string _title, string _desc1)
         {
             InitializeComponent();
-            coun = 0;
+            savedCount = 0;
             txtideatitle.Text = _title;
             txtideadesc1.Text = _desc1;
             txturl.Text = UserInfo.siteurl;
-            txtshadow_url.Text = UserInfo.siteurl;
+            txtshowurl.Text = UserInfo.siteurl;
             btnOK.Click += new EventHandler(btnOK_Click);
             #region
             txtideatitle.KeyPress += new KeyPressEventHandler((s, e) =>
             {
                 try
                 {
-                    if (e.KeyChar == 8)
+                    if (e.KeyChar == (char)Keys.Back)
                     {
                         e.Handled = false;
                         return;
@@ -232,7 +232,7 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (int.Parse(lbCount.Text.Split('/')[0]) > 80)
+                    if (int.Parse(lbDesc1Count.Text.Split('/')[0]) > 80)
                     {
                         txtideadesc1.Text = txtideadesc1.Text.Substring(0, txtideadesc1.Text.Length - 1);
                     }
@@ -247,12 +247,12 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (e.KeyChar == 8)
+                    if (e.KeyChar == (char)Keys.Back)
                     {
                         e.Handled = false;
                         return;
                     }
-                    if (int.Parse(lbCount.Text.Split('/')[0]) > 79)
+                    if (int.Parse(lbDesc1Count.Text.Split('/')[0]) > 79)
                     {
                         e.Handled = true;
                     }
@@ -266,7 +266,7 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (int.Parse(lbCount2.Text.Split('/')[0]) > 80)
+                    if (int.Parse(lbDesc2Count.Text.Split('/')[0]) > 80)
                     {
                         txtideadesc2.Text = txtideadesc2.Text.Substring(0, txtideadesc2.Text.Length - 1);
                     }
@@ -280,12 +280,12 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 try
                 {
-                    if (e.KeyChar == 8)
+                    if (e.KeyChar == (char)Keys.Back)
                     {
                         e.Handled = false;
                         return;
                     }
-                    if (int.Parse(lbCount2.Text.Split('/')[0]) > 79)
+                    if (int.Parse(lbDesc2Count.Text.Split('/')[0]) > 79)
                         e.Handled = true;
                 }
                 catch (Exception ex)
@@ -304,7 +304,7 @@ namespace BaiduHelperV2.SpreadCenter
         {
             try
             {
-                coun = 0;
+                savedCount = 0;
 
                 bool isOk = IsOk();
                 if (isOk)
@@ -317,31 +317,29 @@ namespace BaiduHelperV2.SpreadCenter
                     String unitId = cbunit.SelectedValue.ToString();
                     string unitName = cbunit.Text;
                     string planName = cbplan.Text;
-                    var ideaDesc = "";
                     var ideaDesc2 = "";
                     // Line breaks are removed from the descriptions, which matches how the
                     // counters in the TextChanged handlers measure them.
-                    ideaDesc = txtideadesc1.Text.Replace("{", "{关键词}{").Replace("\r\n", "").Trim().Replace("\"", "\\\"");
+                    var ideaDesc = txtideadesc1.Text.Replace("{", "{关键词}{").Replace("\r\n", "").Trim().Replace("\"", "\\\"");
                     if (!string.IsNullOrEmpty(txtideadesc2.Text))
                         ideaDesc2 = txtideadesc2.Text.Replace("{", "{关键词}{").Replace("\r\n", "").Trim().Replace("\"", "\\\"");
                     var defUrl = txturl.Text.ToLower();
-                    var shadowUrl = txtshadow_url.Text.ToLower();
-                    var movedefUrl = "";
+                    var showUrl = txtshowurl.Text.ToLower();
+                    var mobileUrl = "";
                     if (!string.IsNullOrEmpty(txtmiurl.Text))
-                        movedefUrl = txtmiurl.Text.ToLower();
-                    var moveshowUrl = "";
+                        mobileUrl = txtmiurl.Text.ToLower();
+                    var mobileShowUrl = "";
                     if (!string.IsNullOrEmpty(txtmshowurl.Text))
-                        moveshowUrl = txtmshowurl.Text.ToLower();
+                        mobileShowUrl = txtmshowurl.Text.ToLower();
                     btnOK.Text = "保存中...";
                     btnOK.Enabled = false;
-                    tr = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
+                    saveThread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
                     {
                         try
                         {
                             if (idea == null)
                             {
-                                InvokeHandler action = null;
-                                BdCore.Model.AddIdeaModel am = bs.AddIdea(planId, unitId, ideaTitle, ideaDesc, ideaDesc2, defUrl, shadowUrl, movedefUrl, moveshowUrl);
+                                AddIdeaModel am = bs.AddIdea(planId, unitId, ideaTitle, ideaDesc, ideaDesc2, defUrl, showUrl, mobileUrl, mobileShowUrl);
                                 if (am != null)
                                 {
                                     if (am.status == "200")
@@ -357,25 +355,25 @@ namespace BaiduHelperV2.SpreadCenter
                                                     IdeaUc.listIdea.Remove(x);
                                             });
                                         }));
-                                        var ifos = bs.GetListIdeaInfo(unitId, "");
+                                        var unitIdeas = bs.GetListIdeaInfo(unitId, "");
                                         // The unit's creatives are kept locally as the list gets them.
-                                        ifos.ForEach(x => x.Userid = UserInfo.userid);
+                                        unitIdeas.ForEach(x => x.Userid = UserInfo.userid);
                                         using (var adapter = TableAdapter<IdeaInfo>.Open())
                                         {
                                             adapter.Delete(Where.And(Where.Equal("unitid", unitId), Where.Equal("Userid", UserInfo.userid)));
-                                            adapter.InsertBatch(ifos);
+                                            adapter.InsertBatch(unitIdeas);
                                         }
-                                        for (int i = 0; i < ifos.Count; i++)
+                                        for (int i = 0; i < unitIdeas.Count; i++)
                                         {
-                                            // Invoke blocks until the delegate has run, so ifos[i]
+                                            // Invoke blocks until the delegate has run, so unitIdeas[i]
                                             // is read before i changes. Inserting each item at
-                                            // index 0 leaves them in reverse order of ifos.
+                                            // index 0 leaves them in reverse order of unitIdeas.
                                             Invoke(new InvokeHandler(() =>
                                             {
-                                                IdeaUc.listIdea.Insert(0, ifos[i]);
+                                                IdeaUc.listIdea.Insert(0, unitIdeas[i]);
                                             }));
                                         }
-                                        AddOrModIdea.coun++;
+                                        AddOrModIdea.savedCount++;
                                         if (!isClose)
                                             Invoke(new InvokeHandler(this.Close));
                                         return;
@@ -384,15 +382,14 @@ namespace BaiduHelperV2.SpreadCenter
                                     {
                                         if (am.errorCode != null)
                                         {
-                                            if (action == null)
-                                                action = new InvokeHandler(() =>
+                                            Invoke(new InvokeHandler(() =>
                                                         {
                                                             // Code 711 means the maximum count was reached. Code
                                                             // 714 shows the service's per-field text, and 713
                                                             // marks each field the service reported.
                                                             if (am.status == "400" && am.errorCode.code == "711")
                                                             {
-                                                                MessageBox.Show(BaiduHelperV2.Properties.Resources.ideaMaxCount, BaiduHelperV2.Properties.Resources.Tips);
+                                                                MessageBox.Show(Properties.Resources.ideaMaxCount, Properties.Resources.Tips);
                                                             }
                                                             else if (am.errorCode.code == "714")
                                                             {
@@ -410,37 +407,36 @@ namespace BaiduHelperV2.SpreadCenter
                                                             {
                                                                 if (am.errorCode.detail.title != null)
                                                                 {
-                                                                    lbTsTitle.Text = string.Format(BaiduHelperV2.Properties.Resources.invalid, "标题");
+                                                                    lbTsTitle.Text = string.Format(Properties.Resources.invalid, "标题");
                                                                     lbTsTitle.Visible = true;
                                                                 }
                                                                 else { lbTsTitle.Visible = false; }
                                                                 if (am.errorCode.detail.desc1 != null)
                                                                 {
-                                                                    lbTsDesc1.Text = string.Format(BaiduHelperV2.Properties.Resources.invalid, "描述1");
+                                                                    lbTsDesc1.Text = string.Format(Properties.Resources.invalid, "描述1");
                                                                     lbTsDesc1.Visible = true;
                                                                 }
                                                                 else { lbTsDesc1.Visible = false; }
                                                                 if (am.errorCode.detail.desc2 != null)
                                                                 {
-                                                                    lbTsDesc2.Text = string.Format(BaiduHelperV2.Properties.Resources.invalid, "描述2");
+                                                                    lbTsDesc2.Text = string.Format(Properties.Resources.invalid, "描述2");
                                                                     lbTsDesc2.Visible = true;
                                                                 }
                                                                 else { lbTsDesc2.Visible = false; }
                                                             }
                                                             btnOK.Text = "确定";
                                                             btnOK.Enabled = true;
-                                                        });
-                                            Invoke(action);
+                                                        }));
                                             return;
                                         }
                                         else if (am.status == "500")
-                                            MessageBox.Show(BaiduHelperV2.Properties.Resources.dataErrorIdea, BaiduHelperV2.Properties.Resources.Tips);
+                                            MessageBox.Show(Properties.Resources.dataErrorIdea, Properties.Resources.Tips);
                                         else
-                                            MessageBox.Show(BaiduHelperV2.Properties.Resources.addideafail, BaiduHelperV2.Properties.Resources.Tips);
+                                            MessageBox.Show(Properties.Resources.addideafail, Properties.Resources.Tips);
                                     }
                                 }
                                 else
-                                    MessageBox.Show(BaiduHelperV2.Properties.Resources.updateerrors, BaiduHelperV2.Properties.Resources.Tips);
+                                    MessageBox.Show(Properties.Resources.updateerrors, Properties.Resources.Tips);
                                 // This runs for every add failure except the errorCode branch,
                                 // which restores the button itself. The button is restored only
                                 // while the form is still open.
@@ -453,8 +449,7 @@ namespace BaiduHelperV2.SpreadCenter
                             }
                             else
                             {
-                                InvokeHandler invoke = null;
-                                BdCore.Model.AddIdeaModel am = bs.UpdateIdea(idea.ideaid, ideaTitle, ideaDesc, ideaDesc2, defUrl, shadowUrl, movedefUrl, moveshowUrl);
+                                AddIdeaModel am = bs.UpdateIdea(idea.ideaid, ideaTitle, ideaDesc, ideaDesc2, defUrl, showUrl, mobileUrl, mobileShowUrl);
                                 if (am != null)
                                 {
                                     // The local table is opened only after the service has
@@ -472,13 +467,13 @@ namespace BaiduHelperV2.SpreadCenter
                                             idea.desc1 = ideaDesc.Replace("\\\"", "\"").Replace("{关键词}{", "{");
                                             idea.desc2 = ideaDesc2.Replace("\\\"", "\"").Replace("{关键词}{", "{");
                                             idea.url = defUrl;
-                                            idea.showurl = shadowUrl;
-                                            idea.miurl = movedefUrl;
-                                            idea.mshowurl = moveshowUrl;
+                                            idea.showurl = showUrl;
+                                            idea.miurl = mobileUrl;
+                                            idea.mshowurl = mobileShowUrl;
                                             idea.planname = planName;
                                             idea.unitname = unitName;
                                             adapter.CreateUpdate(idea);
-                                            AddOrModIdea.coun++;
+                                            AddOrModIdea.savedCount++;
                                             if (!isClose)
                                                 Invoke(new InvokeHandler(() =>
                                                 {
@@ -493,16 +488,14 @@ namespace BaiduHelperV2.SpreadCenter
                                             // removed, and the form closes.
                                             if (am.status == "500")
                                             {
-                                                MessageBox.Show(BaiduHelperV2.Properties.Resources.IsNotHaveIdea, BaiduHelperV2.Properties.Resources.Tips);
+                                                MessageBox.Show(Properties.Resources.IsNotHaveIdea, Properties.Resources.Tips);
                                                 adapter.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("ideaid", idea.ideaid)));
-                                                if (invoke == null)
-                                                    invoke = new InvokeHandler(() =>
+                                                Invoke(new InvokeHandler(() =>
                                                         {
                                                             UnitShow.listunit.AllowRemove = true;
                                                             IdeaUc.listIdea.Remove(idea);
                                                             this.Close();
-                                                        });
-                                                Invoke(invoke);
+                                                        }));
                                                 return;
                                             }
                                             else if (am.errorCode != null)
@@ -512,45 +505,43 @@ namespace BaiduHelperV2.SpreadCenter
                                                 // swapped for a localized string.
                                                 if (!string.IsNullOrEmpty(am.errorCode.detail.desc1) || !string.IsNullOrEmpty(am.errorCode.detail.desc2) || !string.IsNullOrEmpty(am.errorCode.detail.title))
                                                 {
-                                                    if (invoke == null)
-                                                        invoke = new InvokeHandler(() =>
+                                                    Invoke(new InvokeHandler(() =>
                                                         {
                                                             if (am.errorCode.detail.title != null)
                                                             {
-                                                                lbTsTitle.Text = am.errorCode.detail.title.Contains("title field is illegal") ? string.Format(BaiduHelperV2.Properties.Resources.invalid, "标题") : am.errorCode.detail.title;
+                                                                lbTsTitle.Text = am.errorCode.detail.title.Contains("title field is illegal") ? string.Format(Properties.Resources.invalid, "标题") : am.errorCode.detail.title;
                                                                 lbTsTitle.Visible = true;
                                                             }
                                                             else { lbTsTitle.Visible = false; }
                                                             if (am.errorCode.detail.desc1 != null)
                                                             {
-                                                                lbTsDesc1.Text = am.errorCode.detail.desc1.Contains("desc1 field is illegal") ? string.Format(BaiduHelperV2.Properties.Resources.invalid, "描述1") : am.errorCode.detail.desc1;
+                                                                lbTsDesc1.Text = am.errorCode.detail.desc1.Contains("desc1 field is illegal") ? string.Format(Properties.Resources.invalid, "描述1") : am.errorCode.detail.desc1;
                                                                 lbTsDesc1.Visible = true;
                                                             }
                                                             else { lbTsDesc1.Visible = false; }
                                                             if (am.errorCode.detail.desc2 != null)
                                                             {
-                                                                lbTsDesc2.Text = am.errorCode.detail.desc2.Contains("desc2 field is illegal") ? string.Format(BaiduHelperV2.Properties.Resources.invalid, "描述2") : am.errorCode.detail.desc2;
+                                                                lbTsDesc2.Text = am.errorCode.detail.desc2.Contains("desc2 field is illegal") ? string.Format(Properties.Resources.invalid, "描述2") : am.errorCode.detail.desc2;
                                                                 lbTsDesc2.Visible = true;
                                                             }
                                                             else { lbTsDesc2.Visible = false; }
                                                             btnOK.Text = "修改";
                                                             btnOK.Enabled = true;
-                                                        });
-                                                    Invoke(invoke);
+                                                        }));
                                                     return;
                                                 }
                                                 else if (am.status == "400" && am.errorCode.code == "714")
-                                                    MessageBox.Show(BaiduHelperV2.Properties.Resources.errorUrls, BaiduHelperV2.Properties.Resources.Tips);
+                                                    MessageBox.Show(Properties.Resources.errorUrls, Properties.Resources.Tips);
                                                 else
-                                                    MessageBox.Show(BaiduHelperV2.Properties.Resources.updateideafail, BaiduHelperV2.Properties.Resources.Tips);
+                                                    MessageBox.Show(Properties.Resources.updateideafail, Properties.Resources.Tips);
                                             }
                                             else
-                                                MessageBox.Show(BaiduHelperV2.Properties.Resources.updateideafail, BaiduHelperV2.Properties.Resources.Tips);
+                                                MessageBox.Show(Properties.Resources.updateideafail, Properties.Resources.Tips);
                                         }
                                     }
                                 }
                                 else
-                                    MessageBox.Show(BaiduHelperV2.Properties.Resources.updateerrors, BaiduHelperV2.Properties.Resources.Tips);
+                                    MessageBox.Show(Properties.Resources.updateerrors, Properties.Resources.Tips);
                                 // In edit mode the button text goes back to "修改" instead of "确定".
                                 if (!isClose)
                                     Invoke(new InvokeHandler(() =>
@@ -571,7 +562,7 @@ namespace BaiduHelperV2.SpreadCenter
                                 }));
                         }
                     }));
-                    tr.Start();
+                    saveThread.Start();
                 }
             }
             catch (Exception ex)
@@ -586,12 +577,12 @@ namespace BaiduHelperV2.SpreadCenter
             {
                 if (cbplan.SelectedIndex == -1)
                 {
-                    MessageBox.Show(BaiduHelperV2.Properties.Resources.selectPlan, BaiduHelperV2.Properties.Resources.Tips);
+                    MessageBox.Show(Properties.Resources.selectPlan, Properties.Resources.Tips);
                     return false;
                 }
                 if (cbunit.SelectedIndex == -1)
                 {
-                    MessageBox.Show(BaiduHelperV2.Properties.Resources.selectunit, BaiduHelperV2.Properties.Resources.Tips);
+                    MessageBox.Show(Properties.Resources.selectunit, Properties.Resources.Tips);
                     return false;
                 }
                 #region 验证
@@ -626,7 +617,7 @@ namespace BaiduHelperV2.SpreadCenter
                 // bytes.
                 if (Encoding.Default.GetBytes(txtideatitle.Text).Length <= 8)
                 {
-                    lbTsTitle.Text = string.Format(BaiduHelperV2.Properties.Resources.effect, "标题");
+                    lbTsTitle.Text = string.Format(Properties.Resources.effect, "标题");
                     lbTsTitle.Visible = true;
                     return false;
                 }
@@ -638,32 +629,32 @@ namespace BaiduHelperV2.SpreadCenter
                 }
                 if (Encoding.Default.GetBytes(txtideadesc1.Text).Length <= 8)
                 {
-                    lbTsDesc1.Text = string.Format(BaiduHelperV2.Properties.Resources.effect, "描述1");
+                    lbTsDesc1.Text = string.Format(Properties.Resources.effect, "描述1");
                     lbTsDesc1.Visible = true;
                     return false;
                 }
                 if (Encoding.Default.GetBytes(txtideadesc1.Text).Length > 80)
                 {
-                    lbTsDesc1.Text = string.Format(BaiduHelperV2.Properties.Resources.MaxLeng, "描述1");
+                    lbTsDesc1.Text = string.Format(Properties.Resources.MaxLeng, "描述1");
                     lbTsDesc1.Visible = true;
                     return false;
                 }
                 if (Encoding.Default.GetBytes(txtideadesc2.Text).Length > 80)
                 {
-                    lbTsDesc2.Text = string.Format(BaiduHelperV2.Properties.Resources.MaxLeng, "描述2");
+                    lbTsDesc2.Text = string.Format(Properties.Resources.MaxLeng, "描述2");
                     lbTsDesc2.Visible = true;
                     return false;
                 }
 
                 if (string.IsNullOrEmpty(txturl.Text))
                 {
-                    lbTsUrl.Text = BaiduHelperV2.Properties.Resources.urlIsNull;
+                    lbTsUrl.Text = Properties.Resources.urlIsNull;
                     lbTsUrl.Visible = true;
                     return false;
                 }
                 if (!IsUrl(txturl.Text))
                 {
-                    lbTsUrl.Text = BaiduHelperV2.Properties.Resources.urlFromat;
+                    lbTsUrl.Text = Properties.Resources.urlFromat;
                     lbTsUrl.Visible = true;
                     return false;
                 }
@@ -671,61 +662,61 @@ namespace BaiduHelperV2.SpreadCenter
                 {
                     if (!IsUserInfoUrl(txturl.Text))
                     {
-                        lbTsUrl.Text = BaiduHelperV2.Properties.Resources.urlNoRight;
+                        lbTsUrl.Text = Properties.Resources.urlNoRight;
                         lbTsUrl.Visible = true;
                         return false;
                     }
                 }
-                if (string.IsNullOrEmpty(txtshadow_url.Text))
+                if (string.IsNullOrEmpty(txtshowurl.Text))
                 {
-                    lbsurl.Text = BaiduHelperV2.Properties.Resources.urlIsNull;
+                    lbsurl.Text = Properties.Resources.urlIsNull;
                     lbsurl.Visible = true;
                     return false;
                 }
-                if (Encoding.Default.GetBytes(txtshadow_url.Text).Length > 36)
+                if (Encoding.Default.GetBytes(txtshowurl.Text).Length > 36)
                 {
                     lbsurl.Text = "默认显示url长度不得超过36个字符";
                     lbsurl.Visible = true;
                     return false;
                 }
-                if (!IsUrl(txtshadow_url.Text))
+                if (!IsUrl(txtshowurl.Text))
                 {
-                    lbsurl.Text = BaiduHelperV2.Properties.Resources.urlNoRight;
+                    lbsurl.Text = Properties.Resources.urlNoRight;
                     lbsurl.Visible = true;
                     return false;
                 }
                 if (!string.IsNullOrEmpty(UserInfo.siteurl))
                 {
-                    if (!IsUserInfoUrl(txtshadow_url.Text))
+                    if (!IsUserInfoUrl(txtshowurl.Text))
                     {
-                        lbsurl.Text = BaiduHelperV2.Properties.Resources.urlNoRight;
+                        lbsurl.Text = Properties.Resources.urlNoRight;
                         lbsurl.Visible = true;
                         return false;
                     }
                 }
-                string muurl = "";
+                string mobileDomain = "";
                 if (!string.IsNullOrEmpty(txtmiurl.Text))
                 {
                     if (!IsUrl(txtmiurl.Text))
                     {
-                        lbmurl.Text = BaiduHelperV2.Properties.Resources.urlFromat;
+                        lbmurl.Text = Properties.Resources.urlFromat;
                         lbmurl.Visible = true;
                         return false;
                     }
                     // The mobile links are reduced to their site part, scheme dropped, before the
                     // domain comparison. The desktop links are passed to IsUserInfoUrl whole.
-                    muurl = UrlSub(txtmiurl.Text.ToLower().Replace("https://", "").Replace("http://", ""));
+                    mobileDomain = UrlSub(txtmiurl.Text.ToLower().Replace("https://", "").Replace("http://", ""));
                     if (!string.IsNullOrEmpty(UserInfo.siteurl))
                     {
-                        if (!IsUserInfoUrl(muurl))
+                        if (!IsUserInfoUrl(mobileDomain))
                         {
-                            lbmurl.Text = BaiduHelperV2.Properties.Resources.urlNoRight;
+                            lbmurl.Text = Properties.Resources.urlNoRight;
                             lbmurl.Visible = true;
                             return false;
                         }
                     }
                 }
-                string msurl = "";
+                string mobileShowDomain = "";
                 // This tests txtmiurl rather than txtmshowurl. Because of the mirroring above,
                 // both boxes are filled together here.
                 if (!string.IsNullOrEmpty(txtmiurl.Text))
@@ -738,16 +729,16 @@ namespace BaiduHelperV2.SpreadCenter
                     }
                     if (!IsUrl(txtmshowurl.Text))
                     {
-                        lbmsurl.Text = BaiduHelperV2.Properties.Resources.urlFromat;
+                        lbmsurl.Text = Properties.Resources.urlFromat;
                         lbmsurl.Visible = true;
                         return false;
                     }
-                    msurl = UrlSub(txtmshowurl.Text.ToLower().Replace("https://", "").Replace("http://", ""));
+                    mobileShowDomain = UrlSub(txtmshowurl.Text.ToLower().Replace("https://", "").Replace("http://", ""));
                     if (!string.IsNullOrEmpty(UserInfo.siteurl))
                     {
-                        if (!IsUserInfoUrl(msurl))
+                        if (!IsUserInfoUrl(mobileShowDomain))
                         {
-                            lbmsurl.Text = BaiduHelperV2.Properties.Resources.urlNoRight;
+                            lbmsurl.Text = Properties.Resources.urlNoRight;
                             lbmsurl.Visible = true;
                             return false;
                         }
@@ -771,10 +762,10 @@ namespace BaiduHelperV2.SpreadCenter
         {
             try
             {
-                coun = 0;
-                List<PlanInfo> plan = new List<PlanInfo>();
-                List<UnitInfo> unit = new List<UnitInfo>();
-                new System.Threading.Thread(new System.Threading.ThreadStart((() =>
+                savedCount = 0;
+                List<PlanInfo> plan;
+                List<UnitInfo> unit;
+                new System.Threading.Thread(new System.Threading.ThreadStart(() =>
                 {
                     Invoke(new InvokeHandler(() =>
                     {
@@ -803,19 +794,19 @@ namespace BaiduHelperV2.SpreadCenter
                             txtideadesc2.Text = idea.desc2.Replace("{关键词}{", "{");
                             // The counters are set here explicitly, using the same byte measure as
                             // the TextChanged handlers.
-                            int i = Encoding.Default.GetBytes(txtideadesc1.Text).Length;
-                            int ii = Encoding.Default.GetBytes(txtideadesc2.Text).Length;
-                            int t = Encoding.Default.GetBytes(txtideatitle.Text).Length;
+                            int desc1Bytes = Encoding.Default.GetBytes(txtideadesc1.Text).Length;
+                            int desc2Bytes = Encoding.Default.GetBytes(txtideadesc2.Text).Length;
+                            int titleBytes = Encoding.Default.GetBytes(txtideatitle.Text).Length;
                             txturl.Text = idea.url;
-                            txtshadow_url.Text = idea.showurl;
+                            txtshowurl.Text = idea.showurl;
                             txtmiurl.Text = idea.miurl;
                             txtmshowurl.Text = idea.mshowurl;
-                            lbTitleCount.Text = t + " / 50";
-                            lbCount.Text = i + " / 80";
-                            lbCount2.Text = ii + " / 80";
+                            lbTitleCount.Text = titleBytes + " / 50";
+                            lbDesc1Count.Text = desc1Bytes + " / 80";
+                            lbDesc2Count.Text = desc2Bytes + " / 80";
                         }
                     }));
-                })))
+                }))
                 .Start();
             }
             catch (Exception ex)
@@ -834,7 +825,7 @@ namespace BaiduHelperV2.SpreadCenter
                 // An index of -1 occurs while the data source is being replaced or nothing is
                 // selected.
                 if (cbplan.SelectedIndex == -1) return;
-                List<UnitInfo> unit = new List<UnitInfo>();
+                List<UnitInfo> unit;
                 using (var adapter = TableAdapter<UnitInfo>.Open())
                     unit = adapter.Select().Where(Where.Equal("planid", cbplan.SelectedValue)).ToList();
                 cbunit.DataSource = unit;
@@ -848,7 +839,7 @@ namespace BaiduHelperV2.SpreadCenter
         /// <summary>
         /// This appends an empty "{}" wildcard. At send time it becomes "{关键词}{}".
         /// </summary>
-        private void mlbTitle_Click_1(object sender, EventArgs e)
+        private void mlbTitleWildcard_Click(object sender, EventArgs e)
         {
             try
             {
@@ -856,7 +847,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
             catch (Exception ex)
             {
-                Logger.Error("mlbTitle_Click_1", ex);
+                Logger.Error("mlbTitleWildcard_Click", ex);
             }
         }
 
@@ -885,7 +876,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
         }
 
-        private void metroLabel3_Click(object sender, EventArgs e)
+        private void mlbDesc1Wildcard_Click(object sender, EventArgs e)
         {
             try
             {
@@ -893,11 +884,11 @@ namespace BaiduHelperV2.SpreadCenter
             }
             catch (Exception ex)
             {
-                Logger.Error("metroLabel3_Click", ex);
+                Logger.Error("mlbDesc1Wildcard_Click", ex);
             }
         }
 
-        private void metroLabel4_Click(object sender, EventArgs e)
+        private void mlbDesc2Wildcard_Click(object sender, EventArgs e)
         {
             try
             {
@@ -905,11 +896,11 @@ namespace BaiduHelperV2.SpreadCenter
             }
             catch (Exception ex)
             {
-                Logger.Error("metroLabel4_Click", ex);
+                Logger.Error("mlbDesc2Wildcard_Click", ex);
             }
         }
 
-        private void txtshadow_url_Enter(object sender, EventArgs e)
+        private void txtshowurl_Enter(object sender, EventArgs e)
         {
             try
             {
@@ -933,7 +924,7 @@ namespace BaiduHelperV2.SpreadCenter
             }
         }
 
-        private void txtideatitle_Enter_1(object sender, EventArgs e)
+        private void txtideatitle_Enter(object sender, EventArgs e)
         {
             try
             {
@@ -949,34 +940,32 @@ namespace BaiduHelperV2.SpreadCenter
         {
             // The pattern is unanchored, so a dotted name anywhere in the text is enough for a
             // match. For example, "see a.b here" passes.
-            string patrn = @"([\w-]+\.)+[\w-]+(\/[\w- .\/?%&=]*)?";
-            Regex r = new Regex(patrn);
-            return r.IsMatch(url);
+            string pattern = @"([\w-]+\.)+[\w-]+(\/[\w- .\/?%&=]*)?";
+            Regex regex = new Regex(pattern);
+            return regex.IsMatch(url);
         }
         public string UrlSub(string url)
         {
             if (!string.IsNullOrEmpty(url))
             {
                 url = url.Substring(0, url.IndexOf("/") == -1 ? url.Length : url.IndexOf("/"));
-                string result = "";
-                int subIndex = url.LastIndexOf(".");
-                if (subIndex == -1)
+                int lastDot = url.LastIndexOf(".");
+                if (lastDot == -1)
                     return "";
-                int ano = 0;
+                int cut = 0;
                 for (int i = 0; i < url.Length; i++)
                 {
-                    if (ano != -1)
-                        if (ano < subIndex)
+                    if (cut != -1)
+                        if (cut < lastDot)
                         {
-                            int ano2 = 0;
-                            ano2 = url.IndexOf(".", ano + 1, StringComparison.Ordinal);
-                            if (ano2 < subIndex)
-                                ano = ano2;
+                            int nextDot = url.IndexOf(".", cut + 1, StringComparison.Ordinal);
+                            if (nextDot < lastDot)
+                                cut = nextDot;
                         }
                 }
-                // When ano is still 0 the name already had just two labels, as in "example.com",
-                // so nothing is cut. Otherwise the leading dot at ano is skipped.
-                result = ano == 0 ? url.Substring(ano) : url.Substring(ano + 1);
+                // When cut is still 0 the name already had just two labels, as in "example.com",
+                // so nothing is cut. Otherwise the leading dot at cut is skipped.
+                string result = cut == 0 ? url.Substring(cut) : url.Substring(cut + 1);
                 return result;
             }
             return url;
@@ -1011,13 +1000,13 @@ namespace BaiduHelperV2.SpreadCenter
 
         private void txtideadesc1_TextChanged(object sender, EventArgs e)
         {
-            lbCount.Text = Encoding.Default.GetBytes(txtideadesc1.Text.Replace("\r\n", "")).Length + " / 80";
+            lbDesc1Count.Text = Encoding.Default.GetBytes(txtideadesc1.Text.Replace("\r\n", "")).Length + " / 80";
             lbTsDesc1.Visible = false;
         }
 
         private void txtideadesc2_TextChanged(object sender, EventArgs e)
         {
-            lbCount2.Text = Encoding.Default.GetBytes(txtideadesc2.Text.Replace("\r\n", "")).Length + " / 80";
+            lbDesc2Count.Text = Encoding.Default.GetBytes(txtideadesc2.Text.Replace("\r\n", "")).Length + " / 80";
             lbTsDesc2.Visible = false;
         }
     }
