@@ -105,13 +105,13 @@ namespace BaiduHelperV2.Tests
                 // A budget that is not a number, then a name of blanks, which the platform refuses.
                 dialog.BeginInvoke(new Action(() =>
                 {
-                    dialog.Field<MetroTextBox>("mtxtprice").Text = ".";
+                    dialog.Field<MetroTextBox>("mtxtBudget").Text = ".";
                     dialog.Field<MetroButton>("btnOK").PerformClick();
                 }));
                 Assert.Equal("每日预算不能低于50元！", Ui.CloseMessageBox());
                 dialog.BeginInvoke(new Action(() =>
                 {
-                    dialog.Field<MetroTextBox>("mtxtprice").Text = "";
+                    dialog.Field<MetroTextBox>("mtxtBudget").Text = "";
                     dialog.Field<MetroTextBox>("planname").Text = "  ";
                     dialog.Field<MetroButton>("btnOK").PerformClick();
                 }));

@@ -14,16 +14,16 @@ namespace BaiduHelperV2.SpreadCenter
     /// </summary>
     public partial class BatchModifyThePrice : MetroForm
     {
-        private readonly List<Data> lsitData;
+        private readonly List<Data> words;
 
         /// <summary>
         /// 构造函数
         /// </summary>
-        /// <param name="lsitData">要修改出价的推荐关键词</param>
-        public BatchModifyThePrice(List<Data> lsitData)
+        /// <param name="words">要修改出价的推荐关键词</param>
+        public BatchModifyThePrice(List<Data> words)
         {
             InitializeComponent();
-            this.lsitData = lsitData;
+            this.words = words;
             mtxtBid.KeyPress += (s, e) => PriceMargin.KeyPressMethod(e, mtxtBid);
             mbtnOK.Click += mbtnOK_Click;
             mbtnCancel.Click += (s, e) => Close();
@@ -51,7 +51,7 @@ namespace BaiduHelperV2.SpreadCenter
             // Every item gets the same bid, written with a '.' separator as the add request sends
             // it; an empty list just closes.
             string text = bid.ToString(CultureInfo.InvariantCulture);
-            lsitData.ForEach(x => x.recmbid = text);
+            words.ForEach(x => x.recmbid = text);
             Close();
         }
     }

@@ -23,7 +23,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.planpausestat1 = new MetroFramework.Controls.MetroRadioButton();
             this.pausestat0 = new MetroFramework.Controls.MetroRadioButton();
             this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
-            this.mtxtprice = new MetroFramework.Controls.MetroTextBox();
+            this.mtxtBudget = new MetroFramework.Controls.MetroTextBox();
             this.metroPanel2 = new MetroFramework.Controls.MetroPanel();
             this.qrstat1 = new MetroFramework.Controls.MetroRadioButton();
             this.qrstat0 = new MetroFramework.Controls.MetroRadioButton();
@@ -113,18 +113,18 @@ namespace BaiduHelperV2.SpreadCenter
             this.metroLabel3.TabIndex = 4;
             this.metroLabel3.Text = "每日预算:";
             // 
-            // mtxtprice
+            // mtxtBudget
             // 
-            this.mtxtprice.Location = new System.Drawing.Point(27, 215);
-            this.mtxtprice.MaxLength = 32767;
-            this.mtxtprice.Name = "mtxtprice";
-            this.mtxtprice.PasswordChar = '\0';
-            this.mtxtprice.PromptText = "默认为不限定";
-            this.mtxtprice.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            this.mtxtprice.SelectedText = "";
-            this.mtxtprice.Size = new System.Drawing.Size(309, 23);
-            this.mtxtprice.TabIndex = 4;
-            this.mtxtprice.UseSelectable = true;
+            this.mtxtBudget.Location = new System.Drawing.Point(27, 215);
+            this.mtxtBudget.MaxLength = 32767;
+            this.mtxtBudget.Name = "mtxtBudget";
+            this.mtxtBudget.PasswordChar = '\0';
+            this.mtxtBudget.PromptText = "默认为不限定";
+            this.mtxtBudget.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.mtxtBudget.SelectedText = "";
+            this.mtxtBudget.Size = new System.Drawing.Size(309, 23);
+            this.mtxtBudget.TabIndex = 4;
+            this.mtxtBudget.UseSelectable = true;
             // 
             // metroPanel2
             // 
@@ -233,7 +233,7 @@ namespace BaiduHelperV2.SpreadCenter
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.metroPanel2);
             this.Controls.Add(this.metroLabel4);
-            this.Controls.Add(this.mtxtprice);
+            this.Controls.Add(this.mtxtBudget);
             this.Controls.Add(this.metroLabel3);
             this.Controls.Add(this.metroPanel1);
             this.Controls.Add(this.metroLabel2);
@@ -263,7 +263,7 @@ namespace BaiduHelperV2.SpreadCenter
         private MetroFramework.Controls.MetroRadioButton pausestat0;
         private MetroFramework.Controls.MetroRadioButton planpausestat1;
         private MetroFramework.Controls.MetroLabel metroLabel3;
-        private MetroFramework.Controls.MetroTextBox mtxtprice;
+        private MetroFramework.Controls.MetroTextBox mtxtBudget;
         private MetroFramework.Controls.MetroPanel metroPanel2;
         private MetroFramework.Controls.MetroRadioButton qrstat1;
         private MetroFramework.Controls.MetroRadioButton qrstat0;

@@ -18,15 +18,15 @@ namespace BaiduHelperV2.SpreadCenter
         private static readonly ILog Logger = LogManager.GetLogger(typeof(EditPlanInfo));
         public static int count = 0;
 
-        private PlanInfo pi;
+        private PlanInfo plan;
         BaiduSpider bs = BaiduSpider.GetInstance();
         private Thread tr;
-        public EditPlanInfo(PlanInfo _pi)
+        public EditPlanInfo(PlanInfo plan)
         {
             InitializeComponent();
-            pi = _pi;
+            this.plan = plan;
             this.btnOK.Click += btnOK_Click;
-            this.mtxtprice.KeyPress += mtxtprice_KeyPress;
+            this.mtxtBudget.KeyPress += mtxtBudget_KeyPress;
         }
 
         private void EditPlanInfo_Load(object sender, EventArgs e)
@@ -36,9 +36,9 @@ namespace BaiduHelperV2.SpreadCenter
                 // count is reset on each load and on each save, and it is raised only when the
                 // save path reaches the close step.
                 count = 0;
-                planname.Text = pi.planname;
+                planname.Text = plan.planname;
                 // Stored states 0 and 1 both show as running; any other value shows as paused.
-                if (pi.planstat == 0 || pi.planstat == 1)
+                if (plan.planstat == 0 || plan.planstat == 1)
                 {
                     this.pausestat0.Checked = true;
                 }
@@ -47,10 +47,10 @@ namespace BaiduHelperV2.SpreadCenter
                     this.planpausestat1.Checked = true;
                 }
 
-                mtxtprice.Text = pi.wbudget;
+                mtxtBudget.Text = plan.wbudget;
                 // Only "1" selects the preferred-ad option; every other value falls back to
                 // rotation.
-                if (pi.showprob == "1")
+                if (plan.showprob == "1")
                 {
                     this.showprob1.Checked = true;
                 }
@@ -59,7 +59,7 @@ namespace BaiduHelperV2.SpreadCenter
                     this.showprob2.Checked = true;
                 }
                 // Only "0" selects targeting on; every other value, including null, selects off.
-                if (pi.qrstat1 == "0")
+                if (plan.qrstat1 == "0")
                 {
                     this.qrstat0.Checked = true;
                 }
@@ -91,12 +91,12 @@ namespace BaiduHelperV2.SpreadCenter
                 // the prompt text presents as no limit. A value that is not a number gets the
                 // message of one below 50.
                 double budget = 0;
-                if (!string.IsNullOrEmpty(mtxtprice.Text) && (!double.TryParse(mtxtprice.Text, out budget) || budget < 50))
+                if (!string.IsNullOrEmpty(mtxtBudget.Text) && (!double.TryParse(mtxtBudget.Text, out budget) || budget < 50))
                 {
                     MessageBox.Show(Properties.Resources.smallPrice, Properties.Resources.Tips);
                     return;
                 }
-                if (!string.IsNullOrEmpty(mtxtprice.Text) && budget > 999.99)
+                if (!string.IsNullOrEmpty(mtxtBudget.Text) && budget > 999.99)
                 {
                     MessageBox.Show(Properties.Resources.againPrice, Properties.Resources.Tips);
                     return;
@@ -105,13 +105,13 @@ namespace BaiduHelperV2.SpreadCenter
                 #region 获取数据
 
                 // Pause state is sent as 1 for paused and 0 for running.
-                int planStat = (this.planpausestat1.Checked ? 1 : 0);
+                int pauseStat = (this.planpausestat1.Checked ? 1 : 0);
                 string showprob = (this.showprob1.Checked ? "1" : "2");
-                string stat = (this.qrstat0.Checked == true ? "0" : "1");
+                string qrstat = (this.qrstat0.Checked == true ? "0" : "1");
                 // Double quotes are escaped before sending the name remotely; the local copy is
                 // unescaped again after a successful save.
                 string planName = planname.Text.Replace("\"", "\\\"");
-                string price = mtxtprice.Text;
+                string budgetText = mtxtBudget.Text;
                 #endregion
 
                 // The remote call runs off the UI thread so the form stays responsive; every
@@ -127,26 +127,26 @@ namespace BaiduHelperV2.SpreadCenter
                             btnOK.Text = "保存中...";
                             btnOK.Enabled = false;
                         }));
-                        var plan = bs.MODPlanSuccess(pi.planid, planName, price, planStat.ToString(), stat, showprob, pi.wregion, "", pi.allnegativecnt, "");
-                        if (plan != null)
+                        var reply = bs.MODPlanSuccess(plan.planid, planName, budgetText, pauseStat.ToString(), qrstat, showprob, plan.wregion, "", plan.allnegativecnt, "");
+                        if (reply != null)
                         {
                             using (var oplan = TableAdapter<PlanInfo>.Open())
                             {
-                                if (plan.status == "200")
+                                if (reply.status == "200")
                                 {
                                     // The name sent remotely had its quotes escaped, so the
                                     // escaping is undone before storing it locally.
-                                    pi.planname = planName.Replace("\\\"", "\"");
-                                    pi.wbudget = price;
-                                    pi.showprob = showprob;
-                                    pi.qrstat1 = stat;
+                                    plan.planname = planName.Replace("\\\"", "\"");
+                                    plan.wbudget = budgetText;
+                                    plan.showprob = showprob;
+                                    plan.qrstat1 = qrstat;
                                     // Run and pause states are taken from the server's reply
                                     // rather than from the radio buttons, so the local copy
                                     // matches what the platform actually applied.
-                                    pi.planstat = Convert.ToInt32(plan.listPlan[0].planstat);
-                                    pi.pausestat = Convert.ToInt32(plan.listPlan[0].pausestat);
+                                    plan.planstat = Convert.ToInt32(reply.listPlan[0].planstat);
+                                    plan.pausestat = Convert.ToInt32(reply.listPlan[0].pausestat);
 
-                                    oplan.CreateUpdate(pi);
+                                    oplan.CreateUpdate(plan);
                                     Main._spu.LoadToolBoxData(true, false, false);
                                 }
                                 else
@@ -154,60 +154,60 @@ namespace BaiduHelperV2.SpreadCenter
                                     // The error code is dug out of the error text by splitting on
                                     // '{', ',' and ':'; any change in the response format makes
                                     // this throw, and the catch below tells the user.
-                                    int errorCode = plan.error == null ? 0 : Convert.ToInt32(plan.error.ToString().Split('{')[3].Split(',')[0].Split(':')[1]);
-                                    string errorCode1 = plan.errorCode == null ? "" : plan.errorCode.ToString().Split(',')[0].Split(':')[1].Trim();
+                                    int fieldErrorCode = reply.error == null ? 0 : Convert.ToInt32(reply.error.ToString().Split('{')[3].Split(',')[0].Split(':')[1]);
+                                    string replyErrorCode = reply.errorCode == null ? "" : reply.errorCode.ToString().Split(',')[0].Split(':')[1].Trim();
 
-                                    if (plan.error != null || plan.errorCode != null)
+                                    if (reply.error != null || reply.errorCode != null)
                                     {
-                                        if (plan.error != null && plan.error.ToString().Contains("planname is exist"))
+                                        if (reply.error != null && reply.error.ToString().Contains("planname is exist"))
                                         {
                                             Invoke(new InvokeHandler(() =>
                                             {
-                                                System.Windows.Forms.MessageBox.Show(string.Format(Properties.Resources.backgroundHave, "计划"), Properties.Resources.Tips);
+                                                MessageBox.Show(string.Format(Properties.Resources.backgroundHave, "计划"), Properties.Resources.Tips);
                                                 btnOK.Text = "确定";
                                                 btnOK.Enabled = true;
                                             }));
 
                                             return;
                                         }
-                                        else if (errorCode == 643 || errorCode1 == "643")
+                                        else if (fieldErrorCode == 643 || replyErrorCode == "643")
                                         {
                                             // This message box is shown from the worker thread,
                                             // not through Invoke as the other dialogs are.
-                                            System.Windows.Forms.MessageBox.Show(Properties.Resources.notHavePlan, Properties.Resources.Tips);
-                                            List<WordInfo> listword = new List<WordInfo>();
+                                            MessageBox.Show(Properties.Resources.notHavePlan, Properties.Resources.Tips);
+                                            List<WordInfo> listword;
                                             using (var adapter = TableAdapter<WordInfo>.Open())
                                             {
-                                                listword = adapter.Select().Where(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid))).ToList();
+                                                listword = adapter.Select().Where(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", plan.planid))).ToList();
                                                 using (var mword = TableAdapter<Moniwords>.Open())
                                                 {
                                                     // Monitored words are keyed by winfoid, not planid,
                                                     // so the campaign's words must be read before they
                                                     // are deleted further down.
-                                                    foreach (WordInfo _wi in listword)
+                                                    foreach (WordInfo word in listword)
                                                     {
-                                                        mword.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("winfoid", _wi.winfoid)));
+                                                        mword.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("winfoid", word.winfoid)));
                                                     }
                                                 }
                                                 using (var olinks = TableAdapter<Sublink>.Open())
                                                 {
-                                                    olinks.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                                    olinks.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", plan.planid)));
                                                 }
                                                 using (var oidea = TableAdapter<IdeaInfo>.Open())
                                                 {
-                                                    oidea.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                                    oidea.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", plan.planid)));
                                                 }
 
                                                 // The words themselves are deleted only after their
                                                 // monitored entries, whose lookup depends on them.
-                                                adapter.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                                adapter.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", plan.planid)));
 
                                                 using (var ounit = TableAdapter<UnitInfo>.Open())
                                                 {
-                                                    ounit.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                                    ounit.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", plan.planid)));
                                                 }
                                             }
-                                            oplan.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", pi.planid)));
+                                            oplan.Delete(Where.And(Where.Equal("userid", UserInfo.userid), Where.Equal("planid", plan.planid)));
                                             if (listword.Count > 0)
                                             {
                                                 Main._spu.LoadToolBoxData(true, false, false);
@@ -219,7 +219,7 @@ namespace BaiduHelperV2.SpreadCenter
                                             Invoke(new InvokeHandler(() =>
                                             {
                                                 PlanUc.listplan.AllowRemove = true;
-                                                PlanUc.listplan.Remove(pi);
+                                                PlanUc.listplan.Remove(plan);
                                             }));
                                         }
                                         else
@@ -227,7 +227,7 @@ namespace BaiduHelperV2.SpreadCenter
                                             // Any other refusal keeps the dialog open for another try.
                                             Invoke(new InvokeHandler(() =>
                                             {
-                                                System.Windows.Forms.MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
+                                                MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
                                                 btnOK.Text = "确定";
                                                 btnOK.Enabled = true;
                                             }));
@@ -249,7 +249,7 @@ namespace BaiduHelperV2.SpreadCenter
                         {
                             Invoke(new InvokeHandler(() =>
                             {
-                                System.Windows.Forms.MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
+                                MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
                                 btnOK.Text = "确定";
                                 btnOK.Enabled = true;
                             }));
@@ -262,7 +262,7 @@ namespace BaiduHelperV2.SpreadCenter
                         {
                             Invoke(new InvokeHandler(() =>
                             {
-                                System.Windows.Forms.MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
+                                MessageBox.Show(Properties.Resources.updatePlan, Properties.Resources.Tips);
                                 btnOK.Text = "确定";
                                 btnOK.Enabled = true;
                             }));
@@ -278,15 +278,15 @@ namespace BaiduHelperV2.SpreadCenter
             }
         }
 
-        private void mtxtprice_KeyPress(object sender, KeyPressEventArgs e)
+        private void mtxtBudget_KeyPress(object sender, KeyPressEventArgs e)
         {
             try
             {
-                BaiduHelperV2.Common.PriceMargin.KeyPressMethod(e, mtxtprice);
+                PriceMargin.KeyPressMethod(e, mtxtBudget);
             }
             catch (Exception ex)
             {
-                Logger.Error("mtxtprice_KeyPress", ex);
+                Logger.Error("mtxtBudget_KeyPress", ex);
             }
         }
     }
