@@ -368,9 +368,9 @@ namespace BaiduHelperV2
             // the next login.
             if (DateTime.Now < startTime || DateTime.Now > endTime)
             {
-                if (SmartPricingUc.T != null)
+                if (SmartPricingUc.scheduledThread != null)
                 {
-                    if (SmartPricingUc.T.IsAlive)
+                    if (SmartPricingUc.scheduledThread.IsAlive)
                     {
                         _spu.StopPricing();
                         timerZntj.Stop(); //结束就关闭定时器
@@ -379,7 +379,7 @@ namespace BaiduHelperV2
                 return;
             }
             //如果在计价之前所设置的时间内.启动线程一直会执行分为 ：上午，下午，晚上。
-            if (SmartPricingUc.T == null || SmartPricingUc.T.ThreadState != System.Threading.ThreadState.Running)
+            if (SmartPricingUc.scheduledThread == null || SmartPricingUc.scheduledThread.ThreadState != System.Threading.ThreadState.Running)
             {
                 if (startTime.Hour < 12 && startTime.Hour >= 6)
                 {
@@ -408,13 +408,13 @@ namespace BaiduHelperV2
             if (System.DateTime.Now > startTime && System.DateTime.Now < endTime)
             {
                 //如果线程为空，或者线程状1=态为未开始或者为停止，或者为中断 条件进去
-                if (SmartPricingUc.T == null || SmartPricingUc.T.ThreadState == System.Threading.ThreadState.Unstarted || SmartPricingUc.T.ThreadState == System.Threading.ThreadState.Stopped || SmartPricingUc.T.ThreadState == System.Threading.ThreadState.Aborted)
+                if (SmartPricingUc.scheduledThread == null || SmartPricingUc.scheduledThread.ThreadState == System.Threading.ThreadState.Unstarted || SmartPricingUc.scheduledThread.ThreadState == System.Threading.ThreadState.Stopped || SmartPricingUc.scheduledThread.ThreadState == System.Threading.ThreadState.Aborted)
                 {
-                    // _BeginPricing must create SmartPricingUc.T before T.Start is called. The
-                    // button text and Enabled state are what the logoff and sync handlers read to
-                    // decide whether pricing is running.
-                    SmartPricingUc._BeginPricing(_spu, timePeriod);
-                    SmartPricingUc.T.Start();//开启线程
+                    // CreateScheduledPricing only creates SmartPricingUc.scheduledThread; it is started
+                    // here. The button text and Enabled state are what the logoff and sync handlers
+                    // read to decide whether pricing is running.
+                    SmartPricingUc.CreateScheduledPricing(_spu, timePeriod);
+                    SmartPricingUc.scheduledThread.Start();//开启线程
                     _spu.mbtnStart.Text =  "正在调价";//改变按钮状态
                     _spu.mbtnStart.Enabled = false;//关闭按钮
                 }

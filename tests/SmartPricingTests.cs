@@ -50,7 +50,7 @@ namespace BaiduHelperV2.Tests
                     window.Do(() => Get<Button>(panel, "mbtnStart").PerformClick());
                     UiThread.WaitFor(() => BidOf(winfoid) > 2.80m && LoggedBids(winfoid).Count > 0, "the bid to rise");
                     window.Do(() => Get<Button>(panel, "mbtnStop").PerformClick());
-                    UiThread.WaitFor(() => !Get<Thread>(panel, "T1").IsAlive, "the pricing run to end");
+                    UiThread.WaitFor(() => !Get<Thread>(panel, "startThread").IsAlive, "the pricing run to end");
 
                     decimal bid = BidOf(winfoid).Value;
                     Assert.InRange(bid, 2.81m, 3.50m);
@@ -86,7 +86,7 @@ namespace BaiduHelperV2.Tests
                     UiThread.WaitFor(() => start.Text.StartsWith("等待调价("), "the run to wait for its next round");
 
                     window.Do(() => Get<Button>(panel, "mbtnStop").PerformClick());
-                    UiThread.WaitFor(() => !Get<Thread>(panel, "T1").IsAlive, "the pricing thread to end");
+                    UiThread.WaitFor(() => !Get<Thread>(panel, "startThread").IsAlive, "the pricing thread to end");
                     Thread.Sleep(1500); // a countdown still running would have changed the caption by now
                     string caption = null;
                     bool startEnabled = false, stopEnabled = true;
@@ -144,7 +144,7 @@ namespace BaiduHelperV2.Tests
                 Assert.Equal(words.Where(w => w.showword.Contains("蛋糕")).Select(w => w.showword).OrderBy(w => w), Listed(window, panel));
 
                 // The advanced search: each combo keeps only the keywords of the entry chosen.
-                window.Do(() => Get<Button>(panel, "mbtnHigh").PerformClick());
+                window.Do(() => Get<Button>(panel, "mbtnAdvanced").PerformClick());
                 var filters = new List<Tuple<string, string, Func<WordInfo, bool>>>
                 {
                     Tuple.Create<string, string, Func<WordInfo, bool>>("mcbbMatchs", "63", w => w.wmatch == "63"),
@@ -466,8 +466,8 @@ namespace BaiduHelperV2.Tests
         {
             UiThread.WaitFor(() =>
             {
-                Thread fill = Get<Thread>(panel, "threadStart");
-                return (fill == null || !fill.IsAlive) && !panel.pb1.Visible;
+                Thread fill = Get<Thread>(panel, "fillThread");
+                return (fill == null || !fill.IsAlive) && !panel.pbLoading.Visible;
             }, "the grid to fill");
         }
 
@@ -496,7 +496,7 @@ namespace BaiduHelperV2.Tests
         /// </summary>
         private static void Close(Form window, SmartPricingUc panel)
         {
-            Thread run = Get<Thread>(panel, "T1");
+            Thread run = Get<Thread>(panel, "startThread");
             if (run != null && run.IsAlive)
             {
                 window.Do(() => panel.StopPricing());

@@ -22,8 +22,8 @@ namespace BaiduHelperV2.SmartPricing
             this.mcbbPausestat = new MetroFramework.Controls.MetroComboBox();
             this.mbtnOK = new MetroFramework.Controls.MetroButton();
             this.mbtnCancel = new MetroFramework.Controls.MetroButton();
-            this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
-            this.metroPanel1.SuspendLayout();
+            this.mpnlEdit = new MetroFramework.Controls.MetroPanel();
+            this.mpnlEdit.SuspendLayout();
             this.SuspendLayout();
             // 
             // mtxtBid
@@ -100,37 +100,37 @@ namespace BaiduHelperV2.SmartPricing
             this.mbtnCancel.Text = "取  消";
             this.mbtnCancel.UseSelectable = true;
             // 
-            // metroPanel1
+            // mpnlEdit
             // 
-            this.metroPanel1.Controls.Add(this.mbtnOK);
-            this.metroPanel1.Controls.Add(this.mbtnCancel);
-            this.metroPanel1.Controls.Add(this.mtxtBid);
-            this.metroPanel1.Controls.Add(this.mcbbPausestat);
-            this.metroPanel1.Controls.Add(this.mtxtWurl);
-            this.metroPanel1.Controls.Add(this.mcbbWmatch);
-            this.metroPanel1.HorizontalScrollbarBarColor = true;
-            this.metroPanel1.HorizontalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.HorizontalScrollbarSize = 10;
-            this.metroPanel1.Location = new System.Drawing.Point(36, 55);
-            this.metroPanel1.Name = "metroPanel1";
-            this.metroPanel1.Size = new System.Drawing.Size(244, 253);
-            this.metroPanel1.TabIndex = 4;
-            this.metroPanel1.VerticalScrollbarBarColor = true;
-            this.metroPanel1.VerticalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.VerticalScrollbarSize = 10;
+            this.mpnlEdit.Controls.Add(this.mbtnOK);
+            this.mpnlEdit.Controls.Add(this.mbtnCancel);
+            this.mpnlEdit.Controls.Add(this.mtxtBid);
+            this.mpnlEdit.Controls.Add(this.mcbbPausestat);
+            this.mpnlEdit.Controls.Add(this.mtxtWurl);
+            this.mpnlEdit.Controls.Add(this.mcbbWmatch);
+            this.mpnlEdit.HorizontalScrollbarBarColor = true;
+            this.mpnlEdit.HorizontalScrollbarHighlightOnWheel = false;
+            this.mpnlEdit.HorizontalScrollbarSize = 10;
+            this.mpnlEdit.Location = new System.Drawing.Point(36, 55);
+            this.mpnlEdit.Name = "mpnlEdit";
+            this.mpnlEdit.Size = new System.Drawing.Size(244, 253);
+            this.mpnlEdit.TabIndex = 4;
+            this.mpnlEdit.VerticalScrollbarBarColor = true;
+            this.mpnlEdit.VerticalScrollbarHighlightOnWheel = false;
+            this.mpnlEdit.VerticalScrollbarSize = 10;
             // 
             // EditKeywords
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(318, 331);
-            this.Controls.Add(this.metroPanel1);
+            this.Controls.Add(this.mpnlEdit);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.Name = "EditKeywords";
             this.Resizable = false;
             this.Text = "修改关键词";
-            this.metroPanel1.ResumeLayout(false);
+            this.mpnlEdit.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -140,6 +140,6 @@ namespace BaiduHelperV2.SmartPricing
         private MetroFramework.Controls.MetroComboBox mcbbPausestat;
         private MetroFramework.Controls.MetroButton mbtnOK;
         private MetroFramework.Controls.MetroButton mbtnCancel;
-        private MetroFramework.Controls.MetroPanel metroPanel1;
+        private MetroFramework.Controls.MetroPanel mpnlEdit;
     }
 }

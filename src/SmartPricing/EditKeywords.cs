@@ -15,19 +15,19 @@ namespace BaiduHelperV2.SmartPricing
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(EditKeywords));
         BaiduSpider spider = BaiduSpider.GetInstance();
-        private string keywordId;
+        private string keywordIds;
         private string showKeyword;
         private List<string> keywordIdList;
         private List<BdCore.Model.WordInfo> wordList;
         SmartPricingUc spu;
 
-        System.Threading.Thread tr;
+        System.Threading.Thread saveThread;
         public EditKeywords()
         {
             InitializeComponent();
             this.mbtnCancel.Click += new EventHandler(this.mbtnCancel_Click);
         }
-        public EditKeywords(string _keywordId, string _showKeyword, List<string> _keywordIdList, List<BdCore.Model.WordInfo> _wordList, SmartPricingUc _spu)
+        public EditKeywords(string _keywordIds, string _showKeyword, List<string> _keywordIdList, List<BdCore.Model.WordInfo> _wordList, SmartPricingUc _spu)
         {
             InitializeComponent();
 
@@ -41,7 +41,7 @@ namespace BaiduHelperV2.SmartPricing
 
             spu = _spu;
             wordList = _wordList;
-            keywordId = _keywordId;
+            keywordIds = _keywordIds;
             showKeyword = _showKeyword;
             keywordIdList = _keywordIdList;
             // Must run before SelectedValue is set below, because SelectedValue needs the data
@@ -152,27 +152,26 @@ namespace BaiduHelperV2.SmartPricing
 
                 // Saving runs on a separate thread so the form stays responsive while the service
                 // is called.
-                tr = new System.Threading.Thread(() =>
+                saveThread = new System.Threading.Thread(() =>
                 {
                     this.Invoke(new InvokeHandler(() =>
                     {
                         mbtnOK.Text = "保存中";
-                        metroPanel1.Enabled = false;
+                        mpnlEdit.Enabled = false;
                     }));
                     // A null result, or a result whose keyword list is null, counts as a failed
                     // save and re-enables the form.
-                    BdCore.Model.KeyWordModel kwm = spider.MODKeywordSuccess(keywordId, stat, bid, match, url);
+                    BdCore.Model.KeyWordModel kwm = spider.MODKeywordSuccess(keywordIds, stat, bid, match, url);
                     if (kwm != null)
                     {
-                        List<BdCore.Model.KeyWordData> kwdList = new List<BdCore.Model.KeyWordData>();
-                        kwdList = kwm.listkeyword;
+                        List<BdCore.Model.KeyWordData> kwdList = kwm.listkeyword;
                         if (kwdList == null)
                         {
                             MessageBox.Show(Properties.Resources.updateWordFail, Properties.Resources.Tips);
                             this.Invoke(new InvokeHandler(() =>
                             {
                                 mbtnOK.Text = "确定";
-                                metroPanel1.Enabled = true;
+                                mpnlEdit.Enabled = true;
                             }));
                             return;
                         }
@@ -187,20 +186,15 @@ namespace BaiduHelperV2.SmartPricing
                                        select x;
                             foreach (DataGridViewRow item in list)
                             {
-                                MethodInvoker method = null;
                                 int rowIndex = spu.dgvKeywordMng.Rows.IndexOf(item);
-                                BdCore.Model.WordInfo wi = (from BdCore.Model.WordInfo t in this.wordList.Where(t => t.Userid == UserInfo.userid && t.winfoid == SmartPricingUc.tempList[rowIndex].winfoid).ToList()
-                                                            select t
-                                ).FirstOrDefault();
+                                BdCore.Model.WordInfo wi = this.wordList.FirstOrDefault(t => t.Userid == UserInfo.userid && t.winfoid == SmartPricingUc.tempList[rowIndex].winfoid);
 
-                                BdCore.Model.KeyWordData kwd = (from BdCore.Model.KeyWordData t in kwdList.Where(t => t.wordid == SmartPricingUc.tempList[rowIndex].winfoid).ToList()
-                                                                select t
-                                ).FirstOrDefault();
+                                BdCore.Model.KeyWordData kwd = kwdList.FirstOrDefault(t => t.wordid == SmartPricingUc.tempList[rowIndex].winfoid);
                                 if (kwd != null)//兼容关键词可能在百度后台被删除的情况
                                 {
                                     // Reading the controls and changing the lists bound to the
                                     // grid is marshalled to the UI thread through Invoke.
-                                    method = new MethodInvoker(delegate()
+                                    MethodInvoker method = new MethodInvoker(delegate()
                                     {
                                         #region 修改SmartPricingUc内的queryData集合和wordAndJustList集合
                                         //文本框内容不为空才修改
@@ -259,10 +253,10 @@ namespace BaiduHelperV2.SmartPricing
                                         // The entry in wordAndJustList is replaced by the same
                                         // object as the tempList row, so both lists share it from
                                         // then on.
-                                        BdCore.Model.WordAndJustment item2 = SmartPricingUc.wordAndJustList.FirstOrDefault(t => t.winfoid == SmartPricingUc.tempList[rowIndex].winfoid);
-                                        if (item2 != null)
+                                        BdCore.Model.WordAndJustment justEntry = SmartPricingUc.wordAndJustList.FirstOrDefault(t => t.winfoid == SmartPricingUc.tempList[rowIndex].winfoid);
+                                        if (justEntry != null)
                                         {
-                                            int index = SmartPricingUc.wordAndJustList.IndexOf(item2);
+                                            int index = SmartPricingUc.wordAndJustList.IndexOf(justEntry);
                                             SmartPricingUc.wordAndJustList[index] = SmartPricingUc.tempList[rowIndex];
                                             SmartPricingUc.wordAndJustList.ResetItem(index);
                                         }
@@ -277,7 +271,7 @@ namespace BaiduHelperV2.SmartPricing
                                         wi.wurl = mtxtWurl.Text;
                                         wi.activestat = kwd.activestat;
                                         wi.wordstat = kwd.wordstat;
-                                        wi.Updatetime = System.DateTime.Now;
+                                        wi.Updatetime = DateTime.Now;
                                         // Writes the changed keyword to the local store.
                                         adapter.CreateUpdate(wi);
                                         #endregion
@@ -288,12 +282,11 @@ namespace BaiduHelperV2.SmartPricing
                         }
                         // Shown once after all ticked rows are processed, and then the dialog
                         // closes.
-                        MethodInvoker method2 = new MethodInvoker(() =>
+                        this.Invoke(new MethodInvoker(() =>
                         {
                             MessageBox.Show(Properties.Resources.updateWordSuccess, Properties.Resources.Tips);
                             this.Close();
-                        });
-                        this.Invoke(method2);
+                        }));
                     }
                     else
                     {
@@ -301,11 +294,11 @@ namespace BaiduHelperV2.SmartPricing
                         this.Invoke(new InvokeHandler(() =>
                         {
                             mbtnOK.Text = "确定";
-                            metroPanel1.Enabled = true;
+                            mpnlEdit.Enabled = true;
                         }));
                     }
                 });
-                tr.Start();
+                saveThread.Start();
             }
             catch (Exception ex)
             {
@@ -398,9 +391,9 @@ namespace BaiduHelperV2.SmartPricing
         private bool IsUserInfoUrl(string url) {
             bool flag = false;
             if (!string.IsNullOrEmpty(UserInfo.siteurl)) {
-                var u1 = UrlSub(UserInfo.siteurl.Replace("https://", "").Replace("http://", ""));
+                var siteDomain = UrlSub(UserInfo.siteurl.Replace("https://", "").Replace("http://", ""));
                 url = UrlSub(url.ToLower().Replace("https://", "").Replace("http://", ""));
-                if (u1 == url) {
+                if (siteDomain == url) {
                     flag = true;
                 } else {
                     MessageBox.Show(Properties.Resources.urlNoRight, Properties.Resources.Tips);

@@ -23,11 +23,11 @@ namespace BaiduHelperV2.SmartPricing
             InitializeComponent();
             mtxtLeftPrice.KeyPress += delegate(object s, KeyPressEventArgs e)
             {
-                Common.PriceMargin.KeyPressMethod(e, mtxtLeftPrice);
+                PriceMargin.KeyPressMethod(e, mtxtLeftPrice);
             };
             mtxtRightPrice.KeyPress += delegate(object s, KeyPressEventArgs e)
             {
-                Common.PriceMargin.KeyPressMethod(e, mtxtRightPrice);
+                PriceMargin.KeyPressMethod(e, mtxtRightPrice);
             };
             spu = _spu;
         }
@@ -112,7 +112,7 @@ namespace BaiduHelperV2.SmartPricing
                     MessageBox.Show(Resources.noDataSave, Resources.Tips);
                     return;
                 }
-                JustmentBackup b = new JustmentBackup();
+                JustmentBackup plan = new JustmentBackup();
                 double _leftPrice = double.Parse(mtxtLeftPrice.Text.Trim());
                 double _rightprice = double.Parse(mtxtRightPrice.Text.Trim());
                 int _leftRank = Convert.ToInt32(mcbbLeftRank.SelectedValue);
@@ -120,48 +120,48 @@ namespace BaiduHelperV2.SmartPricing
                
                 // One plan covers three periods: morning 0–12, afternoon 12–18 and night 18–0.
                 // Each period gets the same ranks and price caps.
-                b.AfternoonEndTime = 18;
-                b.NightLeftHighPrice = _leftPrice;
-                b.MorningLeftHighPrice = _leftPrice;
-                b.AfternoonLeftHighPrice = _leftPrice;
-                b.NightLeftRank = _leftRank;
-                b.MorningLeftRank = _leftRank;
-                b.AfternoonLeftRank = _leftRank;
-                b.NightRightHighPrice = _rightprice;
-                b.MorningRightHighPrice = _rightprice;
-                b.AfternoonRightHighPrice = _rightprice;
-                b.MorningRightRank = _rightRank;
-                b.AfternoonRightRank = _rightRank;
-                b.AfternoonStartTime = 12;
-                b.Autoregion = mckbAutoArea.Checked ? 1 : 0;
+                plan.AfternoonEndTime = 18;
+                plan.NightLeftHighPrice = _leftPrice;
+                plan.MorningLeftHighPrice = _leftPrice;
+                plan.AfternoonLeftHighPrice = _leftPrice;
+                plan.NightLeftRank = _leftRank;
+                plan.MorningLeftRank = _leftRank;
+                plan.AfternoonLeftRank = _leftRank;
+                plan.NightRightHighPrice = _rightprice;
+                plan.MorningRightHighPrice = _rightprice;
+                plan.AfternoonRightHighPrice = _rightprice;
+                plan.MorningRightRank = _rightRank;
+                plan.AfternoonRightRank = _rightRank;
+                plan.AfternoonStartTime = 12;
+                plan.Autoregion = mckbAutoArea.Checked ? 1 : 0;
                 // The stored value is the item index, so 0 means "设为最大价" and 1 means "恢复原价".
                 // Reordering the designer items changes what saved plans mean.
-                b.ExceedHighPrice = mcbbHighPrice.SelectedIndex;
-                b.MorningEndTime = 12;
-                b.MorningStartTime = 0;
-                b.NightEndTime = 0;
-                b.NightRightRank = _rightRank;
-                b.NightStartTime = 18;
+                plan.ExceedHighPrice = mcbbHighPrice.SelectedIndex;
+                plan.MorningEndTime = 12;
+                plan.MorningStartTime = 0;
+                plan.NightEndTime = 0;
+                plan.NightRightRank = _rightRank;
+                plan.NightStartTime = 18;
                 // With automatic region matching on, Region is stored empty and the region combo's
                 // choice is ignored.
-                b.Region = mckbAutoArea.Checked ? "" : mcbbArea.SelectedValue.ToString();
-                b.Userid = UserInfo.userid;
+                plan.Region = mckbAutoArea.Checked ? "" : mcbbArea.SelectedValue.ToString();
+                plan.Userid = UserInfo.userid;
                 string planId = "";
                 using (TableAdapter<JustmentBackup> adapter = TableAdapter<JustmentBackup>.Open())
                 {
                     // The id returned here is written into WordInfo.ProgramId below.
-                    planId = adapter.CreateUpdate(b).ToString();
+                    planId = adapter.CreateUpdate(plan).ToString();
                 }
 
                 DirectSql sql = new DirectSql();
                 string _execString = string.Format("update WordInfo set ProgramId={1},Updatetime='{2}' where WordInfo.[Userid]={0} ", UserInfo.userid,
-                    planId,System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                    planId,DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 // With skipping on, only words whose ProgramId is empty or null receive the new
                 // plan.
                 if (mckbSkipSetedPlan.Checked)
                 {
                     _execString = string.Format("update WordInfo set ProgramId={1},Updatetime='{2}' where WordInfo.[Userid]={0} and (WordInfo.[ProgramId]=='' or WordInfo.[ProgramId] is null) ", UserInfo.userid,
-                    planId, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                    planId, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 } 
                 sql.Execute(_execString);
             }

@@ -26,7 +26,7 @@ namespace BaiduHelperV2.SmartPricing
     public class PriceTrend : MetroForm
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof (PriceTrend));
-        private List<AdjustmentHistoryLog> ahl;
+        private List<AdjustmentHistoryLog> pageLogs;
         private IContainer components;
         private DataGridView dgv_xfjl;
         private ContextMenuStrip contextMenuStrip1;
@@ -128,7 +128,7 @@ namespace BaiduHelperV2.SmartPricing
                 // swap again.
                 if (tpStar.Value > tpEnd.Value)
                 {
-                    ConvertDate();
+                    SwapDates();
                 }
                 // Read after any swap, so enddate holds the end picker's post-swap value, cut to
                 // midnight.
@@ -150,7 +150,7 @@ namespace BaiduHelperV2.SmartPricing
             {
                 if (tpStar.Value > tpEnd.Value)
                 {
-                    ConvertDate();
+                    SwapDates();
                 }
                 // Read after any swap, so stardate holds the start picker's post-swap value, cut
                 // to midnight.
@@ -166,7 +166,7 @@ namespace BaiduHelperV2.SmartPricing
         /// 交换开始和结束日期
         /// </summary>
 
-        private void ConvertDate()
+        private void SwapDates()
         {
             try
             {
@@ -300,7 +300,7 @@ namespace BaiduHelperV2.SmartPricing
                 {
                     // The total is counted by user, date window and keyword (an empty one matches
                     // every word). It sets countpage, which the paging buttons and the page
-                    // spinner's upper limit rely on; it only ever holds a page count.
+                    // spinner's upper limit rely on.
                     int rows = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
                         //转换时间    
                         Where.GreaterOrEqual("justtime", stardt),
@@ -313,7 +313,7 @@ namespace BaiduHelperV2.SmartPricing
                     countpage = rows%100 == 0 ? rows/100 : (rows/100) + 1;
                     if (string.IsNullOrEmpty(tbKeywords.Text))
                     {
-                        ahl = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
+                        pageLogs = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
                             //转换时间    
                             Where.GreaterOrEqual("justtime", stardt),
                             Where.LessOrEqual("justtime",
@@ -324,7 +324,7 @@ namespace BaiduHelperV2.SmartPricing
                     }
                     else
                     {
-                        ahl = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
+                        pageLogs = adapt.Select().Where(Where.And(Where.Equal("Userid", UserInfo.userid),
                             //转换时间    
                             Where.GreaterOrEqual("justtime", stardt),
                             Where.LessOrEqual("justtime",
@@ -340,10 +340,10 @@ namespace BaiduHelperV2.SmartPricing
                         // The source is cleared first so the grid never keeps showing the previous
                         // page when the new result is empty.
                         dgv_xfjl.DataSource = null;
-                        if (ahl != null && ahl.Count > 0)
+                        if (pageLogs != null && pageLogs.Count > 0)
                         {
                             labts.Visible = false;
-                            dgv_xfjl.DataSource = ahl;
+                            dgv_xfjl.DataSource = pageLogs;
                             labcount.Text = "总页码：" + countpage;
                             // Caps the jump spinner at the page count, so tbskip can only request
                             // pages 1..countpage.

@@ -84,7 +84,7 @@ namespace BaiduHelperV2.SmartPricing
             {
                 long groupId = 0;
                 JustmentGroup group = null;
-                using (var adapter = BdCore.Core.TableAdapter<JustmentGroup>.Open())
+                using (var adapter = TableAdapter<JustmentGroup>.Open())
                 {
                     //新建分组
                     if (this.mckbNewGroup.Checked && this.mtxtGroupName.Text != "")
@@ -124,25 +124,25 @@ namespace BaiduHelperV2.SmartPricing
                         // selection's size.
                         adapter.CreateUpdate(group);
                     }
-                    using (var detAdapter = BdCore.Core.TableAdapter<JustmentGroupDetails>.Open())
+                    using (var detAdapter = TableAdapter<JustmentGroupDetails>.Open())
                     {
                         //查询当前分组中已有的关键词
                         DirectSql sql = new DirectSql();
-                        string hql = string.Format("select * from JustmentGroupDetails where GroupId={0}", groupId);
-                        IEnumerable<dynamic> winfoidListDynamic = sql.ExecuteDynamic(hql);
+                        string query = string.Format("select * from JustmentGroupDetails where GroupId={0}", groupId);
+                        IEnumerable<dynamic> winfoidListDynamic = sql.ExecuteDynamic(query);
                         List<JustmentGroupDetails> list = new List<JustmentGroupDetails>();
 
-                        foreach (string t in wordIdList)
+                        foreach (string wordId in wordIdList)
                         {
                             // Ids already found in the group's detail rows are skipped, so only
                             // the rest go into the batch insert.
-                            if (!winfoidListDynamic.Any(d => Convert.ToString(d.Winfoid) == t))
+                            if (!winfoidListDynamic.Any(d => Convert.ToString(d.Winfoid) == wordId))
                             {
-                                JustmentGroupDetails j = new JustmentGroupDetails();
-                                j.GroupId = groupId;
-                                j.Winfoid = t;
-                                j.Userid = UserInfo.userid;
-                                list.Add(j);
+                                JustmentGroupDetails detail = new JustmentGroupDetails();
+                                detail.GroupId = groupId;
+                                detail.Winfoid = wordId;
+                                detail.Userid = UserInfo.userid;
+                                list.Add(detail);
                             }
                         }
                         detAdapter.InsertBatch(list);
@@ -150,8 +150,8 @@ namespace BaiduHelperV2.SmartPricing
                         //更新分组中的关键词数量
                         int count = winfoidListDynamic.Count();
                         // The update touches only the row owned by the current user.
-                        hql = string.Format("update JustmentGroup set KeywordCount={0},CreateTime='{1}' where Userid={2} and GroupId={3}", count, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), UserInfo.userid, groupId);
-                        sql.Execute(hql);
+                        query = string.Format("update JustmentGroup set KeywordCount={0},CreateTime='{1}' where Userid={2} and GroupId={3}", count, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), UserInfo.userid, groupId);
+                        sql.Execute(query);
                     }
                 }
                 // The pricing view is reloaded before the dialog closes.

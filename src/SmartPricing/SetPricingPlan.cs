@@ -27,12 +27,12 @@ namespace BaiduHelperV2.SmartPricing
 
         private SmartPricingUc spu;
 
-        private Thread tr;
+        private Thread saveThread;
 
         private IContainer components;
 
         private MetroLabel metroLabel1;
-        private MetroTabControl metroTabControl1;
+        private MetroTabControl mtcDayParts;
         private MetroTabPage MorningProgram;
         private MetroLabel metroLabel3;
         private MetroLabel metroLabel2;
@@ -41,32 +41,32 @@ namespace BaiduHelperV2.SmartPricing
         private MetroLabel metroLabel4;
         private MetroComboBox cbleftexpectrankm;
         private MetroComboBox cbrightexpectrankm;
-        private MetroComboBox cbmorningone;
+        private MetroComboBox cbmorningstart;
         private MetroTextBox rightmorninghighprice;
         private MetroTextBox leftmorninghighprice;
         private MetroLabel metroLabel6;
         private MetroLabel metroLabel5;
         private MetroLabel metroLabel7;
-        private MetroComboBox cbmorningtwo;
-        private MetroComboBox cbafternoontwo;
+        private MetroComboBox cbmorningend;
+        private MetroComboBox cbafternoonend;
         private MetroLabel metroLabel8;
         private MetroTextBox rightafternoonhighprice;
         private MetroTextBox leftafternoonhighprice;
         private MetroLabel metroLabel9;
         private MetroLabel metroLabel10;
-        private MetroComboBox cbafternoonone;
+        private MetroComboBox cbafternoonstart;
         private MetroComboBox cbrightexpectranka;
         private MetroComboBox cbleftexpectranka;
         private MetroLabel metroLabel11;
         private MetroLabel metroLabel12;
         private MetroLabel metroLabel13;
-        private MetroComboBox cbnighttwo;
+        private MetroComboBox cbnightend;
         private MetroLabel metroLabel14;
         private MetroTextBox rightnighthighprice;
         private MetroTextBox leftnighthighprice;
         private MetroLabel metroLabel15;
         private MetroLabel metroLabel16;
-        private MetroComboBox cbnightone;
+        private MetroComboBox cbnightstart;
         private MetroComboBox cbrightexpectrankn;
         private MetroComboBox cbleftexpectrankn;
         private MetroLabel metroLabel17;
@@ -91,7 +91,7 @@ namespace BaiduHelperV2.SmartPricing
             this.winfoidList = _winfoidList;
             this.btnClose.Click += delegate(object s, EventArgs e)
             {
-                base.Close();
+                this.Close();
             };
             this.leftmorninghighprice.KeyPress += delegate(object s, KeyPressEventArgs e)
             {
@@ -136,36 +136,36 @@ namespace BaiduHelperV2.SmartPricing
                 this.LoadExpectRankData(this.ExpectRankList);
                 this.LoadRegion();
                 // Drop-down height in pixels for every combo on the form.
-                int num = 180;
-                this.metroTabControl1.SelectTab(0);
-                this.juestmentregion.DropDownHeight = num;
-                this.cbmorningone.DropDownHeight = num;
-                this.cbmorningtwo.DropDownHeight = num;
-                this.cbafternoonone.DropDownHeight = num;
-                this.cbafternoontwo.DropDownHeight = num;
-                this.cbnightone.DropDownHeight = num;
-                this.cbnighttwo.DropDownHeight = num;
-                this.cbleftexpectranka.DropDownHeight = num;
-                this.cbleftexpectrankm.DropDownHeight = num;
-                this.cbleftexpectrankn.DropDownHeight = num;
-                this.cbrightexpectranka.DropDownHeight = num;
-                this.cbrightexpectrankm.DropDownHeight = num;
-                this.cbrightexpectrankn.DropDownHeight = num;
+                int dropDownHeight = 180;
+                this.mtcDayParts.SelectTab(0);
+                this.juestmentregion.DropDownHeight = dropDownHeight;
+                this.cbmorningstart.DropDownHeight = dropDownHeight;
+                this.cbmorningend.DropDownHeight = dropDownHeight;
+                this.cbafternoonstart.DropDownHeight = dropDownHeight;
+                this.cbafternoonend.DropDownHeight = dropDownHeight;
+                this.cbnightstart.DropDownHeight = dropDownHeight;
+                this.cbnightend.DropDownHeight = dropDownHeight;
+                this.cbleftexpectranka.DropDownHeight = dropDownHeight;
+                this.cbleftexpectrankm.DropDownHeight = dropDownHeight;
+                this.cbleftexpectrankn.DropDownHeight = dropDownHeight;
+                this.cbrightexpectranka.DropDownHeight = dropDownHeight;
+                this.cbrightexpectrankm.DropDownHeight = dropDownHeight;
+                this.cbrightexpectrankn.DropDownHeight = dropDownHeight;
                 // Each span defaults to its first and last hour: morning 0 to 12, afternoon 12 to
                 // 18, and night 18 to "0". The night end is stored as 0, not 24.
-                this.cbmorningone.SelectedIndex = 0;
-                this.cbmorningtwo.SelectedIndex = this.cbmorningone.Items.Count - 1;
-                this.cbafternoonone.SelectedIndex = 0;
-                this.cbafternoontwo.SelectedIndex = this.cbafternoontwo.Items.Count - 1;
-                this.cbnightone.SelectedIndex = 0;
-                this.cbnighttwo.SelectedIndex = this.cbnighttwo.Items.Count - 1;
+                this.cbmorningstart.SelectedIndex = 0;
+                this.cbmorningend.SelectedIndex = this.cbmorningstart.Items.Count - 1;
+                this.cbafternoonstart.SelectedIndex = 0;
+                this.cbafternoonend.SelectedIndex = this.cbafternoonend.Items.Count - 1;
+                this.cbnightstart.SelectedIndex = 0;
+                this.cbnightend.SelectedIndex = this.cbnightend.Items.Count - 1;
                 // Index 0 is the first choice and index 1 the second. The saved ExceedHighPrice is
                 // this index, so the order of cbHighPrice.Items is part of the stored format.
                 this.cbHighPrice.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
-                SetPricingPlan.Logger.Error(ex);
+                Logger.Error(ex);
             }
         }
 
@@ -205,7 +205,7 @@ namespace BaiduHelperV2.SmartPricing
             }
             catch (Exception ex)
             {
-                SetPricingPlan.Logger.Error(ex);
+                Logger.Error(ex);
             }
         }
 
@@ -243,26 +243,26 @@ namespace BaiduHelperV2.SmartPricing
                     this.btnClose.Enabled = false;
                     JustmentBackup entity = new JustmentBackup
                     {
-                        AfternoonEndTime = Convert.ToInt32(this.cbafternoontwo.Text),
+                        AfternoonEndTime = Convert.ToInt32(this.cbafternoonend.Text),
                         AfternoonLeftHighPrice = ((this.leftafternoonhighprice.Text.Trim() == "") ? 1000.0 : Convert.ToDouble(this.leftafternoonhighprice.Text)),
                         AfternoonLeftRank = Convert.ToInt32(this.cbleftexpectranka.SelectedValue),
                         AfternoonRightHighPrice = ((this.rightafternoonhighprice.Text.Trim() == "") ? 1000.0 : Convert.ToDouble(this.rightafternoonhighprice.Text)),
                         AfternoonRightRank = Convert.ToInt32(this.cbrightexpectranka.SelectedValue),
-                        AfternoonStartTime = Convert.ToInt32(this.cbafternoonone.Text),
+                        AfternoonStartTime = Convert.ToInt32(this.cbafternoonstart.Text),
                         Autoregion = (this.autoregion.Checked ? 1 : 0),
                         ExceedHighPrice = this.cbHighPrice.SelectedIndex,
-                        MorningEndTime = Convert.ToInt32(this.cbmorningtwo.Text),
+                        MorningEndTime = Convert.ToInt32(this.cbmorningend.Text),
                         MorningLeftHighPrice = ((this.leftmorninghighprice.Text.Trim() == "") ? 1000.0 : Convert.ToDouble(this.leftmorninghighprice.Text)),
                         MorningLeftRank = Convert.ToInt32(this.cbleftexpectrankm.SelectedValue),
                         MorningRightHighPrice = ((this.rightmorninghighprice.Text.Trim() == "") ? 1000.0 : Convert.ToDouble(this.rightmorninghighprice.Text)),
                         MorningRightRank = Convert.ToInt32(this.cbrightexpectrankm.SelectedValue),
-                        MorningStartTime = Convert.ToInt32(this.cbmorningone.Text),
-                        NightEndTime = Convert.ToInt32(this.cbnighttwo.Text),
+                        MorningStartTime = Convert.ToInt32(this.cbmorningstart.Text),
+                        NightEndTime = Convert.ToInt32(this.cbnightend.Text),
                         NightLeftHighPrice = ((this.leftnighthighprice.Text.Trim() == "") ? 1000.0 : Convert.ToDouble(this.leftnighthighprice.Text)),
                         NightLeftRank = Convert.ToInt32(this.cbleftexpectrankn.SelectedValue),
                         NightRightHighPrice = ((this.rightnighthighprice.Text.Trim() == "") ? 1000.0 : Convert.ToDouble(this.rightnighthighprice.Text)),
                         NightRightRank = Convert.ToInt32(this.cbrightexpectrankn.SelectedValue),
-                        NightStartTime = Convert.ToInt32(this.cbnightone.Text),
+                        NightStartTime = Convert.ToInt32(this.cbnightstart.Text),
                         Region = (this.autoregion.Checked ? "" : this.juestmentregion.SelectedValue.ToString()),
                         Userid = UserInfo.userid
                     };
@@ -270,19 +270,19 @@ namespace BaiduHelperV2.SmartPricing
                     // If the update later fails, that plan row stays saved with no keywords
                     // pointing at it.
                     string programId = "";
-                    using (var dt = TableAdapter<JustmentBackup>.Open())
+                    using (var adapter = TableAdapter<JustmentBackup>.Open())
                     {
-                        programId = dt.CreateUpdate(entity).ToString();
+                        programId = adapter.CreateUpdate(entity).ToString();
                     }
                     // The per-keyword updates run off the UI thread so the form stays responsive.
                     // Every control access inside the thread therefore goes through Invoke.
-                    this.tr = new Thread(() =>
+                    this.saveThread = new Thread(() =>
                     {
                         try
                         {
                             // All keyword updates share one transaction and commit once after the
                             // loop, so either all selected rows get the new ProgramId or none do.
-                            using (var st = DbTransaction.Open(SqliteTransactionType.ReplaceInto))
+                            using (var transaction = DbTransaction.Open(SqliteTransactionType.ReplaceInto))
                             {
                                 foreach (var wid in winfoidList)
                                 {
@@ -297,7 +297,7 @@ namespace BaiduHelperV2.SmartPricing
                                         cmd.ExecuteNonQuery();
                                     }
                                 }
-                                st.Commit();
+                                transaction.Commit();
                             }
                             // The form is closed before the shared static lists are reset and the
                             // parent grid is refreshed, so the refresh runs after this dialog is
@@ -312,7 +312,7 @@ namespace BaiduHelperV2.SmartPricing
                         }
                         catch (Exception e2)
                         {
-                            SetPricingPlan.Logger.Error(e2);
+                            Logger.Error(e2);
                             // Only the buttons are restored here. The values the user entered are
                             // kept, so Save can be pressed again.
                             this.Invoke(new InvokeHandler(delegate
@@ -323,12 +323,12 @@ namespace BaiduHelperV2.SmartPricing
                             }));
                         }
                     });
-                    this.tr.Start();
+                    this.saveThread.Start();
                 }
             }
             catch (Exception ex)
             {
-                SetPricingPlan.Logger.Error(ex);
+                Logger.Error(ex);
                 this.btnOk.Text = "保存";
                 this.btnOk.Enabled = true;
                 this.btnClose.Enabled = true;
@@ -337,7 +337,7 @@ namespace BaiduHelperV2.SmartPricing
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         private void autoregion_CheckedChanged(object sender, EventArgs e)
@@ -386,41 +386,41 @@ namespace BaiduHelperV2.SmartPricing
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SetPricingPlan));
             this.metroLabel1 = new MetroLabel();
-            this.metroTabControl1 = new MetroTabControl();
+            this.mtcDayParts = new MetroTabControl();
             this.MorningProgram = new MetroTabPage();
-            this.cbmorningtwo = new MetroComboBox();
+            this.cbmorningend = new MetroComboBox();
             this.metroLabel7 = new MetroLabel();
             this.rightmorninghighprice = new MetroTextBox();
             this.leftmorninghighprice = new MetroTextBox();
             this.metroLabel6 = new MetroLabel();
             this.metroLabel5 = new MetroLabel();
-            this.cbmorningone = new MetroComboBox();
+            this.cbmorningstart = new MetroComboBox();
             this.cbrightexpectrankm = new MetroComboBox();
             this.cbleftexpectrankm = new MetroComboBox();
             this.metroLabel4 = new MetroLabel();
             this.metroLabel3 = new MetroLabel();
             this.metroLabel2 = new MetroLabel();
             this.NightProgram = new MetroTabPage();
-            this.cbnighttwo = new MetroComboBox();
+            this.cbnightend = new MetroComboBox();
             this.metroLabel14 = new MetroLabel();
             this.rightnighthighprice = new MetroTextBox();
             this.leftnighthighprice = new MetroTextBox();
             this.metroLabel15 = new MetroLabel();
             this.metroLabel16 = new MetroLabel();
-            this.cbnightone = new MetroComboBox();
+            this.cbnightstart = new MetroComboBox();
             this.cbrightexpectrankn = new MetroComboBox();
             this.cbleftexpectrankn = new MetroComboBox();
             this.metroLabel17 = new MetroLabel();
             this.metroLabel18 = new MetroLabel();
             this.metroLabel19 = new MetroLabel();
             this.AfternoonProgram = new MetroTabPage();
-            this.cbafternoontwo = new MetroComboBox();
+            this.cbafternoonend = new MetroComboBox();
             this.metroLabel8 = new MetroLabel();
             this.rightafternoonhighprice = new MetroTextBox();
             this.leftafternoonhighprice = new MetroTextBox();
             this.metroLabel9 = new MetroLabel();
             this.metroLabel10 = new MetroLabel();
-            this.cbafternoonone = new MetroComboBox();
+            this.cbafternoonstart = new MetroComboBox();
             this.cbrightexpectranka = new MetroComboBox();
             this.cbleftexpectranka = new MetroComboBox();
             this.metroLabel11 = new MetroLabel();
@@ -434,11 +434,11 @@ namespace BaiduHelperV2.SmartPricing
             this.btnOk = new MetroButton();
             this.btnClose = new MetroButton();
             this.mlblSelectedCount = new MetroLabel();
-            this.metroTabControl1.SuspendLayout();
+            this.mtcDayParts.SuspendLayout();
             this.MorningProgram.SuspendLayout();
             this.NightProgram.SuspendLayout();
             this.AfternoonProgram.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             // metroLabel1
             this.metroLabel1.AutoSize = true;
             this.metroLabel1.Location = new Point(33, 67);
@@ -446,24 +446,24 @@ namespace BaiduHelperV2.SmartPricing
             this.metroLabel1.Size = new Size(121, 19);
             this.metroLabel1.TabIndex = 0;
             this.metroLabel1.Text = "设置方案词个数：";
-            // metroTabControl1
-            this.metroTabControl1.Controls.Add(this.MorningProgram);
-            this.metroTabControl1.Controls.Add(this.AfternoonProgram);
-            this.metroTabControl1.Controls.Add(this.NightProgram);
-            this.metroTabControl1.Location = new Point(33, 102);
-            this.metroTabControl1.Name = "metroTabControl1";
-            this.metroTabControl1.SelectedIndex = 0;
-            this.metroTabControl1.Size = new Size(494, 156);
-            this.metroTabControl1.TabIndex = 0;
-            this.metroTabControl1.UseSelectable = true;
+            // mtcDayParts
+            this.mtcDayParts.Controls.Add(this.MorningProgram);
+            this.mtcDayParts.Controls.Add(this.AfternoonProgram);
+            this.mtcDayParts.Controls.Add(this.NightProgram);
+            this.mtcDayParts.Location = new Point(33, 102);
+            this.mtcDayParts.Name = "mtcDayParts";
+            this.mtcDayParts.SelectedIndex = 0;
+            this.mtcDayParts.Size = new Size(494, 156);
+            this.mtcDayParts.TabIndex = 0;
+            this.mtcDayParts.UseSelectable = true;
             // MorningProgram
-            this.MorningProgram.Controls.Add(this.cbmorningtwo);
+            this.MorningProgram.Controls.Add(this.cbmorningend);
             this.MorningProgram.Controls.Add(this.metroLabel7);
             this.MorningProgram.Controls.Add(this.rightmorninghighprice);
             this.MorningProgram.Controls.Add(this.leftmorninghighprice);
             this.MorningProgram.Controls.Add(this.metroLabel6);
             this.MorningProgram.Controls.Add(this.metroLabel5);
-            this.MorningProgram.Controls.Add(this.cbmorningone);
+            this.MorningProgram.Controls.Add(this.cbmorningstart);
             this.MorningProgram.Controls.Add(this.cbrightexpectrankm);
             this.MorningProgram.Controls.Add(this.cbleftexpectrankm);
             this.MorningProgram.Controls.Add(this.metroLabel4);
@@ -480,15 +480,15 @@ namespace BaiduHelperV2.SmartPricing
             this.MorningProgram.VerticalScrollbarBarColor = true;
             this.MorningProgram.VerticalScrollbarHighlightOnWheel = false;
             this.MorningProgram.VerticalScrollbarSize = 10;
-            // cbmorningtwo
-            this.cbmorningtwo.FormattingEnabled = true;
-            this.cbmorningtwo.ItemHeight = 23;
-            this.cbmorningtwo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" });
-            this.cbmorningtwo.Location = new Point(284, 80);
-            this.cbmorningtwo.Name = "cbmorningtwo";
-            this.cbmorningtwo.Size = new Size(124, 29);
-            this.cbmorningtwo.TabIndex = 13;
-            this.cbmorningtwo.UseSelectable = true;
+            // cbmorningend
+            this.cbmorningend.FormattingEnabled = true;
+            this.cbmorningend.ItemHeight = 23;
+            this.cbmorningend.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" });
+            this.cbmorningend.Location = new Point(284, 80);
+            this.cbmorningend.Name = "cbmorningend";
+            this.cbmorningend.Size = new Size(124, 29);
+            this.cbmorningend.TabIndex = 13;
+            this.cbmorningend.UseSelectable = true;
             // metroLabel7
             this.metroLabel7.AutoSize = true;
             this.metroLabel7.Location = new Point(246, 86);
@@ -532,15 +532,15 @@ namespace BaiduHelperV2.SmartPricing
             this.metroLabel5.Size = new Size(107, 19);
             this.metroLabel5.TabIndex = 8;
             this.metroLabel5.Text = "左侧最高限价：";
-            // cbmorningone
-            this.cbmorningone.FormattingEnabled = true;
-            this.cbmorningone.ItemHeight = 23;
-            this.cbmorningone.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" });
-            this.cbmorningone.Location = new Point(107, 80);
-            this.cbmorningone.Name = "cbmorningone";
-            this.cbmorningone.Size = new Size(124, 29);
-            this.cbmorningone.TabIndex = 7;
-            this.cbmorningone.UseSelectable = true;
+            // cbmorningstart
+            this.cbmorningstart.FormattingEnabled = true;
+            this.cbmorningstart.ItemHeight = 23;
+            this.cbmorningstart.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" });
+            this.cbmorningstart.Location = new Point(107, 80);
+            this.cbmorningstart.Name = "cbmorningstart";
+            this.cbmorningstart.Size = new Size(124, 29);
+            this.cbmorningstart.TabIndex = 7;
+            this.cbmorningstart.UseSelectable = true;
             // cbrightexpectrankm
             this.cbrightexpectrankm.FormattingEnabled = true;
             this.cbrightexpectrankm.ItemHeight = 23;
@@ -581,13 +581,13 @@ namespace BaiduHelperV2.SmartPricing
             this.metroLabel2.TabIndex = 2;
             this.metroLabel2.Text = "左侧期望排名：";
             // NightProgram
-            this.NightProgram.Controls.Add(this.cbnighttwo);
+            this.NightProgram.Controls.Add(this.cbnightend);
             this.NightProgram.Controls.Add(this.metroLabel14);
             this.NightProgram.Controls.Add(this.rightnighthighprice);
             this.NightProgram.Controls.Add(this.leftnighthighprice);
             this.NightProgram.Controls.Add(this.metroLabel15);
             this.NightProgram.Controls.Add(this.metroLabel16);
-            this.NightProgram.Controls.Add(this.cbnightone);
+            this.NightProgram.Controls.Add(this.cbnightstart);
             this.NightProgram.Controls.Add(this.cbrightexpectrankn);
             this.NightProgram.Controls.Add(this.cbleftexpectrankn);
             this.NightProgram.Controls.Add(this.metroLabel17);
@@ -604,15 +604,15 @@ namespace BaiduHelperV2.SmartPricing
             this.NightProgram.VerticalScrollbarBarColor = true;
             this.NightProgram.VerticalScrollbarHighlightOnWheel = false;
             this.NightProgram.VerticalScrollbarSize = 10;
-            // cbnighttwo
-            this.cbnighttwo.FormattingEnabled = true;
-            this.cbnighttwo.ItemHeight = 23;
-            this.cbnighttwo.Items.AddRange(new object[] { "18", "19", "20", "21", "22", "23", "0" });
-            this.cbnighttwo.Location = new Point(284, 80);
-            this.cbnighttwo.Name = "cbnighttwo";
-            this.cbnighttwo.Size = new Size(124, 29);
-            this.cbnighttwo.TabIndex = 25;
-            this.cbnighttwo.UseSelectable = true;
+            // cbnightend
+            this.cbnightend.FormattingEnabled = true;
+            this.cbnightend.ItemHeight = 23;
+            this.cbnightend.Items.AddRange(new object[] { "18", "19", "20", "21", "22", "23", "0" });
+            this.cbnightend.Location = new Point(284, 80);
+            this.cbnightend.Name = "cbnightend";
+            this.cbnightend.Size = new Size(124, 29);
+            this.cbnightend.TabIndex = 25;
+            this.cbnightend.UseSelectable = true;
             // metroLabel14
             this.metroLabel14.AutoSize = true;
             this.metroLabel14.Location = new Point(246, 86);
@@ -654,15 +654,15 @@ namespace BaiduHelperV2.SmartPricing
             this.metroLabel16.Size = new Size(107, 19);
             this.metroLabel16.TabIndex = 20;
             this.metroLabel16.Text = "左侧最高限价：";
-            // cbnightone
-            this.cbnightone.FormattingEnabled = true;
-            this.cbnightone.ItemHeight = 23;
-            this.cbnightone.Items.AddRange(new object[] { "18", "19", "20", "21", "22", "23", "24" });
-            this.cbnightone.Location = new Point(107, 80);
-            this.cbnightone.Name = "cbnightone";
-            this.cbnightone.Size = new Size(124, 29);
-            this.cbnightone.TabIndex = 19;
-            this.cbnightone.UseSelectable = true;
+            // cbnightstart
+            this.cbnightstart.FormattingEnabled = true;
+            this.cbnightstart.ItemHeight = 23;
+            this.cbnightstart.Items.AddRange(new object[] { "18", "19", "20", "21", "22", "23", "24" });
+            this.cbnightstart.Location = new Point(107, 80);
+            this.cbnightstart.Name = "cbnightstart";
+            this.cbnightstart.Size = new Size(124, 29);
+            this.cbnightstart.TabIndex = 19;
+            this.cbnightstart.UseSelectable = true;
             // cbrightexpectrankn
             this.cbrightexpectrankn.FormattingEnabled = true;
             this.cbrightexpectrankn.ItemHeight = 23;
@@ -701,13 +701,13 @@ namespace BaiduHelperV2.SmartPricing
             this.metroLabel19.TabIndex = 14;
             this.metroLabel19.Text = "左侧期望排名：";
             // AfternoonProgram
-            this.AfternoonProgram.Controls.Add(this.cbafternoontwo);
+            this.AfternoonProgram.Controls.Add(this.cbafternoonend);
             this.AfternoonProgram.Controls.Add(this.metroLabel8);
             this.AfternoonProgram.Controls.Add(this.rightafternoonhighprice);
             this.AfternoonProgram.Controls.Add(this.leftafternoonhighprice);
             this.AfternoonProgram.Controls.Add(this.metroLabel9);
             this.AfternoonProgram.Controls.Add(this.metroLabel10);
-            this.AfternoonProgram.Controls.Add(this.cbafternoonone);
+            this.AfternoonProgram.Controls.Add(this.cbafternoonstart);
             this.AfternoonProgram.Controls.Add(this.cbrightexpectranka);
             this.AfternoonProgram.Controls.Add(this.cbleftexpectranka);
             this.AfternoonProgram.Controls.Add(this.metroLabel11);
@@ -724,15 +724,15 @@ namespace BaiduHelperV2.SmartPricing
             this.AfternoonProgram.VerticalScrollbarBarColor = true;
             this.AfternoonProgram.VerticalScrollbarHighlightOnWheel = false;
             this.AfternoonProgram.VerticalScrollbarSize = 10;
-            // cbafternoontwo
-            this.cbafternoontwo.FormattingEnabled = true;
-            this.cbafternoontwo.ItemHeight = 23;
-            this.cbafternoontwo.Items.AddRange(new object[] { "12", "13", "14", "15", "16", "17", "18" });
-            this.cbafternoontwo.Location = new Point(284, 80);
-            this.cbafternoontwo.Name = "cbafternoontwo";
-            this.cbafternoontwo.Size = new Size(124, 29);
-            this.cbafternoontwo.TabIndex = 25;
-            this.cbafternoontwo.UseSelectable = true;
+            // cbafternoonend
+            this.cbafternoonend.FormattingEnabled = true;
+            this.cbafternoonend.ItemHeight = 23;
+            this.cbafternoonend.Items.AddRange(new object[] { "12", "13", "14", "15", "16", "17", "18" });
+            this.cbafternoonend.Location = new Point(284, 80);
+            this.cbafternoonend.Name = "cbafternoonend";
+            this.cbafternoonend.Size = new Size(124, 29);
+            this.cbafternoonend.TabIndex = 25;
+            this.cbafternoonend.UseSelectable = true;
             // metroLabel8
             this.metroLabel8.AutoSize = true;
             this.metroLabel8.Location = new Point(246, 86);
@@ -774,15 +774,15 @@ namespace BaiduHelperV2.SmartPricing
             this.metroLabel10.Size = new Size(107, 19);
             this.metroLabel10.TabIndex = 20;
             this.metroLabel10.Text = "左侧最高限价：";
-            // cbafternoonone
-            this.cbafternoonone.FormattingEnabled = true;
-            this.cbafternoonone.ItemHeight = 23;
-            this.cbafternoonone.Items.AddRange(new object[] { "12", "13", "14", "15", "16", "17", "18" });
-            this.cbafternoonone.Location = new Point(107, 80);
-            this.cbafternoonone.Name = "cbafternoonone";
-            this.cbafternoonone.Size = new Size(124, 29);
-            this.cbafternoonone.TabIndex = 19;
-            this.cbafternoonone.UseSelectable = true;
+            // cbafternoonstart
+            this.cbafternoonstart.FormattingEnabled = true;
+            this.cbafternoonstart.ItemHeight = 23;
+            this.cbafternoonstart.Items.AddRange(new object[] { "12", "13", "14", "15", "16", "17", "18" });
+            this.cbafternoonstart.Location = new Point(107, 80);
+            this.cbafternoonstart.Name = "cbafternoonstart";
+            this.cbafternoonstart.Size = new Size(124, 29);
+            this.cbafternoonstart.TabIndex = 19;
+            this.cbafternoonstart.UseSelectable = true;
             // cbrightexpectranka
             this.cbrightexpectranka.FormattingEnabled = true;
             this.cbrightexpectranka.ItemHeight = 23;
@@ -884,34 +884,34 @@ namespace BaiduHelperV2.SmartPricing
             this.mlblSelectedCount.TabIndex = 0;
             this.mlblSelectedCount.Text = "0个";
             // SetPricingPlan
-            base.AutoScaleDimensions = new SizeF(6f, 12f);
-            base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(563, 411);
-            base.Controls.Add(this.btnClose);
-            base.Controls.Add(this.btnOk);
-            base.Controls.Add(this.autoregion);
-            base.Controls.Add(this.juestmentregion);
-            base.Controls.Add(this.metroLabel21);
-            base.Controls.Add(this.cbHighPrice);
-            base.Controls.Add(this.metroLabel20);
-            base.Controls.Add(this.metroTabControl1);
-            base.Controls.Add(this.mlblSelectedCount);
-            base.Controls.Add(this.metroLabel1);
-            base.Icon = (Icon)resources.GetObject("$this.Icon");
-            base.MaximizeBox = false;
-            base.Name = "SetPricingPlan";
-            base.Resizable = false;
+            this.AutoScaleDimensions = new SizeF(6f, 12f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(563, 411);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.autoregion);
+            this.Controls.Add(this.juestmentregion);
+            this.Controls.Add(this.metroLabel21);
+            this.Controls.Add(this.cbHighPrice);
+            this.Controls.Add(this.metroLabel20);
+            this.Controls.Add(this.mtcDayParts);
+            this.Controls.Add(this.mlblSelectedCount);
+            this.Controls.Add(this.metroLabel1);
+            this.Icon = (Icon)resources.GetObject("$this.Icon");
+            this.MaximizeBox = false;
+            this.Name = "SetPricingPlan";
+            this.Resizable = false;
             this.Text = "设置关键词方案";
             this.Load += new EventHandler(this.SetPricingPlan_Load);
-            this.metroTabControl1.ResumeLayout(false);
+            this.mtcDayParts.ResumeLayout(false);
             this.MorningProgram.ResumeLayout(false);
             this.MorningProgram.PerformLayout();
             this.NightProgram.ResumeLayout(false);
             this.NightProgram.PerformLayout();
             this.AfternoonProgram.ResumeLayout(false);
             this.AfternoonProgram.PerformLayout();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

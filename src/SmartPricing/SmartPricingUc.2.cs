@@ -27,9 +27,9 @@ namespace BaiduHelperV2.SmartPricing
                 // Any earlier fill thread is aborted first, so two threads never append to
                 // tempList at once. Rows it already added are cleared below before the new fill
                 // starts.
-                if (threadStart != null)
+                if (fillThread != null)
                 {
-                    threadStart.Abort();
+                    fillThread.Abort();
                 }
                 if (_list == null)
                 {
@@ -48,7 +48,7 @@ namespace BaiduHelperV2.SmartPricing
                 // Each item is added through its own Invoke, so the grid fills one row at a time
                 // while the UI stays responsive. This also lets a new call abort the fill
                 // part-way.
-                threadStart = new Thread(new ThreadStart(() =>
+                fillThread = new Thread(new ThreadStart(() =>
                 {
                     try
                     {
@@ -65,7 +65,7 @@ namespace BaiduHelperV2.SmartPricing
                         Logger.Error(ex);
                     }
                 }));
-                threadStart.Start();
+                fillThread.Start();
             }
             catch (Exception ex)
             {
@@ -87,8 +87,8 @@ namespace BaiduHelperV2.SmartPricing
             {
                 Invoke(new Action(() =>
                 {
-                    pb1.Visible = true;
-                    control(false);
+                    pbLoading.Visible = true;
+                    LoadingControlEnabled(false);
                 }));
                 // Keyword rows load from the database only once, while the cache is empty. Later
                 // calls only filter the cached list, and wordList is reset so GetWordList reloads
@@ -98,7 +98,7 @@ namespace BaiduHelperV2.SmartPricing
                     using (TableAdapter<WordInfo>.Open())
                     using (TableAdapter<JustmentBackup>.Open())
                     {
-                        wordAndJustList = directSql.ExecuteDataTable(sqlText.ToString()).DatatableToBindingList<WordAndJustment>();
+                        wordAndJustList = directSql.ExecuteDataTable(sqlText).DatatableToBindingList<WordAndJustment>();
                     }
                     wordList = null;
                     if (isGetPlanList)
@@ -122,8 +122,7 @@ namespace BaiduHelperV2.SmartPricing
             {
                 if (wordAndJustList != null && wordAndJustList.Count > 0)
                 {
-                    Action action = null;
-                    var list = new List<WordAndJustment>();
+                    var shown = new List<WordAndJustment>();
                     string strSearch = "";
                     Invoke(new Action(() =>
                     {
@@ -135,50 +134,50 @@ namespace BaiduHelperV2.SmartPricing
                     {
                         if (planId == 0)
                         {
-                            list = wordAndJustList.ToList();
+                            shown = wordAndJustList.ToList();
                             int selectIndex = 0;
                             Invoke(new Action(() =>
                             {
-                                selectIndex = cmbTerm.SelectedIndex;
+                                selectIndex = cmbPlanFilter.SelectedIndex;
                             }));
                             if (selectIndex == 1)
                             {
-                                list = wordAndJustList.Where(t => t.ProgramId1 != 0).ToList();
+                                shown = wordAndJustList.Where(t => t.ProgramId1 != 0).ToList();
                             }
                             else if (selectIndex == 2)
                             {
-                                list = wordAndJustList.Where(t => t.ProgramId1 == 0).ToList();
+                                shown = wordAndJustList.Where(t => t.ProgramId1 == 0).ToList();
                             }
                         }
                         else
                         {
-                            list = wordAndJustList.Where(t => t.planid == planId.ToString()).ToList();
+                            shown = wordAndJustList.Where(t => t.planid == planId.ToString()).ToList();
                         }
                     }
                     else
                     {
-                        bool flag = false;
+                        bool exactMatch = false;
                         Invoke(new Action(() =>
                         {
-                            flag = ckbAccurate.Checked;
+                            exactMatch = ckbAccurate.Checked;
                         }));
                         //精确匹配
-                        if (flag)
+                        if (exactMatch)
                         {
                             // This lambda reads txtSeach on the calling thread, not the strSearch
                             // captured through Invoke, so the comparison uses the raw text box
                             // value.
-                            list = wordAndJustList.Where(t => t.showword == txtSeach.Text.Trim()).ToList();   //精确某些关键词是回车进行匹配的
+                            shown = wordAndJustList.Where(t => t.showword == txtSeach.Text.Trim()).ToList();   //精确某些关键词是回车进行匹配的
                         } //模糊匹配
                         else
                         {
-                            list = wordAndJustList.Where(t => t.showword.Contains(txtSeach.Text)).ToList();
+                            shown = wordAndJustList.Where(t => t.showword.Contains(txtSeach.Text)).ToList();
                         }
                     }
                     // The star, state, match and unit filters apply only while the advanced panel is
                     // expanded. With no star boxes checked, it keeps every keyword whose showqstat
                     // is not "0"; a combo left on its first entry (-1) does not filter.
-                    if (mbtnHigh.Text.Trim() == collapse)
+                    if (mbtnAdvanced.Text.Trim() == collapse)
                     {
                         string state = "", match = "", unit = "";
                         Invoke(new Action(() =>
@@ -187,21 +186,20 @@ namespace BaiduHelperV2.SmartPricing
                             match = mcbbMatchs.SelectedValue.ToString();
                             unit = mcbbUnits.SelectedValue.ToString();
                         }));
-                        list = list.Where(t => (mckbOneStar.Checked && (t.showqstat == "11" || t.showqstat == "12" || t.showqstat == "13"))
+                        shown = shown.Where(t => (mckbOneStar.Checked && (t.showqstat == "11" || t.showqstat == "12" || t.showqstat == "13"))
                                         || (mckbTwoStar.Checked && (t.showqstat == "21" || t.showqstat == "23"))
                                         || (mckbThreeStar.Checked && t.showqstat == "30")
                                         || (!mckbOneStar.Checked && !mckbTwoStar.Checked && !mckbThreeStar.Checked && t.showqstat != "0")
                                   ).Where(t => (state == "-1" || t.wordstat == state) && (match == "-1" || t.wmatch == match) && (unit == "-1" || t.unitid == unit)).ToList();
-                        action = new Action(() =>
+                        Invoke(new Action(() =>
                         {
                             Invoke(new Action(() =>
                             {
                                 mtoolBox.SelectedItem = mtoolBox.Categories[0].Items[0];
                             }));
-                        });
-                        Invoke(action);
+                        }));
                     }
-                    BindingListAdd(list);
+                    BindingListAdd(shown);
                 }
                 else if (Cogradient.Cogradient.isFirstOpen)
                 {
@@ -212,12 +210,11 @@ namespace BaiduHelperV2.SmartPricing
                         newCogradient.ShowDialog();
                     }));
                 }
-                Action action2 = new Action(() =>
+                Invoke(new Action(() =>
                 {
-                    pb1.Visible = false;
-                    control(true);
-                });
-                Invoke(action2);
+                    pbLoading.Visible = false;
+                    LoadingControlEnabled(true);
+                }));
                 // The word list needed for quick adjustment is loaded on both the success and the
                 // failure path.
                 GetWordList();
@@ -225,12 +222,11 @@ namespace BaiduHelperV2.SmartPricing
             catch (Exception ex)
             {
                 GetWordList();
-                Action action2 = new Action(() =>
+                Invoke(new Action(() =>
                 {
-                    pb1.Visible = false;
-                    control(true);
-                });
-                Invoke(action2);
+                    pbLoading.Visible = false;
+                    LoadingControlEnabled(true);
+                }));
                 Logger.Error(ex);
             }
         }
@@ -257,15 +253,15 @@ namespace BaiduHelperV2.SmartPricing
         /// BindingListAdd and SelectGroup, which set them from the rows loaded.
         /// </summary>
         /// <param name="isEnabled">false before loading, true after</param>
-        private void control(bool isEnabled)
+        private void LoadingControlEnabled(bool isEnabled)
         {
             try
             {
                 bool idle = mbtnStart.Text == "开始调价";
-                cmbTerm.Enabled = isEnabled;
+                cmbPlanFilter.Enabled = isEnabled;
                 txtSeach.Enabled = isEnabled;
                 ckbAccurate.Enabled = isEnabled;
-                mbtnHigh.Enabled = isEnabled;
+                mbtnAdvanced.Enabled = isEnabled;
                 mtcbAll.Enabled = isEnabled;
                 btnSeach.Enabled = isEnabled && idle;
                 mbtnSetPricePlan.Enabled = isEnabled && idle;
@@ -289,18 +285,17 @@ namespace BaiduHelperV2.SmartPricing
         }
         private void mbtnMore_Click(object sender, EventArgs e)
         {
-            Point p = PointToClient(Control.MousePosition);
-            ctmsMore.Show(this, p);
+            ctmsMore.Show(this, PointToClient(Control.MousePosition));
 
         }
 
         private void tsmAddKeyword_Click(object sender, EventArgs e)
         {
-            if (ak == null || ak.IsDisposed)
+            if (addKeywordForm == null || addKeywordForm.IsDisposed)
             {
-                ak = new SpreadCenter.AddKeyword(this);
+                addKeywordForm = new SpreadCenter.AddKeyword(this);
             }
-            ak.ShowDialog();
+            addKeywordForm.ShowDialog();
         }
 
         private void tsmEditKeyword_Click(object sender, EventArgs e)
@@ -309,7 +304,7 @@ namespace BaiduHelperV2.SmartPricing
             {
                 GetWordList();
                 List<string> winfoidList = new List<string>();
-                List<string> word_list = new List<string>();
+                List<string> showwords = new List<string>();
 
                 // Column 0 is the checkbox column. Its value is compared as text, so both a bool
                 // true and the string "True" count as selected.
@@ -332,11 +327,11 @@ namespace BaiduHelperV2.SmartPricing
                         string winfoIdValue = dataGridViewRow.Cells["winfoid"].Value.ToString();
                         string wordValue = dataGridViewRow.Cells["showword"].Value.ToString();
                         winfoidList.Add(winfoIdValue);
-                        word_list.Add(wordValue);
+                        showwords.Add(wordValue);
                     }
                 }
-                string new_winfoidArr = "";
-                string new_keywordArr = "";
+                string quotedWinfoids = "";
+                string joinedWords = "";
                 // This builds a quoted id list and a plain word list, both comma-joined with no
                 // trailing comma. For example, ids 5 and 6 give "\"5\",\"6\"" and words a and b
                 // give "a,b".
@@ -344,16 +339,16 @@ namespace BaiduHelperV2.SmartPricing
                 {
                     if (i + 1 < winfoidList.Count)
                     {
-                        new_winfoidArr += string.Format("\"{0}\"", winfoidList[i]) + ",";
-                        new_keywordArr += word_list[i] + ",";
+                        quotedWinfoids += string.Format("\"{0}\"", winfoidList[i]) + ",";
+                        joinedWords += showwords[i] + ",";
                     }
                     else
                     {
-                        new_winfoidArr += string.Format("\"{0}\"", winfoidList[i]);
-                        new_keywordArr += word_list[i];
+                        quotedWinfoids += string.Format("\"{0}\"", winfoidList[i]);
+                        joinedWords += showwords[i];
                     }
                 }
-                EditKeywords newEdit = new EditKeywords(new_winfoidArr, new_keywordArr, winfoidList, wordList, this);
+                EditKeywords newEdit = new EditKeywords(quotedWinfoids, joinedWords, winfoidList, wordList, this);
                 newEdit.ShowDialog();
             }
             catch (Exception ex)
@@ -384,33 +379,32 @@ namespace BaiduHelperV2.SmartPricing
                 }
                 // Deleting 50 or more keywords switches the confirmation to the warning icon and
                 // caption. The limit of 100 is checked above.
-                MessageBoxIcon meg = selectRows.Count() >= 50 ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
-                string toutips = selectRows.Count() >= 50 ? Properties.Resources.warning : Properties.Resources.Tips;
-                DialogResult rx = MessageBox.Show(string.Format(Properties.Resources.yesKeyWord, selectRows.Count()), toutips, MessageBoxButtons.YesNo, meg);
-                if (rx == DialogResult.Yes)
+                MessageBoxIcon icon = selectRows.Count() >= 50 ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
+                string caption = selectRows.Count() >= 50 ? Properties.Resources.warning : Properties.Resources.Tips;
+                DialogResult answer = MessageBox.Show(string.Format(Properties.Resources.yesKeyWord, selectRows.Count()), caption, MessageBoxButtons.YesNo, icon);
+                if (answer == DialogResult.Yes)
                 {
                     using (TableAdapter<WordInfo> tbWord = TableAdapter<WordInfo>.Open())
                     {
                         List<string> winfoidList = selectRows.Select(dataGridViewRow => dataGridViewRow.Cells["winfoid"].Value.ToString()).ToList();
-                        foreach (string item in winfoidList)
+                        foreach (string keywordId in winfoidList)
                         {
                             string tableName = "";
-                            int gruopid = 0;
+                            int sourceId = 0;
                             if (dgvKeywordMng.Tag != null)
                             {
-                                string[] tagids = dgvKeywordMng.Tag.ToString().Split(',');
-                                tableName = tagids.Count() > 0 ? tagids[0] : "";
+                                string[] tagParts = dgvKeywordMng.Tag.ToString().Split(',');
+                                tableName = tagParts.Count() > 0 ? tagParts[0] : "";
                                 // The Tag is written as "name,id", for example "分组管理,7", giving
-                                // tableName "分组管理" and gruopid 7. A Tag without a comma makes
-                                // tagids[1] throw, and the outer catch then logs the error and
+                                // tableName "分组管理" and sourceId 7. A Tag without a comma makes
+                                // tagParts[1] throw, and the outer catch then logs the error and
                                 // stops the delete part-way.
-                                gruopid = tagids.Count() > 0 ? Convert.ToInt32(tagids[1]) : 0;
+                                sourceId = tagParts.Count() > 0 ? Convert.ToInt32(tagParts[1]) : 0;
                             }
                             else
                             {
                                 planKeyword = true;
                             }
-                            string keywordId = item.ToString();
                             if (planKeyword || tableName == "用户账户")
                             {
                                 planKeyword = true;
@@ -425,17 +419,17 @@ namespace BaiduHelperV2.SmartPricing
                             else if (tableName == "监控文件夹")
                             {
                                 folderKeyword = true;
-                                directSql.Execute(string.Format("delete from Moniwords where Folderid='{0}' and Winfoid='{1}' and Userid={2}", gruopid, keywordId.Replace("'", "''"), UserInfo.userid));
+                                directSql.Execute(string.Format("delete from Moniwords where Folderid='{0}' and Winfoid='{1}' and Userid={2}", sourceId, keywordId.Replace("'", "''"), UserInfo.userid));
                                 // The stored count is tempList.Count - 1 on every pass, and
                                 // tempList does not change inside this loop. For example, deleting
                                 // 3 words from a 10-word folder writes 9 each time, not 7.
-                                directSql.Execute(string.Format("update Monifolders set Moniwordcount={0} where Folderid='{1}' ", tempList.Count - 1, gruopid));
+                                directSql.Execute(string.Format("update Monifolders set Moniwordcount={0} where Folderid='{1}' ", tempList.Count - 1, sourceId));
                             }
                             else if (tableName == "分组管理")
                             {
                                 groupKeyword = true;
-                                directSql.Execute(string.Format("delete from JustmentGroupDetails where GroupId='{0}' and Winfoid='{1}'", gruopid, keywordId.Replace("'", "''")));
-                                directSql.Execute(string.Format("update JustmentGroup set KeywordCount={0} where GroupId={1}", tempList.Count - 1, gruopid));
+                                directSql.Execute(string.Format("delete from JustmentGroupDetails where GroupId='{0}' and Winfoid='{1}'", sourceId, keywordId.Replace("'", "''")));
+                                directSql.Execute(string.Format("update JustmentGroup set KeywordCount={0} where GroupId={1}", tempList.Count - 1, sourceId));
                             }
                             // The grid's row leaves with its item in tempList, only after the database
                             // delete, so a failed delete leaves the row visible and still checked.
@@ -510,7 +504,7 @@ namespace BaiduHelperV2.SmartPricing
                         }
                         // 更新组信息数量
                         this.SelectGroup(selectItem, itemName);
-                        control(true);
+                        LoadingControlEnabled(true);
                     }
                     else
                     {
@@ -565,33 +559,33 @@ namespace BaiduHelperV2.SmartPricing
                         }
                         // A repeated click on the same account item does nothing while the grid
                         // already shows that plan's full keyword count.
-                        if ((tempName == itemName || keywordCount > 0) && keywordCount == tempList.Count)
+                        if ((shownItemName == itemName || keywordCount > 0) && keywordCount == tempList.Count)
                         {
                             return;
                         }
                     }
                     else if (boxItem.Parent.Name == "分组管理")
                     {
-                        if (tempName == itemName)
+                        if (shownItemName == itemName)
                         {
                             return;
                         }
                     }
                 }
-                tempName = itemName;
+                shownItemName = itemName;
                 // Both the previous toolbox load and any grid fill are aborted before the new load
                 // starts, so only the latest selection fills the grid.
                 if (toolBoxT != null)
                 {
                     toolBoxT.Abort();
                 }
-                if (threadStart != null)
+                if (fillThread != null)
                 {
-                    threadStart.Abort();
+                    fillThread.Abort();
                 }
                 toolBoxT = new Thread(new ThreadStart(() =>
                 {
-                    UserAccount(boxItem);
+                    LoadToolBoxItem(boxItem);
                 }));
                 toolBoxT.Start();
             }
@@ -606,29 +600,27 @@ namespace BaiduHelperV2.SmartPricing
         private void SelectGroup(MetroToolBoxItem boxItem, string itemName)
         {
             dgvKeywordMng.Tag = ("分组管理," + boxItem.SelectValue);
-            DataTable dt = new DataTable();
             tempList.Clear();
             // The group is found by its display name for the current user, with single quotes
             // doubled.
-            string sqlText = string.Format("select Winfoid from justmentGroupDetails left join (select GroupId,GroupName from justmentGroup Where justmentGroup.[Userid]={0} and justmentGroup.[GroupName]='{1}') as b where justmentGroupDetails.[GroupId]=b.GroupId", UserInfo.userid, itemName.Replace("'", "''"));
-            dt = directSql.ExecuteDataTable(sqlText);
+            DataTable dt = directSql.ExecuteDataTable(string.Format("select Winfoid from justmentGroupDetails left join (select GroupId,GroupName from justmentGroup Where justmentGroup.[Userid]={0} and justmentGroup.[GroupName]='{1}') as b where justmentGroupDetails.[GroupId]=b.GroupId", UserInfo.userid, itemName.Replace("'", "''")));
             if (dt != null)
             {
-                control(false);
+                LoadingControlEnabled(false);
                 mbtnStart.Enabled = dt.Rows.Count > 0 && mbtnStart.Text == "开始调价";
                 mbtnStop.Enabled = mbtnStart.Text != "开始调价";
-                int j = 1;
+                int removalNumber = 1;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     // Group entries whose keyword no longer exists in the account are purged here.
-                    // j counts the removals, so the stored count falls to rows minus the purged
-                    // entries. For example, 10 rows with 2 missing end at 8.
+                    // removalNumber counts the removals, so the stored count falls to rows minus the
+                    // purged entries. For example, 10 rows with 2 missing end at 8.
                     var model = wordAndJustList.Where(t => t.winfoid == dt.Rows[i][0].ToString()).ToList().FirstOrDefault();
                     if (model == null)
                     {
                         directSql.Execute(string.Format("delete from justmentGroupDetails where GroupId={0} and Winfoid='{1}'", boxItem.SelectValue, dt.Rows[i][0].ToString().Replace("'", "''")));
-                        directSql.Execute(string.Format("update justmentGroup set KeywordCount={0} where GroupId='{1}'", dt.Rows.Count - j, boxItem.SelectValue));
-                        j++;
+                        directSql.Execute(string.Format("update justmentGroup set KeywordCount={0} where GroupId='{1}'", dt.Rows.Count - removalNumber, boxItem.SelectValue));
+                        removalNumber++;
                     }
                     else
                     {
@@ -648,7 +640,7 @@ namespace BaiduHelperV2.SmartPricing
         /// DataBind; a folder shows the cached keywords listed in Moniwords for it; a group goes
         /// through SelectGroup on the UI thread.
         /// </summary>
-        private void UserAccount(MetroToolBoxItem boxItem)
+        private void LoadToolBoxItem(MetroToolBoxItem boxItem)
         {
             try
             {
@@ -671,8 +663,8 @@ namespace BaiduHelperV2.SmartPricing
 
                 Invoke(new Action(() =>
                 {
-                    pb1.Visible = true;
-                    control(false);
+                    pbLoading.Visible = true;
+                    LoadingControlEnabled(false);
                 }));
                 try
                 {
@@ -683,7 +675,7 @@ namespace BaiduHelperV2.SmartPricing
                         using (TableAdapter<WordInfo>.Open())
                         using (TableAdapter<JustmentBackup>.Open())
                         {
-                            wordAndJustList = directSql.ExecuteDataTable(sqlText.ToString()).DatatableToBindingList<WordAndJustment>();
+                            wordAndJustList = directSql.ExecuteDataTable(sqlText).DatatableToBindingList<WordAndJustment>();
                         }
                         wordList = null;
                     }
@@ -698,12 +690,12 @@ namespace BaiduHelperV2.SmartPricing
                                 winfoids.Add(row[0].ToString());
                             }
                         }
-                        List<WordAndJustment> list = wordAndJustList.Where(t => winfoids.Contains(t.winfoid)).ToList();
+                        List<WordAndJustment> folderWords = wordAndJustList.Where(t => winfoids.Contains(t.winfoid)).ToList();
                         this.Invoke(new Action(() =>
                         {
                             dgvKeywordMng.Tag = "监控文件夹," + selectValue;
                         }));
-                        BindingListAdd(list);
+                        BindingListAdd(folderWords);
                     }
                     else if (categoryName == "分组管理")
                     {
@@ -727,8 +719,8 @@ namespace BaiduHelperV2.SmartPricing
                     // UI thread would hang both.
                     BeginInvoke(new Action(() =>
                     {
-                        pb1.Visible = false;
-                        control(true);
+                        pbLoading.Visible = false;
+                        LoadingControlEnabled(true);
                     }));
                 }
             }
@@ -755,7 +747,7 @@ namespace BaiduHelperV2.SmartPricing
                 var selectRows = this.dgvKeywordMng.Rows.OfType<DataGridViewRow>()
                                   .Where(x => x.Cells[0].Value != null && x.Cells[0].Value.ToString().ToLower() == "true");
                 // An empty selection opens a message instead of the save dialog.
-                List<string> winfoidList = winfoidList = selectRows.Select(dataGridViewRow => dataGridViewRow.Cells["winfoid"].Value.ToString()).ToList();
+                List<string> winfoidList = selectRows.Select(dataGridViewRow => dataGridViewRow.Cells["winfoid"].Value.ToString()).ToList();
                 if (winfoidList != null && winfoidList.Count > 0)
                 {
                     SaveGroup saveGroup = new SaveGroup(winfoidList, this);

@@ -26,9 +26,9 @@ namespace BaiduHelperV2.SmartPricing
                 // A row counts as selected only when its checkbox cell holds a value that
                 // bool.Parse accepts. An unparsable value throws, and the catch below logs it
                 // without showing the dialog.
-                List<DataGridViewRow> list = dgvKeywordMng.Rows.OfType<DataGridViewRow>().Where(x => x.Cells[0].Value != null && bool.Parse(x.Cells[0].Value.ToString())).ToList();
-                selCount = list.Count;
-                winfoIdList.AddRange(list.Select(item => item.Cells["winfoid"].Value.ToString()).ToList());
+                List<DataGridViewRow> checkedRows = dgvKeywordMng.Rows.OfType<DataGridViewRow>().Where(x => x.Cells[0].Value != null && bool.Parse(x.Cells[0].Value.ToString())).ToList();
+                selCount = checkedRows.Count;
+                winfoIdList.AddRange(checkedRows.Select(item => item.Cells["winfoid"].Value.ToString()).ToList());
                 if (selCount > 0)
                 {
                     var setPricingPlan = new SetPricingPlan(winfoIdList, selCount, this);
@@ -75,8 +75,7 @@ namespace BaiduHelperV2.SmartPricing
         {
             for (int i = 0; i < dgvKeywordMng.Rows.Count; i++)
             {
-                DataGridViewRow dgvr = dgvKeywordMng.Rows[i];
-                dgvr.Cells[0].Value = mtcbAll.Checked;
+                dgvKeywordMng.Rows[i].Cells[0].Value = mtcbAll.Checked;
             }
         }
 
@@ -98,28 +97,28 @@ namespace BaiduHelperV2.SmartPricing
                     MessageBox.Show(Resources.NoMoney, Resources.Tips);
                     return;
                 }
-                // Aborts threadStart before changing the button. The button's Tag holds 正在调价 while
+                // Aborts fillThread before changing the button. The button's Tag holds 正在调价 while
                 // a run is active and is cleared to null when it ends.
-                threadStart.Abort();
+                fillThread.Abort();
                 mbtnStart.Text = "正在调价";
                 mbtnStart.Tag = "正在调价";
                 PricingControlEnabled(false);
-                T1 = new Thread(() =>
+                startThread = new Thread(() =>
                 {
                     try
                     {
                         //判断当前时间属于哪个时段
-                        var curTime = DateTime.Now.Hour;
+                        var hour = DateTime.Now.Hour;
                         if (wordAndJustList != null && wordAndJustList.Count > 0)
                         {
                             // Hours 0 to 7 use the plan named 上午, 8 to 15 use 下午, and 16 to 23 use
                             // 晚上. Nothing runs when wordAndJustList is null or empty, but the
                             // controls are still restored.
-                            if (curTime < 8 && curTime >= 0)
+                            if (hour < 8 && hour >= 0)
                             {
                                 BeginPricing(this, "上午");
                             }
-                            else if (curTime < 16 && curTime >= 8)
+                            else if (hour < 16 && hour >= 8)
                             {
                                 BeginPricing(this, "下午");
                             }
@@ -137,16 +136,16 @@ namespace BaiduHelperV2.SmartPricing
                             mbtnStart.Text = "开始调价";
                             mbtnStart.Tag = null;
                         }));
-                        // T1 is the thread running this lambda, so aborting it raises
-                        // ThreadAbortException here and nothing after this check runs. T is
-                        // therefore only aborted when T1 is null or no longer alive.
-                        if (T1 != null && T1.IsAlive)
+                        // startThread is the thread running this lambda, so aborting it raises
+                        // ThreadAbortException here and nothing after this check runs. scheduledThread
+                        // is therefore only aborted when startThread is null or no longer alive.
+                        if (startThread != null && startThread.IsAlive)
                         {
-                            T1.Abort();
+                            startThread.Abort();
                         }
-                        if (T != null && T.IsAlive)
+                        if (scheduledThread != null && scheduledThread.IsAlive)
                         {
-                            T.Abort();
+                            scheduledThread.Abort();
                         }
                     }
                     catch (Exception ex)
@@ -154,7 +153,7 @@ namespace BaiduHelperV2.SmartPricing
                         Logger.Error(ex);
                     }
                 });
-                T1.Start();
+                startThread.Start();
             }
             catch (Exception ex)
             {
@@ -174,25 +173,26 @@ namespace BaiduHelperV2.SmartPricing
 
         /// <summary>
         /// 停止调价
-        /// Stops the pricing run, whether started here (T1) or by Main's timer (T), and puts the
-        /// buttons back as they are when no run is active: caption 开始调价, Tag null, Start
-        /// enabled, Stop disabled, the locked controls enabled. Bids already sent stay as they
-        /// are. Main calls it from its timer when the pricing window ends.
+        /// Stops the pricing run, whether started here (startThread) or by Main's timer
+        /// (scheduledThread), and puts the buttons back as they are when no run is active:
+        /// caption 开始调价, Tag null, Start enabled, Stop disabled, the locked controls enabled.
+        /// Bids already sent stay as they are. Main calls it from its timer when the pricing
+        /// window ends.
         /// </summary>
         public void StopPricing()
         {
             try
             {
-                // isReturn makes the loop end by itself after the word in hand; the threads are
+                // stopRequested makes the loop end by itself after the word in hand; the threads are
                 // also aborted because the loop may be sleeping in CyclePricing's 5-minute wait.
-                isReturn = true;
-                if (T1 != null && T1.IsAlive && T1 != Thread.CurrentThread)
+                stopRequested = true;
+                if (startThread != null && startThread.IsAlive && startThread != Thread.CurrentThread)
                 {
-                    T1.Abort();
+                    startThread.Abort();
                 }
-                if (T != null && T.IsAlive && T != Thread.CurrentThread)
+                if (scheduledThread != null && scheduledThread.IsAlive && scheduledThread != Thread.CurrentThread)
                 {
-                    T.Abort();
+                    scheduledThread.Abort();
                 }
                 Action reset = new Action(() =>
                 {
@@ -293,13 +293,13 @@ namespace BaiduHelperV2.SmartPricing
                         }
                         else
                         {
-                            dgvKeywordMng.Rows[historyIndex].Selected = false;
+                            dgvKeywordMng.Rows[lastSelectedRow].Selected = false;
                         }
                         dgvKeywordMng.Rows[index].Selected = true;
                         // Keeps the active row in view with up to nine rows above it. Index 15
                         // scrolls to row 6, and any index up to 9 scrolls to the top.
                         dgvKeywordMng.FirstDisplayedScrollingRowIndex = index > 9 ? index - 9 : 0;
-                        historyIndex = index;
+                        lastSelectedRow = index;
                         // The state is written even when isPricing is false. Bid and rank fields
                         // are copied only for states that PricingStateColorSet does not mark as
                         // failures.
@@ -397,15 +397,17 @@ namespace BaiduHelperV2.SmartPricing
 
         #region 分段调价
         /// <summary>
-        /// 开始调价
+        /// 创建定时调价线程: creates scheduledThread, which runs BeginPricing for timePeriod, and
+        /// clears the Start button's Tag. The thread is not started; Main's timer starts it.
         /// </summary>
-        public static void _BeginPricing(SmartPricingUc spu, string timePeriod)
+        public static void CreateScheduledPricing(SmartPricingUc spu, string timePeriod)
         {
             try
             {
-                // This only creates T and does not start it. The caller has to call T.Start.
+                // This only creates scheduledThread and does not start it. The caller has to call
+                // scheduledThread.Start.
                 spu.mbtnStart.Tag = null;
-                T = new Thread(() =>
+                scheduledThread = new Thread(() =>
                 {
                     BeginPricing(spu, timePeriod);
                 });
@@ -434,7 +436,7 @@ namespace BaiduHelperV2.SmartPricing
                     UserInfo.siteurl = UserInfo.siteurl.Replace("https://", "").Replace("http://", "").Replace("www.", "").Split('/')[0].Trim();
                 }
                 recycleCount = 0;
-                isReturn = false;
+                stopRequested = false;
                 spu.Invoke(new Action(() =>
                 {
                     // Selected rows are found by comparing the checkbox text to "true". Only rows
@@ -510,13 +512,13 @@ namespace BaiduHelperV2.SmartPricing
                     spu.mbtnStart.Text = "开始调价";
                     spu.mbtnStart.Tag = null;
                 }));
-                if (spu.T1 != null && spu.T1.IsAlive)
+                if (spu.startThread != null && spu.startThread.IsAlive)
                 {
-                    spu.T1.Abort();
+                    spu.startThread.Abort();
                 }
-                if (T != null && T.IsAlive)
+                if (scheduledThread != null && scheduledThread.IsAlive)
                 {
-                    T.Abort();
+                    scheduledThread.Abort();
                 }
             }
             catch (Exception ex)
@@ -536,9 +538,8 @@ namespace BaiduHelperV2.SmartPricing
         {
             // Keeps keywords that have a plan and whose state is not one of the three failure
             // states counted by GetPricingErrorCount.
-            List<WordAndJustment> validList = tempList.Where(t => t.ProgramId1 != 0 && t.pricingState != "状态无效" && t.pricingState != "数据异常，同步后重试" 
+            return tempList.Where(t => t.ProgramId1 != 0 && t.pricingState != "状态无效" && t.pricingState != "数据异常，同步后重试" 
                 && t.pricingState != "不在调价设置地区内").ToList();
-            return validList;
         }
 
         /// <summary>
@@ -547,8 +548,7 @@ namespace BaiduHelperV2.SmartPricing
         /// <returns></returns>
         private static int GetPricingErrorCount()
         {
-            var errorCount = tempList.Count(t => t.pricingState == "状态无效" || t.pricingState == "数据异常，同步后重试" || t.pricingState == "不在调价设置地区内");
-            return errorCount;
+            return tempList.Count(t => t.pricingState == "状态无效" || t.pricingState == "数据异常，同步后重试" || t.pricingState == "不在调价设置地区内");
         }
     }
 

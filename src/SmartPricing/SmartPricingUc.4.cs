@@ -25,11 +25,11 @@ namespace BaiduHelperV2.SmartPricing
             // Plan ids found invalid are appended here comma-joined, so later words of the same
             // plan are dropped without another database lookup. Contains is a substring test on
             // this joined text, not an exact id match.
-            string strPlandId = "";
-            string strUnitId = "";
+            string invalidPlanIds = "";
+            string invalidUnitIds = "";
             string strLocalRegion = "";
-            PlanAlwaysSituation apas = new PlanAlwaysSituation();
-            List<PlanAlwaysSituationModel> list2 = null;
+            PlanAlwaysSituation planSituation = new PlanAlwaysSituation();
+            List<PlanAlwaysSituationModel> ads = null;
             string strRegion = "";
             // Full-width commas are normalised before splitting, so an account region list may use
             // either comma form.
@@ -42,7 +42,7 @@ namespace BaiduHelperV2.SmartPricing
                     try
                     {
                         /* 启动时检查选中的关键词是否有相同的计划，无效状态，有修改清除，重新检查下一个关键词 */
-                        if (strPlandId.Contains(list[i].planid))
+                        if (invalidPlanIds.Contains(list[i].planid))
                         {
                             spu.SetPricingState(list[i], "状态无效");
                             // The word is removed and i is stepped back, so the for-loop increment
@@ -52,8 +52,7 @@ namespace BaiduHelperV2.SmartPricing
                             i --;
                             // When every word in tempList already carries an error state, nothing
                             // is left to price, so the whole run ends.
-                            int errCount1 = GetPricingErrorCount();
-                            if (errCount1 == tempList.Count)
+                            if (GetPricingErrorCount() == tempList.Count)
                             {
                                 return;
                             }
@@ -86,7 +85,7 @@ namespace BaiduHelperV2.SmartPricing
                         if (planInfo == null || (planInfo != null && planInfo.planstat != 0))
                         {
                             // 把当前计划下的所有关键词都设为状态无效
-                            strPlandId += list[i].planid + ",";
+                            invalidPlanIds += list[i].planid + ",";
 
                             // Every word of this plan is flagged before any removal, because the
                             // lambda reads list[i] and would see a different word once the list
@@ -103,8 +102,7 @@ namespace BaiduHelperV2.SmartPricing
 
                             length = list.Count;
                             i--;
-                            int errCount2 = GetPricingErrorCount();
-                            if (errCount2 == tempList.Count)
+                            if (GetPricingErrorCount() == tempList.Count)
                             {
                                 return;
                             }
@@ -119,14 +117,13 @@ namespace BaiduHelperV2.SmartPricing
                         }
 
                         /* 启动时检查选中的关键词是否有相同的单元，暂停或暂不推广状态，有修改清楚，重新检查下一个关键词 */
-                        if (strUnitId.Contains(list[i].unitid))
+                        if (invalidUnitIds.Contains(list[i].unitid))
                         {
                             spu.SetPricingState(list[i], "状态无效");
                             list.RemoveAt(i);
                             length = list.Count;
                             i--;
-                            int errCount3 = GetPricingErrorCount();
-                            if (errCount3 == tempList.Count)
+                            if (GetPricingErrorCount() == tempList.Count)
                             {
                                 return;
                             }
@@ -153,7 +150,7 @@ namespace BaiduHelperV2.SmartPricing
                         if (unitInfo == null || (unitInfo != null && unitInfo.unitstat != 0))
                         {
                             // 把当前单元下的所有关键词都设为状态无效
-                            strUnitId += list[i].unitid + ",";
+                            invalidUnitIds += list[i].unitid + ",";
 
                             foreach (WordAndJustment word in list.Where(t => t.unitid == list[i].unitid))
                             {
@@ -167,8 +164,7 @@ namespace BaiduHelperV2.SmartPricing
 
                             length = list.Count;
                             i--;
-                            int errCount4 = GetPricingErrorCount();
-                            if (errCount4 == tempList.Count)
+                            if (GetPricingErrorCount() == tempList.Count)
                             {
                                 return;
                             }
@@ -194,8 +190,8 @@ namespace BaiduHelperV2.SmartPricing
                         if (ideaCount <= 0)
                         {
                             // The unit is recorded so that later words of the same unit are caught
-                            // by the strUnitId check without another count query.
-                            strUnitId += list[i].unitid + ",";
+                            // by the invalidUnitIds check without another count query.
+                            invalidUnitIds += list[i].unitid + ",";
 
                             foreach (WordAndJustment word in list.Where(t => t.unitid == list[i].unitid))
                             {
@@ -211,8 +207,7 @@ namespace BaiduHelperV2.SmartPricing
                             length = list.Count > pricingCount ? pricingCount : list.Count;
                             i--;
 
-                            int errCount5 = GetPricingErrorCount();
-                            if (errCount5 == tempList.Count)
+                            if (GetPricingErrorCount() == tempList.Count)
                             {
                                 return;
                             }
@@ -234,8 +229,7 @@ namespace BaiduHelperV2.SmartPricing
                             list.RemoveAt(i);
                             length = list.Count;
                             i --;
-                            int errCount6 = GetPricingErrorCount();
-                            if (errCount6 == tempList.Count)
+                            if (GetPricingErrorCount() == tempList.Count)
                             {
                                 return;
                             }
@@ -306,7 +300,7 @@ namespace BaiduHelperV2.SmartPricing
                                     // outside the configured area.
                                     if (!regionArr.Contains(strRegion))
                                     {
-                                        strPlandId += list[i].planid + ",";
+                                        invalidPlanIds += list[i].planid + ",";
 
                                         foreach (WordAndJustment word in list.Where(t => t.planid == list[i].planid))
                                         {
@@ -319,13 +313,13 @@ namespace BaiduHelperV2.SmartPricing
                                         length = list.Count;
                                         i --;
 
-                                        // The name aside, this value is the count of words already
-                                        // in an error state. The run ends only when the list is
-                                        // empty and every word has failed.
-                                        var validPricingCount = GetPricingErrorCount();
-                                        if (length == 0 && validPricingCount == tempList.Count)
+                                        // This value is the count of words already in an error
+                                        // state. The run ends only when the list is empty and
+                                        // every word has failed.
+                                        var errorCount = GetPricingErrorCount();
+                                        if (length == 0 && errorCount == tempList.Count)
                                             return;
-                                        if (length == 0 && validPricingCount < tempList.Count)
+                                        if (length == 0 && errorCount < tempList.Count)
                                         {
                                             // When this pass is empty but some words are still
                                             // valid, the list is reloaded and counted as another
@@ -359,7 +353,7 @@ namespace BaiduHelperV2.SmartPricing
                                 // The region must be one of the plan's comma-separated regions.
                                 if (!planInfo.wregion.Replace("，", ",").Split(',').Contains(strRegion))
                                 {
-                                    strPlandId += list[i].planid + ",";
+                                    invalidPlanIds += list[i].planid + ",";
 
                                     foreach (WordAndJustment word in list.Where(t => t.planid == list[i].planid))
                                     {
@@ -371,10 +365,10 @@ namespace BaiduHelperV2.SmartPricing
 
                                     length = list.Count;
                                     i --;
-                                    var validPricingCount2 = GetPricingErrorCount();
-                                    if (length == 0 && validPricingCount2 == tempList.Count)
+                                    var errorCount = GetPricingErrorCount();
+                                    if (length == 0 && errorCount == tempList.Count)
                                         return;
-                                    if (length == 0 && validPricingCount2 < tempList.Count)
+                                    if (length == 0 && errorCount < tempList.Count)
                                     {
                                         list = GetValidPricingList();
                                         length = list.Count;
@@ -397,18 +391,18 @@ namespace BaiduHelperV2.SmartPricing
 
                         // A blank region is sent as "0" to the ranking query.
                         strRegion = strRegion.Trim() == "" ? "0" : strRegion;
-                        list2 = apas.GetListPlanAlwaysSituationlr(
+                        ads = planSituation.GetListPlanAlwaysSituationlr(
                                         list[i].showword, strRegion, 0, false);
 
                         // 如果排名为空则再获取一次
-                        if (list2.Count == 0)
+                        if (ads.Count == 0)
                         {
                             Thread.Sleep(2000);
-                            list2 = apas.GetListPlanAlwaysSituationlr(
+                            ads = planSituation.GetListPlanAlwaysSituationlr(
                                 list[i].showword, strRegion, 0, false);
                         }
 
-                        if (list2.Count == 0)
+                        if (ads.Count == 0)
                         {
                             // NowRank is set to "无" so the grid and SavePricingData show no rank
                             // for this word.
@@ -428,29 +422,29 @@ namespace BaiduHelperV2.SmartPricing
                                 continue;
                             }
                         }
-                        else if (!list2.Exists(t => t.url.Contains(UserInfo.siteurl)))
+                        else if (!ads.Exists(t => t.url.Contains(UserInfo.siteurl)))
                         {
                             //验证当前关键词的域名是否正确， 不正确则按时段的最高价处理
 
                             //暂存当前页面上现有关键词的排名
-                            var val = wordAndJustList.FirstOrDefault(t => t.showword == list[i].showword);
-                            if (val != null)
+                            var shownWord = wordAndJustList.FirstOrDefault(t => t.showword == list[i].showword);
+                            if (shownWord != null)
                             {
-                                int uiWordIndex = wordAndJustList.IndexOf(val);
+                                int uiWordIndex = wordAndJustList.IndexOf(shownWord);
                                 switch (timePeriod)
                                 {
-                                    case "上午": TimePeriodPricing(spu, ref i, uiWordIndex, val.MorningLeftHighPrice, list2); break;
-                                    case "下午": TimePeriodPricing(spu, ref i, uiWordIndex, val.AfternoonLeftHighPrice, list2); break;
-                                    case "晚上": TimePeriodPricing(spu, ref i, uiWordIndex, val.NightLeftHighPrice, list2); break;
+                                    case "上午": TimePeriodPricing(spu, ref i, uiWordIndex, shownWord.MorningLeftHighPrice, ads); break;
+                                    case "下午": TimePeriodPricing(spu, ref i, uiWordIndex, shownWord.AfternoonLeftHighPrice, ads); break;
+                                    case "晚上": TimePeriodPricing(spu, ref i, uiWordIndex, shownWord.NightLeftHighPrice, ads); break;
                                 }
                             }
                         }
                         else
                         {
                             // 查找该关键词对应的在同一结果页面的位置
-                            PlanAlwaysSituationModel pasm = list2.FirstOrDefault(n => n.url.Contains(UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim()));
+                            PlanAlwaysSituationModel pasm = ads.FirstOrDefault(n => n.url.Contains(UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim()));
                             if (pasm == null) continue;
-                            int index = list2.IndexOf(pasm);
+                            int index = ads.IndexOf(pasm);
                             var tempWord = wordAndJustList.FirstOrDefault(t => t.wordid == list[i].wordid);
                             if (tempWord == null) continue;
 
@@ -467,25 +461,25 @@ namespace BaiduHelperV2.SmartPricing
                             {
                                 // The upper competitor is the first listing whose normalised URL
                                 // differs from the site. It can come from either column.
-                                PlanAlwaysSituationModel top = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim());
+                                PlanAlwaysSituationModel top = ads.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim());
                                 wordAndJustList[uiWordIndex].Uprank = top == null ? "无" : top.url;
 
-                                PlanAlwaysSituationModel pasm2 = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim() && n.leftorright == "右");
-                                PlanAlwaysSituationModel pasm3 = list2.FirstOrDefault(f => f.leftorright == "右");
+                                PlanAlwaysSituationModel rightRival = ads.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim() && n.leftorright == "右");
+                                PlanAlwaysSituationModel firstRight = ads.FirstOrDefault(f => f.leftorright == "右");
                                 // If there is no right-column competitor, the first right-column
                                 // listing is used, even if it is the site's own.
-                                wordAndJustList[uiWordIndex].Downrank = pasm2 == null ? (pasm3 == null ? "无" : pasm3.url) : pasm2.url;
+                                wordAndJustList[uiWordIndex].Downrank = rightRival == null ? (firstRight == null ? "无" : firstRight.url) : rightRival.url;
                             }
                             else // 下排的竞争对手
                             {
-                                PlanAlwaysSituationModel pasm4 = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim());
+                                PlanAlwaysSituationModel upperRival = ads.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim());
                                 // For a right-column position, the last left-column listing is the
                                 // fallback when no other site is found.
-                                PlanAlwaysSituationModel pasm5 = list2.LastOrDefault(f => f.leftorright == "左");
-                                wordAndJustList[uiWordIndex].Uprank = pasm4 == null ? (pasm5 == null ? "无" : pasm5.url) : pasm4.url;
+                                PlanAlwaysSituationModel lastLeft = ads.LastOrDefault(f => f.leftorright == "左");
+                                wordAndJustList[uiWordIndex].Uprank = upperRival == null ? (lastLeft == null ? "无" : lastLeft.url) : upperRival.url;
 
-                                PlanAlwaysSituationModel pasm6 = list2.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim() && n.leftorright == "右");
-                                wordAndJustList[uiWordIndex].Downrank = pasm6 == null ? "无" : pasm6.url;
+                                PlanAlwaysSituationModel lowerRival = ads.FirstOrDefault(n => n.url.Replace("www.", "").Replace("http://", "") != UserInfo.siteurl.Replace("http://", "").Replace("www.", "").Trim() && n.leftorright == "右");
+                                wordAndJustList[uiWordIndex].Downrank = lowerRival == null ? "无" : lowerRival.url;
 
                             }
 
@@ -501,33 +495,33 @@ namespace BaiduHelperV2.SmartPricing
                             switch (timePeriod)
                             {
                                 case "上午":
-                                    if (list2[index].leftorright.Trim() == "左")
+                                    if (ads[index].leftorright.Trim() == "左")
                                     {
-                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].MorningLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].MorningLeftHighPrice);
+                                        LeftOrRightPricing(spu, ads[index], wordAndJustList[uiWordIndex].MorningLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].MorningLeftHighPrice);
                                     }
                                     else
                                     {
-                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].MorningRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].MorningRightHighPrice);
+                                        LeftOrRightPricing(spu, ads[index], wordAndJustList[uiWordIndex].MorningRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].MorningRightHighPrice);
                                     }
                                     break;
                                 case "下午":
-                                    if (list2[index].leftorright.Trim() == "左")
+                                    if (ads[index].leftorright.Trim() == "左")
                                     {
-                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].AfternoonLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].AfternoonLeftHighPrice);
+                                        LeftOrRightPricing(spu, ads[index], wordAndJustList[uiWordIndex].AfternoonLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].AfternoonLeftHighPrice);
                                     }
                                     else
                                     {
-                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].AfternoonRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].AfternoonRightHighPrice);
+                                        LeftOrRightPricing(spu, ads[index], wordAndJustList[uiWordIndex].AfternoonRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].AfternoonRightHighPrice);
                                     }
                                     break;
                                 case "晚上":
-                                    if (list2[index].leftorright.Trim() == "左")
+                                    if (ads[index].leftorright.Trim() == "左")
                                     {
-                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].NightLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].NightLeftHighPrice);
+                                        LeftOrRightPricing(spu, ads[index], wordAndJustList[uiWordIndex].NightLeftRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].NightLeftHighPrice);
                                     }
                                     else
                                     {
-                                        LeftOrRightPricing(spu, list2[index], wordAndJustList[uiWordIndex].NightRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].NightRightHighPrice);
+                                        LeftOrRightPricing(spu, ads[index], wordAndJustList[uiWordIndex].NightRightRank, uiWordIndex, ref i, wordAndJustList[uiWordIndex].NightRightHighPrice);
                                     }
                                     break;
                             }
@@ -541,11 +535,11 @@ namespace BaiduHelperV2.SmartPricing
                         Logger.Error(ex);
                     }
 
-                    // Once isReturn is set, the start button is reset on the UI thread and the run
-                    // stops.
-                    if (isReturn)
+                    // Once stopRequested is set, the start button is reset on the UI thread and the
+                    // run stops.
+                    if (stopRequested)
                     {
-                        spu.Invoke((System.Action)(() =>
+                        spu.Invoke((Action)(() =>
                         {
                             spu.mbtnStart.Text = "开始调价";
                             spu.mbtnStart.Tag = null;
@@ -601,7 +595,7 @@ namespace BaiduHelperV2.SmartPricing
             if (list.Count <= 0)
             {
                 // 显示提示：等待调价
-                spu.Invoke((System.Action)(() =>
+                spu.Invoke((Action)(() =>
                 {
                     spu.lblNotice.Visible = true;
                 }));
@@ -616,7 +610,7 @@ namespace BaiduHelperV2.SmartPricing
                     // TimeSpan text looks like "00:04:59.1234567", and Substring(3, 5) keeps the
                     // minutes and seconds, "04:59".
                     string leftTime = (endTime - DateTime.Now).ToString().Substring(3, 5);
-                    spu.Invoke((System.Action)(() =>
+                    spu.Invoke((Action)(() =>
                     {
                         spu.mbtnStart.Text = string.Format("等待调价({0})", leftTime);
                     }));
@@ -627,16 +621,16 @@ namespace BaiduHelperV2.SmartPricing
                 list = GetValidPricingList();
 
                 // 设置 “等待调价” 的颜色为金色显示
-                spu.Invoke((System.Action)(() =>
+                spu.Invoke((Action)(() =>
                 {
                     // 查找所有仍可调价的词, 把相应的状态改为“等待调价”
-                    var val = tempList.Where(t => t.pricingState != "状态无效" && t.pricingState != "不在调价设置地区内" && t.pricingState != "数据异常，同步后重试");
-                    foreach (WordAndJustment word in val)
+                    var waitingWords = tempList.Where(t => t.pricingState != "状态无效" && t.pricingState != "不在调价设置地区内" && t.pricingState != "数据异常，同步后重试");
+                    foreach (WordAndJustment word in waitingWords)
                     {
                         // The grid row is found by the word's position in tempList, so grid rows
                         // must stay in the same order as tempList.
                         var rowIndex = tempList.IndexOf(word);
-                        spu.dgvKeywordMng.Rows[rowIndex].Cells["pricingState"].Style.ForeColor = System.Drawing.Color.Gold;
+                        spu.dgvKeywordMng.Rows[rowIndex].Cells["pricingState"].Style.ForeColor = Color.Gold;
                         spu.dgvKeywordMng.Rows[rowIndex].Cells["pricingState"].Value = "等待调价";
                         spu.dgvKeywordMng.RefreshEdit();
                     }
@@ -645,14 +639,14 @@ namespace BaiduHelperV2.SmartPricing
             }
 
             // 把按钮文字改为正在调价
-            spu.Invoke((System.Action)(() =>
+            spu.Invoke((Action)(() =>
             {
                 spu.mbtnStart.Text = "正在调价";
             }));
             length = list.Count;
             // i is set to -1 so the caller's loop increment restarts at index 0.
             i = -1;
-            spu.Invoke((System.Action)(() =>
+            spu.Invoke((Action)(() =>
             {
                 spu.lblNotice.Visible = false;
             }));
@@ -668,12 +662,12 @@ namespace BaiduHelperV2.SmartPricing
         {
             if (strLocalRegion.Trim() == "")
             {
-                List<string> ip = spu.bid.GetIPandAddress();
-                var strSite = ip.First();
+                List<string> addresses = spu.bidBranking.GetIPandAddress();
+                var address = addresses.First();
                 // The first region whose name appears in the first IP/address string is taken, and
                 // its ID is used as the region code.
                 // An address naming no known region gives "", which the ranking query sends as "0".
-                strLocalRegion = strRegion = RegionInfo.GetRegion().FirstOrDefault(t => strSite.Contains(t.RegionName))?.ID.ToString() ?? "";
+                strLocalRegion = strRegion = RegionInfo.GetRegion().FirstOrDefault(t => address.Contains(t.RegionName))?.ID.ToString() ?? "";
             }
             else
             {
@@ -763,12 +757,12 @@ namespace BaiduHelperV2.SmartPricing
 
         /// <summary>
         /// 未出现在推广结果中时按时段最高价调价
-        /// The word's own site is not among the ads on the page (list2). The rank is recorded as
+        /// The word's own site is not among the ads on the page (ads). The rank is recorded as
         /// 无 and the bid is raised by a step toward highPrice, the period's left-column ceiling.
         /// Once the bid is at the ceiling, ExceedHighPrice 0 keeps the ceiling and 1 restores the
         /// original bid (原价); the state is then 到达最高价无排名 and the word is done for this round.
         /// </summary>
-        private static void TimePeriodPricing(SmartPricingUc spu, ref int i, int uiWordIndex, double? highPrice, List<PlanAlwaysSituationModel> list2)
+        private static void TimePeriodPricing(SmartPricingUc spu, ref int i, int uiWordIndex, double? highPrice, List<PlanAlwaysSituationModel> ads)
         {
             WordAndJustment word = wordAndJustList[uiWordIndex];
             int previousRank;
@@ -776,7 +770,7 @@ namespace BaiduHelperV2.SmartPricing
             word.NowRank = "无";
             word.Leftorright = "";
             // The ad to get past is the last one shown.
-            PlanAlwaysSituationModel lastAd = list2 == null ? null : list2.LastOrDefault();
+            PlanAlwaysSituationModel lastAd = ads == null ? null : ads.LastOrDefault();
             word.Uprank = lastAd == null ? "无" : lastAd.url;
             word.Downrank = "无";
 
@@ -1008,27 +1002,27 @@ namespace BaiduHelperV2.SmartPricing
                 {
                     // Words are matched by showword, not by wordid, in both wordList and
                     // wordAndJustList.
-                    var temp = wordList.FirstOrDefault(t => t.showword == list[i].showword);
-                    if (temp != null)
+                    var stored = wordList.FirstOrDefault(t => t.showword == list[i].showword);
+                    if (stored != null)
                     {
-                        var val = wordAndJustList.FirstOrDefault(t => t.showword == list[i].showword);
+                        var shown = wordAndJustList.FirstOrDefault(t => t.showword == list[i].showword);
 
-                        temp.NowRank = string.IsNullOrEmpty(val.NowRank) ? "无" : val.NowRank;
+                        stored.NowRank = string.IsNullOrEmpty(shown.NowRank) ? "无" : shown.NowRank;
                         // A rank of "无" is saved as history rank 0. Any other NowRank must parse
                         // as an integer.
-                        temp.Historyrank = temp.NowRank == "无" ? 0 : int.Parse(temp.NowRank);
+                        stored.Historyrank = stored.NowRank == "无" ? 0 : int.Parse(stored.NowRank);
 
                         // A null Historyprice1 is saved as 0.
-                        temp.Historyprice = decimal.Parse((val.Historyprice1 ?? 0).ToString());
+                        stored.Historyprice = decimal.Parse((shown.Historyprice1 ?? 0).ToString());
                         // The new bid becomes both the stored bid and Oldprice, so the next round
                         // compares against it.
-                        temp.Oldprice = decimal.Parse(val.newbid);
-                        temp.bid = val.newbid;
-                        temp.Uprank = val.Uprank;
-                        temp.Downrank = val.Downrank;
-                        temp.Updatetime = Convert.ToDateTime(val.Updatetime);
+                        stored.Oldprice = decimal.Parse(shown.newbid);
+                        stored.bid = shown.newbid;
+                        stored.Uprank = shown.Uprank;
+                        stored.Downrank = shown.Downrank;
+                        stored.Updatetime = Convert.ToDateTime(shown.Updatetime);
 
-                        tablewordInfo.CreateUpdate(temp);
+                        tablewordInfo.CreateUpdate(stored);
                     }
                 }
             }

@@ -23,8 +23,8 @@ namespace BaiduHelperV2.SmartPricing
         /// These lists are static, so every SmartPricingUc instance and the worker thread share the
         /// same grid and queue contents.
         /// </summary>
-        public static BindingList<WordAndJustment> wordAndJustList = new BindingList<WordAndJustment>();//列表控件上的
-        public static BindingList<WordAndJustment> tempList = new BindingList<WordAndJustment>();//程序运行需调价的
+        public static BindingList<WordAndJustment> wordAndJustList = new BindingList<WordAndJustment>();//程序运行需调价的
+        public static BindingList<WordAndJustment> tempList = new BindingList<WordAndJustment>();//列表控件上的
         /// <summary>
         /// Stays null until keyword records are loaded, so readers must check before enumerating.
         /// </summary>
@@ -33,9 +33,9 @@ namespace BaiduHelperV2.SmartPricing
         /// <summary>
         /// Static, so at most one worker thread reference is held across all panel instances.
         /// </summary>
-        public static Thread T = null;
+        public static Thread scheduledThread = null;
         static int recycleCount = 0;
-        static bool isReturn = false;
+        static bool stopRequested = false;
         public static SystemSetting Ss = new SystemSetting();
 
         static List<WordAndJustment> list = new List<WordAndJustment>();

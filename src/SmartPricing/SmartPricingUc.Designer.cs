@@ -36,7 +36,7 @@ namespace BaiduHelperV2.SmartPricing
             this.mckbThreeStar = new MetroFramework.Controls.MetroCheckBox();
             this.mcbbUnits = new MetroFramework.Controls.MetroComboBox();
             this.mckbOneStar = new MetroFramework.Controls.MetroCheckBox();
-            this.pb1 = new System.Windows.Forms.PictureBox();
+            this.pbLoading = new System.Windows.Forms.PictureBox();
             this.lblNotice = new System.Windows.Forms.Label();
             this.metroPanel3 = new MetroFramework.Controls.MetroPanel();
             this.mbtnMore = new MetroFramework.Controls.MetroButton();
@@ -75,10 +75,10 @@ namespace BaiduHelperV2.SmartPricing
             this.mlblCount = new MetroFramework.Controls.MetroLabel();
             this.mtcbAll = new MetroFramework.Controls.MetroCheckBox();
             this.ckbAccurate = new MetroFramework.Controls.MetroCheckBox();
-            this.mbtnHigh = new MetroFramework.Controls.MetroButton();
+            this.mbtnAdvanced = new MetroFramework.Controls.MetroButton();
             this.btnSeach = new MetroFramework.Controls.MetroButton();
             this.txtSeach = new MetroFramework.Controls.MetroTextBox();
-            this.cmbTerm = new MetroFramework.Controls.MetroComboBox();
+            this.cmbPlanFilter = new MetroFramework.Controls.MetroComboBox();
             this.splitCtLeftRight = new System.Windows.Forms.SplitContainer();
             this.pbox1 = new System.Windows.Forms.PictureBox();
             this.mtoolBox = new MetroFramework.Controls.MetroToolBox();
@@ -90,7 +90,7 @@ namespace BaiduHelperV2.SmartPricing
             this.splitCtUpDown.Panel1.SuspendLayout();
             this.splitCtUpDown.Panel2.SuspendLayout();
             this.splitCtUpDown.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).BeginInit();
             this.metroPanel3.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvKeywordMng)).BeginInit();
             this.ctmsDgv.SuspendLayout();
@@ -146,10 +146,10 @@ namespace BaiduHelperV2.SmartPricing
                         | System.Windows.Forms.AnchorStyles.Right);
             this.mpanelDgv.Controls.Add(this.splitCtUpDown);
             this.mpanelDgv.Controls.Add(this.ckbAccurate);
-            this.mpanelDgv.Controls.Add(this.mbtnHigh);
+            this.mpanelDgv.Controls.Add(this.mbtnAdvanced);
             this.mpanelDgv.Controls.Add(this.btnSeach);
             this.mpanelDgv.Controls.Add(this.txtSeach);
-            this.mpanelDgv.Controls.Add(this.cmbTerm);
+            this.mpanelDgv.Controls.Add(this.cmbPlanFilter);
             this.mpanelDgv.HorizontalScrollbarBarColor = true;
             this.mpanelDgv.HorizontalScrollbarHighlightOnWheel = false;
             this.mpanelDgv.HorizontalScrollbarSize = 10;
@@ -184,7 +184,7 @@ namespace BaiduHelperV2.SmartPricing
             // 
             // splitCtUpDown.Panel2
             // 
-            this.splitCtUpDown.Panel2.Controls.Add(this.pb1);
+            this.splitCtUpDown.Panel2.Controls.Add(this.pbLoading);
             this.splitCtUpDown.Panel2.Controls.Add(this.lblNotice);
             this.splitCtUpDown.Panel2.Controls.Add(this.metroPanel3);
             this.splitCtUpDown.Panel2.Controls.Add(this.dgvKeywordMng);
@@ -270,17 +270,17 @@ namespace BaiduHelperV2.SmartPricing
             this.mckbOneStar.Text = "一星";
             this.mckbOneStar.UseSelectable = true;
             // 
-            // pb1
+            // pbLoading
             // 
-            this.pb1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.pb1.BackColor = System.Drawing.Color.Transparent;
-            this.pb1.Image = ((System.Drawing.Image)(resources.GetObject("pb1.Image")));
-            this.pb1.Location = new System.Drawing.Point(400, 216);
-            this.pb1.Name = "pb1";
-            this.pb1.Size = new System.Drawing.Size(23, 18);
-            this.pb1.TabIndex = 147;
-            this.pb1.TabStop = false;
-            this.pb1.Visible = false;
+            this.pbLoading.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pbLoading.BackColor = System.Drawing.Color.Transparent;
+            this.pbLoading.Image = ((System.Drawing.Image)(resources.GetObject("pbLoading.Image")));
+            this.pbLoading.Location = new System.Drawing.Point(400, 216);
+            this.pbLoading.Name = "pbLoading";
+            this.pbLoading.Size = new System.Drawing.Size(23, 18);
+            this.pbLoading.TabIndex = 147;
+            this.pbLoading.TabStop = false;
+            this.pbLoading.Visible = false;
             // 
             // lblNotice
             // 
@@ -719,15 +719,15 @@ namespace BaiduHelperV2.SmartPricing
             this.ckbAccurate.Text = "精确查询";
             this.ckbAccurate.UseSelectable = true;
             // 
-            // mbtnHigh
+            // mbtnAdvanced
             // 
-            this.mbtnHigh.Location = new System.Drawing.Point(496, 10);
-            this.mbtnHigh.Name = "mbtnHigh";
-            this.mbtnHigh.Size = new System.Drawing.Size(76, 28);
-            this.mbtnHigh.TabIndex = 4;
-            this.mbtnHigh.Text = "高  级";
-            this.mbtnHigh.UseSelectable = true;
-            this.mbtnHigh.Click += new System.EventHandler(this.mbtnHigh_Click);
+            this.mbtnAdvanced.Location = new System.Drawing.Point(496, 10);
+            this.mbtnAdvanced.Name = "mbtnAdvanced";
+            this.mbtnAdvanced.Size = new System.Drawing.Size(76, 28);
+            this.mbtnAdvanced.TabIndex = 4;
+            this.mbtnAdvanced.Text = "高  级";
+            this.mbtnAdvanced.UseSelectable = true;
+            this.mbtnAdvanced.Click += new System.EventHandler(this.mbtnAdvanced_Click);
             // 
             // btnSeach
             // 
@@ -751,19 +751,19 @@ namespace BaiduHelperV2.SmartPricing
             this.txtSeach.TabIndex = 3;
             this.txtSeach.UseSelectable = true;
             // 
-            // cmbTerm
+            // cmbPlanFilter
             // 
-            this.cmbTerm.FormattingEnabled = true;
-            this.cmbTerm.ItemHeight = 23;
-            this.cmbTerm.Items.AddRange(new object[] {
+            this.cmbPlanFilter.FormattingEnabled = true;
+            this.cmbPlanFilter.ItemHeight = 23;
+            this.cmbPlanFilter.Items.AddRange(new object[] {
             "列出全部词",
             "已设方案关键词",
             "未设方案关键词"});
-            this.cmbTerm.Location = new System.Drawing.Point(5, 9);
-            this.cmbTerm.Name = "cmbTerm";
-            this.cmbTerm.Size = new System.Drawing.Size(164, 29);
-            this.cmbTerm.TabIndex = 2;
-            this.cmbTerm.UseSelectable = true;
+            this.cmbPlanFilter.Location = new System.Drawing.Point(5, 9);
+            this.cmbPlanFilter.Name = "cmbPlanFilter";
+            this.cmbPlanFilter.Size = new System.Drawing.Size(164, 29);
+            this.cmbPlanFilter.TabIndex = 2;
+            this.cmbPlanFilter.UseSelectable = true;
             // 
             // splitCtLeftRight
             // 
@@ -876,7 +876,7 @@ namespace BaiduHelperV2.SmartPricing
             this.splitCtUpDown.Panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitCtUpDown)).EndInit();
             this.splitCtUpDown.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pb1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).EndInit();
             this.metroPanel3.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvKeywordMng)).EndInit();
             this.ctmsDgv.ResumeLayout(false);

@@ -28,29 +28,29 @@ namespace BaiduHelperV2.SmartPricing
         private readonly DirectSql directSql = new DirectSql();
         private BaiduHelperServiceClient bhsc;
 
-        private Thread T1;
+        private Thread startThread;
         /// <summary>
         /// 鼠标悬浮显示历史溢价表格框
         /// </summary>
-        private MetroPopup mp;
+        private MetroPopup historyPopup;
         /// <summary>
         /// 溢价历史表格
         /// </summary>
-        private OldPriceHistory oph;
+        private OldPriceHistory priceHistory;
 
-        private readonly BidBranking bid = new BidBranking();
+        private readonly BidBranking bidBranking = new BidBranking();
         private Main frmMain;
 
         private Thread searchT;
-        private static Thread threadStart;
+        private static Thread fillThread;
 
-        AddKeyword ak;
+        AddKeyword addKeywordForm;
 
         private string sqlText = "";
         private Thread toolBoxT;
-        private string tempName = string.Empty;
+        private string shownItemName = string.Empty;
         frmLoading floading = new frmLoading();
-        private int historyIndex = 0;
+        private int lastSelectedRow = 0;
 
         private readonly string collapse = "收  起";
         private readonly string open = "高  级";
@@ -63,14 +63,14 @@ namespace BaiduHelperV2.SmartPricing
         private bool sortAscending = true;
 
         /// <summary>
-        /// 上下线计划
+        /// 上传调价配置
         /// </summary>
-        private Thread ulsThread;
+        private Thread uploadThread;
 
         /// <summary>
-        /// 调价计划
+        /// 下载调价配置
         /// </summary>
-        private Thread dlsThread;
+        private Thread downloadThread;
 
         private IContainer components;
         private ContextMenuStrip ctmsMore;
@@ -97,12 +97,12 @@ namespace BaiduHelperV2.SmartPricing
         public DataGridView dgvKeywordMng;
         public MetroLabel mlblCount;
         private MetroCheckBox mtcbAll;
-        public PictureBox pb1;
+        public PictureBox pbLoading;
         private MetroCheckBox ckbAccurate;
-        private MetroButton mbtnHigh;
+        private MetroButton mbtnAdvanced;
         private MetroButton btnSeach;
         private MetroTextBox txtSeach;
-        private MetroComboBox cmbTerm;
+        private MetroComboBox cmbPlanFilter;
         private SplitContainer splitCtLeftRight;
         private MetroToolBox mtoolBox;
         public MetroButton mbtnStart;
@@ -146,8 +146,8 @@ namespace BaiduHelperV2.SmartPricing
             // the rows of a bound grid.
             tempList.ListChanged += (s, e) => mlblCount.Text = string.Format(Resources.KeyWordCount, tempList.Count);
             splitCtUpDown.Panel1Collapsed = true;
-            oph = new OldPriceHistory();
-            mp = new MetroPopup(oph);
+            priceHistory = new OldPriceHistory();
+            historyPopup = new MetroPopup(priceHistory);
             dgvKeywordMng.CellMouseEnter += (s, e) =>
             {
                 // Only column 1 with a data row (not the header, RowIndex -1) shows the bid
@@ -155,7 +155,7 @@ namespace BaiduHelperV2.SmartPricing
                 if (e.ColumnIndex == 1 && e.RowIndex != -1)
                 {
                     DataTable historyTable = null;
-                    using (var t = TableAdapter<AdjustmentHistoryLog>.Open())//添加using之前 建议将 this.Ensure(); DataTableHelper.UpdateDataTable(this); this.dts.RemoveAll(p => p.RowState == DataRowState.Deleted); 注释掉。不然会回导致更新前的行状态出现问题
+                    using (TableAdapter<AdjustmentHistoryLog>.Open())//添加using之前 建议将 this.Ensure(); DataTableHelper.UpdateDataTable(this); this.dts.RemoveAll(p => p.RowState == DataRowState.Deleted); 注释掉。不然会回导致更新前的行状态出现问题
                     {
                         string winfoid = dgvKeywordMng.Rows[e.RowIndex].Cells["winfoid"].Value.ToString();
                         long winfoidValue;
@@ -174,11 +174,11 @@ namespace BaiduHelperV2.SmartPricing
                     {
                         try
                         {
-                            (oph.Controls[0] as DataGridView).DataSource = historyTable;
+                            (priceHistory.Controls[0] as DataGridView).DataSource = historyTable;
                             // The popup is placed 10 pixels right of and below the cursor,
                             // converted to this control's coordinates, so it does not sit under
                             // the pointer and trigger a leave event at once.
-                            mp.Show(this, this.PointToClient(new System.Drawing.Point(MousePosition.X + 10, MousePosition.Y + 10)));
+                            historyPopup.Show(this, this.PointToClient(new Point(MousePosition.X + 10, MousePosition.Y + 10)));
                         }
                         catch (Exception ex)
                         {
@@ -186,7 +186,7 @@ namespace BaiduHelperV2.SmartPricing
                     }
                     else
                     {
-                        mp.Close();
+                        historyPopup.Close();
                     }
                 }
             };
@@ -198,12 +198,12 @@ namespace BaiduHelperV2.SmartPricing
                 // closes it.
                 if (e.ColumnIndex != 1 || (e.RowIndex < 1 && e.ColumnIndex == 1))
                 {
-                    mp.Close();
+                    historyPopup.Close();
                 }
             };
             dgvKeywordMng.MouseLeave += (s, e) =>
             {
-                mp.Close();
+                historyPopup.Close();
             };
         }
         #region 不可删除
@@ -219,10 +219,9 @@ namespace BaiduHelperV2.SmartPricing
             if (e.ColumnIndex == dgvKeywordMng.Columns.Count - 1 && e.RowIndex > -1)
             {
                 var path = Application.StartupPath + "\\ranktmp\\" + dgvKeywordMng.Rows[e.RowIndex].Cells["showword"].Value.ToString() + ".htm";
-                var existPath = File.Exists(path);
-                if (existPath)
+                if (File.Exists(path))
                 {
-                    System.Diagnostics.Process.Start("IExplore.exe", "\"" + path + "\"");
+                    Process.Start("IExplore.exe", "\"" + path + "\"");
                 }
             }
             else
@@ -245,14 +244,14 @@ namespace BaiduHelperV2.SmartPricing
             if (e.RowIndex != -1)
             {
                 GetWordList();
-                List<string> wd = new List<string>();
+                List<string> winfoids = new List<string>();
                 // The double-clicked row is also marked checked before the edit dialog opens,
                 // after GetWordList has already run.
                 dgvKeywordMng.Rows[e.RowIndex].Cells[0].Value = true;
                 string WinfoId = dgvKeywordMng.Rows[e.RowIndex].Cells["winfoid"].Value.ToString();
                 string Word = dgvKeywordMng.Rows[e.RowIndex].Cells["showword"].Value.ToString();
-                wd.Add(WinfoId);
-                var frm = new EditKeywords(WinfoId, Word, wd, wordList, this);
+                winfoids.Add(WinfoId);
+                var frm = new EditKeywords(WinfoId, Word, winfoids, wordList, this);
                 frm.ShowDialog();
             }
         }
@@ -381,10 +380,10 @@ namespace BaiduHelperV2.SmartPricing
         {
             try
             {
-                List<UnitInfo> unitCount = null;
+                List<UnitInfo> units = null;
                 using (var temp = TableAdapter<UnitInfo>.Open())
                 {
-                    unitCount = temp.Select().Where(Where.Equal("userid", UserInfo.userid)).ToList();
+                    units = temp.Select().Where(Where.Equal("userid", UserInfo.userid)).ToList();
                 }
                 {
                     UnitInfo unitInfo = new UnitInfo();
@@ -393,8 +392,8 @@ namespace BaiduHelperV2.SmartPricing
                     // unlike the other two filters.
                     unitInfo.unitid = "-1";
                     unitInfo.unitname = "按关键词所属单元查询";
-                    unitCount.Insert(0, unitInfo);
-                    mcbbUnits.DataSource = unitCount;
+                    units.Insert(0, unitInfo);
+                    mcbbUnits.DataSource = units;
                     mcbbUnits.DisplayMember = "unitname";
                     mcbbUnits.ValueMember = "unitid";
                     mcbbUnits.DropDownHeight = 180;
@@ -500,9 +499,9 @@ namespace BaiduHelperV2.SmartPricing
                 // reads the first account item to choose the plan to show.
                 LoadToolBoxData(true, true, true);
 
-                cmbTerm.SelectedIndex = 0;
+                cmbPlanFilter.SelectedIndex = 0;
 
-                ThreadStart threadStart = new ThreadStart(() =>
+                Thread loadThread = new Thread(() =>
                 {
                     try
                     {
@@ -525,10 +524,9 @@ namespace BaiduHelperV2.SmartPricing
                     }
                 });
 
-                Thread t1 = new Thread(threadStart);
-                t1.Start();
+                loadThread.Start();
                 // The load does not keep the program running once its windows have closed.
-                t1.IsBackground = true;
+                loadThread.IsBackground = true;
                 this.mbtnStop.Enabled = false;
             }
             catch (Exception ex)
@@ -537,7 +535,7 @@ namespace BaiduHelperV2.SmartPricing
             }
 
         }
-        public void LoadToolBoxData(bool planRefresh, bool MoniRefresh, bool groupRefresh)
+        public void LoadToolBoxData(bool planRefresh, bool moniRefresh, bool groupRefresh)
         {
             try
             {
@@ -573,7 +571,7 @@ namespace BaiduHelperV2.SmartPricing
                         }
                     }
                 }
-                if (MoniRefresh)
+                if (moniRefresh)
                 {
                     //监控文件夹
                     mtoolBox.Categories["监控文件夹"].Items.Clear();
@@ -659,11 +657,11 @@ namespace BaiduHelperV2.SmartPricing
         /// 高级 / 收起: shows or hides the filter strip (star boxes and the three combos) above the
         /// buttons. DataBind applies the star filter while the caption reads 收起.
         /// </summary>
-        private void mbtnHigh_Click(object sender, EventArgs e)
+        private void mbtnAdvanced_Click(object sender, EventArgs e)
         {
             bool show = splitCtUpDown.Panel1Collapsed;
             splitCtUpDown.Panel1Collapsed = !show;
-            mbtnHigh.Text = show ? collapse : open;
+            mbtnAdvanced.Text = show ? collapse : open;
         }
 
         /// <summary>
@@ -763,7 +761,7 @@ namespace BaiduHelperV2.SmartPricing
                     {
                         try
                         {
-                            System.Diagnostics.Process.Start("IExplore.exe", "\"" + path + "\"");
+                            Process.Start("IExplore.exe", "\"" + path + "\"");
                         }
                         catch (Exception ex)
                         {
@@ -936,12 +934,12 @@ namespace BaiduHelperV2.SmartPricing
         /// </summary>
         private void mbtnUpLoadSet_Click(object sender, EventArgs e)
         {
-            if (ulsThread != null && ulsThread.IsAlive)
+            if (uploadThread != null && uploadThread.IsAlive)
             {
                 return;
             }
             string message = "";
-            ulsThread = new Thread(() =>
+            uploadThread = new Thread(() =>
             {
                 try
                 {
@@ -989,8 +987,8 @@ namespace BaiduHelperV2.SmartPricing
                     CloseLoading();
                 }
             });
-            ulsThread.IsBackground = true;
-            ulsThread.Start();
+            uploadThread.IsBackground = true;
+            uploadThread.Start();
             floading.ShowDialog(this);
             MessageBox.Show(message, Resources.Tips);
         }
@@ -1004,7 +1002,7 @@ namespace BaiduHelperV2.SmartPricing
         /// </summary>
         private void mbtnDownLoadSet_Click(object sender, EventArgs e)
         {
-            if (dlsThread != null && dlsThread.IsAlive)
+            if (downloadThread != null && downloadThread.IsAlive)
             {
                 return;
             }
@@ -1013,7 +1011,7 @@ namespace BaiduHelperV2.SmartPricing
                 return;
             }
             string message = "";
-            dlsThread = new Thread(() =>
+            downloadThread = new Thread(() =>
             {
                 try
                 {
@@ -1075,8 +1073,8 @@ namespace BaiduHelperV2.SmartPricing
                     CloseLoading();
                 }
             });
-            dlsThread.IsBackground = true;
-            dlsThread.Start();
+            downloadThread.IsBackground = true;
+            downloadThread.Start();
             floading.ShowDialog(this);
             MessageBox.Show(message, Resources.Tips);
         }

@@ -18,7 +18,7 @@ namespace BaiduHelperV2.SmartPricing
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmLoading));
             this.mlblNotice = new MetroFramework.Controls.MetroLabel();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.timerDots = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // mlblNotice
@@ -30,10 +30,10 @@ namespace BaiduHelperV2.SmartPricing
             this.mlblNotice.TabIndex = 0;
             this.mlblNotice.Text = "配置载入中，请稍后。。。";
             // 
-            // timer1
+            // timerDots
             // 
-            this.timer1.Interval = 500;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerDots.Interval = 500;
+            this.timerDots.Tick += new System.EventHandler(this.timerDots_Tick);
             // 
             // frmLoading
             // 
@@ -54,6 +54,6 @@ namespace BaiduHelperV2.SmartPricing
         }
 
         private MetroFramework.Controls.MetroLabel mlblNotice;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer timerDots;
     }
 }

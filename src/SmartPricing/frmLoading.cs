@@ -10,7 +10,7 @@ namespace BaiduHelperV2.SmartPricing
         public frmLoading()
         {
             InitializeComponent();
-            timer1.Start();
+            timerDots.Start();
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace BaiduHelperV2.SmartPricing
             IsClose = false;
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerDots_Tick(object sender, EventArgs e)
         {
             // Every 500 ms one more "。" is added, and after three the dots reset to none.
             mlblNotice.Text= mlblNotice.Text == "配置载入中，请稍后。。。" ? "配置载入中，请稍后" : (mlblNotice.Text += "。");
